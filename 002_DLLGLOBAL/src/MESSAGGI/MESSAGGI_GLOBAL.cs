@@ -1,0 +1,164 @@
+using System.Windows.Forms;
+
+namespace DLL_GLOBAL.MESSAGGI
+{
+	#region MESSAGE_TO_GUI
+
+	/// <summary>
+	/// Holds the code sets for both directions. GUI and RTX codes are separate enums, so the same
+	/// number in each means a different message.
+	/// </summary>
+	public class MESSAGGI_GLOBAL
+	{
+		//TAB_MESSAGGI_GLOBAL
+
+		public enum MESSAGE_TO_GUI
+		{
+			/// <summary>
+			/// Every value is written out, so moving lines does not change a code. Changing a
+			/// number changes which action an existing code requests.
+			/// </summary>
+			GUI_NULL = 0,
+			GUI_REFRESH_SHEET = 1,
+			GUI_REFRESH_TAGLI_UR = 2,
+			GUI_UPDATE_INFO_LABEL = 3,
+			GUI_CLOSE_LAVORAZIONE = 4,
+			GUI_SET_LANGUAGE = 5,
+			GUI_SELECT_EDITOR = 6,
+			GUI_CHANGE_BLOCK = 7,
+			GUI_ACTIVATE_SHAPES_SCANNER = 8,
+			GUI_CLOSE_SHAPES_SCANNER = 9,
+			GUI_TEST_SUCCESS = 10,
+			GUI_TEST_FAILED = 11,
+			GUI_PERFORM_ESC = 12,
+			GUI_REFRESH_ALL = 13,
+			GUI_SHOW_INFOPROGRAM = 14,
+			GUI_LOG_MSG_PRESENT = 15,
+			GUI_CREA_ZIP_FILE = 16,
+			GUI_CLOSE_PELLATRA = 17,
+			GUI_SHOW_OSCILLOSCOPIO = 18,
+			GUI_STOP_RTX = 19,
+			GUI_START_RTX = 20,
+			GUI_DUMP_OSCILLO = 21,
+			GUI_AUTO_ARCHIVE = 22,
+			GUI_START_DUAL_LINE_MODE = 23,
+			GUI_STOP_DUAL_LINE_MODE = 24,
+			GUI_INS_LOG_UNIF = 25,
+			GUI_BREAKOUT_DATA_TX = 26,
+			GUI_BREAKOUT_SET_OUTPUT = 27,
+			GUI_CUTVIEWER_DATA_TX = 28,
+			GUI_INITIALIZING = 29,
+			GUI_GESTIONE_UPS = 30,
+			GUI_RESET_TARAT_SPESS = 31,
+			GUI_SHOW_SIMULATION_RESULT = 32,
+			GUI_SHOW_ETN_BUS_DATA = 33,
+			GUI_SHOW_CANOPEN_BUS_DATA = 34,
+			GUI_SEND_DATA_TO_PLC = 35,
+			GUI_RECEIVE_THICK_POINTS = 36,
+			GUI_SEND_THICK_POINTS = 37,
+			GUI_SEND_POS_SHEET_VSX = 38,
+			GUI_SEND_FILE_TO_COCP = 39,
+			GUI_SEND_NEXT_FILE_TO_COCP = 40,
+			GUI_SAVE_DATA_FOR_CUTVIEWER = 41,
+			GUI_SEND_DATA_TO_CUTVIEWER = 42,
+			GUI_STOP_TIMED_TEST = 43,
+			GUI_STATUS_INFO_TO_PLC = 44,
+			GUI_RESTART_TIMER_OPC = 45,
+			GUI_START_TIMER_OPC = 46,
+			GUI_FORCE_RESTART_TIMER_OPC = 47,
+			GUI_INS_LOG_EXTRA = 48,
+			GUI_SEND_OPC_DATA_TO_RTX = 49,
+			GUI_SHOW_OPT_FROM_SM = 50,
+			GUI_SEND_PROD_START_TO_SM = 51,
+			GUI_SEND_CUT_START_TO_SM = 52,
+			GUI_SEND_CUT_END_TO_SM = 53,
+			GUI_SEND_STATUS_TO_SM = 54,
+			GUI_CHECK_ERRORE_FOR_SM = 55,
+			GUI_REM_PROG = 56,
+			GUI_CHECK_THICK_READ = 57,
+			GUI_CHANGE_ICO_SM = 58,
+			GUI_DEL_REM_PROG_FILE = 59,
+			GUI_STOP_REM_PROG_TIMER = 60,
+			GUI_CREA_STATO_DAT = 61,
+			GUI_OPT_DA_IO = 62,
+			GUI_OPT_AD_IO = 63,
+			GUI_REFRESH_EDITOR = 64,
+			GUI_REFRESH_SPEC_ENAB = 65,
+			/// <summary>
+			/// Codes run from 0 to 66 without gaps. A new message takes the next free number, 67.
+			/// </summary>
+			GUI_CANCEL_LAST_OPT_DA_IO = 66,
+		}
+		#endregion
+
+		#region MESSAGE_TO_RTX
+
+		//TAB_MESSAGGI_GLOBAL
+
+		public enum MESSAGE_TO_RTX
+		{
+			/// <summary>
+			/// RTX_NULL shares 0 with GUI_NULL. That is the value a zero-initialised field of
+			/// either enum holds.
+			/// </summary>
+			RTX_NULL = 0,
+			RTX_START_IO = 1,
+			RTX_STOP_IO = 2,
+			RTX_START_ADC_DAC = 3,
+			RTX_STOP_ADC_DAC = 4,
+			RTX_START_TIMERS = 5,
+			RTX_STOP_TIMERS = 6,
+			RTX_START_POS_UTENS = 7,
+			RTX_STOP_POS_UTENS = 8,
+			RTX_RSU_IO = 9,
+			RTX_UNDO_ALL_IO = 10,
+			RTX_SEND_THEBIGONE = 11,
+			RTX_SEND_MANCMD_REQUEST = 12,
+			RTX_START_TASK_FASI = 13,
+			RTX_STOP_TASK_FASI = 14,
+			RTX_TASK_TRACE = 15,
+			RTX_TASK_MOVE = 16,
+			RTX_START_DATI_ASSE = 17,
+			RTX_STOP_DATI_ASSE = 18,
+			RTX_START_SHAPE_SCANNER = 19,
+			RTX_STOP_SHAPE_SCANNER = 20,
+			RTX_MOUSE_CMD_SHAPE_SCANNER = 21,
+			RTX_START_ENCODER = 22,
+			RTX_STOP_ENCODER = 23,
+			RTX_SEND_CNC = 24,
+			RTX_SEND_VARCHANGE = 25,
+			RTX_FORCE_DAC = 26,
+			RTX_REQUEST_STAT = 27,
+			RTX_SEND_STAT = 28,
+			RTX_MEMORANDUM_REQUEST = 29,
+			RTX_OSCILLO_REQUEST = 30,
+			RTX_TASK_TRACE_F = 31,
+			RTX_TASK_MOVE_F = 32,
+			RTX_VERSION = 33,
+			RTX_RESET_TIMERS = 34,
+			RTX_DIAGNO_COMMAND_MOV_AXIS = 35,
+			RTX_START_AXIS_MOV = 36,
+			RTX_PRESSIONE_NON_CAMBIATA = 37,
+			RTX_PRESSIONE_CAMBIATA = 38,
+			RTX_SET_OUTPUT = 39,
+			RTX_TOGGLE_TASK_TRACE = 40,
+			RTX_EXEC_CYCLE_SIMULATION = 41,
+			RTX_START_ETNBUS_DIAGNO = 42,
+			RTX_STOP_ETNBUS_DIAGNO = 43,
+			RTX_START_CANOPENBUS_DIAGNO = 44,
+			RTX_STOP_CANOPENBUS_DIAGNO = 45,
+			RTX_INVIO_DATI_TARATURA_FINE = 46,
+			RTX_INVIO_PARAMETRI_AUTOTARATURA = 47,
+			RTX_PLC_PROGRAM_COMMAND = 48,
+			RTX_THICK_READ_OK = 49,
+			RTX_RESET_ERRORE_AZIONAMENTI = 50,
+			RTX_SEND_OPT_TO_IO = 51,
+			RTX_START_DEBUG_FUNC = 52,
+			/// <summary>
+			/// Codes run from 0 to 53 without gaps. The next free number is 54.
+			/// </summary>
+			RTX_SEND_RESET_TESTETN = 53,
+		}
+		#endregion
+	}
+}

@@ -1,0 +1,97 @@
+namespace MachineInterface
+{
+    public enum CycleMode
+    {
+        Stop = 0,
+        Run = 1,
+    }
+
+    /// <summary>
+    /// First and Last sit just outside the real codes, one below None and one above SafetyDoorOpen.
+    /// </summary>
+    public enum MachineErrorCodes
+    {
+        First = -2,
+        None = -1,
+        GeneralFailure = 0,
+        EmergencyPressed = 1,
+        DriveNotReady = 2,
+        MissingAir = 3,
+        MissingVacuum = 4,
+        GlassSheetNotFound = 5,
+        SafetyDoorOpen = 6,
+        Last = 7,
+    }
+
+    public enum MachineMode
+    {
+        /// <summary>
+        /// Invalid is 0, so an unset MachineMode field reads as Invalid.
+        /// </summary>
+        Service = -1,
+        Invalid = 0,
+        Manual = 1,
+        Automatic = 2,
+        Remote = 3,
+    }
+
+    /// <summary>
+    /// Each code names its packet class through UserPacketCodeAttribute, and the number is the wire
+    /// code. Last has no packet class.
+    /// </summary>
+    public enum MachinePacketCode
+    {
+        [NetDriverObjects.UserPacketCodeAttribute(typeof(AckPacket))]
+        Ack = 0,
+        [NetDriverObjects.UserPacketCodeAttribute(typeof(MachineInfoPacket))]
+        MachineInfo = 1,
+        [NetDriverObjects.UserPacketCodeAttribute(typeof(BeginOperationPacket))]
+        BeginOperation = 2,
+        [NetDriverObjects.UserPacketCodeAttribute(typeof(ResultOperationPacket))]
+        ResultOperation = 3,
+        [NetDriverObjects.UserPacketCodeAttribute(typeof(ManageOperationPacket))]
+        ManageOperation = 4,
+        [NetDriverObjects.UserPacketCodeAttribute(typeof(MachineStatusPacket))]
+        MachineStatus = 5,
+        [NetDriverObjects.UserPacketCodeAttribute(typeof(ManageProductionPacket))]
+        ManageProduction = 6,
+        [NetDriverObjects.UserPacketCodeAttribute(typeof(MachineMessagePacket))]
+        MessageData = 7,
+        [NetDriverObjects.UserPacketCodeAttribute(typeof(MachineInterface.Loader.LoaderPacket))]
+        Loader = 8,
+        /// <summary>
+        /// Last has no packet class, and LoaderServer ignores it.
+        /// </summary>
+        Last = 9,
+    }
+
+    public enum MessageSeverity
+    {
+        Information = 0,
+        Warning = 1,
+        Error = 2,
+    }
+
+    public enum OpResultCode
+    {
+        Ok = 0,
+        Error = 1,
+        Timeout = 2,
+        Canceled = 3,
+    }
+
+    public enum PartStatus
+    {
+        None = 0,
+        Started = 1,
+        Ended = 2,
+    }
+
+    public enum ProductionStatus
+    {
+        None = 0,
+        Started = 1,
+        Stopped = 2,
+        Ended = 3,
+    }
+}

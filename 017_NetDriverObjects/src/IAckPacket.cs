@@ -1,0 +1,8 @@
+namespace NetDriverObjects
+{
+	public interface IAckPacket
+	{
+		bool Ack { get; set; }
+		ushort CodeAcked { get; set; }
+	}
+}

@@ -1,0 +1,8 @@
+namespace NetDriverObjects
+{
+	public interface IServerLoader
+	{
+		void Start();
+		void Stop();
+	}
+}

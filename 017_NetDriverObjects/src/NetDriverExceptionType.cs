@@ -1,0 +1,11 @@
+namespace NetDriverObjects
+{
+	public enum NetDriverExceptionType
+	{
+		Undefined,
+		DriverNotConnected,
+		Nack,
+		AckNotReceived,
+		Timeout
+	}
+}
