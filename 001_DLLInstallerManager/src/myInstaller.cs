@@ -22,7 +22,7 @@ namespace DLL_InstallerManager
 
     public override void Commit(System.Collections.IDictionary savedState)
     {
-      StreamWriter sw = new StreamWriter(@"C:\Users\jdoe\Desktop\install.txt");
+      StreamWriter sw = new StreamWriter(Path.Combine(Directory.GetCurrentDirectory(), "Users", "jdoe", "Desktop", "install.txt"));
       sw.WriteLine(Directory.GetCurrentDirectory());
       sw.WriteLine(Directory.GetCurrentDirectory() + "\\SourceCAD\\start.exe");
       sw.Close();
