@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using DLL_RTXManager.Structures;
+using static DLL_RTXManager.Structures;
 using System.Threading;
 using System.Drawing;
 using System.IO.Ports;
@@ -20,6 +20,16 @@ namespace DLL_UTILITY
         /// Tipo unità di misura dei parametri selezionata
         /// </summary>
         public static Enumerazioni.MEASURE_UNIT TipoUMSel = Enumerazioni.MEASURE_UNIT.MM;
+
+        /// <summary>
+        /// Results of Global.ControllaValiditaDato: 0 valid, -1 out of range, -2 not a number.
+        /// </summary>
+        public enum VALIDITA_DATO
+        {
+            VALIDITA_OK = 0,
+            VALORE_MINORE = -1,
+            VALORE_MAGGIORE = -2
+        }
 
         /// <summary>
         /// Bit flags combined with | and tested with &amp;. Only DTOA_FRACT_INCH, ATOD_FRACT_INCH,
