@@ -51,6 +51,22 @@ namespace DLL_GLOBAL
         TRAD_MAX,
     }
 
+    /// <summary>
+    /// Functions that FunzAbilitata checks beside ENUM_GLOBAL.TIPO_FUNZIONE.
+    /// </summary>
+    public static class FUNZ_ABILITATE
+    {
+        public const int STRUTTURA = 5;
+    }
+
+    /// <summary>
+    /// Controller-to-GUI codes posted as MESSAGE_TO_GUI.
+    /// </summary>
+    public enum channel
+    {
+        RTX2GUI_RELOAD_SAVED_FILE = (int)MESSAGGI.MESSAGGI_GLOBAL.MESSAGE_TO_GUI.GUI_CHANGE_BLOCK,
+    }
+
     public enum ProgressEventType
     {
         GENETIC_START = 0,

@@ -112,8 +112,8 @@ namespace DLL_UTILITY
         /// </summary>
         public enum Accessori_Bit
         {
-            TRANSFORMER_CURVED_GLASS = 0x10000,
-            ATTUATORI_ELETTRICI = 0x20000
+            TRANSFORMER_CURVED_GLASS = 0x0010,
+            ATTUATORI_ELETTRICI = 0x0020
         }
 
         /// <summary>
@@ -121,9 +121,9 @@ namespace DLL_UTILITY
         /// </summary>
         public enum Optional_Bit
         {
-            TransportFan = 0x40000,
-            SQUARING_ELETTRIC = 0x80000,
-            ValutationTime = 0x100000
+            TransportFan = 0x1000,
+            SQUARING_ELETTRIC = 0x4000,
+            ValutationTime = 0x10000
         }
 
         /// <summary>

@@ -58,6 +58,10 @@ namespace DLL_GLOBAL.ENUMERAZIONI
 			/// </summary>
 			INS = 0,
 			MOD,
+			INSERISCI = INS,
+			INSERT = INS,
+			OVERSTRIKE = MOD,
+			EDIT = MOD,
 		}
 
 		//TAB_ENUM_GLOBAL
@@ -80,6 +84,9 @@ namespace DLL_GLOBAL.ENUMERAZIONI
 			/// PELLATRA is the only member, so any other value cast to this enum names no member.
 			/// </summary>
 			PELLATRA = 0,			
+			BRATATRA = PELLATRA,
+			MACH = PELLATRA,
+			HIDDEN_SUPERVISOR = 1,
 		}
 
 		//TAB_ENUM_GLOBAL
@@ -93,6 +100,9 @@ namespace DLL_GLOBAL.ENUMERAZIONI
 			SINGLE = 0,
 			MULTIPLE,
 			COMPOSED,
+			ORIENTATION = MULTIPLE,
+			SCAN_EDGES = COMPOSED,
+			FRONT_SURFACE = 3,
 		}
 
 		//TAB_ENUM_GLOBAL
@@ -105,6 +115,13 @@ namespace DLL_GLOBAL.ENUMERAZIONI
 			LAVORAZIONE = 0,
 			SHAPES_SCANNER,
 			OSCILLOSCOPIO,
+			TEST_UTENSILI = LAVORAZIONE,
+			ZOOM_GRAPHIC_PROG = LAVORAZIONE,
+			SHAPE_SCANNER = SHAPES_SCANNER,
+			ZOOM_ON_SHEET = SHAPES_SCANNER,
+			ZOOM_OSCILLO = OSCILLOSCOPIO,
+			ZOOM_ON_LOG = OSCILLOSCOPIO,
+			ZOOM_NONE = -1,
 		}
 
 		//TAB_ENUM_GLOBAL
@@ -356,6 +373,219 @@ namespace DLL_GLOBAL.ENUMERAZIONI
 			/// </summary>
 			MSG_SAGOMA_VUOTA_OPT = 2100,			//msg pressione priva di punti geometrici da passare a dll ottimizzatore
 			MSG_TRIM_IMPOSSIBILE_OPT,				//msg sagoma da trimmare si lega agli sfridi in corrispondenza dello stivale
+		}
+
+		//TAB_ENUM_GLOBAL
+
+		/// <summary>
+		/// Bits of the dongle mask handed to Global by the host.
+		/// </summary>
+		public enum SMART_CHECK_MASK_VALUES
+		{
+			ON_LINE = 0x01,
+			TORRE_VETRO_DEMO = 0x02,
+			COMPLETE_PRITENO_CLIENT = 0x04,
+			OPTY_WAY_LABEL = 0x08,
+			OPTY_WAY_PLANNER = 0x10,
+			OPTY_WAY_WORKBENCH = 0x20,
+			GESTIONE_MOLA = 0x40,
+			FUNZIONE_MULTI_MISURA = 0x80,
+			FUNZIONE_UPGRADE = 0x100,
+		}
+
+		/// <summary>
+		/// PAR_NOT_FOUND is what UTILITY.GetValueFromHashParameter returns for a missing key.
+		/// </summary>
+		public enum NR_DIGITS_TO_CONTROL
+		{
+			PAR_NOT_FOUND = -1,
+		}
+
+		/// <summary>
+		/// Bits of "Accessori" (tables other than UNIF).
+		/// </summary>
+		public enum OPTIONAL_MASK
+		{
+			TEST_A_DUE_ANCHES = 0x04,
+			TEST_A_DUE_TESTINE = 0x08,
+			LAST_MOLA = 0x200,
+		}
+
+		/// <summary>
+		/// Bits of "Optional2009" on UNIF tables; ZERO_OPPOSITIO is the value 8.
+		/// </summary>
+		public enum OPTIONAL_MASK_UNIF
+		{
+			ZERO_OPPOSITIO = 0x08,
+			LAST_MOLA = 0x10,
+		}
+
+		/// <summary>
+		/// "hostCom" values: 4 is the host port 1, the test table.
+		/// </summary>
+		public enum TIPOMACCHINA
+		{
+			TEST_TABLE = 4,
+		}
+
+		/// <summary>
+		/// "GestCarScar": 1 program, 2 PLC, 4 dual line (VSX).
+		/// </summary>
+		public enum ENUM_INTERFACE_TYPE
+		{
+			PARAM_DL = 4,
+		}
+
+		public enum TIPOTRONC_MAX
+		{
+			CLASSIC_3600_PLC = 1,
+		}
+
+		/// <summary>
+		/// Oscilloscope channels: the size of WinRtxOscilloItemsT.TagIO.
+		/// </summary>
+		public enum APLOT_MAX
+		{
+			MAXCHAN = 150,
+		}
+
+		public enum PLCSTATO_CINGHIE
+		{
+			STOPPED = 1,
+		}
+
+		public enum STATO_SISTEMA_TAGLIO
+		{
+			IN_GIRO = 1,
+		}
+
+		/// <summary>
+		/// n_OptBlock after a load whose cuts were read but whose extended info was not.
+		/// </summary>
+		public enum CARICA_STRUTTURA_RET_VAL
+		{
+			NB_ERROR = -10,
+		}
+
+		/// <summary>
+		/// DrawSheet error codes; code n is shown with message 1017 + n.
+		/// </summary>
+		public enum GESTIONE_ERRORI_PAINDLL
+		{
+			ERRORDOPPIOCODICE = 1,
+			ERRORRIGRUPPAMENTO,
+			ERRORESAGOMAPIUGRHU,
+			ERRORELIMITEPRESSIONI,
+			ERROREPRESSWATERJET,
+			ERRORETESTINAEQUA,
+			ERROREPASSEGGIOMIN,
+			ERROREGIREVELOCE,
+			ERRORELOAMINE,
+			ERROREVELMAXLAMINE,
+			ERROREFIRST_4CORNERS,
+			ERRORELAST_4CORNERS,
+			ERRORELIMITED_L_HNB,
+			ERRORESAGOMAIN4CORNER,
+			ERRORE_MOLA_NON_SAGOMABILE,
+			ERRORE_SAGOMABILE_NO_TEST_CODE,
+			ERRORE_NO_PROGETTO_MOLA,
+			ERRORE_T_INF3_SAG,
+		}
+
+		/// <summary>
+		/// The service passwords that RichiediPassword accepts (README).
+		/// </summary>
+		public enum PERMISSION_LEVEL
+		{
+			PERMISSION_SERVICE = 2009,
+			PERMISSION_CHIAVE_MOLA = 7102,
+		}
+
+		public enum TIPO_FUNZIONE
+		{
+			SHAPE_CORRECTION = 1,
+			SHAPE_SCANNER = 2,
+			SCAN_CAD = 3,
+		}
+
+		/// <summary>
+		/// The member name is the MESSAGES language code.
+		/// </summary>
+		public enum LANGUAGE_MSG_DEFAULT
+		{
+			ENG = 0,
+		}
+
+		/// <summary>
+		/// Thickness offset points: the size of RtxWinRtxThickPointsT.ThickPoint.
+		/// </summary>
+		public enum MACHDIM_SHAPES_SCANNER
+		{
+			MAX_PT_SHAPE = 100,
+		}
+
+		public enum SHAPESCANNER_ESEGUI_RIP
+		{
+			OK_OPERATION = 0,
+			FILE_NOT_FOUND = 1,
+			MACH_MIS_EXCEEDED = 2,
+		}
+
+		/// <summary>
+		/// "PLCGIconfig" values.
+		/// </summary>
+		public enum TIPI_ORDINI_PEZZI_ERRATI
+		{
+			CLASSICA = 0,
+		}
+
+		// Flag groups ANDed with Int32 words and passed as Int32: constants, not enums.
+
+		/// <summary>
+		/// Bits of "Accessori".
+		/// </summary>
+		public static class ACC_ENUM
+		{
+			public const int MOLATURA = 0x0001;
+			public const int SCANNER = 0x0040;
+			public const int CINGHIE = 0x1000;
+			public const int PRESSURIZZAZIONE_OLIO = 0x2000;
+		}
+
+		/// <summary>
+		/// Bits of "Optional2009".
+		/// </summary>
+		public static class OPTIONAL2009_ENUM
+		{
+			public const int LAMA2 = 0x0400;
+			public const int LEFT_RIGHT = 0x0800;
+		}
+
+		/// <summary>
+		/// Functions checked by FunzAbilitata beside TIPO_FUNZIONE.
+		/// </summary>
+		public static class EE_ENAB
+		{
+			public const int SHAPERACCOGLITORE = 4;
+		}
+
+		/// <summary>
+		/// varIndex of WinRtxVarChange for the manual axis commands.
+		/// </summary>
+		public static class COMMAND_AXIS_VAR_CHANGE_I
+		{
+			public const int TOOL_CHANGE_ANGLE = 1;
+			public const int WHEEL_CHANGE_ANGLE = 2;
+			public const int PURGE_PRESSURE = 3;
+			public const int DELTA_MEASURE = 4;
+		}
+
+		/// <summary>
+		/// Bits of "ScanMode".
+		/// </summary>
+		public static class SHAPES_SCANNER_ACQUISITION_MODE
+		{
+			public const int BITMAP_FROM_FILE = 0x01;
 		}
 	}
 }
