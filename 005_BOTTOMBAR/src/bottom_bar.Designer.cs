@@ -121,7 +121,7 @@ namespace BOTTOM_BAR
             this.FILE_03.Image = global::BOTTOM_BAR.Properties.Resources.FILE_03;
             this.FILE_03.Margin = new System.Windows.Forms.Padding(0);
             this.FILE_03.Name = "FILE_03";
-            this.FILE_03.Tag = "BRATATRA";
+            this.FILE_03.Tag = "PELLATRA";
             this.FILE_03.CheckedChanged += new System.EventHandler(this.toolStripButton_CheckedChanged);
             this.FILE_03.MouseLeave += new System.EventHandler(this.toolStripButton_MouseLeave);
             this.FILE_03.MouseEnter += new System.EventHandler(this.toolStripButton_MouseEnter);
@@ -134,7 +134,7 @@ namespace BOTTOM_BAR
             this.FILE_02.Image = global::BOTTOM_BAR.Properties.Resources.FILE_02;
             this.FILE_02.Margin = new System.Windows.Forms.Padding(0);
             this.FILE_02.Name = "FILE_02";
-            this.FILE_02.Tag = "BRATATRA";
+            this.FILE_02.Tag = "PELLATRA";
             this.FILE_02.CheckedChanged += new System.EventHandler(this.toolStripButton_CheckedChanged);
             this.FILE_02.MouseLeave += new System.EventHandler(this.toolStripButton_MouseLeave);
             this.FILE_02.MouseEnter += new System.EventHandler(this.toolStripButton_MouseEnter);
@@ -146,7 +146,7 @@ namespace BOTTOM_BAR
             this.SOLOTASTI_05.ForeColor = System.Drawing.Color.White;
             this.SOLOTASTI_05.Margin = new System.Windows.Forms.Padding(0);
             this.SOLOTASTI_05.Name = "SOLOTASTI_05";
-            this.SOLOTASTI_05.Tag = "BRATATRA";
+            this.SOLOTASTI_05.Tag = "PELLATRA";
             this.SOLOTASTI_05.CheckedChanged += new System.EventHandler(this.toolStripButton_CheckedChanged);
             this.SOLOTASTI_05.MouseLeave += new System.EventHandler(this.toolStripButton_MouseLeave);
             this.SOLOTASTI_05.MouseEnter += new System.EventHandler(this.toolStripButton_MouseEnter);
@@ -159,7 +159,7 @@ namespace BOTTOM_BAR
             this.CONFIGURATION_01.Image = global::BOTTOM_BAR.Properties.Resources.CONFIGURATION_01;
             this.CONFIGURATION_01.Margin = new System.Windows.Forms.Padding(0);
             this.CONFIGURATION_01.Name = "CONFIGURATION_01";
-            this.CONFIGURATION_01.Tag = "BRATATRA";
+            this.CONFIGURATION_01.Tag = "PELLATRA";
             this.CONFIGURATION_01.CheckedChanged += new System.EventHandler(this.toolStripButton_CheckedChanged);
             this.CONFIGURATION_01.MouseLeave += new System.EventHandler(this.toolStripButton_MouseLeave);
             this.CONFIGURATION_01.MouseEnter += new System.EventHandler(this.toolStripButton_MouseEnter);
@@ -172,7 +172,7 @@ namespace BOTTOM_BAR
             this.UTILITY_01.Image = global::BOTTOM_BAR.Properties.Resources.VIEW_01OK;
             this.UTILITY_01.Margin = new System.Windows.Forms.Padding(0);
             this.UTILITY_01.Name = "UTILITY_01";
-            this.UTILITY_01.Tag = "BRATATRA";
+            this.UTILITY_01.Tag = "PELLATRA";
             this.UTILITY_01.CheckedChanged += new System.EventHandler(this.toolStripButton_CheckedChanged);
             this.UTILITY_01.MouseLeave += new System.EventHandler(this.toolStripButton_MouseLeave);
             this.UTILITY_01.MouseEnter += new System.EventHandler(this.toolStripButton_MouseEnter);
@@ -185,7 +185,7 @@ namespace BOTTOM_BAR
             this.UTILITY_02.Image = global::BOTTOM_BAR.Properties.Resources.VIEW_02;
             this.UTILITY_02.Margin = new System.Windows.Forms.Padding(0);
             this.UTILITY_02.Name = "UTILITY_02";
-            this.UTILITY_02.Tag = "BRATATRA";
+            this.UTILITY_02.Tag = "PELLATRA";
             this.UTILITY_02.CheckedChanged += new System.EventHandler(this.toolStripButton_CheckedChanged);
             this.UTILITY_02.MouseLeave += new System.EventHandler(this.toolStripButton_MouseLeave);
             this.UTILITY_02.MouseEnter += new System.EventHandler(this.toolStripButton_MouseEnter);
@@ -198,7 +198,7 @@ namespace BOTTOM_BAR
             this.SOLOTASTI_01.Image = global::BOTTOM_BAR.Properties.Resources.SOLOTASTI_01;
             this.SOLOTASTI_01.Margin = new System.Windows.Forms.Padding(0);
             this.SOLOTASTI_01.Name = "SOLOTASTI_01";
-            this.SOLOTASTI_01.Tag = "BRATATRA";
+            this.SOLOTASTI_01.Tag = "PELLATRA";
             this.SOLOTASTI_01.CheckedChanged += new System.EventHandler(this.toolStripButton_CheckedChanged);
             this.SOLOTASTI_01.MouseLeave += new System.EventHandler(this.toolStripButton_MouseLeave);
             this.SOLOTASTI_01.MouseEnter += new System.EventHandler(this.toolStripButton_MouseEnter);
@@ -211,7 +211,7 @@ namespace BOTTOM_BAR
             this.SOLOTASTI_03.Image = global::BOTTOM_BAR.Properties.Resources.SOLOTASTI_03;
             this.SOLOTASTI_03.Margin = new System.Windows.Forms.Padding(0);
             this.SOLOTASTI_03.Name = "SOLOTASTI_03";
-            this.SOLOTASTI_03.Tag = "BRATATRA";
+            this.SOLOTASTI_03.Tag = "PELLATRA";
             this.SOLOTASTI_03.CheckedChanged += new System.EventHandler(this.toolStripButton_CheckedChanged);
             this.SOLOTASTI_03.MouseLeave += new System.EventHandler(this.toolStripButton_MouseLeave);
             this.SOLOTASTI_03.MouseEnter += new System.EventHandler(this.toolStripButton_MouseEnter);
@@ -223,7 +223,7 @@ namespace BOTTOM_BAR
             this.SOLOTASTI_06.ForeColor = System.Drawing.Color.White;
             this.SOLOTASTI_06.Margin = new System.Windows.Forms.Padding(0);
             this.SOLOTASTI_06.Name = "SOLOTASTI_06";
-            this.SOLOTASTI_06.Tag = "BRATATRA";
+            this.SOLOTASTI_06.Tag = "PELLATRA";
             this.SOLOTASTI_06.CheckedChanged += new System.EventHandler(this.toolStripButton_CheckedChanged);
             this.SOLOTASTI_06.MouseLeave += new System.EventHandler(this.toolStripButton_MouseLeave);
             this.SOLOTASTI_06.MouseEnter += new System.EventHandler(this.toolStripButton_MouseEnter);
@@ -236,7 +236,7 @@ namespace BOTTOM_BAR
             this.SOLOTASTI_07.Image = global::BOTTOM_BAR.Properties.Resources.SOLOTASTI_07Cut;
             this.SOLOTASTI_07.Margin = new System.Windows.Forms.Padding(0);
             this.SOLOTASTI_07.Name = "SOLOTASTI_07";
-            this.SOLOTASTI_07.Tag = "BRATATRA";
+            this.SOLOTASTI_07.Tag = "PELLATRA";
             this.SOLOTASTI_07.CheckedChanged += new System.EventHandler(this.toolStripButton_CheckedChanged);
             this.SOLOTASTI_07.MouseLeave += new System.EventHandler(this.toolStripButton_MouseLeave);
             this.SOLOTASTI_07.MouseEnter += new System.EventHandler(this.toolStripButton_MouseEnter);

@@ -500,8 +500,8 @@ namespace BOTTOM_BAR
             // Each shown button without an image is hidden below, so only buttons with an image
             // share the width. One pixel per visible button is reserved first: with a 610-pixel
             // centre panel and 6 visible buttons each gets (610 - 6) / 6 = 100 pixels. If no
-            // button has an image, NrItem is zero and the division throws.
-            int ButtonWidth = (p_Center.Width - NrItem) / NrItem;
+            // button has an image, all are hidden and no width is needed.
+            int ButtonWidth = NrItem == 0 ? 0 : (p_Center.Width - NrItem) / NrItem;
 
             foreach (ToolStripButton tstBtn in ButtonBar.Items)
             {

@@ -19,6 +19,7 @@ namespace LOG
             // Logs go in the Log folder under the program root, so a trailing "\Bin" is removed
             // from programPath. For example "C:\App\Bin" becomes "C:\App".
             LogPath = _Global.programPath.Replace("\\Bin", "");
+            Directory.CreateDirectory(Path.Combine(LogPath, "Log"));
             // The flag decides only whether the left border column is shown. The right border is
             // always shown.
             showBordoSX(BordoDX);
