@@ -12,7 +12,8 @@ using System.Text;
 
 using DLL_UTILITY;
 using DLL_DrawSheet;
-using DLL_RTXManager.Structures;
+using static DLL_RTXManager.Structures;
+using Strutture = DLL_DrawSheet.Strutture;
 using DLL_DBManager;
 using DLL_GLOBAL.ENUMERAZIONI;
 using DLL_GLOBAL.MESSAGGI;
@@ -342,10 +343,16 @@ namespace DLL_GLOBAL
 
 
         public bool FunzLannedexSelez;
-        public string MimeliaSourcePath;
-        public string MimeliaConvForOldMach;
+        public string GlavSourcePath;
+        public string GlavConvForOldMach;
 
-        public string MimeliaConvBat;
+        public string GlavConvBat;
+        //descrizione del job del GI e quantità lastre PLC
+        public string desGI;
+        public int PLCQuantlastra;
+        //testi dei campi dei parametri (per indice campo)
+        public object[] MessageBoxSPstr;
+        public object[] MessageBoxSP;
 
         public RtxWinPlcInfoDataT RtxWinPlcInfoData;
 
@@ -707,6 +714,7 @@ namespace DLL_GLOBAL
             ThickPointsOffset = new RtxWinRtxThickPointsT();
 
             CurrentLanguage = UTILITY.GetValueFromHashParameter("Lingua", CFGParameters);
+            caricaMessaggiSP();
             //FIRST CONTROL DERIVATED LANGUAGE MANAGEMENT
             if ((SubLanguage = UTILITY.GetValueFromHashParameter("LinguaDerivata", CFGParameters)) == Convert.ToString((Int16)ENUM_GLOBAL.NR_DIGITS_TO_CONTROL.PAR_NOT_FOUND))
             {        //PARAMETRO INSERITO IN PELLATRA ED IMPOSTATO SU XX - NON DERIVATA
@@ -1147,10 +1155,10 @@ namespace DLL_GLOBAL
             saveFileThick = CheckDBProcessaVariabile("Interfaccia", "saveFileThick", "1", CFGParameters) != "0";
             //LANNEDEX
             FunzLannedexSelez = CheckDBProcessaVariabile("Interfaccia", "LannedexFunctions", "0", CFGParameters) != "0";
-            MimeliaConvBat = CheckDBProcessaVariabile("Interfaccia", "MimeliaConvBat", "Lannedexconverter.bat", CFGParameters);
-            MimeliaSourcePath = CheckDBProcessaVariabile("Interfaccia", "MimeliaSourcePath", "C:\\SCAMBIO", CFGParameters);
+            GlavConvBat = CheckDBProcessaVariabile("Interfaccia", "GlavConvBat", "Lannedexconverter.bat", CFGParameters);
+            GlavSourcePath = CheckDBProcessaVariabile("Interfaccia", "GlavSourcePath", "C:\\SCAMBIO", CFGParameters);
             // PC 129 CLASSIC CHE NON INVIANO I CODICI
-            MimeliaConvForOldMach = CheckDBProcessaVariabile("Interfaccia", "MimeliaConvForOldMach", "0", CFGParameters);
+            GlavConvForOldMach = CheckDBProcessaVariabile("Interfaccia", "GlavConvForOldMach", "0", CFGParameters);
             //
             OPCUsaTimerLettura = CheckDBProcessaVariabile("Interfaccia", "OPCUsaTimerLetturaPLC", "1", CFGParameters) != "0";
             OPCWritingToPlc = false;
@@ -1268,7 +1276,7 @@ namespace DLL_GLOBAL
         }
 
         //SALVA SCHEMA DI TAGLIO COL NOME PASSATO PER PARAMETRO
-        public int saveSchema(string selectFilePath, Boolean AnteDll, Boolean daF2)       //FORNITA ANCHE SEPARAZIONE PATH E NOME e F2
+        public int saveSchema(string selectFilePath, Boolean AnteDll = false, Boolean daF2 = false)       //FORNITA ANCHE SEPARAZIONE PATH E NOME e F2
         {
             if (selectFilePath != "")
             {
@@ -1344,7 +1352,7 @@ namespace DLL_GLOBAL
         }
 
         //SETTA LE DIMENSIONI DEL TAVOLO
-        public void SetSheetDimension(double width, double lenght, double sbordX, double sbordY)
+        public void SetSheetDimension(double width, double lenght, double sbordX = 0, double sbordY = 0)
         {
             // The sheet thickness is taken from the current cut data, so it must be loaded before
             // resizing.
@@ -1613,6 +1621,23 @@ namespace DLL_GLOBAL
                     ret = "Unknown message Nr. " + CodeMsg.ToString() + " -- Language : " + lingua + " -- Config. :" + config;
             }
             return ret;
+        }
+
+        //TESTI DEI CAMPI PARAMETRI: MESSAGES 3400 + indice (MessageBoxSPstr) e 3450 + indice (MessageBoxSP)
+        private void caricaMessaggiSP()
+        {
+            MessageBoxSPstr = new object[38];
+            MessageBoxSPstr[11] = new Messages.SQUARINGTIME(EstraiMsgDaDB("3411", ConfigurazioneScelta, CurrentLanguage));
+            MessageBoxSPstr[12] = new Messages.DELAYCUTTINGSTART(EstraiMsgDaDB("3412", ConfigurazioneScelta, CurrentLanguage));
+            MessageBoxSPstr[23] = new Messages.RETRY_MOV_DELAY(EstraiMsgDaDB("3423", ConfigurazioneScelta, CurrentLanguage));
+            MessageBoxSPstr[25] = new Messages.NUMBERTRY(EstraiMsgDaDB("3425", ConfigurazioneScelta, CurrentLanguage));
+            MessageBoxSPstr[27] = new Messages.MINDIMPIECETABLE(EstraiMsgDaDB("3427", ConfigurazioneScelta, CurrentLanguage));
+            MessageBoxSPstr[28] = new Messages.MAXDIMPIECETABLE(EstraiMsgDaDB("3428", ConfigurazioneScelta, CurrentLanguage));
+            MessageBoxSPstr[32] = new Messages.ENDCUTTING(EstraiMsgDaDB("3432", ConfigurazioneScelta, CurrentLanguage));
+            MessageBoxSPstr[36] = new Messages.TIMESLOWBELT(EstraiMsgDaDB("3436", ConfigurazioneScelta, CurrentLanguage));
+            MessageBoxSPstr[37] = new Messages.LINEPRESSBELT(EstraiMsgDaDB("3437", ConfigurazioneScelta, CurrentLanguage));
+            MessageBoxSP = new object[4];
+            MessageBoxSP[3] = new Messages.YSQFRONT(EstraiMsgDaDB("3453", ConfigurazioneScelta, CurrentLanguage));
         }
 
         //Recupero messaggi di errore del func std su sbordatura/divisione e gestione aggiotamenti sull'antepr
@@ -2570,7 +2595,7 @@ namespace DLL_GLOBAL
             else
                 PopBandTel.MirrorOnX = false;
             PopBandTel.DestinationFolder = pathDAT;
-            PopBandTel.UnitaDiMisura = UTILITY.TipoUM();
+            PopBandTel.UnitaDiMisura = (MeasureUnitToSave)UTILITY.TipoUM();
             //Ricavo il risultato dal wrapper
             try
             {

@@ -67,6 +67,28 @@ namespace DLL_GLOBAL
         RTX2GUI_RELOAD_SAVED_FILE = (int)MESSAGGI.MESSAGGI_GLOBAL.MESSAGE_TO_GUI.GUI_CHANGE_BLOCK,
     }
 
+    /// <summary>
+    /// Texts of the parameter fields held in Global.MessageBoxSPstr / MessageBoxSP.
+    /// </summary>
+    public class Messages
+    {
+        public class Messaggio
+        {
+            public string Testo;
+            public Messaggio(string testo) { Testo = testo; }
+        }
+        public class SQUARINGTIME : Messaggio { public SQUARINGTIME(string testo) : base(testo) { } }
+        public class DELAYCUTTINGSTART : Messaggio { public DELAYCUTTINGSTART(string testo) : base(testo) { } }
+        public class RETRY_MOV_DELAY : Messaggio { public RETRY_MOV_DELAY(string testo) : base(testo) { } }
+        public class NUMBERTRY : Messaggio { public NUMBERTRY(string testo) : base(testo) { } }
+        public class MINDIMPIECETABLE : Messaggio { public MINDIMPIECETABLE(string testo) : base(testo) { } }
+        public class MAXDIMPIECETABLE : Messaggio { public MAXDIMPIECETABLE(string testo) : base(testo) { } }
+        public class ENDCUTTING : Messaggio { public ENDCUTTING(string testo) : base(testo) { } }
+        public class TIMESLOWBELT : Messaggio { public TIMESLOWBELT(string testo) : base(testo) { } }
+        public class LINEPRESSBELT : Messaggio { public LINEPRESSBELT(string testo) : base(testo) { } }
+        public class YSQFRONT : Messaggio { public YSQFRONT(string testo) : base(testo) { } }
+    }
+
     public enum ProgressEventType
     {
         GENETIC_START = 0,
