@@ -55,14 +55,10 @@ namespace PELLATRA
                 
                 if (!string.IsNullOrEmpty(msg) )				
 				{
-                    // Only text containing "GUI_" is cast to MESSAGE_TO_GUI; everything else goes
-                    // to switchCommand. A code like PLC_WRITE_DB has no "GUI_" in its name, so it
-                    // reaches its case below only if its text contains "GUI_" some other way.
-                    if (msg.ToUpper().Contains("GUI_"))
+                    // A MESSAGE_TO_GUI goes to the switch below, whatever its name; plain command
+                    // strings go to switchCommand.
+                    if (e.UserState is MESSAGE_TO_GUI)
                     {
-                        // The cast unboxes UserState, so the object must really be a
-                        // MESSAGE_TO_GUI; a string that merely contains "GUI_" throws here and
-                        // ends up in the outer catch.
                         MESSAGE_TO_GUI code;code = (MESSAGE_TO_GUI)e.UserState;
                         // Replaces the placeholder with the real code name, so a later exception
                         // is logged with the message that caused it.
