@@ -718,7 +718,7 @@ namespace DLL_GLOBAL
             //FIRST CONTROL DERIVATED LANGUAGE MANAGEMENT
             if ((SubLanguage = UTILITY.GetValueFromHashParameter("LinguaDerivata", CFGParameters)) == Convert.ToString((Int16)ENUM_GLOBAL.NR_DIGITS_TO_CONTROL.PAR_NOT_FOUND))
             {        //PARAMETRO INSERITO IN PELLATRA ED IMPOSTATO SU XX - NON DERIVATA
-                string QInsert = "INSERT INTO PELLATRA (BCMSFILE, BCMSPARAM, BCMSVALUE, BCMSCONFIG)";
+                string QInsert = "INSERT INTO PELLATRA (PELLATRAFILE, PELLATRAPARAM, PELLATRAVALUE, PELLATRACONFIG)";
                 QInsert = QInsert + " VALUES ('Interfaccia', 'LinguaDerivata', 'xx', " + ConfigurazioneScelta + ")";
                 myDBManager.executeQuery(QInsert);
                 SubLanguage = "xx";
@@ -809,7 +809,7 @@ namespace DLL_GLOBAL
             // CFGParameters. For the version rows, the DB gets "_0.pdf" while the field gets "_0".
             if (ManualFileName == Convert.ToString((Int16)ENUM_GLOBAL.NR_DIGITS_TO_CONTROL.PAR_NOT_FOUND))
             {        //PARAMETRO INSERITO IN PELLATRA ED IMPOSTATO SU BCMSV-SW 
-                string QInsert = "INSERT INTO PELLATRA (BCMSFILE, BCMSPARAM, BCMSVALUE, BCMSCONFIG)";
+                string QInsert = "INSERT INTO PELLATRA (PELLATRAFILE, PELLATRAPARAM, PELLATRAVALUE, PELLATRACONFIG)";
                 QInsert = QInsert + " VALUES ('Interfaccia', 'ManualFileName', 'BCMSV-SW-', " + ConfigurazioneScelta + ")";
                 myDBManager.executeQuery(QInsert);
                 ManualFileName = "BCMSV-SW-";
@@ -817,7 +817,7 @@ namespace DLL_GLOBAL
             ManualVersion = UTILITY.GetValueFromHashParameter("ManualVersion", CFGParameters);
             if (ManualVersion == Convert.ToString((Int16)ENUM_GLOBAL.NR_DIGITS_TO_CONTROL.PAR_NOT_FOUND))
             {        //PARAMETRO INSERITO IN PELLATRA ED IMPOSTATO SU _0 + .pdf 
-                string QInsert = "INSERT INTO PELLATRA (BCMSFILE, BCMSPARAM, BCMSVALUE, BCMSCONFIG)";
+                string QInsert = "INSERT INTO PELLATRA (PELLATRAFILE, PELLATRAPARAM, PELLATRAVALUE, PELLATRACONFIG)";
                 QInsert = QInsert + " VALUES ('Interfaccia', 'ManualVersion', '_0.pdf', " + ConfigurazioneScelta + ")";
                 myDBManager.executeQuery(QInsert);
                 ManualVersion = "_0";
@@ -825,7 +825,7 @@ namespace DLL_GLOBAL
             UserManualFileName = UTILITY.GetValueFromHashParameter("UserManualFileName", CFGParameters);
             if (UserManualFileName == Convert.ToString((Int16)ENUM_GLOBAL.NR_DIGITS_TO_CONTROL.PAR_NOT_FOUND))
             {        //PARAMETRO INSERITO IN PELLATRA ED IMPOSTATO SU ZALREVIA-UM
-                string QInsert = "INSERT INTO PELLATRA (BCMSFILE, BCMSPARAM, BCMSVALUE, BCMSCONFIG)";
+                string QInsert = "INSERT INTO PELLATRA (PELLATRAFILE, PELLATRAPARAM, PELLATRAVALUE, PELLATRACONFIG)";
                 QInsert = QInsert + " VALUES ('Interfaccia', 'UserManualFileName', 'ZALREVIA-UM-', " + ConfigurazioneScelta + ")";
                 myDBManager.executeQuery(QInsert);
                 UserManualFileName = "ZALREVIA-UM-";
@@ -833,7 +833,7 @@ namespace DLL_GLOBAL
             UserManualVersion = UTILITY.GetValueFromHashParameter("UserManualVersion", CFGParameters);
             if (UserManualVersion == Convert.ToString((Int16)ENUM_GLOBAL.NR_DIGITS_TO_CONTROL.PAR_NOT_FOUND))
             {        //PARAMETRO INSERITO IN PELLATRA ED IMPOSTATO SU _0 + .pdf 
-                string QInsert = "INSERT INTO PELLATRA (BCMSFILE, BCMSPARAM, BCMSVALUE, BCMSCONFIG)";
+                string QInsert = "INSERT INTO PELLATRA (PELLATRAFILE, PELLATRAPARAM, PELLATRAVALUE, PELLATRACONFIG)";
                 QInsert = QInsert + " VALUES ('Interfaccia', 'UserManualVersion', '_0.pdf', " + ConfigurazioneScelta + ")";
                 myDBManager.executeQuery(QInsert);
                 UserManualVersion = "_0";
@@ -841,7 +841,7 @@ namespace DLL_GLOBAL
             SparePartsFileName = UTILITY.GetValueFromHashParameter("SparePartsFileName", CFGParameters);
             if (SparePartsFileName == Convert.ToString((Int16)ENUM_GLOBAL.NR_DIGITS_TO_CONTROL.PAR_NOT_FOUND))
             {        //PARAMETRO INSERITO IN PELLATRA ED IMPOSTATO SU ZALREVIA-R
-                string QInsert = "INSERT INTO PELLATRA (BCMSFILE, BCMSPARAM, BCMSVALUE, BCMSCONFIG)";
+                string QInsert = "INSERT INTO PELLATRA (PELLATRAFILE, PELLATRAPARAM, PELLATRAVALUE, PELLATRACONFIG)";
                 QInsert = QInsert + " VALUES ('Interfaccia', 'SparePartsFileName', 'ZALREVIA-R', " + ConfigurazioneScelta + ")";
                 myDBManager.executeQuery(QInsert);
                 SparePartsFileName = "ZALREVIA-R";
@@ -849,7 +849,7 @@ namespace DLL_GLOBAL
             SparePartsVersion = UTILITY.GetValueFromHashParameter("SparePartsVersion", CFGParameters);
             if (SparePartsVersion == Convert.ToString((Int16)ENUM_GLOBAL.NR_DIGITS_TO_CONTROL.PAR_NOT_FOUND))
             {        //PARAMETRO INSERITO IN PELLATRA ED IMPOSTATO SU _0 + .pdf 
-                string QInsert = "INSERT INTO PELLATRA (BCMSFILE, BCMSPARAM, BCMSVALUE, BCMSCONFIG)";
+                string QInsert = "INSERT INTO PELLATRA (PELLATRAFILE, PELLATRAPARAM, PELLATRAVALUE, PELLATRACONFIG)";
                 QInsert = QInsert + " VALUES ('Interfaccia', 'SparePartsVersion', '_0.pdf', " + ConfigurazioneScelta + ")";
                 myDBManager.executeQuery(QInsert);
                 SparePartsVersion = "_0";
@@ -857,7 +857,7 @@ namespace DLL_GLOBAL
             ManualAdobeReader = UTILITY.GetValueFromHashParameter("ManualAdobeReader", CFGParameters);
             if (ManualAdobeReader == Convert.ToString((Int16)ENUM_GLOBAL.NR_DIGITS_TO_CONTROL.PAR_NOT_FOUND))
             {        //PARAMETRO INSERITO IN PELLATRA ED IMPOSTATO SU AcroRd32.exe 
-                string QInsert = "INSERT INTO PELLATRA (BCMSFILE, BCMSPARAM, BCMSVALUE, BCMSCONFIG)";
+                string QInsert = "INSERT INTO PELLATRA (PELLATRAFILE, PELLATRAPARAM, PELLATRAVALUE, PELLATRACONFIG)";
                 QInsert = QInsert + " VALUES ('Interfaccia', 'ManualAdobeReader', 'AcroRd32.exe', " + ConfigurazioneScelta + ")";
                 myDBManager.executeQuery(QInsert);
                 ManualAdobeReader = "AcroRd32.exe";
@@ -978,7 +978,7 @@ namespace DLL_GLOBAL
             {
                 DualLine = true;
                 DualLineTipoTrasm = CheckDBProcessaVariabile("Interfaccia", "TroncEveMode", "2", CFGParameters);
-                DualLineOutPath = CheckDBProcessaVariabile("Interfaccia", "TroncEveOutPath", "C:\\SCAMBIO", CFGParameters);
+                DualLineOutPath = CheckDBProcessaVariabile("Interfaccia", "TroncEveOutPath", programPath + "\\SCAMBIO", CFGParameters);
                 DualLineOutFileName = CheckDBProcessaVariabile("Interfaccia", "TroncEveOutFileName", "grindcut.dat", CFGParameters);
                 TroncModeTx = CheckDBProcessaVariabile("Interfaccia", "TroncEveModeComTx", "1", CFGParameters);
                 DualLineSpecialCycle = CheckDBProcessaVariabile("Interfaccia", "TroncEveSpecCycle", "0", CFGParameters);
@@ -1002,12 +1002,12 @@ namespace DLL_GLOBAL
             }
             //CUTVIEWER MODE
             CutViewerMode = int.Parse(CheckDBProcessaVariabile("Interfaccia", "CutViewerMode", "1", CFGParameters));
-            CutViewerPathOpt = CheckDBProcessaVariabile("Interfaccia", "CutViewerPathOpt", "C:\\ScambioCV", CFGParameters);
-            CutViewerPathDat = CheckDBProcessaVariabile("Interfaccia", "CutViewerPathDat", "C:\\ScambioCV\\DAT", CFGParameters);
+            CutViewerPathOpt = CheckDBProcessaVariabile("Interfaccia", "CutViewerPathOpt", programPath + "\\ScambioCV", CFGParameters);
+            CutViewerPathDat = CheckDBProcessaVariabile("Interfaccia", "CutViewerPathDat", programPath + "\\ScambioCV\\DAT", CFGParameters);
             CutViewerSyncFileName = CheckDBProcessaVariabile("Interfaccia", "CutViewerSyncFileName", "CVsync.dat", CFGParameters);
             //TRONCATURA AUTOMATICA CON PLC
             TroncAutomPLC = CheckDBProcessaVariabile("Interfaccia", "TroncAutomPLC", "0", CFGParameters) != "0";
-            TroncOutPath = CheckDBProcessaVariabile("Interfaccia", "TroncOutPath", "C:\\SCAMBIO", CFGParameters);
+            TroncOutPath = CheckDBProcessaVariabile("Interfaccia", "TroncOutPath", programPath + "\\SCAMBIO", CFGParameters);
             TroncOutFileName = CheckDBProcessaVariabile("Interfaccia", "TroncOutFileName", "cut.dat", CFGParameters);
             // Automatic PLC cutting reuses one file name for input and output and redirects the
             // dual-line output folder. This overrides the values set above.
@@ -1022,7 +1022,7 @@ namespace DLL_GLOBAL
             // becomes visible after the next reload.
             if (UTILITY.GetValueFromHashParameter("CFG_TIPOTRONC", CFGParameters) == ((Int16)ENUM_GLOBAL.NR_DIGITS_TO_CONTROL.PAR_NOT_FOUND).ToString())
             {
-                QInsert = "INSERT INTO PELLATRA (BCMSFILE, BCMSPARAM, BCMSVALUE, BCMSCONFIG)";
+                QInsert = "INSERT INTO PELLATRA (PELLATRAFILE, PELLATRAPARAM, PELLATRAVALUE, PELLATRACONFIG)";
                 QInsert = QInsert + " VALUES ('Interfaccia', 'CFG_TIPOTRONC', '" + ((Int16)ENUM_GLOBAL.TIPOTRONC_MAX.CLASSIC_3600_PLC).ToString() + "', " + ConfigurazioneScelta + ")";
                 myDBManager.executeQuery(QInsert);
             }
@@ -1066,13 +1066,13 @@ namespace DLL_GLOBAL
             //*****************************************
             //GESTIONE TIPO DI COLLETTORE
             TipoCaricoDaCoCP = CheckDBProcessaVariabile("Interfaccia", "TipoCaricoDaCoCP", "0", CFGParameters);
-            CoCPOutPath = CheckDBProcessaVariabile("Interfaccia", "CoCPOutPath", "C:\\SCAMBIO", CFGParameters);
+            CoCPOutPath = CheckDBProcessaVariabile("Interfaccia", "CoCPOutPath", programPath + "\\SCAMBIO", CFGParameters);
             CoCPOutFileName = CheckDBProcessaVariabile("Interfaccia", "CoCPOutFileName", "L1.dat", CFGParameters);
             //
-            CoCPLoaderMenuOutPath = CheckDBProcessaVariabile("Interfaccia", "CoCPLoaderMenuOutputPath", "C:\\SCAMBIO", CFGParameters);
+            CoCPLoaderMenuOutPath = CheckDBProcessaVariabile("Interfaccia", "CoCPLoaderMenuOutputPath", programPath + "\\SCAMBIO", CFGParameters);
             CoCPLoaderMenuOutFileName = CheckDBProcessaVariabile("Interfaccia", "CoCPLoaderCycleFileName", "Ciclo.dat", CFGParameters);
             //
-            CoCPLamilineOutPath = CheckDBProcessaVariabile("Interfaccia", "CoCPLamilineOutputPath", "C:\\SCAMBIO", CFGParameters);
+            CoCPLamilineOutPath = CheckDBProcessaVariabile("Interfaccia", "CoCPLamilineOutputPath", programPath + "\\SCAMBIO", CFGParameters);
             CoCPRackDataFileName = CheckDBProcessaVariabile("Interfaccia", "CoCPRackDataFileName", "Magaz.dat", CFGParameters);
             CoCPBCSLineId = System.Convert.ToInt32(CheckDBProcessaVariabile("Interfaccia", "CoCPBCSLineId", "2", CFGParameters));
             CoCPBCSNumOfLines = System.Convert.ToInt32(CheckDBProcessaVariabile("Interfaccia", "CoCPBCSNumOfLines", "2", CFGParameters));
@@ -1149,14 +1149,14 @@ namespace DLL_GLOBAL
             //
             OptyWayClients = CheckDBProcessaVariabile("Interfaccia", "OptyWayClients", "0", CFGParameters) != "0";
             OptyWayClientsVisible = Convert.ToInt32(CheckDBProcessaVariabile("Interfaccia", "OptyWayClientsVisible", "0", CFGParameters));
-            OptyWayClientsDir = CheckDBProcessaVariabile("Interfaccia", "OptyWayClientsDir", "c:\\bratatra\\Opty-Way_Clients", CFGParameters);
+            OptyWayClientsDir = CheckDBProcessaVariabile("Interfaccia", "OptyWayClientsDir", programPath + "\\Opty-Way_Clients", CFGParameters);
             //
             //SAVE THIKKNESS VALUE IN OPT FILE
             saveFileThick = CheckDBProcessaVariabile("Interfaccia", "saveFileThick", "1", CFGParameters) != "0";
             //LANNEDEX
             FunzLannedexSelez = CheckDBProcessaVariabile("Interfaccia", "LannedexFunctions", "0", CFGParameters) != "0";
             GlavConvBat = CheckDBProcessaVariabile("Interfaccia", "GlavConvBat", "Lannedexconverter.bat", CFGParameters);
-            GlavSourcePath = CheckDBProcessaVariabile("Interfaccia", "GlavSourcePath", "C:\\SCAMBIO", CFGParameters);
+            GlavSourcePath = CheckDBProcessaVariabile("Interfaccia", "GlavSourcePath", programPath + "\\SCAMBIO", CFGParameters);
             // PC 129 CLASSIC CHE NON INVIANO I CODICI
             GlavConvForOldMach = CheckDBProcessaVariabile("Interfaccia", "GlavConvForOldMach", "0", CFGParameters);
             //
@@ -1188,26 +1188,26 @@ namespace DLL_GLOBAL
             //PARAMETRI DI FUNZIONAMENTO SHARED MEMORY
             SMipAddress = CheckDBProcessaVariabile("Interfaccia", "SMipAddress", "10.0.2.60", CFGParameters);
             SMipPort = CheckDBProcessaVariabile("Interfaccia", "SMipPort", "13100", CFGParameters);
-            SMPathScambio = CheckDBProcessaVariabile("Interfaccia", "SMPathScambio", "C:\\SCAMBIO", CFGParameters);
+            SMPathScambio = CheckDBProcessaVariabile("Interfaccia", "SMPathScambio", programPath + "\\SCAMBIO", CFGParameters);
             SMProdPart = false;
             SMRemoto = CheckDBProcessaVariabile("Interfaccia", "SMRemoto", "1", CFGParameters) != "0";
-            pathOPT = CheckDBProcessaVariabile("Interfaccia", "pathOpt", "C:\\bratatra\\opt", CFGParameters);
+            pathOPT = CheckDBProcessaVariabile("Interfaccia", "pathOpt", programPath + "\\opt", CFGParameters);
 
             //JOB MANAGER
             RemoteProgramming = CheckDBProcessaVariabile("Interfaccia", "RemoteProgramming", "0", CFGParameters) != "0";
             OpzioniJM = CheckDBProcessaVariabile("Interfaccia", "OpzioniJM", "0", CFGParameters);
-            pathOptJM = CheckDBProcessaVariabile("Interfaccia", "pathOptJM", "C:\\scambio\\opt", CFGParameters);
-            pathDatJM = CheckDBProcessaVariabile("Interfaccia", "pathDatJM", "C:\\scambio\\opt", CFGParameters);
+            pathOptJM = CheckDBProcessaVariabile("Interfaccia", "pathOptJM", programPath + "\\scambio\\opt", CFGParameters);
+            pathDatJM = CheckDBProcessaVariabile("Interfaccia", "pathDatJM", programPath + "\\scambio\\opt", CFGParameters);
             OptExtJM = CheckDBProcessaVariabile("Interfaccia", "OptExtJM", "opt", CFGParameters);
             MaxOptFilesJM = CheckDBProcessaVariabile("Interfaccia", "MaxOptFilesJM", "3", CFGParameters);
             UltimoOptTagliato = "";
             //Memorizza il path dei dat
-            pathDAT = CheckDBProcessaVariabile("Interfaccia", "pathDat", "C:\\bratatra\\dat", CFGParameters);
+            pathDAT = CheckDBProcessaVariabile("Interfaccia", "pathDat", programPath + "\\dat", CFGParameters);
 
             //PARAMETRI PER LA GESTIONE MAGAZZINO
             NOFloppy = CheckDBProcessaVariabile("Interfaccia", "NOFloppy", "1", CFGParameters) != "0";
             AbilitaStatoDat = CheckDBProcessaVariabile("Interfaccia", "AbilitaStatoDat", "0", CFGParameters) != "0";
-            CartellaStatoDat = CheckDBProcessaVariabile("Interfaccia", "CartellaStatoDat", "C:\\SCAMBIO", CFGParameters);
+            CartellaStatoDat = CheckDBProcessaVariabile("Interfaccia", "CartellaStatoDat", programPath + "\\SCAMBIO", CFGParameters);
             SecondaRigaStatoDat = CheckDBProcessaVariabile("Interfaccia", "SecondaRigaStatoDat", "1, 0, 0, 0, 1, 0, 0, 0, 0, 1500", CFGParameters);
             PrimaRigaSecMetaStatoDat = CheckDBProcessaVariabile("Interfaccia", "PrimaRigaSecMetaStatoDat", ", 1, 0", CFGParameters);
             TerzaRigaStatoDat = CheckDBProcessaVariabile("Interfaccia", "TerzaRigaStatoDat", "", CFGParameters);
@@ -1252,7 +1252,7 @@ namespace DLL_GLOBAL
             string VarValue = UTILITY.GetValueFromHashParameter(VarName, Collection);
             if (VarValue == Convert.ToString((Int16)ENUM_GLOBAL.NR_DIGITS_TO_CONTROL.PAR_NOT_FOUND))
             {
-                string QInsert = "INSERT INTO PELLATRA (BCMSFILE, BCMSPARAM, BCMSVALUE, BCMSCONFIG)";
+                string QInsert = "INSERT INTO PELLATRA (PELLATRAFILE, PELLATRAPARAM, PELLATRAVALUE, PELLATRACONFIG)";
                 QInsert = QInsert + " VALUES ('" + TestoPerQuery(VarFile) + "', '" + TestoPerQuery(VarName) + "', '" + TestoPerQuery(VarDefValue) + "', " + ConfigurazioneScelta + ")";
                 myDBManager.executeQuery(QInsert);
                 VarValue = VarDefValue;
@@ -1368,7 +1368,7 @@ namespace DLL_GLOBAL
             if (string.IsNullOrEmpty(myDBManager.GetValue("SELECT BCMSPARAM FROM PELLATRA WHERE BCMSPARAM='" + TestoPerQuery(Param) + "' AND PELLATRAConfig = " + ConfigurazioneScelta, "BCMSPARAM")))
             {
                 //inserisco nuova scremetinatura
-                QUpdate = "INSERT INTO PELLATRA (BCMSFILE, BCMSPARAM, BCMSVALUE, BCMSCONFIG)";
+                QUpdate = "INSERT INTO PELLATRA (PELLATRAFILE, PELLATRAPARAM, PELLATRAVALUE, PELLATRACONFIG)";
                 QUpdate = QUpdate + " VALUES ('" + TestoPerQuery(File) + "', '" + TestoPerQuery(Param) + "', '" + TestoPerQuery(Value) + "', " + ConfigurazioneScelta + ")";
             }
             else

@@ -1,0 +1,223 @@
+using System;
+using System.Collections;
+using System.Diagnostics;
+using System.IO;
+using DLL_DBManager;
+using DLL_GLOBAL;
+using DLL_GLOBAL.ENUMERAZIONI;
+using DLL_UTILITY;
+using Xunit;
+
+namespace BackEnd.Tests
+{
+    // One session on a database built by the shipped scripts, in a temp program folder.
+    public class GlobalSession
+    {
+        public readonly string Dir;
+        public readonly DBManager Db;
+        public readonly Global G;
+
+        public GlobalSession()
+        {
+            Dir = Path.Combine(Path.GetTempPath(), "glob" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Dir);
+            string script = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sql", "creadb.sh");
+            var p = Process.Start(new ProcessStartInfo("sh", "\"" + script + "\" \"" + Dir + "\"") { UseShellExecute = false, RedirectStandardError = true });
+            string err = p.StandardError.ReadToEnd();
+            p.WaitForExit();
+            Assert.True(p.ExitCode == 0, err);
+            Db = new DBManager(DBManager.TIPO_DB.SQLITE, Dir, "");
+            string cwd = Directory.GetCurrentDirectory();
+            Directory.SetCurrentDirectory(Dir);
+            try { G = new Global(0, Db, ENUM_GLOBAL.PROGRAM.BRATATRA, false); }
+            finally { Directory.SetCurrentDirectory(cwd); }
+        }
+    }
+
+    public class GlobalTests : IClassFixture<GlobalSession>
+    {
+        readonly GlobalSession s;
+        readonly Global G;
+        public GlobalTests(GlobalSession session) { s = session; G = session.G; }
+
+        [Fact]
+        public void SessionStartsOnTheShippedDatabase()
+        {
+            Assert.Equal(s.Dir, G.programPath);
+            Assert.Equal("1", G.ConfigurazioneScelta);
+            Assert.Equal("3700", UTILITY.GetValueFromHashParameter("DimXTavolo", G.CFGParameters));
+            Assert.True(G.standAlone);
+            Assert.NotNull(G.paintDll);
+        }
+
+        string Cartella(string nome)
+        {
+            string d = Path.Combine(s.Dir, nome);
+            Directory.CreateDirectory(d);
+            return d;
+        }
+
+        [Fact]
+        public void PersistsAParameter_InMemoryAndInTheDatabase()
+        {
+            G.refreshHTandDBValue("Interfaccia", "DimYTavolo", "2500");
+            G.refreshHTandDBValue("Interfaccia", "ParNuovo", "x'y");
+            Assert.Equal("2500", UTILITY.GetValueFromHashParameter("DimYTavolo", G.CFGParameters));
+            Assert.Equal("2500", s.Db.GetValue("SELECT PELLATRAVALUE FROM PELLATRA WHERE PELLATRAPARAM='DimYTavolo' AND PELLATRACONFIG=1", "PELLATRAVALUE"));
+            Assert.Equal("x'y", s.Db.GetValue("SELECT BCMSVALUE FROM PELLATRA WHERE BCMSPARAM='ParNuovo' AND BCMSCONFIG=1", "BCMSVALUE"));
+            G.refreshHTandDBValue("Interfaccia", "DimYTavolo", "2600");
+        }
+
+        [Fact]
+        public void MessageTexts_FallBackToEnglish()
+        {
+            Assert.Equal("Please wait...", G.EstraiMsgDaDB("1085", G.ConfigurazioneScelta, "en"));
+            Assert.Equal("Please wait...", G.EstraiMsgDaDB("1085", G.ConfigurazioneScelta, "it-IT"));
+            Assert.Equal("Please wait...", G.EstraiMsgDaDB("1085", G.ConfigurazioneScelta, ""));
+            Assert.StartsWith("Unknown message Nr. 9998", G.EstraiMsgDaDB("9998", G.ConfigurazioneScelta, "en"));
+            Assert.NotEqual("", G.gestErroriPaintDll((int)ENUM_GLOBAL.GESTIONE_ERRORI_PAINDLL.ERRORE_T_INF3_SAG));
+            Assert.DoesNotContain("Unknown", G.EstraiMsgDaDB(((int)Enumerazioni.ErroriFunzioni.DATO_NEGATIVO).ToString(), "1", "en"));
+        }
+
+        [Fact]
+        public void CutSchema_SavesLoadsAndChecksTheTable()
+        {
+            string opt = Cartella("opt");
+            G.pathOPT = opt;
+            G.SetSheetDimension(2000, 1500);
+            Assert.Equal(0, G.saveSchema(opt + "\\piccolo.opt", false, true));
+            Assert.Equal("piccolo.opt", UTILITY.GetValueFromHashParameter("nameOpt", G.CFGParameters));
+            Assert.Equal(opt, s.Db.GetValue("SELECT PELLATRAVALUE FROM PELLATRA WHERE PELLATRAPARAM='pathOpt' AND PELLATRACONFIG=1", "PELLATRAVALUE"));
+            G.SetSheetDimension(5000, 1500);
+            G.saveSchema(opt + "\\grande.opt", false, true);
+
+            Assert.True(G.CaricaDatiTaglio(1, opt + "\\piccolo.opt"));
+            Assert.Equal(2000, G.datiT.d_XPrim);
+            Assert.False(G.CaricaDatiTaglio(1, opt + "\\grande.opt"));
+            Assert.Equal((int)ENUM_GLOBAL.SHAPESCANNER_ESEGUI_RIP.OK_OPERATION, G.VisualizzaFileOpt("piccolo", 1, false));
+            Assert.Equal((int)ENUM_GLOBAL.SHAPESCANNER_ESEGUI_RIP.MACH_MIS_EXCEEDED, G.VisualizzaFileOpt("grande.opt", 1, false));
+            Assert.Equal((int)ENUM_GLOBAL.SHAPESCANNER_ESEGUI_RIP.FILE_NOT_FOUND, G.VisualizzaFileOpt("nessuno", 1, false));
+        }
+
+        [Fact]
+        public void Validators()
+        {
+            Assert.Equal(0, G.ControllaValiditaDato("1 % 10", "5"));
+            Assert.Equal(-1, G.ControllaValiditaDato("1 % 10", "11"));
+            Assert.Equal(-2, G.ControllaValiditaDato("1 % 10", "abc"));
+            Assert.Equal(0, G.ControllaValiditaDato("%", "abc"));
+            Assert.False(G.CheckCarNoOK("SCHEMA1"));
+            Assert.Equal("3\"", G.ModStrPollFraz("3"));
+            Assert.Equal("02", G.LinguaScancad("en"));
+            Assert.True(G.FunzAbilitata((int)ENUM_GLOBAL.TIPO_FUNZIONE.SCAN_CAD));
+        }
+
+        [Fact]
+        public void Statistics_AreWrittenAndZeroed()
+        {
+            G.RtxWinRtxStatData.fixedVar.MetriTagliati = 12;
+            G.refreshStatistiche();
+            string q = "SELECT PELLATRAVALUE FROM PELLATRA WHERE PELLATRAFILE='Statistiche' AND PELLATRAPARAM='MetriTagliati'";
+            Assert.Equal("12", s.Db.GetValue(q, "PELLATRAVALUE"));
+            G.AzzeraStatisticheTotale();
+            Assert.Equal("0", s.Db.GetValue(q, "PELLATRAVALUE"));
+        }
+
+        [Fact]
+        public void ThicknessOffsetPoints_RoundTripThroughTheDatabase()
+        {
+            G.ThickPointsOffset.ThickPoint = new DLL_RTXManager.Structures.SingleThickPointT[(int)ENUM_GLOBAL.MACHDIM_SHAPES_SCANNER.MAX_PT_SHAPE];
+            G.ThickPointsOffset.nPoints = 2;
+            G.ThickPointsOffset.ThickPoint[0].xPos = 100.5;
+            G.ThickPointsOffset.ThickPoint[0].offMeasure = 3;
+            G.ThickPointsOffset.ThickPoint[1].xPos = 900;
+            G.ThickPointsOffset.ThickPoint[1].offMeasure = -2;
+            G.CancellaFileDaDB("TaraturaFine");
+            G.InserisciDatiNelDB("TaraturaFine");
+            G.ThickPointsOffset.nPoints = 0;
+            Assert.True(G.LeggiDatiDalDB("TaraturaFine"));
+            Assert.Equal(2, G.ThickPointsOffset.nPoints);
+            Assert.Equal(900, G.ThickPointsOffset.ThickPoint[1].xPos);
+            Assert.Equal(-2, G.ThickPointsOffset.ThickPoint[1].offMeasure);
+            G.CancellaFileDaDB("TaraturaFine");
+            Assert.True(G.LeggiDatiDalDB("TaraturaFine"));
+            Assert.Equal(0, G.ThickPointsOffset.nPoints);
+        }
+
+        [Fact]
+        public void ExchangeFiles_ForCutViewerLoaderAndExit()
+        {
+            G.CreaFileExitOK();
+            Assert.True(File.Exists(Path.Combine(s.Dir, "BratatraExitOK.txt")));
+
+            Directory.CreateDirectory(G.CutViewerPathOpt.Replace('\\', '/'));
+            G.MemorizzaDatiCV();
+            Assert.True(G.InviaSyncFileaCV());
+            string sync = File.ReadAllText(Path.Combine(G.CutViewerPathOpt, G.CutViewerSyncFileName).Replace('\\', '/'));
+            Assert.StartsWith("CLF1.00", sync);
+            Assert.Contains("[Coord]", sync);
+
+            Directory.CreateDirectory(G.CoCPOutPath.Replace('\\', '/'));
+            Assert.True(G.InviaFileaCoCP());
+            string l1 = File.ReadAllText(Path.Combine(G.CoCPOutPath, G.CoCPOutFileName).Replace('\\', '/'));
+            Assert.Contains("[LOADER_SHEET]", l1);
+        }
+
+        [Fact]
+        public void AlarmMemo_QueuesTheLineAndTellsTheGui()
+        {
+            G.InserisciInMemoAllarmLog("allarme prova");
+            Assert.EndsWith("  allarme prova", (string)G.MessaggiPerLog[G.MessaggiPerLog.Count - 1]);
+            Assert.Contains(DLL_GLOBAL.MESSAGGI.MESSAGGI_GLOBAL.MESSAGE_TO_GUI.GUI_LOG_MSG_PRESENT, G.Message.ToArray());
+        }
+
+        [Fact]
+        public void ShapePopupAndGeneticNesting_AnswerThroughTheStandIn()
+        {
+            Assert.Equal("", G.PopUpBeldevan("RETT", 1000, 800));
+
+            G.GeneticTerminato = false;
+            G.DatiLastraOptyGen(3210, 2250, 10, 10, 10, 10, 3210, 20, 4, 1, true, Path.Combine(s.Dir, "gen") + "\\GEN.opt", 3);
+            G.AggiungiDatiOrdineOptyGen(500, 400, 3, "a", "", "R1");
+            G.AggiungiDatiOrdineOptyGen(700, 600, 2, "b", "", "R1");
+            G.EseguiOptyGen();
+            for (int i = 0; i < 500 && !G.GeneticTerminato; i++) System.Threading.Thread.Sleep(10);
+            Assert.True(G.GeneticTerminato);
+            Assert.Equal(1, G.risultatoGenetico);
+            Assert.Equal(5, G.PezziTotali);
+            Assert.Equal(0, G.lastreUtilizzate);
+        }
+
+        [Fact]
+        public void EventRelays_ReachTheirSubscribers()
+        {
+            var ricevuto = new System.Threading.ManualResetEvent(false);
+            bool letto = false;
+            G.OnPanasSerialCmdReqEvent += r => { letto = r; ricevuto.Set(); };
+            G.PanasSerialCmdReq(true);
+            Assert.True(ricevuto.WaitOne(5000));
+            Assert.True(letto);
+        }
+
+        [Fact]
+        public void FolderCopyAndClear()
+        {
+            string a = Cartella("copia_a"), b = Cartella("copia_b");
+            File.WriteAllText(Path.Combine(a, "uno.opt"), "1");
+            File.WriteAllText(Path.Combine(a, "due.dat"), "2");
+            G.CopiaFile(new DirectoryInfo(a), new DirectoryInfo(b));
+            Assert.Equal("2", File.ReadAllText(Path.Combine(b, "due.dat")));
+            G.CancellaTuttiFile(new DirectoryInfo(b));
+            Assert.Empty(Directory.GetFiles(b));
+        }
+
+        [Fact]
+        public void LanguageCodes()
+        {
+            var it = new CultureInfoPritezo("it");
+            Assert.Equal("ITA", it.CodMsgDB);
+            Assert.Equal("it", it.CodArchivio);
+            Assert.Equal("ENG", new CultureInfoPritezo("en").CodMsgDB);
+        }
+    }
+}
