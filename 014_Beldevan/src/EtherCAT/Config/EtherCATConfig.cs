@@ -13,6 +13,8 @@ namespace Beldevan.EtherCAT.Config
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true)]
     public enum EtherCATConfigConfigCyclicFrameCmdState
     {
+        INIT,
+
 
         /// <remarks/>
         PREOP,

@@ -2,6 +2,7 @@
 
 using Beldevan.EtherCAT.Config;
 using Beldevan.EtherCAT.Info;
+using PdoType = Beldevan.EtherCAT.Info.PdoType;
 using Beldevan.Utili;
 using System;
 using System.Collections.Generic;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Beldevan.EtherCAT.Config;
 using Beldevan.EtherCAT.Info;
+using PdoType = Beldevan.EtherCAT.Info.PdoType;
 using Beldevan.Utili;
 
 namespace Beldevan.EtherCAT.XmlBuilder
