@@ -18,13 +18,13 @@ namespace Beldevan.EtherCAT.XmlBuilder
             // An empty path becomes the parent of the startup folder. For example, "C:\\App\\bin"
             // becomes "C:\\App".
             if (definitionsPath == "")
-                definitionsPath = System.Windows.Forms.Application.StartupPath.Substring(0, System.Windows.Forms.Application.StartupPath.LastIndexOf("\\"));
+                definitionsPath = System.Windows.Forms.Application.StartupPath.Substring(0, System.Windows.Forms.Application.StartupPath.LastIndexOf(System.IO.Path.DirectorySeparatorChar));
  
             DefinitionsPath = definitionsPath;
             
-            // A trailing backslash is guaranteed, so file names can be appended directly.
-            if(!DefinitionsPath.EndsWith("\\"))
-                DefinitionsPath += "\\";
+            // A trailing separator is guaranteed, so file names can be appended directly.
+            if(!DefinitionsPath.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString()))
+                DefinitionsPath += System.IO.Path.DirectorySeparatorChar;
         }
     }
 }
