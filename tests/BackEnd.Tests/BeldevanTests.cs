@@ -139,6 +139,10 @@ public class BeldevanTests
         Assert.Equal(new[] { "Master", "Slave", "ProcessImage" }, c.Elements().Select(x => x.Name.LocalName));
         Assert.Equal("S5", V(c, "Slave/Info/Name") + V(c, "Slave/Info/AutoIncAddr"));
         Assert.Equal("8", V(c, "ProcessImage/Outputs/ByteSize"));
+        // A generated configuration comes back unchanged.
+        Assert.True(new XmlBuilderBeldevan(d).GeneraXml(src, Rete(), true));
+        new XmlBuilderBeldevan(d).ReOrderXml(src, dst);
+        Assert.Equal(File.ReadAllText(src), File.ReadAllText(dst));
     }
 
     [Fact]
