@@ -1,6 +1,7 @@
 using System;
 using Microsoft.Win32.SafeHandles;
 using System.Runtime.InteropServices;
+using System.Threading;
 
 
 namespace Priteno.Interop
@@ -19,12 +20,6 @@ namespace Priteno.Interop
     }
     public class StartInteropClass
     {
-        [DllImport("kernel32.dll", SetLastError = true, CharSet = CharSet.Auto)]
-        private static extern SafeWaitHandle CreateMutex(
-           IntPtr lpMutexAttributes,
-           bool bInitialOwner,
-           string lpName);
-
         [DllImport("kernel32.dll", SetLastError = true)]
         public static extern bool ReleaseMutex(SafeWaitHandle hMutex);
 
@@ -34,7 +29,7 @@ namespace Priteno.Interop
             bool bInitialOwner,
             string lpName);
 
-        static SafeWaitHandle handleValue = null;
+        static Mutex handleValue = null;
 
         /// <summary>
         /// Runs once per process, on first use of the class. Creating the named mutex with an
@@ -43,16 +38,15 @@ namespace Priteno.Interop
         /// </summary>
         static StartInteropClass()
         {
-            handleValue = CreateMutex(IntPtr.Zero, false, "PRITENO_INTEROP");// wait handle .
+            handleValue = new Mutex(false, "PRITENO_INTEROP");// wait handle .
             Console.WriteLine("costruisco mutex ");
         }
         /// <summary>
-        /// The mutex is created without initial ownership.
+        /// The mutex is created without initial ownership, so no instance holds it and there is
+        /// nothing to release.
         /// </summary>
         ~StartInteropClass()
         {
-            if (!handleValue.IsInvalid)
-                ReleaseMutex(handleValue);// wait handle .
         }
     }
 }

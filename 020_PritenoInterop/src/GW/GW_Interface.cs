@@ -16,8 +16,14 @@ namespace Priteno.Interop.GW
 		private const int WM_CSHARP = WM_USER + 20;
 		private string FNameParametrica;
 
-		[System.Runtime.InteropServices.DllImport("User32.Dll", EntryPoint = "PostMessage")]
-		public static extern IntPtr PostMessage( IntPtr hWnd, int msg, int wParam, int lParam);
+		/// <summary>
+		/// Queues the message to the notify form that owns hWnd; its WndProc handles it after the
+		/// current call has returned.
+		/// </summary>
+		public static IntPtr PostMessage( IntPtr hWnd, int msg, int wParam, int lParam)
+		{	((GWNotifyForm)Control.FromHandle(hWnd)).PostMessage(msg, wParam, lParam);
+			return IntPtr.Zero;
+		}
 
 		public class GW_Interop
 		{	
@@ -386,7 +392,8 @@ namespace Priteno.Interop.GW
 		public enum GWView
 		{	
 			ViewFamily,
-			ViewSingle
+			ViewSingle,
+			GW_NORMAL = ViewSingle
 		}
 
 		//**********************************************************************************
@@ -1685,6 +1692,12 @@ namespace Priteno.Interop.GW
 		private class GWNotifyForm : System.Windows.Forms.Form
 		{
 			public GW_Interface GWInterfaceParent;
+			public void PostMessage(int msg, int wParam, int lParam)
+			{	BeginInvoke(new MethodInvoker(delegate
+				{	Message m = Message.Create(Handle, msg, new IntPtr(wParam), new IntPtr(lParam));
+					WndProc(ref m);
+				}));
+			}
 			/// <summary>
 			/// The messages are handled and then also passed to the base WndProc.
 			/// </summary>

@@ -18,7 +18,8 @@ namespace Priteno.Interop.GW
 		public enum TShapeType : int
 		{
 			SAG = 0,
-			DAT = 1
+			DAT = 1,
+			tNraw = DAT
 		};
 		private PritenoGW.TShapeType FShapeType = PritenoGW.TShapeType.SAG;
 		private int FGroupShapeColor = Convert.ToInt32(GW_Interface.GWColors.clInfoBk);
@@ -553,7 +554,7 @@ namespace Priteno.Interop.GW
 			foreach (String str in Parametri)
 			{
 				string msgStr = str;
-				GW_Interface.Param p;
+				GW_Interface.Param p = new GW_Interface.Param();
 				p.NameParam = msgStr.Split('=')[0];
 				// A trailing ';' produces an empty last entry, which is skipped here. For example,
 				// "L=100;H=50;" gives two parameters.
@@ -575,7 +576,7 @@ namespace Priteno.Interop.GW
 				foreach (String str in Rifili)
 				{
 					string msgStr = str;
-					GW_Interface.Param p;
+					GW_Interface.Param p = new GW_Interface.Param();
 					p.NameParam = msgStr.Split('=')[0];
 					p.ValueParam = msgStr.Split('=')[1];
 					GWInstance.myShape.Params.Add(p);
@@ -1167,7 +1168,7 @@ namespace Priteno.Interop.GW
 		}
 
 		/// Gestione dei Messaggi
-		public Priteno.Interop.GW.PritenoMSG MsgHandler
+		public Priteno.Interop.PritenoMSG MsgHandler
 		{
 			get { return FMsgHandler; }
 			set 
@@ -1178,7 +1179,7 @@ namespace Priteno.Interop.GW
 			}
 		}
 
-		public Priteno.Interop.GW.PritenoPreview PreviewHandler
+		public Priteno.Interop.PritenoPreview PreviewHandler
 		{
 			get 
 			{

@@ -7,7 +7,6 @@ using System.IO;
 using Priteno.Interop;
 using Priteno.Interop.OW;
 using Priteno.Interop.EW;
-using Priteno.Interop.EW.LanguageControls;
 using System.Threading;
 
 namespace Priteno.Interop.OW
