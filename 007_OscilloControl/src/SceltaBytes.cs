@@ -164,6 +164,10 @@ namespace OscilloControl
             out_itemDetails[lastSel].Ratio7 = txt_Ratio7.Text;
             out_itemDetails[lastSel].Ratio8 = txt_Ratio8.Text;
             exitOk = checkDati();
+            // The dialog returns OK only here, after the check: Mono raises FormClosing as soon as
+            // DialogResult is set, before Click would run.
+            if (exitOk) DialogResult = DialogResult.OK;
+            else exitOk = true;
         }
 
         private void lst_Id_SelectedIndexChanged(object sender, EventArgs e)
@@ -432,11 +436,9 @@ namespace OscilloControl
 
         private void SceltaBytes_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Closing is vetoed whenever the last OK press failed validation; exitOk is then reset
-            // to true so the next close attempt (Cancel, the window's X, or a second OK) goes
-            // through unless btn_Ok_Click sets it false again. Because btn_Ok has DialogResult.OK,
-            // Click runs before the form tries to close, which is why exitOk is set there and read
-            // here.
+            // btn_Ok_Click sets DialogResult.OK only after a passed check and sets exitOk back to
+            // true after a failed one, so OK closes only on valid data while Cancel and the
+            // window's X always close.
             e.Cancel = !exitOk;
             // Without this reset a single failed validation would leave the dialog impossible to
             // dismiss, since Cancel never touches exitOk.
