@@ -93,6 +93,18 @@ namespace ShapePreview
             INSERTABLE_ROTATED
         }
 
+        /// <summary>
+        /// Result of loadSagoma: OK (0) is success, the others are its read errors.
+        /// </summary>
+        public enum ERRORI_ENUM
+        {
+            OK = 0,
+
+            ERR_MODPRIM_INVALIDO,
+
+            ERR_MODPR_INESISTENTE
+        }
+
         public enum SAG_MODE_ENUM
         {
             SAG_MODE_NORMALE,

@@ -6,8 +6,8 @@ using System.Drawing.Drawing2D;
 using System.IO;
 using System.Threading;
 
-using ShapePreview.Structs;
-using ShapePreview.Enums;
+using static ShapePreview.Structs;
+using static ShapePreview.Enums;
 
 namespace ShapePreview
 {

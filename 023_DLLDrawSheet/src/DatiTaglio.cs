@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using DLL_DrawSheet.Strutture;
-using DLL_DrawSheet.Utility;
 
 
 namespace DLL_DrawSheet

@@ -24,7 +24,7 @@ using System.Runtime.CompilerServices;
 [assembly: AssemblyVersion("1.0.0.0")]
 [assembly: AssemblyFileVersion("1.0.0.0")]
 [assembly: System.Runtime.InteropServices.ComVisible(false)]
-[assembly: AssemblyKeyFile(@"MyKeyFile.snk")]
+// [assembly: AssemblyKeyFile(@"MyKeyFile.snk")] -- the key file is not in the tree: the assembly builds unsigned
 namespace DLL_DrawSheet
 {
     [AttributeUsage(AttributeTargets.All, Inherited = true, AllowMultiple = false)]
