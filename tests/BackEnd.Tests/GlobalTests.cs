@@ -80,21 +80,26 @@ namespace BackEnd.Tests
         }
 
         [Fact]
-        public void CutSchema_SavesLoadsAndChecksTheTable()
+        public void CutSchema_LoadsChecksTheTableAndSaves()
         {
             string opt = Cartella("opt");
             G.pathOPT = opt;
-            G.SetSheetDimension(2000, 1500);
-            Assert.Equal(0, G.saveSchema(opt + "\\piccolo.opt", false, true));
-            Assert.Equal("piccolo.opt", UTILITY.GetValueFromHashParameter("nameOpt", G.CFGParameters));
-            Assert.Equal(opt, s.Db.GetValue("SELECT PELLATRAVALUE FROM PELLATRA WHERE PELLATRAPARAM='pathOpt' AND PELLATRACONFIG=1", "PELLATRAVALUE"));
-            G.SetSheetDimension(5000, 1500);
-            G.saveSchema(opt + "\\grande.opt", false, true);
+            // 2000 x 1500 and 5000 x 1500 sheets (dimensions in tenths of mm, hex), one X500 cut
+            File.WriteAllText(Path.Combine(opt, "piccolo.opt"), "[P1H1R4E20R3A98t4X1388]\r\n");
+            File.WriteAllText(Path.Combine(opt, "grande.opt"), "[P1H1RC350R3A98t4X1388]\r\n");
 
             Assert.True(G.CaricaDatiTaglio(1, opt + "\\piccolo.opt"));
             Assert.Equal(2000, G.datiT.d_XPrim);
             Assert.False(G.CaricaDatiTaglio(1, opt + "\\grande.opt"));
+
+            Assert.True(G.CaricaDatiTaglio(1, opt + "\\piccolo.opt"));
+            G.SetSheetDimension(1800, 1200);
+            Assert.Equal(0, G.saveSchema(opt + "\\piccolo.opt", false, true));
+            Assert.Equal("piccolo.opt", UTILITY.GetValueFromHashParameter("nameOpt", G.CFGParameters));
+            Assert.Equal(opt, s.Db.GetValue("SELECT PELLATRAVALUE FROM PELLATRA WHERE PELLATRAPARAM='pathOpt' AND PELLATRACONFIG=1", "PELLATRAVALUE"));
+
             Assert.Equal((int)ENUM_GLOBAL.SHAPESCANNER_ESEGUI_RIP.OK_OPERATION, G.VisualizzaFileOpt("piccolo", 1, false));
+            Assert.Equal(1800, G.datiT.d_XPrim);
             Assert.Equal((int)ENUM_GLOBAL.SHAPESCANNER_ESEGUI_RIP.MACH_MIS_EXCEEDED, G.VisualizzaFileOpt("grande.opt", 1, false));
             Assert.Equal((int)ENUM_GLOBAL.SHAPESCANNER_ESEGUI_RIP.FILE_NOT_FOUND, G.VisualizzaFileOpt("nessuno", 1, false));
         }
