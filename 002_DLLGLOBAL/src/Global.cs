@@ -481,6 +481,30 @@ namespace DLL_GLOBAL
             StatoCncWaitpreop,
             StatoCncReadytocut,
             StatoCncSyncronization,
+            // Names other parts read the state under
+            Run = StatoCncCut,
+            Stop = StatoCncStop,
+            Jog = StatoCncMov,
+            INIT = StatoCncFermo,
+            HOMING = StatoCncHoming,
+            CARICO_MANUALE = StatoCncMan,
+            mOtware = StatoCncFermo,
+            mSoftStop = StatoCncStop,
+            // States with no StatoCnc counterpart
+            Start = 14,
+            Pause,
+            Position,
+            GiveCycleStart,
+            Recovery,
+            CheckOptim,
+            Multiprocessing,
+            mNo_Tavola,
+            BRIDGE_ALIGNMENT,
+            CALCOLO_CONTROLLO_VELOCITA,
+            UTENSILE,
+            MOLA,
+            ASSERVIMENTO_CT,
+            ASSERVIMENTO_VISIONE,
         };
 
         public string DXF_UNIT_INCH;

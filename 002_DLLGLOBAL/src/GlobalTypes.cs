@@ -89,6 +89,14 @@ namespace DLL_GLOBAL
         public class YSQFRONT : Messaggio { public YSQFRONT(string testo) : base(testo) { } }
     }
 
+    /// <summary>
+    /// Controller states compared with RtxWinStatoCnc.Stato.
+    /// </summary>
+    public static class STATO_RTX
+    {
+        public const int standby = (int)Global.StatoMacchinaEnum.StatoCncFermo;
+    }
+
     public enum ProgressEventType
     {
         GENETIC_START = 0,
