@@ -521,7 +521,7 @@ namespace DLL_GLOBAL.ENUMERAZIONI
 		/// </summary>
 		public enum MACHDIM_SHAPES_SCANNER
 		{
-			MAX_PT_SHAPE = 100,
+			MAX_PT_SHAPE = DLL_RTXManager.Structures.MAX_FINE_THICK_POINTS,
 		}
 
 		public enum SHAPESCANNER_ESEGUI_RIP
