@@ -27,10 +27,11 @@ namespace BackEnd.Tests
             p.WaitForExit();
             Assert.True(p.ExitCode == 0, err);
             Db = new DBManager(DBManager.TIPO_DB.SQLITE, Dir, "");
-            string cwd = Directory.GetCurrentDirectory();
-            Directory.SetCurrentDirectory(Dir);
-            try { G = new Global(0, Db, ENUM_GLOBAL.PROGRAM.BRATATRA, false); }
-            finally { Directory.SetCurrentDirectory(cwd); }
+            G = new Global(0, Db, ENUM_GLOBAL.PROGRAM.BRATATRA, false);
+            // the program folder's files go to the temp folder
+            G.programPath = Dir;
+            G.CutViewerPathOpt = Path.Combine(Dir, "ScambioCV");
+            G.CoCPOutPath = Path.Combine(Dir, "SCAMBIO");
         }
     }
 
@@ -43,8 +44,8 @@ namespace BackEnd.Tests
         [Fact]
         public void SessionStartsOnTheShippedDatabase()
         {
-            Assert.Equal(s.Dir, G.programPath);
             Assert.Equal("1", G.ConfigurazioneScelta);
+            Assert.EndsWith("\\ScambioCV", s.Db.GetValue("SELECT PELLATRAVALUE FROM PELLATRA WHERE PELLATRAPARAM='CutViewerPathOpt'", "PELLATRAVALUE"));
             Assert.Equal("3700", UTILITY.GetValueFromHashParameter("DimXTavolo", G.CFGParameters));
             Assert.True(G.standAlone);
             Assert.NotNull(G.paintDll);
@@ -155,16 +156,16 @@ namespace BackEnd.Tests
             G.CreaFileExitOK();
             Assert.True(File.Exists(Path.Combine(s.Dir, "BratatraExitOK.txt")));
 
-            Directory.CreateDirectory(G.CutViewerPathOpt.Replace('\\', '/'));
+            Directory.CreateDirectory(G.CutViewerPathOpt);
             G.MemorizzaDatiCV();
             Assert.True(G.InviaSyncFileaCV());
-            string sync = File.ReadAllText(Path.Combine(G.CutViewerPathOpt, G.CutViewerSyncFileName).Replace('\\', '/'));
+            string sync = File.ReadAllText(Path.Combine(G.CutViewerPathOpt, G.CutViewerSyncFileName));
             Assert.StartsWith("CLF1.00", sync);
             Assert.Contains("[Coord]", sync);
 
-            Directory.CreateDirectory(G.CoCPOutPath.Replace('\\', '/'));
+            Directory.CreateDirectory(G.CoCPOutPath);
             Assert.True(G.InviaFileaCoCP());
-            string l1 = File.ReadAllText(Path.Combine(G.CoCPOutPath, G.CoCPOutFileName).Replace('\\', '/'));
+            string l1 = File.ReadAllText(Path.Combine(G.CoCPOutPath, G.CoCPOutFileName));
             Assert.Contains("[LOADER_SHEET]", l1);
         }
 

@@ -20,11 +20,12 @@ namespace BackEnd.Tests
         }
 
         // Closes the message boxes that a call opens on this thread (the serial error path).
-        internal static void ChiudiFinestre(Action<Form> azione)
+        internal static Timer ChiudiFinestre(Action<Form> azione)
         {
             var t = new Timer { Interval = 200 };
             t.Tick += (s, e) => { foreach (Form f in new ArrayList(Application.OpenForms)) azione(f); };
             t.Start();
+            return t;
         }
 
         [Fact]
@@ -95,8 +96,8 @@ namespace BackEnd.Tests
         [Fact]
         public void SerialDump_RunsToThePortAndReportsIt()
         {
-            ChiudiFinestre(f => f.Close());
-            Assert.False(UTILITY.Init_Porta_SER("/dev/ttyNONE9"));
+            using (ChiudiFinestre(f => { if (f.GetType().FullName.Contains("MessageBox")) f.Close(); }))
+                Assert.False(UTILITY.Init_Porta_SER("/dev/ttyNONE9"));
             Assert.Throws<InvalidOperationException>(() => UTILITY.Scrivi_parametri("1", new ArrayList { "KP" }, new ArrayList { "5" }));
         }
     }
