@@ -10,7 +10,23 @@ namespace DLL_MessageDialog
 {
     public partial class MessageBoxZALREVIA : Form
     {
-        public enum MESSAGEBOX_STATE{INFORMATION,WARNING,ERROR,QUESTION,DELETE,SELECTION};
+        public enum MESSAGEBOX_STATE{INFORMATION,WARNING,ERROR,QUESTION,DELETE,SELECTION,
+            // Names the callers use, each on the kind it means: a notice takes OK, a question that is answered Yes/No takes QUESTION
+            // (Yes/No/Cancel) or SELECTION (Yes/No only).
+            OK = INFORMATION, INFO = INFORMATION, MESSAGEBOX_INFO = INFORMATION, MSGBOX_INFO = INFORMATION, MB_OK = INFORMATION,
+            MESSAGEBOX_OK = INFORMATION, BTN_OK = INFORMATION, OK_STATE = INFORMATION, OK_Button = INFORMATION, MESSAGE_OK = INFORMATION,
+            MB_INFO = INFORMATION, ICONINFORMATION = INFORMATION, BUTTON_OK = INFORMATION, OK_ONLY = INFORMATION, OK_MESSAGE = INFORMATION,
+            NOTIFY = INFORMATION, BASIC_MESSAGE = INFORMATION, CONFIRM = INFORMATION, NONE = INFORMATION, AVVISO = INFORMATION,
+            CANCEL_ONLY = INFORMATION, CANCEL_STATE = INFORMATION, CANCEL_MESSAGE = INFORMATION, NO_BUTTON = INFORMATION, BUTTON_NO = INFORMATION,
+            warning = WARNING, Warning = WARNING, MSGBOX_WARNING = WARNING, ICONWARNING = WARNING, MB_WARNING = WARNING, S_WARNING = WARNING,
+            MBE_ICO_WARNING = WARNING, Attenzione = WARNING, ATTENTION = WARNING, OKWarning = WARNING, MANDATORY = WARNING, CHIUDI = WARNING,
+            error = ERROR, Error = ERROR, ERRORE = ERROR, Errore = ERROR, ErrorState = ERROR, STATE_ERROR = ERROR, MESSAGEBOX_ERROR = ERROR,
+            MESSAGE_ERROR = ERROR, S_ERROR = ERROR, ICONERROR = ERROR, MB_ICONERROR = ERROR, alarm = ERROR, RED = ERROR, CRIT = ERROR,
+            CRITICAL_DIALOG = ERROR, STOP = ERROR, ICONA_STOP = ERROR, Elab_form_Alarm_Save_Backup = ERROR,
+            YES_NO = QUESTION, YESNO = QUESTION, yesNo = QUESTION, YesNo = QUESTION, MB_YESNO = QUESTION, MSGBOX_YESNO = QUESTION,
+            MESSAGE_YESNO = QUESTION, MESSAGEBOX_YESNO = QUESTION, BTN_YES_NO = QUESTION, WARNING_YESNO = QUESTION, OKCANCEL = QUESTION,
+            OK_CANCEL_STATE = QUESTION, CHIUDI_ANNULLA = QUESTION, Question = QUESTION,
+            onlyOkNo = SELECTION, YESNO_ONLY = SELECTION, TWOOPTION_YESNO = SELECTION};
 
         private static MessageBoxZALREVIA newMessageBox;
         private const int maxWidth = 600;
@@ -52,7 +68,8 @@ namespace DLL_MessageDialog
             // so wrapped lines are counted; 25 + 30 leave room for the title and button rows.
             // Example: 3 lines at font height 15 give 3 * 15 + 55 = 100.
             height = this.textBoxZALREVIA1.LinesCount() * this.textBoxZALREVIA1.Font.Height + 25 + 30;
-            this.Size = new Size(width, height);
+            // Mono does not hold the form to its MinimumSize, so the width is kept to it here.
+            this.Size = new Size(Math.Max(width, this.MinimumSize.Width), height);
 
             // Reads back the applied width, since the form may adjust the requested size, and
             // buttons are placed from the right edge.

@@ -6,7 +6,7 @@ using System.IO;
 using System.Windows.Forms;
 using DLL_DrawSheet;
 using DLL_DrawSheet.Strutture;
-using ShapePreview.Enums;
+using static ShapePreview.Enums;
 using System.Threading;
 using System.Globalization;
 
@@ -257,8 +257,8 @@ namespace DLL_MessageDialog
                                 lbl_ErroreOpt.Visible = false;
                             }
                     lbl_Plates.Text = (currBlock).ToString() + " / " + (dTaglio.n_NumeroBlocchi).ToString();
-                    lbl_Length.Text = length + Utilita.ConvDaMM(unitaMisura, dTaglio.d_XPrim);
-                    lbl_Width.Text = width + Utilita.ConvDaMM(unitaMisura, dTaglio.d_YPrim);
+                    lbl_Length.Text = length + Utilita.ConvDaMM((MEASURE_UNIT)unitaMisura, dTaglio.d_XPrim);
+                    lbl_Width.Text = width + Utilita.ConvDaMM((MEASURE_UNIT)unitaMisura, dTaglio.d_YPrim);
                     // With a single block there is nothing to step through, so both arrows are
                     // disabled. The Left/Right keys check Enabled before stepping.
                     if (dTaglio.n_NumeroBlocchi == 1)
@@ -419,8 +419,8 @@ namespace DLL_MessageDialog
                 dgv_OPTlist.Focus();
 
                 dTaglio = paint.GetDatiTaglioBlocco(fileName,(int)currBlock);
-                lbl_Length.Text = length + Utilita.ConvDaMM(unitaMisura, dTaglio.d_XPrim);
-                lbl_Width.Text = width + Utilita.ConvDaMM(unitaMisura, dTaglio.d_YPrim);
+                lbl_Length.Text = length + Utilita.ConvDaMM((MEASURE_UNIT)unitaMisura, dTaglio.d_XPrim);
+                lbl_Width.Text = width + Utilita.ConvDaMM((MEASURE_UNIT)unitaMisura, dTaglio.d_YPrim);
             }
         }
 
@@ -433,8 +433,8 @@ namespace DLL_MessageDialog
                 p_Preview.Invalidate();
                 dgv_OPTlist.Focus();
                 dTaglio = paint.GetDatiTaglioBlocco(fileName, (int)currBlock);
-                lbl_Length.Text = length + Utilita.ConvDaMM(unitaMisura, dTaglio.d_XPrim);
-                lbl_Width.Text = width + Utilita.ConvDaMM(unitaMisura, dTaglio.d_YPrim);
+                lbl_Length.Text = length + Utilita.ConvDaMM((MEASURE_UNIT)unitaMisura, dTaglio.d_XPrim);
+                lbl_Width.Text = width + Utilita.ConvDaMM((MEASURE_UNIT)unitaMisura, dTaglio.d_YPrim);
             }
         }
         /// <summary>
@@ -669,7 +669,7 @@ namespace DLL_MessageDialog
         /// </summary>
         private void CatturaSalvaVideataLocale(Form Videata)
         {
-             string FileName = "c:\\bratatra\\savecfg";
+             string FileName = Path.Combine("bratatra", "savecfg");
              string fileName;
              short esci;
              
@@ -693,7 +693,7 @@ namespace DLL_MessageDialog
                  case DialogResult.OK:
                     // The chosen name gets a .jpg extension, but the image is written in PNG
                     // format.
-                    fileName = FileName + "\\" + dlg.fileName + ".jpg"; 
+                    fileName = Path.Combine(FileName, dlg.fileName + ".jpg"); 
                    if (File.Exists(fileName))
                    {
                        string appostr;

@@ -6,7 +6,7 @@ using System.Drawing;
 using System.IO;
 using System.Threading;
 using System.Windows.Forms;
-using ShapePreview.Enums;
+using static ShapePreview.Enums;
 
 namespace DLL_MessageDialog
 {
@@ -412,9 +412,9 @@ namespace DLL_MessageDialog
 
                 // The preview is reloaded only when the selected file changes, so re-entering the
                 // same cell does not redraw it.
-                if (this.fileName != FolderPath + "\\" + tmpname + ".dat")
+                if (this.fileName != FolderPath + "\\" + tmpname + ".DAT")
                 {
-                    this.fileName = FolderPath + "\\" + tmpname + ".dat";
+                    this.fileName = FolderPath + "\\" + tmpname + ".DAT";
                     this.shapeName = tmpname;
                     this.p_Preview_Paint(sender, new PaintEventArgs(this.p_Preview.CreateGraphics(), this.p_Preview.Bounds));
                 }
@@ -677,7 +677,7 @@ namespace DLL_MessageDialog
 
         private void CatturaSalvaVideataLocale(Form Videata)
         {
-            String folderP = "c:\\bratatra\\savecfg";
+            String folderP = Path.Combine("bratatra", "savecfg");
 
             if (!Directory.Exists(folderP))
                 Directory.CreateDirectory((folderP));
@@ -703,7 +703,7 @@ namespace DLL_MessageDialog
                     protezScriveFile = -1;
                     break;
                 case DialogResult.OK:
-                    numscreenS = folderP + "\\" + inputDlg.fileName + ".jpg";
+                    numscreenS = Path.Combine(folderP, inputDlg.fileName + ".jpg");
                     if (File.Exists(numscreenS))
                     {
                         string titDG;

@@ -7,11 +7,11 @@ namespace DLL_MessageDialog
     {
         public int LinesCount()
         {
-            // Sends EM_GETLINECOUNT straight to the native edit control, so the count includes
-            // wrapped lines at the current width.
-            Message m = Message.Create(this.Handle, (0x00BA/*EM_GETLINECOUNT*/), new IntPtr(0), new IntPtr(0));
-            base.DefWndProc(ref m);
-            return m.Result.ToInt32();
+            // The line of the last character, so the count includes wrapped lines at the current
+            // width (EM_GETLINECOUNT through DefWndProc answers 0 under Mono). The lines are
+            // wrapped once the control has its handle.
+            IntPtr handle = this.Handle;
+            return this.GetLineFromCharIndex(this.TextLength) + 1;
         }
 
     }

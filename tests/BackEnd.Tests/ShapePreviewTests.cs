@@ -4,6 +4,7 @@ using Xunit;
 
 namespace BackEnd.Tests
 {
+    [Collection("Forms")]
     public class ShapePreviewTests
     {
         [Fact]
