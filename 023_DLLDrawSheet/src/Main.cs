@@ -1798,7 +1798,7 @@ namespace DLL_DrawSheet
 				letto = (short)streamReader.Read();
 			}
 			while (letto != 93 && !streamReader.EndOfStream);
-			while ((letto = (short)streamReader.Read()) != 0)
+			while ((letto = (short)streamReader.Read()) > 0)
 			{
 				streamWriter.Write((char)letto);
 				if (streamReader.EndOfStream)

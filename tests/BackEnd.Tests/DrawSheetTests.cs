@@ -35,7 +35,9 @@ namespace BackEnd.Tests
         {
             return new Hashtable { { "pathDat", V(dir + "\\") }, { "TIPO_VIS", V("0") }, { "optNFmt", V("") }, { "MaxNumIdent", V("-1") },
                 { "MaxNumPrimitivi", V("-1") }, { "QuotaMassima", V("6000") }, { "QuotaMinima", V("5") }, { "ViewOption", V("5") },
-                { "QuadranteVis", V("1") }, { "modiLavoro", V("0") }, { "saveFileThick", V("1") } };
+                { "QuadranteVis", V("1") }, { "modiLavoro", V("0") }, { "saveFileThick", V("1") }, { "maxDeltaZ", V("0.1") },
+                { "dxfUnitInch", V("0") }, { "dxfTipoTaglio", V("0") }, { "dxfUseBlank", V("0") }, { "dxfTrimL", V("0") },
+                { "dxfTrimR", V("0") }, { "dxfTrimT", V("0") }, { "dxfTrimB", V("0") } };
         }
 
         [Fact]
@@ -90,6 +92,148 @@ namespace BackEnd.Tests
             Assert.True(main.isModified());
             Assert.Equal(0, main.SaveSchema(dir + "\\B.opt"));
             Assert.StartsWith("[P1H1R2710R2710t3XFA0G0Y3E8G0]\r\n[P2H2R2710R1388X7D0Y3E8]", File.ReadAllText(dir + "\\B.opt"));
+            main.CaricaDatiTaglio(2, opt);
+            main.InsertTaglio("Y50", 2, true);
+            Assert.Equal(0, main.SaveSchemaDL(dir + "\\C.opt", 2));
+            Assert.Equal("[P1H1R2710R1388t3X7D0G0Y3E8G0Y1F4G0]", File.ReadAllText(dir + "\\C.opt").TrimEnd());
+        }
+        static string Cuts(Main main)
+        {
+            string s = "";
+            for (int i = 0; i < main.GetNumTagli(); i++) s += (i > 0 ? " " : "") + main.GetTaglioStr(i);
+            return s;
+        }
+
+        [Fact]
+        public void SheetGeometry_UsedAndRemainingSizes_AndACutThatLeavesTheSheet()
+        {
+            string dir = NewFolder(), opt = dir + "\\M.opt";
+            File.WriteAllText(opt, "[P1H1R2710R2710M3X12CY3E8]"); // three 30 mm strips, each cut at Y100
+            var main = new Main(Cfg(dir));
+            using (var bmp = new Bitmap(300, 300))
+            using (Graphics g = Graphics.FromImage(bmp))
+                main.Anteprima(1, opt, g);
+            var q = new QuoteT();
+            main.GetDimTagli(2, ref q);
+            Assert.Equal(new double[] { 90, 100 }, new[] { q.d_Usate[0], q.d_Usate[1] });
+            Assert.Equal(new double[] { 910, 900 }, new[] { q.d_Rimanenti[0], q.d_Rimanenti[1] });
+            Assert.Equal(30, main.getPrimitivo(2, 0));
+            main.SetSheetDimension(50, 600);
+            Assert.Equal((int)err_CheckDati.ERR_TAGLIO_ESCE, main.gestioneErrori());
+            main.SetSheetDimension(800, 600);
+            main.SetSbordature(10, 5);
+            Assert.Equal(0, main.gestioneErrori());
+            Assert.Equal(new double[] { 800, 600, 10, 5 }, new[] { main.GetDatiTaglio().d_XPrim, main.GetDatiTaglio().d_YPrim, main.GetDatiTaglio().d_SbordX, main.GetDatiTaglio().d_SbordY });
+        }
+
+        [Fact]
+        public void ShapeLists_NameTheShapesAndCountThePieces()
+        {
+            string dir = NewFolder(), opt = dir + "\\S.opt";
+            File.WriteAllText(dir + "\\R.dat", Rect200x100);
+            File.WriteAllText(opt, "[P1H1R2710R2710X7D0Y3E8S<n=R>Y3E8S<n=R>]");
+            var main = new Main(Cfg(dir));
+            Assert.Equal(new object[] { "R" }, main.ElencaSagome(opt).ToArray());
+            main.CaricaDatiTaglio(1, opt);
+            Assert.Equal(new object[] { "R.dat" }, main.ElencaSagome(main.GetDatiTaglio()).ToArray());
+            var pieces = new BlankListT();
+            var d = new DatiTaglioT();
+            main.ElencaPezzi(1, opt, ref pieces, ref d);
+            Assert.Equal(1, pieces.typesCnt);
+            Assert.Equal(new double[] { 200, 100, 2 }, new[] { pieces.Pezzi[0].dx, pieces.Pezzi[0].dy, pieces.Pezzi[0].qty });
+        }
+
+        [Fact]
+        public void ScrapAndGrindingOperations_RewriteTheCuts()
+        {
+            string dir = NewFolder(), m = dir + "\\M.opt", u = dir + "\\U.opt";
+            File.WriteAllText(m, "[P1H1R2710R2710M3X12CY3E8]");
+            File.WriteAllText(u, "[P1H1R2710R2710X3E8Y1770X3E8Y1770]"); // two X100 strips with the same Y600 and 400 mm of scrap above
+            var main = new Main(Cfg(dir));
+            main.CaricaDatiTaglio(1, m);
+            Assert.True(main.EsplodiMoltiplicatore(m, 1));
+            Assert.Equal("X30 Y100 X30 Y100 X30 Y100", Cuts(main));
+            main.CaricaDatiTaglio(1, m);
+            Assert.Equal(5, main.FillScraps(2, 100, 100, 5, ""));
+            Assert.Equal("M3 X30 Y100 X100 M5 Y100", Cuts(main));
+            Assert.True(main.GestioneMolature(m, false, 1, 0, "3", 0, "0"));
+            Assert.Equal("M3 X30 Y100 /3 X100 M5 Y100 /3", Cuts(main));
+            main.UnisciSfridi(u, false, 1);
+            Assert.Equal("X200 Y600 Z100 W600 Z100 W600", Cuts(main));
+            Assert.True(main.isModified());
+            main.CaricaDatiTaglio(1, u);
+            main.RielaboraCuttingScheme(1);
+            Assert.StartsWith("X800 X100 Y600", Cuts(main));
+        }
+
+        [Fact]
+        public void PrgImport_ListsTheShapes_AndWritesThePlan()
+        {
+            string dir = NewFolder(), prg = dir + "\\P.prg";
+            using (var w = new BinaryWriter(File.Create(Path.Combine(dir, "P.prg"))))
+            {
+                w.Write((short)16976); w.Write((short)256); w.Write(0f); w.Write(0); w.Write(0); w.Write(new byte[48]);
+                w.Write(1000f); w.Write(500f); w.Write(0f); w.Write(0f); w.Write(0f); w.Write(0f); w.Write(0f); w.Write(4f); // sheet, trims, thickness
+                w.Write((short)0); w.Write((short)0); w.Write((short)2); w.Write((short)0); w.Write((short)1); w.Write((short)0); // 2 cuts, 1 shape
+                w.Write((byte)0); w.Write((byte)0); w.Write(400f);                                             // X400
+                w.Write((byte)'*'); w.Write((byte)0); w.Write((short)0); w.Write((short)0);                     // shape 0
+                w.Write(new byte[] { (byte)'R', 0, 0, 0, 0, 0, 0, 0, 0, 0 });
+            }
+            var main = new Main(Cfg(dir));
+            Assert.Equal(new object[] { "R" }, main.ElencaSagomePrg(prg).ToArray());
+            Assert.Equal(0, main.ConvertiPRG(prg, dir + "\\P.opt"));
+            Assert.Equal("[P1H1R2710R1388t4XFA0G0S<n=R>]", File.ReadAllText(Path.Combine(dir, "P.opt")));
+            File.WriteAllBytes(Path.Combine(dir, "bad.prg"), new byte[] { 1, 2, 3, 4 });
+            Assert.Equal(2, main.ConvertiPRG(dir + "\\bad.prg", dir + "\\bad.opt"));
+        }
+
+        [Fact]
+        public void DatToDxf_ThenDxfToDat_GiveTheShapeBack()
+        {
+            string dir = NewFolder();
+            File.WriteAllText(dir + "\\R.dat", Rect200x100);
+            Assert.Equal(0, new DatToDxf().datDxfConv(dir + "\\R.dat", dir + "\\R.dxf", true));
+            var dxf = new DxfToDat(Cfg(dir));
+            Sagoma.shape_t shape = dxf.dxfDatConv(dir + "\\R.dxf");
+            dxf.impostaSagoma(ref shape, 0, 0, 0, 0, 0);
+            Assert.Equal(new double[] { 200, 100, 4 }, new double[] { shape.d_XPrim, shape.d_YPrim, shape.n_NumEnti });
+            Directory.CreateDirectory(Path.Combine(dir, "out"));
+            Assert.Equal(0, dxf.saveSagAsc(shape, dir + "\\out"));
+            Assert.StartsWith("200.0 100.0", File.ReadAllText(Path.Combine(dir, "out", "R.DAT")));
+        }
+
+        [Fact]
+        public void FindCoords_FindsThePieceUnderThePoint()
+        {
+            string dir = NewFolder(), opt = dir + "\\S.opt";
+            File.WriteAllText(dir + "\\R.dat", Rect200x100);
+            File.WriteAllText(opt, "[P1H1R2710R2710X7D0Y3E8S<n=R>Y3E8S<n=R>]");
+            var main = new Main(Cfg(dir));
+            main.CaricaDatiTaglio(1, opt);
+            var piece = new pieceClicked { xToSearch = 100, yToSearch = 150 };
+            new FindCoords(main).WhatPieceClick(ref piece);
+            Assert.True(piece.Found);
+            Assert.Equal(new double[] { 3, 0, 200, 100, 200 }, new double[] { piece.index, piece.xBottom, piece.xTop, piece.yLeft, piece.yRight });
+        }
+
+        [Fact]
+        public void Styling_ColoursBackgroundAndCoordinates()
+        {
+            string dir = NewFolder(), opt = dir + "\\A.opt";
+            File.WriteAllText(opt, Plan);
+            var main = new Main(Cfg(dir));
+            main.CaricaDatiTaglio(1, opt);
+            main.SetColoreTagliXY(Color.Lime);
+            main.SetBlackBackground(true);
+            using (var bmp = new Bitmap(300, 300))
+            using (Graphics g = Graphics.FromImage(bmp))
+            {
+                Assert.Equal(0, main.Anteprima(g));
+                Assert.Equal(Color.Lime.ToArgb(), bmp.GetPixel(150, 20).ToArgb());
+                Assert.Equal(Color.Black.ToArgb(), bmp.GetPixel(75, 20).ToArgb());
+            }
+            PointF onForm = main.coordsConvDLL2Form(new PointF(300, 100), false);
+            Assert.Equal(new PointF(300, 100), main.coordsConvForm2DLL(Point.Round(onForm)));
         }
     }
 }
