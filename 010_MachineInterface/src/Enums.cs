@@ -65,6 +65,17 @@ namespace MachineInterface
         Last = 9,
     }
 
+    /// <summary>
+    /// Codes of the status, message and loader packets; they are the MachinePacketCode numbers,
+    /// so MachinePacketAssoc decodes the packet class.
+    /// </summary>
+    public enum MsgCode
+    {
+        GetStatus = (int)MachinePacketCode.MachineStatus,
+        GetMachineMessage = (int)MachinePacketCode.MessageData,
+        GetLoaderData = (int)MachinePacketCode.Loader,
+    }
+
     public enum MessageSeverity
     {
         Information = 0,

@@ -12,7 +12,6 @@ using System.Windows.Forms;
 using System.Diagnostics;
 
 using NetDriverObjects;
-using GlassSheet2;
 
 namespace MachineInterface
 {

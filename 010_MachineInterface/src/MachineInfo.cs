@@ -52,7 +52,7 @@ namespace MachineInterface
             {
                 StringBuilder builder = new StringBuilder();
                 builder.AppendLine("");
-                foreach (MachineInfoPacket packet in connectedMachines.Items)
+                foreach (IMachineInfo packet in connectedMachines.Items)
                 {
                     builder.AppendFormat("\t{0}\n\r", packet.ToString());
                 }

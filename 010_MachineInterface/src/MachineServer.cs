@@ -178,7 +178,7 @@ namespace MachineInterface
 				case (MachinePacketCode.BeginOperation):
 					BeginOperationPacket beginOpPacket = machineUserPacket as BeginOperationPacket;
 					System.Diagnostics.Debug.Assert(!(null == beginOpPacket));
-					IOpCall opCall = MachineClient.ReceivedBeginOp(this.GetType(), beginOpPacket);
+					IOpCall opCall = MachineClient.ReceivedBeginOp(this, beginOpPacket);
 					System.Diagnostics.Debug.Assert(!(null == opCall));
 					ManageOperationPacket manageOpPacket = new ManageOperationPacket(ManageOperationPacket.ManageAction.Info, opCall.OperationCode);
 					manageOpPacket.id = machineUserPacket.id;

@@ -205,7 +205,7 @@ namespace NetDriverObjects
                                 {
                                     packetManage = new Packet(sp.header.type, sp.header.channel);
                                     packetManage.header = sp.header;
-                                    packetManage.SetData(null);
+                                    packetManage.SetData((byte[])null);
                                     goPacketManage = true;
                                     sp.Reset();
 

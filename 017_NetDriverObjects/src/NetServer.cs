@@ -81,8 +81,10 @@ namespace NetDriverObjects
 		{
 			if (netDriver != null)
 			{
-				IPEndPoint ipEndPoint;
-				ipEndPoint = new IPEndPoint(((IPEndPoint)netDriver.TcpClient.Client.RemoteEndPoint).Address, ((IPEndPoint)netDriver.TcpClient.Client.RemoteEndPoint).Port);
+				IPEndPoint ipEndPoint = null;
+				// Under Mono a socket reset by the peer no longer gives its remote end point.
+				try { ipEndPoint = new IPEndPoint(((IPEndPoint)netDriver.TcpClient.Client.RemoteEndPoint).Address, ((IPEndPoint)netDriver.TcpClient.Client.RemoteEndPoint).Port); }
+				catch (SocketException) { }
 				netDriver.ConnectionReset -= new NetDriver.ConnectionResetHandler(netDriver_ConnectionReset);
 				netDriver.PacketUserReceived -= new NetDriver.PacketExchangedHandled(netDriver_PacketUserReceived);
 				netDriver.PacketSystemReceived -= new NetDriver.PacketExchangedHandled(netDriver_PacketSystemReceived);

@@ -42,7 +42,9 @@ namespace NetDriverObjects
 		public void Release()
 		{
 			stopEvent.Set();
-			if (thread != null)
+			// A method run by this thread may release it (NetDriver's send fails and closes the
+			// driver): the thread then stops by itself after the method and must not join itself.
+			if (thread != null && thread != Thread.CurrentThread)
 			{
 				thread.Join();
 			}

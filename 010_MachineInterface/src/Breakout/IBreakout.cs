@@ -1,0 +1,9 @@
+namespace MachineInterface.Breakout
+{
+	/// <summary>
+	/// Client side of a breakout machine.
+	/// </summary>
+	public interface IBreakout
+	{
+	}
+}
