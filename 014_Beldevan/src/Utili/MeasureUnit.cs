@@ -1,0 +1,4 @@
+namespace Beldevan.Utili
+{
+    public enum MeasureUnit { Millimetri, PolliciDecimali, PolliciFrazionali, PolliciTaiwanesi }
+}
