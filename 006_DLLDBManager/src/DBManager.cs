@@ -22,7 +22,12 @@ namespace DLL_DBManager
             SQL_SERVER_2005,
             FIREBIRD_EMBEDDED,
             FIREBIRD_REGULAR_LOCAL,
-            FIREBIRD_REGULAR_REMOTE
+            FIREBIRD_REGULAR_REMOTE,
+            SQLITE = FIREBIRD_EMBEDDED,
+            SQL = FIREBIRD_EMBEDDED,
+            MicrosoftJET = FIREBIRD_EMBEDDED,
+            MicrosoftJETOLeDB = FIREBIRD_EMBEDDED,
+            MicrosoftSQLServer = SQL_SERVER_2005
         }
 
         private SQLServer2005 sqlServer2005;
@@ -65,7 +70,10 @@ namespace DLL_DBManager
 
         public void DisconnectDB()
         {
-            fireBird.ResetDBConnection();
+            if (fireBird != null)
+                fireBird.ResetDBConnection();
+            else
+                sqlServer2005.ResetDBConnection();
         }
 
         ~DBManager()
@@ -274,7 +282,7 @@ namespace DLL_DBManager
                 case ("PELLATRA"):
                 case ("VSX"):
                     j = 3;
-                    query += table + "File, ";
+                    query += table + "File, " + table + "Label, ";
                     break;
 
                 case ("THICK"):
@@ -288,7 +296,7 @@ namespace DLL_DBManager
                     break;
             }
 
-            if (table == "THICK")
+            if (table != "THICK")
             {
                 query = query + table + "Param, " + table + "Value, " + table + "Config)";
             }
@@ -298,9 +306,8 @@ namespace DLL_DBManager
                 query = query + table + "MaxSag, " + table + "VelSoglia, " + table + "TDiscTest, ";
                 query = query + table + "Note, " + table + "VelRett, " + table + "VelSag, ";
                 query = query + table + "IncrPresTaglio, " + table + "PresAppr )";
-                // j drops by 2 for tables other than THICK, so PELLATRA and VSX go from 3 to 1 and any
-                // other table goes from 2 to 0. This is the last valori index the loop below
-                // reads.
+                // THICK reads valori 0..7 (Nome .. Note); the last four columns take the fixed values
+                // below.
                 j -= 2;
             }
 
@@ -314,9 +321,9 @@ namespace DLL_DBManager
                     query += "'" + EscapeSql(valori[i]) + "', "; // stringhe
             }
 
-            // After the loop, i equals j + 1, which is 10 for THICK. That element is the Config
+            // After the loop, i equals j + 1; for every table but THICK that element is the Config
             // value.
-            if (table == "THICK") // numerici
+            if (table != "THICK") // numerici
                 query += long.Parse(valori[i].ToString());
             else
             {  //prende i valori nullable
@@ -574,7 +581,7 @@ namespace DLL_DBManager
                 string[] table = { "CONFIGURAZIONI", "PELLATRA", "CARDSTECH", "CARDSCAN", "CNC", "IO", "THICK", "MESSAGES", "STAT"};
 
                 string query = "";
-                if (path == "") path = @"c:\bratatra\EXPORT_XML\";
+                if (path == "") path = Path.Combine(Directory.GetCurrentDirectory(), "EXPORT_XML");
                 if (!Directory.Exists(path)) Directory.CreateDirectory(path);
 
                 ArrayList xmlDataSt = new ArrayList(0);
@@ -668,16 +675,14 @@ namespace DLL_DBManager
                     }
                 }
 
-                // Only the exact path ".\EXPORT_XML\" shows the confirmation message. Any other
-                // path gets an extra backslash, and Windows accepts the resulting double
-                // separator.
+                // Only the exact path ".\EXPORT_XML\" shows the confirmation message.
                 if (path == @".\EXPORT_XML\")
                 {
-                    finalSalesXMLDoc.Save(path + fileName + ".XML");
+                    finalSalesXMLDoc.Save(Path.Combine(path, fileName + ".XML"));
                     MessageBoxZALREVIA.Show(msgExp, MessageBoxZALREVIA.MESSAGEBOX_STATE.NONE, "");
                 }
                 else
-                    finalSalesXMLDoc.Save(path + @"\" + fileName + ".XML");
+                    finalSalesXMLDoc.Save(Path.Combine(path, fileName + ".XML"));
             }
             catch (Exception ee)
             {
