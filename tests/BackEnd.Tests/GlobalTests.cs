@@ -225,5 +225,27 @@ namespace BackEnd.Tests
             Assert.Equal("it", it.CodArchivio);
             Assert.Equal("ENG", new CultureInfoPritezo("en").CodMsgDB);
         }
+
+        [Fact]
+        public void ServicePassword_AcceptsOnlyTheServiceCodes()
+        {
+            MessageDialogTests.Answer(f => { f.Controls["txt_Name"].Text = "1234"; MessageDialogTests.Click(f, "btn_OK"); }, f => f.Close());
+            Assert.False(G.RichiediPassword());
+            MessageDialogTests.Answer(f => { f.Controls["txt_Name"].Text = "2009"; MessageDialogTests.Click(f, "btn_OK"); });
+            Assert.True(G.RichiediPassword());
+            Assert.True(G.RichiediPassword());
+        }
+
+        [Fact]
+        public void Screenshot_SavesTheFormUnderTheNameGiven()
+        {
+            using (var form = new System.Windows.Forms.Form { Width = 200, Height = 100 })
+            {
+                form.Show();
+                MessageDialogTests.Answer(f => { f.Controls["txt_Name"].Text = "videata1"; MessageDialogTests.Click(f, "btn_OK"); });
+                G.CatturaSalvaVideata(form);
+            }
+            Assert.True(File.Exists(Path.Combine(s.Dir, "savecfg", "videata1.jpg")));
+        }
     }
 }

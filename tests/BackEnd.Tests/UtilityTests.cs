@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Drawing;
-using System.Windows.Forms;
 using DLL_UTILITY;
 using Xunit;
 using MU = DLL_UTILITY.Enumerazioni.MEASURE_UNIT;
@@ -16,15 +15,6 @@ namespace BackEnd.Tests
             t["TIPO_VIS"] = new ArrayList { tipoVis, "0", "0 % 3" };
             t["DimXTavolo"] = new ArrayList { "3700", "1", "100 % 6000" };
             t["TempoLenta"] = new ArrayList { "5", "2", "0 % 99" };
-            return t;
-        }
-
-        // Closes the message boxes that a call opens on this thread (the serial error path).
-        internal static Timer ChiudiFinestre(Action<Form> azione)
-        {
-            var t = new Timer { Interval = 200 };
-            t.Tick += (s, e) => { foreach (Form f in new ArrayList(Application.OpenForms)) azione(f); };
-            t.Start();
             return t;
         }
 
@@ -96,8 +86,8 @@ namespace BackEnd.Tests
         [Fact]
         public void SerialDump_RunsToThePortAndReportsIt()
         {
-            using (ChiudiFinestre(f => { if (f.GetType().FullName.Contains("MessageBox")) f.Close(); }))
-                Assert.False(UTILITY.Init_Porta_SER("/dev/ttyNONE9"));
+            MessageDialogTests.Answer(f => f.Close());
+            Assert.False(UTILITY.Init_Porta_SER("/dev/ttyNONE9"));
             Assert.Throws<InvalidOperationException>(() => UTILITY.Scrivi_parametri("1", new ArrayList { "KP" }, new ArrayList { "5" }));
         }
     }
