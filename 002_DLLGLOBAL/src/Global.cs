@@ -2158,7 +2158,7 @@ namespace DLL_GLOBAL
                 Int32 msgN;
                 Image CapturedImage = Clipboard.GetImage();
                 // The "\Bin" replacement is case-sensitive, so "\bin" stays in the path.
-                string CLFDestinationPath = programPath.Replace("\\Bin", "") + "\\savecfg";
+                string CLFDestinationPath = Path.Combine(programPath.Replace("\\Bin", ""), "savecfg");
                 if (!Directory.Exists(CLFDestinationPath))
                     Directory.CreateDirectory(CLFDestinationPath);
                 string NomeFile = "Screenshot" + numScrshots.ToString();
@@ -2173,7 +2173,7 @@ namespace DLL_GLOBAL
                         ret = -1;
                         break;
                     case DialogResult.OK:
-                        NomeFile = CLFDestinationPath + "\\" + IDialog.fileName + ".jpg";
+                        NomeFile = Path.Combine(CLFDestinationPath, IDialog.fileName + ".jpg");
                         //controllo presenza del file
                         if (File.Exists(NomeFile))
                         {
@@ -2209,7 +2209,7 @@ namespace DLL_GLOBAL
             CopyGFX.CopyFromScreen(Screen.PrimaryScreen.Bounds.X, Screen.PrimaryScreen.Bounds.Y,
                             0, 0, Screen.PrimaryScreen.Bounds.Size, CopyPixelOperation.SourceCopy);
 
-            string CLFDestinationPath = programPath.Replace("\\Bin", "") + "\\savecfg";
+            string CLFDestinationPath = Path.Combine(programPath.Replace("\\Bin", ""), "savecfg");
             if (!Directory.Exists(CLFDestinationPath))
                 Directory.CreateDirectory(CLFDestinationPath);
             string NomeFile = "Screenshot" + numScrshots.ToString();
@@ -2225,7 +2225,7 @@ namespace DLL_GLOBAL
                     ret = -1;
                     break;
                 case DialogResult.OK:
-                    NomeFile = CLFDestinationPath + "\\" + IDialog.fileName + ".jpg";
+                    NomeFile = Path.Combine(CLFDestinationPath, IDialog.fileName + ".jpg");
                     //controllo presenza del file
                     if (File.Exists(NomeFile))
                     {
@@ -2259,7 +2259,7 @@ namespace DLL_GLOBAL
             CopyGFX.CopyFromScreen(Videata.Bounds.X, Videata.Bounds.Y,
                             0, 0, Videata.Bounds.Size, CopyPixelOperation.SourceCopy);
 
-            string CLFDestinationPath = programPath.Replace("\\Bin", "") + "\\savecfg";
+            string CLFDestinationPath = Path.Combine(programPath.Replace("\\Bin", ""), "savecfg");
             if (!Directory.Exists(CLFDestinationPath))
                 Directory.CreateDirectory(CLFDestinationPath);
             string NomeFile = "Screenshot" + numScrshots.ToString();
@@ -2276,7 +2276,7 @@ namespace DLL_GLOBAL
                     ret = -1;
                     break;
                 case DialogResult.OK:
-                    NomeFile = CLFDestinationPath + "\\" + IDialog.fileName + ".jpg";
+                    NomeFile = Path.Combine(CLFDestinationPath, IDialog.fileName + ".jpg");
                     //controllo presenza del file
                     if (File.Exists(NomeFile))
                     {
