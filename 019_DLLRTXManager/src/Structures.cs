@@ -216,9 +216,9 @@ namespace DLL_RTXManager
                 // MeasUnit goes into PELLATRALabel. TipoMacchina is a long and is written without
                 // quotes, so PELLATRAConfig is compared as a number.
                 DBManager.executeQuery(queryA + "VALUES('TheBigOneCfg', '" + MeasUnit + "', '" + EscapeSql(VarName) + "', '" + EscapeSql(VarDefValue) + "', " + this.TipoMacchina + ", '" + EscapeSql(VarRange) + "')");
-                // Stores a plain string, not an ArrayList. Any later getValue call for this key
-                // therefore fails the cast and returns null.
-                Collection.Add(VarName, VarDefValue);
+                // Stored as the same [value, unit code, range] list the rows are loaded into, so
+                // later reads and setValue find the new parameter like any other.
+                Collection[VarName] = new System.Collections.ArrayList { VarDefValue, MeasUnit.ToString(), VarRange };
             }
             else
             {
@@ -230,7 +230,7 @@ namespace DLL_RTXManager
                     // The WHERE clause matches on machine type and parameter name, so every
                     // matching row for this machine gets the default.
                     DBManager.executeQuery(queryB + "PELLATRAValue = '" + EscapeSql(VarDefValue) + "' WHERE PELLATRAConfig = " + this.TipoMacchina + " AND PELLATRAParam = '" + EscapeSql(VarName) + "'");
-                    Collection.Add(VarName, VarDefValue);
+                    setValue(ref Collection, VarName, VarDefValue, 0);
                 }
 
                 // MeasUnit is an int, so it needs no escaping, but it is still stored as quoted
