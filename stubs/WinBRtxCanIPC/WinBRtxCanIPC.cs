@@ -1,10 +1,11 @@
 // Stand-in for WinBRtxCanIPC, the IPC queue between the program and the real-time (RTX)
 // controller, which is not available here. The controller is a plain in-process one: it takes what
 // RtxManager sends and answers the records the program waits on (machine state, version, its
-// configuration requests, statistics, task files, end of the real-time program). It drives no
-// machine. Compiled into DLL_RTXManager (019_DLLRTXManager/DLL_RTXManager.csproj).
+// configuration requests, statistics, task files, oscilloscope captures, end of the real-time
+// program). It drives no machine: its axes stand still, so every sampled channel reads 0. Compiled into DLL_RTXManager (019_DLLRTXManager/DLL_RTXManager.csproj).
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Runtime.InteropServices;
 using static DLL_RTXManager.Structures;
 
@@ -28,6 +29,7 @@ namespace DLL_RTXManager.Enumerazioni
         private static byte[] statistiche;
         private static bool avviato;
         private static RtxWinStatoCncT stato;
+        private static DateTime inizioOscillo;
 
         /// <summary>Starts the controller; the program name and bus are only recorded.</summary>
         public static bool AvviaRtx(string programma, string bus)
@@ -115,6 +117,29 @@ namespace DLL_RTXManager.Enumerazioni
             Posta(RtxWinCod.RW_RTX_CNC_STATE, stato);
         }
 
+        /// <summary>
+        /// Writes the capture in OscilloControl's sample format: a header "t;ID:bytes;..." with one
+        /// series per selected channel, then one line every 10 ms from start to stop.
+        /// </summary>
+        private static void ScriveCampioni(WinRtxOscilloItemsT osc)
+        {
+            List<string> serie = new List<string>();
+            string[] nomi = { "POS", "ERR", "DAC", "ADC", "CUR" };
+            int[] maschere = { osc.posMask, osc.errMask, osc.dacMask, osc.adcMask, osc.currentMask };
+            for (int m = 0; m < nomi.Length; m++)
+                for (int i = 0; i < 31; i++)
+                    if ((maschere[m] & (1 << i)) != 0) serie.Add(nomi[m] + i + ":4");
+            for (int i = 0; osc.TagIO != null && i < osc.TagIO.Length; i++)
+                if (osc.TagIO[i].Tagged != 0) serie.Add("IO" + i + ":1");
+            int campioni = Math.Max(1, (int)(DateTime.Now - inizioOscillo).TotalMilliseconds / 10);
+            List<string> righe = new List<string>();
+            righe.Add(string.Join(";", new[] { "t" }.Concat(serie)));
+            string zeri = string.Concat(Enumerable.Repeat(";0", serie.Count));
+            for (int k = 0; k < campioni; k++)
+                righe.Add((k * 10) + zeri);
+            System.IO.File.WriteAllLines(osc.fileName, righe);
+        }
+
         private static void Esegue(WinRtxCod cod, byte[] dati)
         {
             switch (cod)
@@ -167,6 +192,18 @@ namespace DLL_RTXManager.Enumerazioni
                     RtxWinTaskMoveFileT mf = new RtxWinTaskMoveFileT();
                     mf.FileName = Legge<WinRtxTaskMoveT>(dati).FileName;
                     Posta(RtxWinCod.RW_RTX_TASK_MOVE_OK, mf);
+                    break;
+                case WinRtxCod.WR_WIN_OSCILLO_REQUEST:
+                    WinRtxOscilloItemsT osc = Legge<WinRtxOscilloItemsT>(dati);
+                    if (osc.start != 0)
+                        inizioOscillo = DateTime.Now;
+                    else
+                    {
+                        ScriveCampioni(osc);
+                        RtxWinOscilloReadyT pronto = new RtxWinOscilloReadyT();
+                        pronto.fileName = osc.fileName;
+                        Posta(RtxWinCod.RW_RTX_OSCILLO_READY, pronto);
+                    }
                     break;
                 case WinRtxCod.WR_WIN_EXIT_GUI:
                     stato.Stato = STATO_OFF;
