@@ -48,6 +48,8 @@ namespace BackEnd.Tests
             Assert.EndsWith("\\ScambioCV", s.Db.GetValue("SELECT PELLATRAVALUE FROM PELLATRA WHERE PELLATRAPARAM='CutViewerPathOpt'", "PELLATRAVALUE"));
             Assert.Equal("3700", UTILITY.GetValueFromHashParameter("DimXTavolo", G.CFGParameters));
             Assert.True(G.standAlone);
+            // the start's DDL on RDB$FIELDS leaves the shipped THICK table whole
+            Assert.Equal("0.7", s.Db.GetValue("SELECT THICKCUTTOOL FROM THICK", "THICKCUTTOOL"));
             Assert.NotNull(G.paintDll);
         }
 
