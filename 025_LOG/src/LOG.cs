@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using DLL_GLOBAL;
 using System.IO;
+using MESSAGGI = DLL_GLOBAL.MESSAGGI;
 
 namespace LOG
 {
