@@ -88,9 +88,10 @@ namespace BOTTOM_BAR
         public void performClick(string s_tsBtn)
         {
             // int.Parse throws if WorkModeMachine is missing or not numeric. Looking up an unknown
-            // button name gives null, so tsBtn.Name throws.
+            // button name gives null, so tsBtn.Name throws. The buttons' names are upper case; the
+            // top bar's items name them in mixed case (File_02, Configuration_01).
             int WorkModeMachine = int.Parse(UTILITY.GetValueFromHashParameter("WorkModeMachine", _Global.CFGParameters));
-            ToolStripButton tsBtn = (ToolStripButton)ButtonBar.Items[s_tsBtn];
+            ToolStripButton tsBtn = (ToolStripButton)ButtonBar.Items[s_tsBtn.ToUpper()];
 
             // SOLOTASTI_07 gets its background and tooltip from StatusTaglio before the press is
             // applied. Sim keeps the previous background and only changes the tooltip.

@@ -114,6 +114,11 @@ namespace BackEnd.Tests
                 bar.Items[name].PerformClick();
                 Assert.Equal(name, G.MessaggiMENU);
             }
+            // the main form presses the button of the top bar's item of the same command (PELLATRA.3 switchCommand)
+            var cfg = (ToolStripButton)bar.Items["CONFIGURATION_01"];
+            bool was = cfg.Checked;
+            bb.performClick("Configuration_01");
+            Assert.NotEqual(was, cfg.Checked);
         }
 
         [Fact]
@@ -182,8 +187,9 @@ namespace BackEnd.Tests
             item("tSMInfo").PerformClick();
             Assert.Equal(new object[] { GUI.GUI_OPEN_ABOUT }, G.Message.Cast<object>().ToArray());
 
-            // no removable volume is mounted here: the USB icon stays hidden
-            top.loadUSB();
+            // no removable volume is mounted here: the clock's tick finds the volumes changed and hides the USB icon
+            G.USBPresente = true;
+            typeof(TOP_BAR.TOP_BAR).GetMethod("Timer_Tick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(top, new object[] { null, EventArgs.Empty });
             Assert.False(G.USBPresente);
             Assert.Empty(Find<PictureBox>(top, "pb_USB").ContextMenuStrip.Items);
         }

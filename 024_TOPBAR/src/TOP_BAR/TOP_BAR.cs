@@ -306,6 +306,10 @@ namespace TOP_BAR
         private void Timer_Tick(object sender, EventArgs e)
         {
             setTime();
+            // The main form refreshes the USB list on WM_DEVICECHANGE, which X11 never sends: a
+            // change in the number of volumes refreshes it here.
+            if (new VolumeDeviceClass().Devices.Count != deviceCount)
+                loadUSB();
         }
 
         private void TOP_BAR_Load(object sender, EventArgs e)
