@@ -227,6 +227,36 @@ namespace BackEnd.Tests
             Assert.Equal((G.infoDGV.indexCut + 1).ToString(), Find<Label>(info, "lbl_numTagli").Text);
             Assert.Equal("mm", Find<Label>(info, "lbl_ViewsUnits").Text);
 
+            // used and remaining sizes of the current cut of a loaded plan: three 30 mm strips, each cut at Y100
+            string opt = s.Dir + "\\M.opt";
+            File.WriteAllText(opt, "[P1H1R2710R2710M3X12CY3E8]");
+            using (var bmp = new Bitmap(300, 300))
+            using (Graphics g = Graphics.FromImage(bmp))
+                G.paintDll.Anteprima(1, opt, g);
+            G.infoDGV.indexCut = 2;
+            try
+            {
+                info.refreshTagliUR();
+            }
+            finally { G.infoDGV.indexCut = 0; }
+            Assert.Equal("90 100 910 900", string.Join(" ", new[] { "txt_Xus", "txt_Yus", "txt_Xrim", "txt_Yrim" }.Select(n => Find<TextBox>(info, n).Text)));
+
+            // in queue mode the blocks label counts the passes left from the file's QUEUE row: (4 - 2) * (5 - 1 + 1) + (5 - 3 + 1)
+            s.Db.executeQuery("INSERT INTO QUEUE (QUEUEOPT, QUEUEFIRSTTIME, QUEUELASTTIME, QUEUELASTPLATE, QUEUEBLANKS) VALUES ('_edit', '2', '4', '5', '1')");
+            UTILITY.SetValueToHashParameters("LavoroModoMachine", "2", ref G.CFGParameters);
+            G.currBlock = 3;
+            try
+            {
+                info.updateInfoLabel();
+                Assert.Equal("3/5 (13)", Find<Label>(info, "lbl_numBlocchi").Text);
+            }
+            finally
+            {
+                UTILITY.SetValueToHashParameters("LavoroModoMachine", "0", ref G.CFGParameters);
+                G.currBlock = 0;
+                s.Db.executeQuery("DELETE FROM QUEUE");
+            }
+
             // server-machine load: the exchange icon shows, and a state refresh asks the main form to send the state to it
             G.TipoCaricoDaCoCP = "2";
             try
