@@ -8,13 +8,13 @@ using System.Threading;
 using System.Text;
 
 using Priteno.Interop.GW;
-using Priteno.Interop.GW.GW_Interface;
+using static Priteno.Interop.GW.GW_Interface;
 
 using DLL_MessageDialog;
 using DLL_GLOBAL;
 using DLL_UTILITY;
 using Priteno.Interop;
-using Priteno.Interop.MSG_Interface;
+using static Priteno.Interop.MSG_Interface;
 
 namespace PRITENO_SAGOME
 {
