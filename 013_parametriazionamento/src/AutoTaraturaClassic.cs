@@ -2,6 +2,7 @@ using System;
 using System.Threading;
 using System.Windows.Forms;
 using DLL_GLOBAL;
+using MESSAGGI = DLL_GLOBAL.MESSAGGI;
 
 
 namespace parametri_azionamento

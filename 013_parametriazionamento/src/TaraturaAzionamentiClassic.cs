@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using DLL_GLOBAL;
+using MESSAGGI = DLL_GLOBAL.MESSAGGI;
 
 namespace parametri_azionamento
 {
