@@ -1437,9 +1437,12 @@ namespace parametri_azionamento
                     GenericCommandFase = GenericCommandFaseEnum.IDLE; // pronto a ricevere il comando.
                     cmdInExecution = CmdEnum.CMD_NONE;
                     // Only the generic command also clears the port buffers on error, so leftovers
-                    // from a failed exchange do not reach the next command.
-                    sp.DiscardInBuffer();
-                    sp.DiscardOutBuffer();
+                    // from a failed exchange do not reach the next command; a closed port has none.
+                    if (sp.IsOpen)
+                    {
+                        sp.DiscardInBuffer();
+                        sp.DiscardOutBuffer();
+                    }
                     break;
             }
         }

@@ -1,5 +1,9 @@
 using System;
+using System.IO;
 using System.Windows.Forms;
+using DLL_DBManager;
+using DLL_GLOBAL;
+using DLL_GLOBAL.ENUMERAZIONI;
 
 namespace parametri_azionamento
 {
@@ -14,7 +18,18 @@ namespace parametri_azionamento
             // Both calls must come before any window is created.
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            
+
+            // Come Diagnostica → AxesTuning del programma principale: database della cartella
+            // corrente, porta da CFG DriveSerialPort, scelta drive secondo il tipo di macchina.
+            DBManager myDBManager = new DBManager(DBManager.TIPO_DB.SQLITE, Directory.GetCurrentDirectory(), " To be defined ");
+            if (!myDBManager.checkDBConnection())
+                return;
+            Global _Global = new Global(0, myDBManager, ENUM_GLOBAL.PROGRAM.BRATATRA, false);
+            int numPort = Convert.ToInt32(_Global.DriveSerialPort);
+            if (_Global.IsClassicMach(_Global.ConfigurazioneScelta))
+                Application.Run(new SceltaDriveClassic(_Global, numPort));
+            else
+                Application.Run(new SceltaDriveZalrevia(_Global, numPort));
         }
     }
 }

@@ -22,7 +22,9 @@ namespace PELLATRA
         public enum DRIVE_TYPE
         {
             DRIVE_PANASONIC,
-            DRIVE_DANAHER
+            DRIVE_DANAHER,
+            NSD = DRIVE_PANASONIC,
+            DANAHER = DRIVE_DANAHER
         }
 
         private DRIVE_TYPE TipoAz;
