@@ -728,6 +728,7 @@ namespace parametri_azionamento
             this.Dgv_Parameters.Location = new Point(71, 11);
             this.Dgv_Parameters.Margin = new Padding(2);
             this.Dgv_Parameters.Name = "Dgv_Parameters";
+            this.Dgv_Parameters.AllowUserToAddRows = false;
             rowHeadersStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
             rowHeadersStyle.BackColor = SystemColors.Control;
             rowHeadersStyle.Font = new Font("Microsoft Sans Serif", 8.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));

@@ -143,6 +143,7 @@ namespace parametri_azionamento
             this.Dgv_Parameters.Location = new System.Drawing.Point(11, 79);
             this.Dgv_Parameters.Margin = new System.Windows.Forms.Padding(2);
             this.Dgv_Parameters.Name = "Dgv_Parameters";
+            this.Dgv_Parameters.AllowUserToAddRows = false;
             dataGridViewCellStyle2.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle2.BackColor = System.Drawing.SystemColors.Control;
             dataGridViewCellStyle2.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));

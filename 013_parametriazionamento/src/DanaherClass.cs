@@ -711,7 +711,8 @@ namespace parametri_azionamento
             public AnswEnum risposta;
             public int asse;
             public string parToRead;
-            public string parVal;
+            // Empty until a reply comes: a failed DUMP leaves an empty list, not a null one.
+            public string parVal = "";
             public ReadParT(ReadParT rPar)
             {
                 this.asse = rPar.asse;
@@ -828,6 +829,8 @@ namespace parametri_azionamento
             if(string.IsNullOrEmpty(lastReadedFromDrive))
                 return false;
             StreamWriter sw = new StreamWriter(NomeFile);
+            // The file is read back split on CRLF, on any system.
+            sw.NewLine = "\r\n";
             string s = ";Saved From BrataTra On ";
             // "hh" is the 12-hour clock and no AM/PM marker is written.
             s +=DateTime.Now.ToString("dd-MM-yyyy  hh:mm:ss");
