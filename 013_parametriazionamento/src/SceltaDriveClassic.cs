@@ -55,7 +55,10 @@ namespace parametri_azionamento
             toolStrip1.ImageScalingSize = new System.Drawing.Size(64, 64);
             toolStrip1.Items.AddRange(new ToolStripItem[] { btn_Exit, toolStripSeparator1, btn_AsseX, btn_AsseY, btn_AsseZ, btn_AsseM });
             foreach (ToolStripItem it in toolStrip1.Items)
-                it.DisplayStyle = ToolStripItemDisplayStyle.Image;
+            {
+                it.DisplayStyle = ToolStripItemDisplayStyle.ImageAndText;
+                it.TextImageRelation = TextImageRelation.ImageAboveText;
+            }
             // Gli assi restano spenti finché la ricerca non li abilita.
             btn_AsseX.Enabled = btn_AsseY.Enabled = btn_AsseZ.Enabled = btn_AsseM.Enabled = false;
             toolStrip1.Name = "toolStrip1";
