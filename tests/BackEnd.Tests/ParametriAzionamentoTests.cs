@@ -54,9 +54,9 @@ namespace BackEnd.Tests
         }
 
         // Runs show() while a timer closes every other window that opens, noting their type names:
-        // a message box at once, a form after a second; main is closed once fatto() holds (or
-        // after 20 s).
-        static List<string> Mostra(Form main, Func<bool> fatto, Action show = null)
+        // a message box at once, a form after a second (or once chiudibile holds); main is closed
+        // once fatto() holds (or after 20 s).
+        static List<string> Mostra(Form main, Func<bool> fatto, Action show = null, Func<Form, bool> chiudibile = null)
         {
             var visti = new List<string>();
             var aperti = new Dictionary<Form, DateTime>();
@@ -68,7 +68,7 @@ namespace BackEnd.Tests
                 {
                     if (f == main || !f.Visible) continue;
                     if (!aperti.ContainsKey(f)) { aperti[f] = DateTime.Now; visti.Add(f.GetType().Name); }
-                    if (aperti[f] != DateTime.MaxValue && (f.GetType().Name == "MessageBoxForm" || (DateTime.Now - aperti[f]).TotalSeconds > 1))
+                    if (aperti[f] != DateTime.MaxValue && (f.GetType().Name == "MessageBoxForm" || (chiudibile == null ? (DateTime.Now - aperti[f]).TotalSeconds > 1 : chiudibile(f))))
                     {
                         aperti[f] = DateTime.MaxValue;
                         f.BeginInvoke((MethodInvoker)f.Close);
@@ -116,7 +116,9 @@ namespace BackEnd.Tests
             try
             {
                 Directory.SetCurrentDirectory(dir);
-                visti = Mostra(null, () => false, () => typeof(PanaClass).Assembly.EntryPoint.Invoke(null, null));
+                // Closed once its scan has ended, so the scan's serial task is ended too.
+                visti = Mostra(null, () => false, () => typeof(PanaClass).Assembly.EntryPoint.Invoke(null, null),
+                    f => f.Enabled && !Pulsante(f, "btn_AsseX1").Enabled);
             }
             finally { Directory.SetCurrentDirectory(old); }
             // The shipped configuration is not a classic machine: the Danaher selection opens and its
@@ -128,7 +130,8 @@ namespace BackEnd.Tests
         public void SceltaDriveZalrevia_ScanStopsAtThePort_AxesStayOff()
         {
             var form = new SceltaDriveZalrevia(NuovoGlobal(), PORTA);
-            var visti = Mostra(form, () => !Pulsante(form, "btn_AsseX1").Enabled);
+            // (a modal message box disables the form, and with it every button, while it is open)
+            var visti = Mostra(form, () => form.Enabled && !Pulsante(form, "btn_AsseX1").Enabled);
             Assert.Equal(new[] { "MessageBoxForm" }, visti);
             foreach (string b in new[] { "btn_AsseX1", "btn_AsseX0", "btn_AsseY", "btn_AsseZ", "btn_AsseM" })
                 Assert.False(Pulsante(form, b).Enabled, b);
