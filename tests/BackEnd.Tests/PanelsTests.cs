@@ -273,6 +273,14 @@ namespace BackEnd.Tests
             Find<TextBox>(info, "txt_Xus").Text = "12";
             info.Clearfields();
             Assert.Equal("", Find<TextBox>(info, "txt_Xus").Text);
+            // the controller's power state reaches the no-power icon through Global's event
+            var noPower = Find<PictureBox>(info, "pb_NoPower");
+            foreach (bool state in new[] { true, false })
+            {
+                G.MainPowerStatusReq(state); // raised on a worker thread, shown through Invoke
+                for (int i = 0; i < 100 && noPower.Visible != state; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+                Assert.Equal(state, noPower.Visible);
+            }
             info.Resizeinfo(500);
             Assert.Equal(500, info.Height);
         }
