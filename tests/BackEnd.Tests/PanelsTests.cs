@@ -108,7 +108,10 @@ namespace BackEnd.Tests
             // with no accessories (Accessori 0) the Laminated and grinding keys are off, the other eight show
             var shown = bar.Items.Cast<ToolStripItem>().Where(i => i.Available).Select(i => i.Name).ToArray();
             Assert.Equal(new[] { "FILE_03", "FILE_02", "CONFIGURATION_01", "UTILITY_01", "UTILITY_02", "SOLOTASTI_01", "SOLOTASTI_03", "SOLOTASTI_07" }, shown);
-            Assert.All(bar.Items.Cast<ToolStripItem>().Where(i => i.Available), i => Assert.True(i.Width > 50, i.Name + " " + i.Width));
+            Application.DoEvents();
+            // the shown keys share the centre panel's width
+            int w = (Find<Panel>(bb, "p_Center").Width - shown.Length) / shown.Length;
+            Assert.All(shown, n => Assert.Equal(w, bar.Items[n].Width));
             foreach (string name in shown)
             {
                 bar.Items[name].PerformClick();
