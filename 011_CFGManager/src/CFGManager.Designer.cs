@@ -329,6 +329,7 @@ namespace CFGManager
             resources.ApplyResources(this.cb_filtroField, "cb_filtroField");
             this.cb_filtroField.Name = "cb_filtroField";
             this.cb_filtroField.SelectedIndexChanged += new System.EventHandler(this.cb_filtroField_SelectedIndexChanged);
+            this.cb_filtroField.SelectionChangeCommitted += new System.EventHandler(this.cb_PELLATRAFile_SelectionChangeCommitted);
             // 
             // panel1
             // 

@@ -9,7 +9,7 @@ using System.Threading;
 using System.Windows.Forms;
 
 using DLL_MessageDialog;
-using StructCFG;
+using static CFGManager.StructCFG;
 using System.Globalization;
 using DLL_GLOBAL;
 
@@ -169,7 +169,6 @@ namespace CFGManager
                                 CurrentLanguage = myDBManager.GetValue("SELECT BCMSVALUE FROM PELLATRA WHERE BCMSFILE='Interfaccia' AND BCMSPARAM='Lingua' AND BCMSCONFIG = " + ConfigurazioneScelta, "BCMSVALUE");
                                 int cod = 1098;
                                 myDBManager.msgExp = EstraiMsgDaDB(cod.ToString(), ConfigurazioneScelta, CurrentLanguage);
-                                InitializeComponent();
                                 STANDALONE = true;
 
                                 tS_LEFT.Cursor = Cursors.Hand;

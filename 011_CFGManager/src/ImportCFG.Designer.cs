@@ -299,14 +299,14 @@ namespace CFGManager
                 string currentfile = "";
                 id = vetID[cb_ImpConfig.SelectedIndex].ToString();
 
-                currentfile = txt_Import.Text.Substring(txt_Import.Text.LastIndexOf("\\") + 1);
+                currentfile = txt_Import.Text.Substring(txt_Import.Text.LastIndexOf(Path.DirectorySeparatorChar) + 1);
                 currentfile = currentfile.Substring(0, currentfile.IndexOf("."));
 
                 if (cb_ImportArchivi.Text != "THICK")
                     myDBManager.DELETE_CFG(Int64.Parse(id), cb_ImportArchivi.Text, currentfile);
                 else
                 {
-                    temp = txt_Import.Text.Split(new Char[] { '\\' }, StringSplitOptions.None);
+                    temp = txt_Import.Text.Split(new Char[] { Path.DirectorySeparatorChar }, StringSplitOptions.None);
                     myDBManager.DELETE_Thick(currentfile, temp[temp.Length - 2]);
                 }
 

@@ -215,6 +215,7 @@ namespace CFGManager
         resources.GetString("cbLanguage.Items10")});
       resources.ApplyResources(cbLanguage, "cbLanguage");
       cbLanguage.Name = "cbLanguage";
+      cbLanguage.SelectedIndexChanged += new EventHandler(cb_insert_SelectedIndexChanged);
       // 
       // label10
       // 

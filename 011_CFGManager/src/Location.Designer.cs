@@ -104,6 +104,7 @@ namespace CFGManager
             resources.ApplyResources(this.rb_IPAddress, "rb_IPAddress");
             this.rb_IPAddress.Name = "rb_IPAddress";
             this.rb_IPAddress.UseVisualStyleBackColor = true;
+            this.rb_IPAddress.CheckedChanged += new System.EventHandler(this.rb_IPAddress_CheckedChanged);
             // 
             // rb_Locale
             // 
@@ -112,6 +113,7 @@ namespace CFGManager
             this.rb_Locale.Name = "rb_Locale";
             this.rb_Locale.TabStop = true;
             this.rb_Locale.UseVisualStyleBackColor = true;
+            this.rb_Locale.CheckedChanged += new System.EventHandler(this.rb_Locale_CheckedChanged);
             // 
             // Location
             // 
@@ -186,8 +188,7 @@ namespace CFGManager
             if (rb_IPAddress.Checked)
                 myDBManager.SetPathDB(txt_IPAddress.Text);
             else
-                myDBManager.SetPathDB("local");
-            myDBManager.SetPathDB(txt_DBpath.Text);
+                myDBManager.SetPathDB(txt_DBpath.Text);
         }
 
         private void btn_apply_Click(object sender, EventArgs e)
