@@ -94,6 +94,7 @@ namespace CFGManager
             resources.ApplyResources(this.cb_ThickTestina, "cb_ThickTestina");
             this.cb_ThickTestina.Name = "cb_ThickTestina";
             this.cb_ThickTestina.TextChanged += new System.EventHandler(this.cb_TextChanged);
+            this.cb_ThickTestina.SelectedIndexChanged += new System.EventHandler(this.cb_TextChanged);
             // 
             // txt_ThickNote
             // 
