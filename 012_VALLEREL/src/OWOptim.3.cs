@@ -1,11 +1,9 @@
 using System;
+using System.Collections;
 using System.Windows.Forms;
 using System.Xml;
 using DLL_UTILITY;
 
-using VALLEREL.Global;
-using VALLEREL.XML;
-using VALLEREL.Prototype;
 
 using PRITENO_SAGOME;
 
@@ -45,7 +43,7 @@ namespace VALLEREL
           {
             // Only the first character of the TIPO_VIS setting is tested here, but the whole value
             // picked by GetValueFromHashParameter sets the unit; "0" skips the Riduci scaling.
-            if (Convert.ToInt32(_Global.CFGParameters["TIPO_VIS"][0]) != 0)
+            if (Convert.ToInt32(((ArrayList)_Global.CFGParameters["TIPO_VIS"])[0]) != 0)
             {
               // Stored lengths are divided by 10 before conversion; a stored 25000 is shown as
               // 2500 in millimetres before ConvDaMM turns it into the chosen unit.
@@ -64,7 +62,7 @@ namespace VALLEREL
           txt_MaxTravY.Text = "";
           if (!string.IsNullOrEmpty(xnel["MaxTravY"].InnerXml))
           {
-            if (Convert.ToInt32(_Global.CFGParameters["TIPO_VIS"][0]) != 0)
+            if (Convert.ToInt32(((ArrayList)_Global.CFGParameters["TIPO_VIS"])[0]) != 0)
             {
               Ris = UTILITY.ConvertiInDouble(xnel["MaxTravY"].InnerXml) / 10;
               Ris = Ris * Riduci;
@@ -79,7 +77,7 @@ namespace VALLEREL
           txt_RifilX1.Text = "";
           if (!string.IsNullOrEmpty(xnel["RifilX1"].InnerXml))
           {
-            if (Convert.ToInt32(_Global.CFGParameters["TIPO_VIS"][0]) != 0)
+            if (Convert.ToInt32(((ArrayList)_Global.CFGParameters["TIPO_VIS"])[0]) != 0)
             {
               Ris = UTILITY.ConvertiInDouble(xnel["RifilX1"].InnerXml) / 10;
               Ris = Ris * Riduci;
@@ -94,7 +92,7 @@ namespace VALLEREL
           txt_RifilX2.Text = "";
           if (!string.IsNullOrEmpty(xnel["RifilX2"].InnerXml))
           {
-            if (Convert.ToInt32(_Global.CFGParameters["TIPO_VIS"][0]) != 0)
+            if (Convert.ToInt32(((ArrayList)_Global.CFGParameters["TIPO_VIS"])[0]) != 0)
             {
               Ris = UTILITY.ConvertiInDouble(xnel["RifilX2"].InnerXml) / 10;
               Ris = Ris * Riduci;
@@ -109,7 +107,7 @@ namespace VALLEREL
           txt_RifilY1.Text = "";
           if (!string.IsNullOrEmpty(xnel["RifilY1"].InnerXml))
           {
-            if (Convert.ToInt32(_Global.CFGParameters["TIPO_VIS"][0]) != 0)
+            if (Convert.ToInt32(((ArrayList)_Global.CFGParameters["TIPO_VIS"])[0]) != 0)
             {
               Ris = UTILITY.ConvertiInDouble(xnel["RifilY1"].InnerXml) / 10;
               Ris = Ris * Riduci;
@@ -124,7 +122,7 @@ namespace VALLEREL
           txt_RifilY2.Text = "";
           if (!string.IsNullOrEmpty(xnel["RifilY2"].InnerXml))
           {
-            if (Convert.ToInt32(_Global.CFGParameters["TIPO_VIS"][0]) != 0)
+            if (Convert.ToInt32(((ArrayList)_Global.CFGParameters["TIPO_VIS"])[0]) != 0)
             {
               Ris = UTILITY.ConvertiInDouble(xnel["RifilY2"].InnerXml) / 10;
               Ris = Ris * Riduci;
@@ -139,7 +137,7 @@ namespace VALLEREL
           txt_MinDistance.Text = "";
           if (!string.IsNullOrEmpty(xnel["MinDistance"].InnerXml))
           {
-            if (Convert.ToInt32(_Global.CFGParameters["TIPO_VIS"][0]) != 0)
+            if (Convert.ToInt32(((ArrayList)_Global.CFGParameters["TIPO_VIS"])[0]) != 0)
             {
               Ris = UTILITY.ConvertiInDouble(xnel["MinDistance"].InnerXml) / 10;
               Ris = Ris * Riduci;
@@ -178,7 +176,7 @@ namespace VALLEREL
           // material's sheets.
           xnel = XMLStock.SelectSingleNode("//Material[" + (currNode + 1) + "]//Sheet[" + (currSubNode + 1) + "]");
           
-          if (Convert.ToInt32(_Global.CFGParameters["TIPO_VIS"][0]) != 0)
+          if (Convert.ToInt32(((ArrayList)_Global.CFGParameters["TIPO_VIS"])[0]) != 0)
           {
             Ris = UTILITY.ConvertiInDouble(xnel["DimX"].InnerXml) / 10;
             Ris = Ris * Riduci;
@@ -258,12 +256,12 @@ namespace VALLEREL
           xnel = XMLOrders.SelectSingleNode("//Order[" + (currNode + 1) + "]//Piece[" + (currSubNode + 1) + "]");
 
           Ris = UTILITY.ConvertiInDouble(xnel["DimX"].InnerXml) / 10;
-          if (Convert.ToInt32(_Global.CFGParameters["TIPO_VIS"][0]) != 0)
+          if (Convert.ToInt32(((ArrayList)_Global.CFGParameters["TIPO_VIS"])[0]) != 0)
             Ris = Ris * Riduci;
           txt_XDim_Piece.Text = UTILITY.ConvDaMM((Enumerazioni.MEASURE_UNIT)(Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters))), Ris);
           
           Ris = UTILITY.ConvertiInDouble(xnel["DimY"].InnerXml) / 10;
-          if (Convert.ToInt32(_Global.CFGParameters["TIPO_VIS"][0]) != 0)
+          if (Convert.ToInt32(((ArrayList)_Global.CFGParameters["TIPO_VIS"])[0]) != 0)
             Ris = Ris * Riduci;
           txt_YDim_Piece.Text = UTILITY.ConvDaMM((Enumerazioni.MEASURE_UNIT)(Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters))), Ris);
           
@@ -324,7 +322,7 @@ namespace VALLEREL
               tW_Prev.Nodes.Add(xn["MaterialName"].InnerXml);
               foreach (XmlNode xn2 in xn.SelectNodes(".//Sheet"))
               {
-                if (Convert.ToInt32(_Global.CFGParameters["TIPO_VIS"][0]) != 0)
+                if (Convert.ToInt32(((ArrayList)_Global.CFGParameters["TIPO_VIS"])[0]) != 0)
                 {
                   parBx = UTILITY.ConvertiInDouble(xn2["DimX"].InnerXml) / 10;
                   parBy = UTILITY.ConvertiInDouble(xn2["DimY"].InnerXml) / 10;
@@ -356,7 +354,7 @@ namespace VALLEREL
               {
                 parBx = UTILITY.ConvertiInDouble(xn2["DimX"].InnerXml) / 10;
                 parBy = UTILITY.ConvertiInDouble(xn2["DimY"].InnerXml) / 10;
-                if (Convert.ToInt32(_Global.CFGParameters["TIPO_VIS"][0]) != 0)
+                if (Convert.ToInt32(((ArrayList)_Global.CFGParameters["TIPO_VIS"])[0]) != 0)
                 {
                   parBx = parBx * Riduci;
                   parBy = parBy * Riduci;

@@ -1,17 +1,9 @@
 using System.ComponentModel;
 using System.Windows.Forms;
-using STRUCT;
-using VETRO;
-using MESSAGE;
 using Priteno;
 using ShapePreview;
-using UTILITY;
-using GLOBAL;
 using VALLEREL.Properties;
 using System.Xml.Serialization;
-using DrawSheet;
-using QuadrotticEquation;
-using DXFExt;
 using PRITENO_SAGOME;
 
 

@@ -156,7 +156,6 @@ namespace VALLEREL
         private GroupBox gb_OptygenResult;
         private Label lbl_PezziTotOptygen;
         private TextBox txt_PezziTotOptygen;
-        private IContainer components = null;
 
         /// <summary>
         /// The UI culture is set before InitializeComponent so that localized resources load in the

@@ -580,7 +580,8 @@ namespace Priteno.Interop.OW
       ALG2 = 3,
       ALG3 = 4,
       ALG4 = 5,
-      OPTISTRATO = 6
+      OPTISTRATO = 6,
+      GENETICO = 7
     }
 
     public enum TProgMsg
