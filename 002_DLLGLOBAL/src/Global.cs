@@ -12,7 +12,8 @@ using System.Text;
 
 using DLL_UTILITY;
 using DLL_DrawSheet;
-using DLL_RTXManager.Structures;
+using static DLL_RTXManager.Structures;
+using Strutture = DLL_DrawSheet.Strutture;
 using DLL_DBManager;
 using DLL_GLOBAL.ENUMERAZIONI;
 using DLL_GLOBAL.MESSAGGI;
@@ -342,10 +343,16 @@ namespace DLL_GLOBAL
 
 
         public bool FunzLannedexSelez;
-        public string MimeliaSourcePath;
-        public string MimeliaConvForOldMach;
+        public string GlavSourcePath;
+        public string GlavConvForOldMach;
 
-        public string MimeliaConvBat;
+        public string GlavConvBat;
+        //descrizione del job del GI e quantità lastre PLC
+        public string desGI;
+        public int PLCQuantlastra;
+        //testi dei campi dei parametri (per indice campo)
+        public object[] MessageBoxSPstr;
+        public object[] MessageBoxSP;
 
         public RtxWinPlcInfoDataT RtxWinPlcInfoData;
 
@@ -474,6 +481,30 @@ namespace DLL_GLOBAL
             StatoCncWaitpreop,
             StatoCncReadytocut,
             StatoCncSyncronization,
+            // Names other parts read the state under
+            Run = StatoCncCut,
+            Stop = StatoCncStop,
+            Jog = StatoCncMov,
+            INIT = StatoCncFermo,
+            HOMING = StatoCncHoming,
+            CARICO_MANUALE = StatoCncMan,
+            mOtware = StatoCncFermo,
+            mSoftStop = StatoCncStop,
+            // States with no StatoCnc counterpart
+            Start = 14,
+            Pause,
+            Position,
+            GiveCycleStart,
+            Recovery,
+            CheckOptim,
+            Multiprocessing,
+            mNo_Tavola,
+            BRIDGE_ALIGNMENT,
+            CALCOLO_CONTROLLO_VELOCITA,
+            UTENSILE,
+            MOLA,
+            ASSERVIMENTO_CT,
+            ASSERVIMENTO_VISIONE,
         };
 
         public string DXF_UNIT_INCH;
@@ -707,10 +738,11 @@ namespace DLL_GLOBAL
             ThickPointsOffset = new RtxWinRtxThickPointsT();
 
             CurrentLanguage = UTILITY.GetValueFromHashParameter("Lingua", CFGParameters);
+            caricaMessaggiSP();
             //FIRST CONTROL DERIVATED LANGUAGE MANAGEMENT
             if ((SubLanguage = UTILITY.GetValueFromHashParameter("LinguaDerivata", CFGParameters)) == Convert.ToString((Int16)ENUM_GLOBAL.NR_DIGITS_TO_CONTROL.PAR_NOT_FOUND))
             {        //PARAMETRO INSERITO IN PELLATRA ED IMPOSTATO SU XX - NON DERIVATA
-                string QInsert = "INSERT INTO PELLATRA (BCMSFILE, BCMSPARAM, BCMSVALUE, BCMSCONFIG)";
+                string QInsert = "INSERT INTO PELLATRA (PELLATRAFILE, PELLATRAPARAM, PELLATRAVALUE, PELLATRACONFIG)";
                 QInsert = QInsert + " VALUES ('Interfaccia', 'LinguaDerivata', 'xx', " + ConfigurazioneScelta + ")";
                 myDBManager.executeQuery(QInsert);
                 SubLanguage = "xx";
@@ -801,7 +833,7 @@ namespace DLL_GLOBAL
             // CFGParameters. For the version rows, the DB gets "_0.pdf" while the field gets "_0".
             if (ManualFileName == Convert.ToString((Int16)ENUM_GLOBAL.NR_DIGITS_TO_CONTROL.PAR_NOT_FOUND))
             {        //PARAMETRO INSERITO IN PELLATRA ED IMPOSTATO SU BCMSV-SW 
-                string QInsert = "INSERT INTO PELLATRA (BCMSFILE, BCMSPARAM, BCMSVALUE, BCMSCONFIG)";
+                string QInsert = "INSERT INTO PELLATRA (PELLATRAFILE, PELLATRAPARAM, PELLATRAVALUE, PELLATRACONFIG)";
                 QInsert = QInsert + " VALUES ('Interfaccia', 'ManualFileName', 'BCMSV-SW-', " + ConfigurazioneScelta + ")";
                 myDBManager.executeQuery(QInsert);
                 ManualFileName = "BCMSV-SW-";
@@ -809,7 +841,7 @@ namespace DLL_GLOBAL
             ManualVersion = UTILITY.GetValueFromHashParameter("ManualVersion", CFGParameters);
             if (ManualVersion == Convert.ToString((Int16)ENUM_GLOBAL.NR_DIGITS_TO_CONTROL.PAR_NOT_FOUND))
             {        //PARAMETRO INSERITO IN PELLATRA ED IMPOSTATO SU _0 + .pdf 
-                string QInsert = "INSERT INTO PELLATRA (BCMSFILE, BCMSPARAM, BCMSVALUE, BCMSCONFIG)";
+                string QInsert = "INSERT INTO PELLATRA (PELLATRAFILE, PELLATRAPARAM, PELLATRAVALUE, PELLATRACONFIG)";
                 QInsert = QInsert + " VALUES ('Interfaccia', 'ManualVersion', '_0.pdf', " + ConfigurazioneScelta + ")";
                 myDBManager.executeQuery(QInsert);
                 ManualVersion = "_0";
@@ -817,7 +849,7 @@ namespace DLL_GLOBAL
             UserManualFileName = UTILITY.GetValueFromHashParameter("UserManualFileName", CFGParameters);
             if (UserManualFileName == Convert.ToString((Int16)ENUM_GLOBAL.NR_DIGITS_TO_CONTROL.PAR_NOT_FOUND))
             {        //PARAMETRO INSERITO IN PELLATRA ED IMPOSTATO SU ZALREVIA-UM
-                string QInsert = "INSERT INTO PELLATRA (BCMSFILE, BCMSPARAM, BCMSVALUE, BCMSCONFIG)";
+                string QInsert = "INSERT INTO PELLATRA (PELLATRAFILE, PELLATRAPARAM, PELLATRAVALUE, PELLATRACONFIG)";
                 QInsert = QInsert + " VALUES ('Interfaccia', 'UserManualFileName', 'ZALREVIA-UM-', " + ConfigurazioneScelta + ")";
                 myDBManager.executeQuery(QInsert);
                 UserManualFileName = "ZALREVIA-UM-";
@@ -825,7 +857,7 @@ namespace DLL_GLOBAL
             UserManualVersion = UTILITY.GetValueFromHashParameter("UserManualVersion", CFGParameters);
             if (UserManualVersion == Convert.ToString((Int16)ENUM_GLOBAL.NR_DIGITS_TO_CONTROL.PAR_NOT_FOUND))
             {        //PARAMETRO INSERITO IN PELLATRA ED IMPOSTATO SU _0 + .pdf 
-                string QInsert = "INSERT INTO PELLATRA (BCMSFILE, BCMSPARAM, BCMSVALUE, BCMSCONFIG)";
+                string QInsert = "INSERT INTO PELLATRA (PELLATRAFILE, PELLATRAPARAM, PELLATRAVALUE, PELLATRACONFIG)";
                 QInsert = QInsert + " VALUES ('Interfaccia', 'UserManualVersion', '_0.pdf', " + ConfigurazioneScelta + ")";
                 myDBManager.executeQuery(QInsert);
                 UserManualVersion = "_0";
@@ -833,7 +865,7 @@ namespace DLL_GLOBAL
             SparePartsFileName = UTILITY.GetValueFromHashParameter("SparePartsFileName", CFGParameters);
             if (SparePartsFileName == Convert.ToString((Int16)ENUM_GLOBAL.NR_DIGITS_TO_CONTROL.PAR_NOT_FOUND))
             {        //PARAMETRO INSERITO IN PELLATRA ED IMPOSTATO SU ZALREVIA-R
-                string QInsert = "INSERT INTO PELLATRA (BCMSFILE, BCMSPARAM, BCMSVALUE, BCMSCONFIG)";
+                string QInsert = "INSERT INTO PELLATRA (PELLATRAFILE, PELLATRAPARAM, PELLATRAVALUE, PELLATRACONFIG)";
                 QInsert = QInsert + " VALUES ('Interfaccia', 'SparePartsFileName', 'ZALREVIA-R', " + ConfigurazioneScelta + ")";
                 myDBManager.executeQuery(QInsert);
                 SparePartsFileName = "ZALREVIA-R";
@@ -841,7 +873,7 @@ namespace DLL_GLOBAL
             SparePartsVersion = UTILITY.GetValueFromHashParameter("SparePartsVersion", CFGParameters);
             if (SparePartsVersion == Convert.ToString((Int16)ENUM_GLOBAL.NR_DIGITS_TO_CONTROL.PAR_NOT_FOUND))
             {        //PARAMETRO INSERITO IN PELLATRA ED IMPOSTATO SU _0 + .pdf 
-                string QInsert = "INSERT INTO PELLATRA (BCMSFILE, BCMSPARAM, BCMSVALUE, BCMSCONFIG)";
+                string QInsert = "INSERT INTO PELLATRA (PELLATRAFILE, PELLATRAPARAM, PELLATRAVALUE, PELLATRACONFIG)";
                 QInsert = QInsert + " VALUES ('Interfaccia', 'SparePartsVersion', '_0.pdf', " + ConfigurazioneScelta + ")";
                 myDBManager.executeQuery(QInsert);
                 SparePartsVersion = "_0";
@@ -849,7 +881,7 @@ namespace DLL_GLOBAL
             ManualAdobeReader = UTILITY.GetValueFromHashParameter("ManualAdobeReader", CFGParameters);
             if (ManualAdobeReader == Convert.ToString((Int16)ENUM_GLOBAL.NR_DIGITS_TO_CONTROL.PAR_NOT_FOUND))
             {        //PARAMETRO INSERITO IN PELLATRA ED IMPOSTATO SU AcroRd32.exe 
-                string QInsert = "INSERT INTO PELLATRA (BCMSFILE, BCMSPARAM, BCMSVALUE, BCMSCONFIG)";
+                string QInsert = "INSERT INTO PELLATRA (PELLATRAFILE, PELLATRAPARAM, PELLATRAVALUE, PELLATRACONFIG)";
                 QInsert = QInsert + " VALUES ('Interfaccia', 'ManualAdobeReader', 'AcroRd32.exe', " + ConfigurazioneScelta + ")";
                 myDBManager.executeQuery(QInsert);
                 ManualAdobeReader = "AcroRd32.exe";
@@ -970,7 +1002,7 @@ namespace DLL_GLOBAL
             {
                 DualLine = true;
                 DualLineTipoTrasm = CheckDBProcessaVariabile("Interfaccia", "TroncEveMode", "2", CFGParameters);
-                DualLineOutPath = CheckDBProcessaVariabile("Interfaccia", "TroncEveOutPath", "C:\\SCAMBIO", CFGParameters);
+                DualLineOutPath = CheckDBProcessaVariabile("Interfaccia", "TroncEveOutPath", programPath + "\\SCAMBIO", CFGParameters);
                 DualLineOutFileName = CheckDBProcessaVariabile("Interfaccia", "TroncEveOutFileName", "grindcut.dat", CFGParameters);
                 TroncModeTx = CheckDBProcessaVariabile("Interfaccia", "TroncEveModeComTx", "1", CFGParameters);
                 DualLineSpecialCycle = CheckDBProcessaVariabile("Interfaccia", "TroncEveSpecCycle", "0", CFGParameters);
@@ -994,12 +1026,12 @@ namespace DLL_GLOBAL
             }
             //CUTVIEWER MODE
             CutViewerMode = int.Parse(CheckDBProcessaVariabile("Interfaccia", "CutViewerMode", "1", CFGParameters));
-            CutViewerPathOpt = CheckDBProcessaVariabile("Interfaccia", "CutViewerPathOpt", "C:\\ScambioCV", CFGParameters);
-            CutViewerPathDat = CheckDBProcessaVariabile("Interfaccia", "CutViewerPathDat", "C:\\ScambioCV\\DAT", CFGParameters);
+            CutViewerPathOpt = CheckDBProcessaVariabile("Interfaccia", "CutViewerPathOpt", programPath + "\\ScambioCV", CFGParameters);
+            CutViewerPathDat = CheckDBProcessaVariabile("Interfaccia", "CutViewerPathDat", programPath + "\\ScambioCV\\DAT", CFGParameters);
             CutViewerSyncFileName = CheckDBProcessaVariabile("Interfaccia", "CutViewerSyncFileName", "CVsync.dat", CFGParameters);
             //TRONCATURA AUTOMATICA CON PLC
             TroncAutomPLC = CheckDBProcessaVariabile("Interfaccia", "TroncAutomPLC", "0", CFGParameters) != "0";
-            TroncOutPath = CheckDBProcessaVariabile("Interfaccia", "TroncOutPath", "C:\\SCAMBIO", CFGParameters);
+            TroncOutPath = CheckDBProcessaVariabile("Interfaccia", "TroncOutPath", programPath + "\\SCAMBIO", CFGParameters);
             TroncOutFileName = CheckDBProcessaVariabile("Interfaccia", "TroncOutFileName", "cut.dat", CFGParameters);
             // Automatic PLC cutting reuses one file name for input and output and redirects the
             // dual-line output folder. This overrides the values set above.
@@ -1014,7 +1046,7 @@ namespace DLL_GLOBAL
             // becomes visible after the next reload.
             if (UTILITY.GetValueFromHashParameter("CFG_TIPOTRONC", CFGParameters) == ((Int16)ENUM_GLOBAL.NR_DIGITS_TO_CONTROL.PAR_NOT_FOUND).ToString())
             {
-                QInsert = "INSERT INTO PELLATRA (BCMSFILE, BCMSPARAM, BCMSVALUE, BCMSCONFIG)";
+                QInsert = "INSERT INTO PELLATRA (PELLATRAFILE, PELLATRAPARAM, PELLATRAVALUE, PELLATRACONFIG)";
                 QInsert = QInsert + " VALUES ('Interfaccia', 'CFG_TIPOTRONC', '" + ((Int16)ENUM_GLOBAL.TIPOTRONC_MAX.CLASSIC_3600_PLC).ToString() + "', " + ConfigurazioneScelta + ")";
                 myDBManager.executeQuery(QInsert);
             }
@@ -1058,13 +1090,13 @@ namespace DLL_GLOBAL
             //*****************************************
             //GESTIONE TIPO DI COLLETTORE
             TipoCaricoDaCoCP = CheckDBProcessaVariabile("Interfaccia", "TipoCaricoDaCoCP", "0", CFGParameters);
-            CoCPOutPath = CheckDBProcessaVariabile("Interfaccia", "CoCPOutPath", "C:\\SCAMBIO", CFGParameters);
+            CoCPOutPath = CheckDBProcessaVariabile("Interfaccia", "CoCPOutPath", programPath + "\\SCAMBIO", CFGParameters);
             CoCPOutFileName = CheckDBProcessaVariabile("Interfaccia", "CoCPOutFileName", "L1.dat", CFGParameters);
             //
-            CoCPLoaderMenuOutPath = CheckDBProcessaVariabile("Interfaccia", "CoCPLoaderMenuOutputPath", "C:\\SCAMBIO", CFGParameters);
+            CoCPLoaderMenuOutPath = CheckDBProcessaVariabile("Interfaccia", "CoCPLoaderMenuOutputPath", programPath + "\\SCAMBIO", CFGParameters);
             CoCPLoaderMenuOutFileName = CheckDBProcessaVariabile("Interfaccia", "CoCPLoaderCycleFileName", "Ciclo.dat", CFGParameters);
             //
-            CoCPLamilineOutPath = CheckDBProcessaVariabile("Interfaccia", "CoCPLamilineOutputPath", "C:\\SCAMBIO", CFGParameters);
+            CoCPLamilineOutPath = CheckDBProcessaVariabile("Interfaccia", "CoCPLamilineOutputPath", programPath + "\\SCAMBIO", CFGParameters);
             CoCPRackDataFileName = CheckDBProcessaVariabile("Interfaccia", "CoCPRackDataFileName", "Magaz.dat", CFGParameters);
             CoCPBCSLineId = System.Convert.ToInt32(CheckDBProcessaVariabile("Interfaccia", "CoCPBCSLineId", "2", CFGParameters));
             CoCPBCSNumOfLines = System.Convert.ToInt32(CheckDBProcessaVariabile("Interfaccia", "CoCPBCSNumOfLines", "2", CFGParameters));
@@ -1141,16 +1173,16 @@ namespace DLL_GLOBAL
             //
             OptyWayClients = CheckDBProcessaVariabile("Interfaccia", "OptyWayClients", "0", CFGParameters) != "0";
             OptyWayClientsVisible = Convert.ToInt32(CheckDBProcessaVariabile("Interfaccia", "OptyWayClientsVisible", "0", CFGParameters));
-            OptyWayClientsDir = CheckDBProcessaVariabile("Interfaccia", "OptyWayClientsDir", "c:\\bratatra\\Opty-Way_Clients", CFGParameters);
+            OptyWayClientsDir = CheckDBProcessaVariabile("Interfaccia", "OptyWayClientsDir", programPath + "\\Opty-Way_Clients", CFGParameters);
             //
             //SAVE THIKKNESS VALUE IN OPT FILE
             saveFileThick = CheckDBProcessaVariabile("Interfaccia", "saveFileThick", "1", CFGParameters) != "0";
             //LANNEDEX
             FunzLannedexSelez = CheckDBProcessaVariabile("Interfaccia", "LannedexFunctions", "0", CFGParameters) != "0";
-            MimeliaConvBat = CheckDBProcessaVariabile("Interfaccia", "MimeliaConvBat", "Lannedexconverter.bat", CFGParameters);
-            MimeliaSourcePath = CheckDBProcessaVariabile("Interfaccia", "MimeliaSourcePath", "C:\\SCAMBIO", CFGParameters);
+            GlavConvBat = CheckDBProcessaVariabile("Interfaccia", "GlavConvBat", "Lannedexconverter.bat", CFGParameters);
+            GlavSourcePath = CheckDBProcessaVariabile("Interfaccia", "GlavSourcePath", programPath + "\\SCAMBIO", CFGParameters);
             // PC 129 CLASSIC CHE NON INVIANO I CODICI
-            MimeliaConvForOldMach = CheckDBProcessaVariabile("Interfaccia", "MimeliaConvForOldMach", "0", CFGParameters);
+            GlavConvForOldMach = CheckDBProcessaVariabile("Interfaccia", "GlavConvForOldMach", "0", CFGParameters);
             //
             OPCUsaTimerLettura = CheckDBProcessaVariabile("Interfaccia", "OPCUsaTimerLetturaPLC", "1", CFGParameters) != "0";
             OPCWritingToPlc = false;
@@ -1180,26 +1212,26 @@ namespace DLL_GLOBAL
             //PARAMETRI DI FUNZIONAMENTO SHARED MEMORY
             SMipAddress = CheckDBProcessaVariabile("Interfaccia", "SMipAddress", "10.0.2.60", CFGParameters);
             SMipPort = CheckDBProcessaVariabile("Interfaccia", "SMipPort", "13100", CFGParameters);
-            SMPathScambio = CheckDBProcessaVariabile("Interfaccia", "SMPathScambio", "C:\\SCAMBIO", CFGParameters);
+            SMPathScambio = CheckDBProcessaVariabile("Interfaccia", "SMPathScambio", programPath + "\\SCAMBIO", CFGParameters);
             SMProdPart = false;
             SMRemoto = CheckDBProcessaVariabile("Interfaccia", "SMRemoto", "1", CFGParameters) != "0";
-            pathOPT = CheckDBProcessaVariabile("Interfaccia", "pathOpt", "C:\\bratatra\\opt", CFGParameters);
+            pathOPT = CheckDBProcessaVariabile("Interfaccia", "pathOpt", programPath + "\\opt", CFGParameters);
 
             //JOB MANAGER
             RemoteProgramming = CheckDBProcessaVariabile("Interfaccia", "RemoteProgramming", "0", CFGParameters) != "0";
             OpzioniJM = CheckDBProcessaVariabile("Interfaccia", "OpzioniJM", "0", CFGParameters);
-            pathOptJM = CheckDBProcessaVariabile("Interfaccia", "pathOptJM", "C:\\scambio\\opt", CFGParameters);
-            pathDatJM = CheckDBProcessaVariabile("Interfaccia", "pathDatJM", "C:\\scambio\\opt", CFGParameters);
+            pathOptJM = CheckDBProcessaVariabile("Interfaccia", "pathOptJM", programPath + "\\scambio\\opt", CFGParameters);
+            pathDatJM = CheckDBProcessaVariabile("Interfaccia", "pathDatJM", programPath + "\\scambio\\opt", CFGParameters);
             OptExtJM = CheckDBProcessaVariabile("Interfaccia", "OptExtJM", "opt", CFGParameters);
             MaxOptFilesJM = CheckDBProcessaVariabile("Interfaccia", "MaxOptFilesJM", "3", CFGParameters);
             UltimoOptTagliato = "";
             //Memorizza il path dei dat
-            pathDAT = CheckDBProcessaVariabile("Interfaccia", "pathDat", "C:\\bratatra\\dat", CFGParameters);
+            pathDAT = CheckDBProcessaVariabile("Interfaccia", "pathDat", programPath + "\\dat", CFGParameters);
 
             //PARAMETRI PER LA GESTIONE MAGAZZINO
             NOFloppy = CheckDBProcessaVariabile("Interfaccia", "NOFloppy", "1", CFGParameters) != "0";
             AbilitaStatoDat = CheckDBProcessaVariabile("Interfaccia", "AbilitaStatoDat", "0", CFGParameters) != "0";
-            CartellaStatoDat = CheckDBProcessaVariabile("Interfaccia", "CartellaStatoDat", "C:\\SCAMBIO", CFGParameters);
+            CartellaStatoDat = CheckDBProcessaVariabile("Interfaccia", "CartellaStatoDat", programPath + "\\SCAMBIO", CFGParameters);
             SecondaRigaStatoDat = CheckDBProcessaVariabile("Interfaccia", "SecondaRigaStatoDat", "1, 0, 0, 0, 1, 0, 0, 0, 0, 1500", CFGParameters);
             PrimaRigaSecMetaStatoDat = CheckDBProcessaVariabile("Interfaccia", "PrimaRigaSecMetaStatoDat", ", 1, 0", CFGParameters);
             TerzaRigaStatoDat = CheckDBProcessaVariabile("Interfaccia", "TerzaRigaStatoDat", "", CFGParameters);
@@ -1244,7 +1276,7 @@ namespace DLL_GLOBAL
             string VarValue = UTILITY.GetValueFromHashParameter(VarName, Collection);
             if (VarValue == Convert.ToString((Int16)ENUM_GLOBAL.NR_DIGITS_TO_CONTROL.PAR_NOT_FOUND))
             {
-                string QInsert = "INSERT INTO PELLATRA (BCMSFILE, BCMSPARAM, BCMSVALUE, BCMSCONFIG)";
+                string QInsert = "INSERT INTO PELLATRA (PELLATRAFILE, PELLATRAPARAM, PELLATRAVALUE, PELLATRACONFIG)";
                 QInsert = QInsert + " VALUES ('" + TestoPerQuery(VarFile) + "', '" + TestoPerQuery(VarName) + "', '" + TestoPerQuery(VarDefValue) + "', " + ConfigurazioneScelta + ")";
                 myDBManager.executeQuery(QInsert);
                 VarValue = VarDefValue;
@@ -1268,7 +1300,7 @@ namespace DLL_GLOBAL
         }
 
         //SALVA SCHEMA DI TAGLIO COL NOME PASSATO PER PARAMETRO
-        public int saveSchema(string selectFilePath, Boolean AnteDll, Boolean daF2)       //FORNITA ANCHE SEPARAZIONE PATH E NOME e F2
+        public int saveSchema(string selectFilePath, Boolean AnteDll = false, Boolean daF2 = false)       //FORNITA ANCHE SEPARAZIONE PATH E NOME e F2
         {
             if (selectFilePath != "")
             {
@@ -1344,7 +1376,7 @@ namespace DLL_GLOBAL
         }
 
         //SETTA LE DIMENSIONI DEL TAVOLO
-        public void SetSheetDimension(double width, double lenght, double sbordX, double sbordY)
+        public void SetSheetDimension(double width, double lenght, double sbordX = 0, double sbordY = 0)
         {
             // The sheet thickness is taken from the current cut data, so it must be loaded before
             // resizing.
@@ -1360,7 +1392,7 @@ namespace DLL_GLOBAL
             if (string.IsNullOrEmpty(myDBManager.GetValue("SELECT BCMSPARAM FROM PELLATRA WHERE BCMSPARAM='" + TestoPerQuery(Param) + "' AND PELLATRAConfig = " + ConfigurazioneScelta, "BCMSPARAM")))
             {
                 //inserisco nuova scremetinatura
-                QUpdate = "INSERT INTO PELLATRA (BCMSFILE, BCMSPARAM, BCMSVALUE, BCMSCONFIG)";
+                QUpdate = "INSERT INTO PELLATRA (PELLATRAFILE, PELLATRAPARAM, PELLATRAVALUE, PELLATRACONFIG)";
                 QUpdate = QUpdate + " VALUES ('" + TestoPerQuery(File) + "', '" + TestoPerQuery(Param) + "', '" + TestoPerQuery(Value) + "', " + ConfigurazioneScelta + ")";
             }
             else
@@ -1613,6 +1645,23 @@ namespace DLL_GLOBAL
                     ret = "Unknown message Nr. " + CodeMsg.ToString() + " -- Language : " + lingua + " -- Config. :" + config;
             }
             return ret;
+        }
+
+        //TESTI DEI CAMPI PARAMETRI: MESSAGES 3400 + indice (MessageBoxSPstr) e 3450 + indice (MessageBoxSP)
+        private void caricaMessaggiSP()
+        {
+            MessageBoxSPstr = new object[38];
+            MessageBoxSPstr[11] = new Messages.SQUARINGTIME(EstraiMsgDaDB("3411", ConfigurazioneScelta, CurrentLanguage));
+            MessageBoxSPstr[12] = new Messages.DELAYCUTTINGSTART(EstraiMsgDaDB("3412", ConfigurazioneScelta, CurrentLanguage));
+            MessageBoxSPstr[23] = new Messages.RETRY_MOV_DELAY(EstraiMsgDaDB("3423", ConfigurazioneScelta, CurrentLanguage));
+            MessageBoxSPstr[25] = new Messages.NUMBERTRY(EstraiMsgDaDB("3425", ConfigurazioneScelta, CurrentLanguage));
+            MessageBoxSPstr[27] = new Messages.MINDIMPIECETABLE(EstraiMsgDaDB("3427", ConfigurazioneScelta, CurrentLanguage));
+            MessageBoxSPstr[28] = new Messages.MAXDIMPIECETABLE(EstraiMsgDaDB("3428", ConfigurazioneScelta, CurrentLanguage));
+            MessageBoxSPstr[32] = new Messages.ENDCUTTING(EstraiMsgDaDB("3432", ConfigurazioneScelta, CurrentLanguage));
+            MessageBoxSPstr[36] = new Messages.TIMESLOWBELT(EstraiMsgDaDB("3436", ConfigurazioneScelta, CurrentLanguage));
+            MessageBoxSPstr[37] = new Messages.LINEPRESSBELT(EstraiMsgDaDB("3437", ConfigurazioneScelta, CurrentLanguage));
+            MessageBoxSP = new object[4];
+            MessageBoxSP[3] = new Messages.YSQFRONT(EstraiMsgDaDB("3453", ConfigurazioneScelta, CurrentLanguage));
         }
 
         //Recupero messaggi di errore del func std su sbordatura/divisione e gestione aggiotamenti sull'antepr
@@ -2109,7 +2158,7 @@ namespace DLL_GLOBAL
                 Int32 msgN;
                 Image CapturedImage = Clipboard.GetImage();
                 // The "\Bin" replacement is case-sensitive, so "\bin" stays in the path.
-                string CLFDestinationPath = programPath.Replace("\\Bin", "") + "\\savecfg";
+                string CLFDestinationPath = Path.Combine(programPath.Replace("\\Bin", ""), "savecfg");
                 if (!Directory.Exists(CLFDestinationPath))
                     Directory.CreateDirectory(CLFDestinationPath);
                 string NomeFile = "Screenshot" + numScrshots.ToString();
@@ -2124,7 +2173,7 @@ namespace DLL_GLOBAL
                         ret = -1;
                         break;
                     case DialogResult.OK:
-                        NomeFile = CLFDestinationPath + "\\" + IDialog.fileName + ".jpg";
+                        NomeFile = Path.Combine(CLFDestinationPath, IDialog.fileName + ".jpg");
                         //controllo presenza del file
                         if (File.Exists(NomeFile))
                         {
@@ -2160,7 +2209,7 @@ namespace DLL_GLOBAL
             CopyGFX.CopyFromScreen(Screen.PrimaryScreen.Bounds.X, Screen.PrimaryScreen.Bounds.Y,
                             0, 0, Screen.PrimaryScreen.Bounds.Size, CopyPixelOperation.SourceCopy);
 
-            string CLFDestinationPath = programPath.Replace("\\Bin", "") + "\\savecfg";
+            string CLFDestinationPath = Path.Combine(programPath.Replace("\\Bin", ""), "savecfg");
             if (!Directory.Exists(CLFDestinationPath))
                 Directory.CreateDirectory(CLFDestinationPath);
             string NomeFile = "Screenshot" + numScrshots.ToString();
@@ -2176,7 +2225,7 @@ namespace DLL_GLOBAL
                     ret = -1;
                     break;
                 case DialogResult.OK:
-                    NomeFile = CLFDestinationPath + "\\" + IDialog.fileName + ".jpg";
+                    NomeFile = Path.Combine(CLFDestinationPath, IDialog.fileName + ".jpg");
                     //controllo presenza del file
                     if (File.Exists(NomeFile))
                     {
@@ -2210,7 +2259,7 @@ namespace DLL_GLOBAL
             CopyGFX.CopyFromScreen(Videata.Bounds.X, Videata.Bounds.Y,
                             0, 0, Videata.Bounds.Size, CopyPixelOperation.SourceCopy);
 
-            string CLFDestinationPath = programPath.Replace("\\Bin", "") + "\\savecfg";
+            string CLFDestinationPath = Path.Combine(programPath.Replace("\\Bin", ""), "savecfg");
             if (!Directory.Exists(CLFDestinationPath))
                 Directory.CreateDirectory(CLFDestinationPath);
             string NomeFile = "Screenshot" + numScrshots.ToString();
@@ -2227,7 +2276,7 @@ namespace DLL_GLOBAL
                     ret = -1;
                     break;
                 case DialogResult.OK:
-                    NomeFile = CLFDestinationPath + "\\" + IDialog.fileName + ".jpg";
+                    NomeFile = Path.Combine(CLFDestinationPath, IDialog.fileName + ".jpg");
                     //controllo presenza del file
                     if (File.Exists(NomeFile))
                     {
@@ -2570,7 +2619,7 @@ namespace DLL_GLOBAL
             else
                 PopBandTel.MirrorOnX = false;
             PopBandTel.DestinationFolder = pathDAT;
-            PopBandTel.UnitaDiMisura = UTILITY.TipoUM();
+            PopBandTel.UnitaDiMisura = (MeasureUnitToSave)UTILITY.TipoUM();
             //Ricavo il risultato dal wrapper
             try
             {
