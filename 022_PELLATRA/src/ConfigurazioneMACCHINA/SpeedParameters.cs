@@ -58,7 +58,7 @@ namespace ConfigurazioneMACCHINA
         private Label label8;
         private Label label9;
         private DLL_GLOBAL.Global _Global;
-        private StatusBar.StatusBar statusBar1;                
+        private global::StatusBar.StatusBar statusBar1;                
         private TextBox txt_AccelerationX;
         private TextBox txt_AccelerationXMedio;
         private TextBox txt_AccelerationY;
@@ -330,7 +330,7 @@ namespace ConfigurazioneMACCHINA
             this.groupBox6 = new System.Windows.Forms.GroupBox();
             this.ck_Jerk = new System.Windows.Forms.CheckBox();
             this.checkBox6 = new System.Windows.Forms.CheckBox();
-            this.statusBar1 = new StatusBar.StatusBar();
+            this.statusBar1 = new global::StatusBar.StatusBar();
             this.groupBox4.SuspendLayout();
             this.groupBox1.SuspendLayout();
             this.groupBox2.SuspendLayout();

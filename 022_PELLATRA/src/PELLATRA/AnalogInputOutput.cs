@@ -1,6 +1,5 @@
 namespace PELLATRA
 {
-    using AnalogIO;
     using DLL_MessageDialog;
     using System;
     using System.ComponentModel;

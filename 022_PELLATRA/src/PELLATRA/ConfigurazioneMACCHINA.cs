@@ -12,7 +12,7 @@ using DLL_GLOBAL;
 using DLL_DBManager;
 using DLL_UTILITY;
 using MessaggiZalrevia = DLL_GLOBAL.MESSAGGI.MESSAGGI_GLOBAL;
-using PELLATRA.ConfigurazioneMACCHINA;
+using ConfigurazioneMACCHINA;
 using DLL_MessageDialog;
 
 namespace PELLATRA

@@ -9,7 +9,6 @@ using DLL_DrawSheet;
 using System.Data.Odbc;
 using MessageDialog = DLL_MessageDialog.MessageBoxZALREVIA;
 using UTILITY_DLL = DLL_UTILITY.UTILITY;
-using DLL_UTILITY.Utility;
 using DLL_GLOBAL;
 
 namespace PELLATRA

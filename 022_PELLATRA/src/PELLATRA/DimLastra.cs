@@ -5,8 +5,6 @@ using System.Threading;
 using System.Globalization;
 using DLL_GLOBAL;
 using DLL_GLOBAL.MESSAGGI;
-using DLL_GLOBAL.CONFIG;
-using DLL_GLOBAL.UTILITY;
 using DLL_MessageDialog;
 using DLL_UTILITY;
 using DLL_DrawSheet;

@@ -306,7 +306,7 @@ namespace PELLATRA
         private Button btn_cancel;
         private TextBox txt_Server;
         private TextBox txt_ServerInfo;
-        private StatusBar statusBarMain;
+        private System.Windows.Forms.StatusBar statusBarMain;
         private StatusBarPanel sbpTimeStart;
         private StatusBarPanel sbpStatus;
         private StatusBarPanel sbpDummy;

@@ -7,7 +7,6 @@ using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using Oscillo;
 
 
 namespace PELLATRA

@@ -5,13 +5,9 @@ using System.Windows.Forms;
 using DLL_GLOBAL;
 using DLL_DBManager;
 using DLL_MessageDialog;
-using DLL_MessageDialog.ManagerLabels;
-using DLL_MessageDialog.ImageBox;
-using DLL_MessageDialog.CheckBox;
-using DLL_MessageDialog.MsgBoxProcess;
 using DLL_UTILITY;
 using DLL_GLOBAL.MESSAGGI;
-using ShapePreview.Enums;
+using static ShapePreview.Enums;
 using DLL_RTXManager;
 using SHEET;
 using LOG;
@@ -24,9 +20,7 @@ using System.Reflection;
 using System.Management;
 using System.Resources;
 using System.Threading;
-using ShapePreview.Strutture;
 using DLL_DrawSheet.Strutture;
-using DLL_DrawSheet.Enums;
 using CFGManager;
 
 namespace PELLATRA

@@ -10,8 +10,6 @@ using System.Text;
 using DLL_GLOBAL;
 using DLL_GLOBAL.MESSAGGI;
 using DLL_UTILITY;
-using Optimization;
-using Oscillo;
 using System.Collections.Generic;
 using DLL_MessageDialog;
 

@@ -6,7 +6,7 @@ using DLL_GLOBAL;
 using DLL_MessageDialog;
 using DLL_UTILITY;
 using PELLATRA.Properties;
-using DLL_RTXManager.Structures;
+using static DLL_RTXManager.Structures;
 
 namespace PELLATRA
 {

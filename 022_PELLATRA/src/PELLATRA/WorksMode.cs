@@ -5,6 +5,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using DLL_GLOBAL;
+using GrindParameters = ConfigurazioneMACCHINA.ParametriMola;
 using DLL_MessageDialog;
 
 

@@ -4,33 +4,21 @@ using System.Windows.Forms;
 using System.Resources;
 using System.CodeDom.Compiler;
 
-using ILSA_SERVICES;
 
-using BarreTipo.FormatoFile;
-using BarreTipo.Lingue;
 
 using TOP_BAR;
-using FRAME_COMMANDS;
 using INFO;
 using EDITOR;
 using SHEET;
-using DROWING_AREA;
 using BOTTOM_BAR;
-using WS_UDP.Recordset;
-using WS_UDP.Tools;
-using FileConfigurazione;
-using STATUS_BAR;
-using PATHFILEMANAGER;
 using LOG;
 
-using ClientServerIO;
 
-using PELLATRA_Socket;
 
 using System.Management;
 
 using DLL_GLOBAL;
-using AnalogIO;
+using ENUMERAZIONI = DLL_GLOBAL.ENUMERAZIONI;
 using CFGManager;
 using DLL_DBManager;
 using ShapePreview;

@@ -1,0 +1,5 @@
+// PLACEHOLDER
+namespace PELLATRA
+{
+    public class CutDiagramManipulationEventArgs : System.EventArgs { }
+}
