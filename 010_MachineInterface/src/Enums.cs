@@ -21,6 +21,7 @@ namespace MachineInterface
         GlassSheetNotFound = 5,
         SafetyDoorOpen = 6,
         Last = 7,
+        NO_ERROR = None,
     }
 
     public enum MachineMode
@@ -33,6 +34,8 @@ namespace MachineInterface
         Manual = 1,
         Automatic = 2,
         Remote = 3,
+        MACHINE_IS_REMOTE = Remote,
+        MACHINE_IS_LOCAL = Manual,
     }
 
     /// <summary>

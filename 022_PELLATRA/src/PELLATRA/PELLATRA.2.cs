@@ -21,6 +21,7 @@ using VALLEREL;
 using CFGManager;
 using System.Security.Permissions;
 using Hashtable = System.Collections.Hashtable;
+using ENUMERAZIONI = DLL_GLOBAL.ENUMERAZIONI;
    
 
 namespace PELLATRA

@@ -10,6 +10,8 @@ using System.Windows.Forms;
 using DLL_GLOBAL;
 using DLL_MessageDialog;
 using DLL_UTILITY;
+using ENUMERAZIONI = DLL_GLOBAL.ENUMERAZIONI;
+using MESSAGGI = DLL_GLOBAL.MESSAGGI;
 namespace PELLATRA
 {
     public partial class PELLATRA : Form

@@ -74,7 +74,7 @@ namespace PELLATRA
 			// The archive takes every file in the backup folder. The copies must already be in
 			// place and the old zip deleted, or the earlier archive would be packed into the new
 			// one.
-			Ionic.Zip.Zip ZipFileMaker = new Ionic.Zip.Zip(DirFileBackup + @"\" + _Global.NomeFile_ZIP, DirFileBackup + @"\*.*");
+			Zip ZipFileMaker = new Zip(DirFileBackup + @"\" + _Global.NomeFile_ZIP, DirFileBackup + @"\*.*");
 			// Subfolders of the backup folder are packed too.
 			ZipFileMaker.Recursive = true;
 			// The dialog blocks until zipping ends, so the cursor is restored only afterwards.

@@ -237,7 +237,7 @@ namespace PELLATRA
         {
             btn_apply.Enabled = true;
             if (_GrindParameters != null) _GrindParameters.Close();
-            _GrindParameters = new GrindParameters(_Global);
+            _GrindParameters = new GrindParameters(_Global.CFGParameters, _Global.CurrentLanguage, _Global);
             _GrindParameters.ShowDialog();
         }
 
