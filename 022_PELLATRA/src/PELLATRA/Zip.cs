@@ -34,10 +34,10 @@ namespace PELLATRA
 
         private void Zip_Shown(object sender, EventArgs e)
         {
-            // The pattern must contain a backslash: the part before the last one is the folder,
-            // the part after it is the file selection passed to AddSelectedFiles.
-            string DefaultPath = filesToZip.Substring(0, filesToZip.LastIndexOf("\\"));
-            string fileDel = filesToZip.Substring(filesToZip.LastIndexOf("\\") + 1);
+            // The pattern must contain a folder separator: the part before the last one is the
+            // folder, the part after it is the file selection passed to AddSelectedFiles.
+            string DefaultPath = filesToZip.Substring(0, filesToZip.LastIndexOf(System.IO.Path.DirectorySeparatorChar));
+            string fileDel = filesToZip.Substring(filesToZip.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1);
             using (Ionic.Zip.ZipFile zip1 = new Ionic.Zip.ZipFile())
             {
                 zip1.AddSelectedFiles(fileDel, DefaultPath, "", recursive);
