@@ -109,10 +109,10 @@ namespace DLL_DBManager
             Esegui("INSERT INTO " + table + " (" + nomi + ") VALUES (" + par + ")", valori.ToArray());
         }
 
-        /// <summary>Esegue il comando; restituisce le righe toccate, -1 in caso di errore.</summary>
+        /// <summary>Esegue il comando; restituisce 0, -1 in caso di errore (i chiamanti leggono 0 come riuscito).</summary>
         public int executeQuery(string query)
         {
-            try { return Esegui(query); }
+            try { Esegui(query); return 0; }
             catch (Exception) { return -1; }
         }
 

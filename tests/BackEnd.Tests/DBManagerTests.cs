@@ -49,7 +49,7 @@ namespace BackEnd.Tests
         public void GenericSql_ReadsAndWritesUnderBothColumnNames()
         {
             DBManager db = Apri(NuovoDB());
-            Assert.Equal(1, db.executeQuery("UPDATE PELLATRA SET PELLATRAValue = 'it' WHERE PELLATRAParam = 'Lingua' AND BCMSCONFIG = 1"));
+            Assert.Equal(0, db.executeQuery("UPDATE PELLATRA SET PELLATRAValue = 'it' WHERE PELLATRAParam = 'Lingua' AND BCMSCONFIG = 1"));
             Assert.Equal(-1, db.executeQuery("UPDATE NOTABLE SET X = 1"));
             Assert.Equal("it", db.GetValue("SELECT BCMSVALUE FROM PELLATRA WHERE BCMSFILE='Interfaccia' AND BCMSPARAM='Lingua' AND BCMSCONFIG = 1", "BCMSVALUE"));
             Assert.Equal("", db.GetValue("SELECT BCMSVALUE FROM PELLATRA WHERE BCMSPARAM='none'", "BCMSVALUE"));
