@@ -26,6 +26,7 @@ using INFO;
 using LOG;
 using PRITENO_SAGOME;
 using VALLEREL;
+using MESSAGGI = DLL_GLOBAL.MESSAGGI;
 
 
 namespace PELLATRA
@@ -206,9 +207,10 @@ namespace PELLATRA
                                                                 "DATABASE ERROR", MessageBoxButtons.YesNo, MessageBoxIcon.Error);
                     if (result == DialogResult.Yes)
                     {
-                        // The live database is cfg.dbb under the working folder's db directory.
-                        // Backups are the *.bak files in the same place.
-                        string backUp = Directory.GetCurrentDirectory() + @"\db";
+                        // The live database is the DBManager's file (CFG.FDB) in the working folder,
+                        // where CFGManager.EseguiCopiaDB also puts its *.bak backups.
+                        string backUp = Directory.GetCurrentDirectory();
+                        string cfgDB = Path.Combine(backUp, FireBird.NOME_DB);
                         OpenFileDialog openFileDlg = new OpenFileDialog();
                         openFileDlg.InitialDirectory = backUp;
                         openFileDlg.Filter = "Backup DB|*.bak";
@@ -222,7 +224,7 @@ namespace PELLATRA
                                 // The current database is kept beside the backups under this name
                                 // rather than deleted. Any older copy with that name is removed
                                 // first, so the File.Move below has a free target.
-                                string nameErrorDB = backUp + @"\FaultCfgDB.KOT";
+                                string nameErrorDB = Path.Combine(backUp, "FaultCfgDB.KOT");
 
                                 if (File.Exists(nameErrorDB))
                                     File.Delete(nameErrorDB);
@@ -232,16 +234,16 @@ namespace PELLATRA
                                 if (myDBManager != null)
                                     myDBManager.DisconnectDB();
 
-                                if (File.Exists(backUp + @"\cfg.dbb"))
+                                if (File.Exists(cfgDB))
                                     myDBManager.Dispose();
 
                                 try
                                 {
-                                    if (File.Exists(backUp + @"\cfg.dbb"))
-                                        File.Move(backUp + @"\cfg.dbb", nameErrorDB);
-                                    // Overwrites cfg.dbb with the chosen backup. The restored file
+                                    if (File.Exists(cfgDB))
+                                        File.Move(cfgDB, nameErrorDB);
+                                    // Overwrites the database file with the chosen backup. The restored file
                                     // is only used after a restart.
-                                    File.Copy(fileSelected, backUp + @"\cfg.dbb", true);
+                                    File.Copy(fileSelected, cfgDB, true);
                                     MessageBox.Show("Restart BRATATRA to use the restored DB.", "DATABASE RESTORE", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                 }
                                 catch (Exception ex)
@@ -249,8 +251,8 @@ namespace PELLATRA
                                     string msgE = ex.Message;
 
                                     // When moving or copying fails, the manual steps shown depend
-                                    // on whether a cfg.dbb is still in place.
-                                    if (!File.Exists(backUp + @"\cfg.dbb"))
+                                    // on whether a database file is still in place.
+                                    if (!File.Exists(cfgDB))
                                         MessageBox.Show("Select a new DB from < c:\\bratatra\\db > among the < *.bak > files \n Rename it as <cfg.dbb> . \n Restart BRATATRA to use the restored DB.", "MANUAL DATABASE RESTORE", MessageBoxButtons.OK, MessageBoxIcon.Error);
                                     else
                                         MessageBox.Show("Delete < cfg.dbb > \n Select a new DB from < c:\\bratatra\\db > among the < *.bak > files \n Rename it as <cfg.dbb> . \n Restart BRATATRA to use the restored DB.", "MANUAL DATABASE RESTORE", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -259,7 +261,7 @@ namespace PELLATRA
                         }
                         else
                         {
-                            if (!File.Exists(backUp + @"\cfg.dbb"))
+                            if (!File.Exists(cfgDB))
                                 MessageBox.Show("Select a new DB from < c:\\bratatra\\db > among the < *.bak > files \n Rename it as <cfg.dbb> . \n Restart BRATATRA to use the restored DB.", "MANUAL DATABASE RESTORE", MessageBoxButtons.OK, MessageBoxIcon.Error);
                             else
                                 MessageBox.Show("Delete < cfg.dbb > \n Select a new DB from < c:\\bratatra\\db > among the < *.bak > files \n Rename it as <cfg.dbb> . \n Restart BRATATRA to use the restored DB.", "MANUAL DATABASE RESTORE", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -308,10 +310,8 @@ namespace PELLATRA
                     string[] extensions = Directory.GetFiles(UTILITY.GetValueFromHashParameter("pathOpt", _Global.CFGParameters), "*.opt");
                     if (extensions.Length > 0)
                     {
-                        // Keeps only the file name after the last backslash. For example,
-                        // "D:\opt\A1.opt" gives "A1.opt".
-                        string pos = extensions[0].Substring(extensions[0].LastIndexOf(@"\") + 1, extensions[0].Length -
-                                                                                      extensions[0].LastIndexOf(@"\") - 1);
+                        // Keeps only the file name. For example, "/run/OPT/A1.opt" gives "A1.opt".
+                        string pos = Path.GetFileName(extensions[0]);
                         _LOG.addLog("WARNING !   Missing Optimization file : " +
                                      UTILITY.GetValueFromHashParameter("nameOpt", _Global.CFGParameters), false);
 

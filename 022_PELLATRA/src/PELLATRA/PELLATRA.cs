@@ -402,7 +402,7 @@ namespace PELLATRA
 
 			// The vendor code is read from HASPVendorCode.txt beside the executable. The scope
 			// limits the search to the local licence manager.
-			HaspStatus stat = hasp.Login(CaricaCodiceDaFile(Application.ExecutablePath.Substring(0, Application.ExecutablePath.LastIndexOf("\\")) + "\\HASPVendorCode.txt"), localScope);
+			HaspStatus stat = hasp.Login(CaricaCodiceDaFile(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "HASPVendorCode.txt")), localScope);
 			return (hasp.IsLoggedIn() ? hasp : null);
 		}
 
@@ -597,7 +597,7 @@ namespace PELLATRA
 
 			// The marker file is deleted at start. If it is not found, the previous run is taken
 			// as an abnormal exit and a warning is logged.
-			string exitOkFile = _Global.programPath + "\\BratatraExitOK.txt";
+			string exitOkFile = Path.Combine(_Global.programPath, "BratatraExitOK.txt");
 			if (File.Exists(exitOkFile))
 				File.Delete(exitOkFile);
 			else
@@ -624,7 +624,7 @@ namespace PELLATRA
 				_Global.MessageRTX.Add(MESSAGGI_GLOBAL.MESSAGE_TO_RTX.RICHIESTA_VERSIONE);
 
 			_Global.InterfaceVers = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
-			FileInfo exeInfo = new FileInfo(_Global.programPath + "\\bratatra.exe");
+			FileInfo exeInfo = new FileInfo(Path.Combine(_Global.programPath, "PELLATRA.exe"));
 			// Substring(0, 10) assumes the date text is at least 10 characters long in the current
 			// culture.
 			_Global.InterfaceVers += "   (" + exeInfo.LastWriteTime.Date.ToString().Substring(0, 10) + ")";
