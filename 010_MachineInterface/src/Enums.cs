@@ -4,6 +4,8 @@ namespace MachineInterface
     {
         Stop = 0,
         Run = 1,
+        // Name the main program (022) reports under.
+        IDLE = Stop,
     }
 
     /// <summary>
@@ -21,6 +23,18 @@ namespace MachineInterface
         GlassSheetNotFound = 5,
         SafetyDoorOpen = 6,
         Last = 7,
+        // Names the main program (022) reports under. Its error classes 2..6 (CheckMachErr) are
+        // these codes' numbers; an external stop is the emergency, "no table" the missing sheet.
+        MachineOk = None,
+        Ok = None,
+        NO_ERROR = None,
+        MachineStopSequence = DriveNotReady,
+        TypeCodeDoub = MissingAir,
+        TypeCodeInt = MissingVacuum,
+        TypeCodeStr = GlassSheetNotFound,
+        TypeCodeError = SafetyDoorOpen,
+        MachineStoppedExt = EmergencyPressed,
+        MachineBusy = GlassSheetNotFound,
     }
 
     public enum MachineMode
@@ -33,6 +47,11 @@ namespace MachineInterface
         Manual = 1,
         Automatic = 2,
         Remote = 3,
+        // Names the main program (022) sets from SMRemoto: remote means the supervisor drives it.
+        AUTO = Remote,
+        LOCAL = Manual,
+        MACHINE_IS_REMOTE = Remote,
+        MACHINE_IS_LOCAL = Manual,
     }
 
     /// <summary>

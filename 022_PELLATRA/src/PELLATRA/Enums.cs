@@ -24,3 +24,28 @@ namespace PELLATRA
 
     }
 }
+
+namespace PELLATRA
+{
+    /// <summary>
+    /// Bits of WorkModeMachine that let a dual-line work mode turn the cut diagram before the
+    /// data goes to RTX; the bits follow the LavoroModoMachine values (1 immediate, 2 programmed,
+    /// 4 programmed remote).
+    /// </summary>
+    public enum MODE_DUAL_LINE
+    {
+        IMMEDIATE = 1,
+        PROGRAMMED = 2,
+        PROGRAMMED_REMOTE = 4,
+        IMMEDIATE_REMOTE = 8,
+    }
+
+    /// <summary>
+    /// MESSAGES ids the main form reads by name.
+    /// </summary>
+    public static class MESSAGE_ID
+    {
+        /// <summary>No THICK calibration row for the thickness read and the head type.</summary>
+        public const int no_taratura = 1250;
+    }
+}

@@ -13,6 +13,7 @@ using System.Threading;
 using System.Management;
 using Ionic.Zip;                                                            //*** 20141006 *** //*#20140910#*//
 using DLL_RTXManager;
+using DLL_RTXManager.Enumerazioni;
 using static DLL_RTXManager.Structures;
 using DLL_MessageDialog;
 using CFGManager;
