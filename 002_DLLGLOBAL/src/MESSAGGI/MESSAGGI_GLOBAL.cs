@@ -471,4 +471,13 @@ namespace DLL_GLOBAL.MESSAGGI
 	{
 		BORDI_PROTEZIONE_UP = 0,
 	}
+	/// <summary>
+	/// MESSAGES ids of the entry errors DimLastra shows (the texts of DLL_UTILITY's
+	/// Enumerazioni.MESSAGGI_SISTEMA OUT_OF_RANGE and NO_VALID_WORD).
+	/// </summary>
+	public enum MESSAGE_DLL_TO_GUI
+	{
+		ErroreDatoFuoriRange = 3052,
+		ErroreValoreNonValido = 3053,
+	}
 }

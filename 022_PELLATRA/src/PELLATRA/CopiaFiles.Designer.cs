@@ -16,7 +16,7 @@ namespace PELLATRA {
 		/// il contenuto del metodo con l'editor di codice.
 		/// </summary>
 		private void InitializeComponent() {
-			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(PELLATRA.CopiaFiles));
+			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(global::PELLATRA.CopiaFiles));
 			this.panel1 = new System.Windows.Forms.Panel();
 			this.btn_cancel = new System.Windows.Forms.Button();
 			this.groupBox3 = new System.Windows.Forms.GroupBox();
