@@ -5,6 +5,7 @@ using System.Data;
 using System.Windows.Forms;
 using System.Drawing;
 using DLL_GLOBAL;
+using MESSAGGI = DLL_GLOBAL.MESSAGGI;
 using System.Globalization;
 using System.Threading;
 

@@ -1,3 +1,4 @@
+using DLL_UTILITY;
 namespace PELLATRA
 {
 	/// <summary>

@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using DLL_GLOBAL;
+using MESSAGGI = DLL_GLOBAL.MESSAGGI;
 using DLL_UTILITY;
 using System.Threading;
 using System.Globalization;

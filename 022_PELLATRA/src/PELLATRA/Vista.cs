@@ -5,6 +5,7 @@ using System;
 using System.Diagnostics;
 using System.Threading;
 using DLL_GLOBAL;
+using MESSAGGI = DLL_GLOBAL.MESSAGGI;
 using DLL_DBManager;
 using DLL_MessageDialog;
 using DLL_UTILITY;
