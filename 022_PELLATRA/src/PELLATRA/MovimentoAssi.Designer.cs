@@ -27,7 +27,7 @@
 		    // </summary>
 		    private void InitializeComponent() {
                 this.components = new System.ComponentModel.Container();
-                System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(PELLATRA.MovimentoAssi));
+                System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(global::PELLATRA.MovimentoAssi));
                 this.txt_Velocita = new System.Windows.Forms.TextBox();
                 this.label2 = new System.Windows.Forms.Label();
                 this.txt_Posizione = new System.Windows.Forms.TextBox();

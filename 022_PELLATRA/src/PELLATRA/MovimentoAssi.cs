@@ -2,6 +2,7 @@ using DLL_GLOBAL;
 using System;
 using System.Windows.Forms;
 using DLL_UTILITY;
+using MESSAGGI = DLL_GLOBAL.MESSAGGI;
 
 namespace PELLATRA
 {

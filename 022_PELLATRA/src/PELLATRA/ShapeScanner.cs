@@ -7,6 +7,8 @@ using DLL_MessageDialog;
 using DLL_UTILITY;
 using PELLATRA.Properties;
 using static DLL_RTXManager.Structures;
+using MESSAGGI = DLL_GLOBAL.MESSAGGI;
+using ENUMERAZIONI = DLL_GLOBAL.ENUMERAZIONI;
 
 namespace PELLATRA
 {
@@ -84,10 +86,10 @@ namespace PELLATRA
             this.Size = new System.Drawing.Size(width, height);
 
             //dimensione del tavolo attuale
-            string tavoloX = UTILITY.ConvDaMM((UTILITY.Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters)), UTILITY.ConvertiInDouble(UTILITY.GetValueFromHashParameter("DimXTavolo", _Global.CFGParameters)));
-            string tavoloY = UTILITY.ConvDaMM((UTILITY.Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters)), UTILITY.ConvertiInDouble(UTILITY.GetValueFromHashParameter("DimYTavolo", _Global.CFGParameters)));
+            string tavoloX = UTILITY.ConvDaMM((Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters)), UTILITY.ConvertiInDouble(UTILITY.GetValueFromHashParameter("DimXTavolo", _Global.CFGParameters)));
+            string tavoloY = UTILITY.ConvDaMM((Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters)), UTILITY.ConvertiInDouble(UTILITY.GetValueFromHashParameter("DimYTavolo", _Global.CFGParameters)));
             lbl_FineCoord.Text = tavoloX + " , " + tavoloY;
-            lbl_um.Text = "( " + UTILITY.VisUM((UTILITY.Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters))) + " )";
+            lbl_um.Text = "( " + UTILITY.VisUM((Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters))) + " )";
 
             setDimScanner();
         }
@@ -392,12 +394,12 @@ namespace PELLATRA
             // The pointer readout uses the same X mirroring as the clicks, so the shown value
             // matches the value that is sent.
             if (_Global.ClassicSecQuad)
-                lbl_XMouse.Text = UTILITY.ConvDaMM((UTILITY.Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters)), Convert.ToDouble(UTILITY.GetValueFromHashParameter("DimXTavolo", _Global.CFGParameters)) - (float)punto.X);
+                lbl_XMouse.Text = UTILITY.ConvDaMM((Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters)), Convert.ToDouble(UTILITY.GetValueFromHashParameter("DimXTavolo", _Global.CFGParameters)) - (float)punto.X);
             else
-                lbl_XMouse.Text = UTILITY.ConvDaMM((UTILITY.Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters)), (float)punto.X);
+                lbl_XMouse.Text = UTILITY.ConvDaMM((Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters)), (float)punto.X);
 
             // Y is never mirrored.
-            lbl_YMouse.Text = UTILITY.ConvDaMM((UTILITY.Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters)), (float)punto.Y);
+            lbl_YMouse.Text = UTILITY.ConvDaMM((Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters)), (float)punto.Y);
         }
 
         /// <summary>

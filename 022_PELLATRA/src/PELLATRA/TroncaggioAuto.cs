@@ -4,6 +4,7 @@ using DLL_GLOBAL;
 using System.Threading;
 using System.Globalization;
 using DLL_MessageDialog;
+using MESSAGGI = DLL_GLOBAL.MESSAGGI;
 
 
 namespace PELLATRA
