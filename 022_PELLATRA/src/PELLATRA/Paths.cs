@@ -492,19 +492,19 @@ namespace PELLATRA
 			_Global.refreshHTandDBValue("Interfaccia", "pathDat", txt_Shape.Text);
 			
 			//Salvataggio del nome del file di ottimizzazione se esiste.
-			if(File.Exists(txt_Optimization.Text + @"\edit.opt"))
+			if(File.Exists(Path.Combine(txt_Optimization.Text, "edit.opt")))
 				_Global.refreshHTandDBValue("Interfaccia", "nameOpt", "edit.opt");
-			else if(File.Exists(txt_Optimization.Text + @"\EDIT.OPT"))
+			else if(File.Exists(Path.Combine(txt_Optimization.Text, "EDIT.OPT")))
 				_Global.refreshHTandDBValue("Interfaccia", "nameOpt", "EDIT.OPT");
 			else
 			{
 				DLL_MessageDialog.MessageBoxZALREVIA.MESSAGEBOX_STATE ws = DLL_MessageDialog.MessageBoxZALREVIA.MESSAGEBOX_STATE.WARNING;
 				// Only file names with the .opt extension count here. The stored nameOpt is the
-				// part after the last backslash.
+				// file name without its folder.
 				string[] files = Directory.GetFiles(txt_Optimization.Text, "*.opt");
 				if(files.Length > 0)
 					_Global.refreshHTandDBValue("Interfaccia", "nameOpt", 
-						files[0].Substring(files[0].LastIndexOf(@"\") + 1, files[0].Length - (files[0].LastIndexOf(@"\") + 1)));
+						Path.GetFileName(files[0]));
 				else
 				{
 					int CodMsg = 1040;
