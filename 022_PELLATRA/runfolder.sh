@@ -3,8 +3,9 @@
 # 006's sql/creadb.sh, the plan folder OPT with EDIT.OPT (the plan the start loads), the shape folder
 # DAT and the Log folder; the database's pathOpt and pathDat name the two folders by their full path.
 set -e
-cd "${1:-$(dirname "$0")}"
-sh sql/creadb.sh .
+here=$(cd "$(dirname "$0")" && pwd)
+cd "${1:-$here}"
+sh "$here/sql/creadb.sh" .
 mkdir -p OPT DAT Log
 [ -f OPT/EDIT.OPT ] || printf '[P1H1R7D64R57E4t4X2710Y1770Y1770X2710Y2EE0X1F40Y1770]\r\n' > OPT/EDIT.OPT
 isql-fb -q -bail -user SYSDBA "$(pwd)/CFG.FDB" <<SQL
