@@ -1737,7 +1737,7 @@ namespace PELLATRA
             {
                 // Runs the batch file from the program folder after confirmation; no result is
                 // awaited.
-                string toCall = _Global.programPath + "\\CopiaToBratatraB.bat";
+                string toCall = Path.Combine(_Global.programPath, "CopiaToBratatraB.bat");
                 Process.Start(toCall);
             }
         }
@@ -1768,7 +1768,7 @@ namespace PELLATRA
                 {
                     toVal = "UPDATE PELLATRA SET PELLATRAValue = '0' WHERE PELLATRAParam = 'posXDisableDrive' AND PELLATRAConfig = " + configMac;
                     myDBManager.executeQuery(toVal);
-                    toVal = "UPDATE PELLATRA SET BCMSCOMMENTI = '" + prevVal.Replace("'", "''") + "' WHERE PELLATRAParam = 'posXDisableDrive' AND PELLATRAConfig = " + configMac;
+                    toVal = "UPDATE PELLATRA SET PELLATRACOMMENTI = '" + prevVal.Replace("'", "''") + "' WHERE PELLATRAParam = 'posXDisableDrive' AND PELLATRAConfig = " + configMac;
                     myDBManager.executeQuery(toVal);
                 }
             }
@@ -2240,9 +2240,9 @@ namespace PELLATRA
             myDBManager.executeQuery(query);
 
             // imposta da file
-            if (File.Exists(_Global.programPath + "\\IODEF.SQL"))
+            if (File.Exists(Path.Combine(_Global.programPath, "IODEF.SQL")))
             {
-                StreamReader sr = new StreamReader(_Global.programPath + "\\IODEF.SQL");
+                StreamReader sr = new StreamReader(Path.Combine(_Global.programPath, "IODEF.SQL"));
                 // Each non-empty CRLF-separated line of the file is executed as one statement. A
                 // statement must not span lines.
                 String[] PSettings = sr.ReadToEnd().Split(new string[1] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
