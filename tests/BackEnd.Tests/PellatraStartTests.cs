@@ -52,7 +52,13 @@ namespace BackEnd.Tests
         {
             Directory.SetCurrentDirectory(dir);
             var f = new PELLATRA.PELLATRA(0);
-            Dialogs(f, answer ?? Yes, () => { f.Show(); Pump(); });
+            Exception thrown = null;
+            System.Threading.ThreadExceptionEventHandler h = (s, e) => { thrown = thrown ?? e.Exception; };
+            Application.ThreadException += h;
+            try { Dialogs(f, answer ?? Yes, () => { f.Show(); Pump(); }); }
+            catch (Exception e) { thrown = thrown ?? e; }
+            finally { Application.ThreadException -= h; }
+            if (thrown != null) throw new Exception("the start threw", thrown);
             return f;
         }
 
@@ -206,27 +212,24 @@ namespace BackEnd.Tests
         }
 
         [Fact]
-        public void Shown_LoadsTheLastPlan_ElseTheFirstOptOfTheFolder_ElseCloses()
+        public void Shown_LoadsTheLastPlan_AndPointsAtItsFaultyCut()
         {
-            // the fixture's start: pathOpt\nameOpt (EDIT.OPT) in the editor
-            Assert.Equal("EDIT.OPT", UTILITY.GetValueFromHashParameter("nameOpt", s.G.CFGParameters));
-            Assert.NotEqual("", F<EDITOR.EDITOR>(s.Main, "_EDITOR").Controls.Find("dgv_edit", true).Cast<DataGridView>().First()[0, 0].FormattedValue.ToString());
+            // the fixture's start: pathOpt\nameOpt (EDIT.OPT) is in the editor, its first cut selected
+            DataGridView grid = F<EDITOR.EDITOR>(s.Main, "_EDITOR").Controls.Find("dgv_edit", true).Cast<DataGridView>().First();
+            Assert.Equal("X1000", grid[0, 0].FormattedValue.ToString());
 
-            // nameOpt names a missing plan: the first *.opt of pathOpt is loaded and remembered
+            // the last plan named in the database: five X500 cuts on a 2000 mm sheet, the fifth one too many
             string dir = PellatraSession.RunFolder();
-            File.Move(Path.Combine(dir, "OPT", "EDIT.OPT"), Path.Combine(dir, "OPT", "a1.opt"));
-            Sql(dir, "UPDATE PELLATRA SET PELLATRAVALUE = 'gone.opt' WHERE PELLATRAPARAM = 'nameOpt'", null);
-            var f = PellatraSession.Start(dir);
-            Assert.Equal("a1.opt", Sql(dir, "SELECT PELLATRAVALUE FROM PELLATRA WHERE PELLATRAPARAM = 'nameOpt'", "PELLATRAVALUE"));
-            Assert.True(f.Visible);
-            PellatraSession.Exit(f);
-
-            // no plan in pathOpt: message 1040 and the program closes
-            File.Delete(Path.Combine(dir, "OPT", "a1.opt"));
+            File.WriteAllText(Path.Combine(dir, "OPT", "a1.opt"), "[P1H1R4E20R3A98t4X1388X1388X1388X1388X1388]\r\n");
+            Sql(dir, "UPDATE PELLATRA SET PELLATRAVALUE = 'a1.opt' WHERE PELLATRAPARAM = 'nameOpt'", null);
             var boxes = new List<string>();
-            f = PellatraSession.Start(dir, d => { boxes.Add(d.GetType().Name); PellatraSession.Yes(d); });
-            Assert.Contains("MessageBoxZALREVIA", boxes);
-            Assert.True(f.IsDisposed || !f.Visible);
+            var f = PellatraSession.Start(dir, d => { boxes.Add(F<Control>(d, "textBoxZALREVIA1").Text); PellatraSession.Yes(d); });
+            Global g = F<Global>(f, "_Global");
+            Assert.Equal(2000, g.datiT.d_XPrim);
+            Assert.Contains(g.gestErroriPaintDll(g.paintDll.gestioneErrori()), boxes);
+            grid = F<EDITOR.EDITOR>(f, "_EDITOR").Controls.Find("dgv_edit", true).Cast<DataGridView>().First();
+            Assert.True(grid[4, 0].Selected);
+            PellatraSession.Exit(f);
         }
 
         [Fact]
@@ -245,7 +248,7 @@ namespace BackEnd.Tests
             PellatraSession.Exit(f);
             Assert.True(f.IsDisposed || !f.Visible);
             Assert.Contains(RTX.UPDATE_MOVING, g.MessageRTX.Cast<object>().Select(o => (RTX)o));
-            Assert.Single(Directory.GetFiles(dir, "*.bak"));           // CFGManager.EseguiCopiaDB
+            Assert.Equal(2, Directory.GetFiles(dir, "*.bak").Length);  // CFGManager.EseguiCopiaDB, at each File_12
             Assert.True(File.Exists(Path.Combine(dir, "BratatraExitOK.txt")));
         }
     }

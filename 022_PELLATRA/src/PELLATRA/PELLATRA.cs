@@ -572,6 +572,8 @@ namespace PELLATRA
 			resManager = new System.Resources.ResourceManager("PELLATRA.Properties.Resources", this.GetType().Assembly);
 
 			Splash.SetStatus("Expanding PELLATRA Form...");
+			// Mono lays out the MDI client area only on demand: done here, so the expander measures it.
+			PerformLayout();
 			getDimesion.MdiParent = this;
 			expander = new FormExpander(getDimesion);
 
