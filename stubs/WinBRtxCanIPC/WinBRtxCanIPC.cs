@@ -2,7 +2,9 @@
 // controller, which is not available here. The controller is a plain in-process one: it takes what
 // RtxManager sends and answers the records the program waits on (machine state, version, its
 // configuration requests, statistics, task files, oscilloscope captures, end of the real-time
-// program). It drives no machine: its axes stand still, so every sampled channel reads 0. Compiled into DLL_RTXManager (019_DLLRTXManager/DLL_RTXManager.csproj).
+// program). It drives no machine: its axes stand still, so every sampled channel reads 0 and the
+// movement file is empty. Its one task is its message handling: the task list names it and its
+// trace file lists the messages it handled. Compiled into DLL_RTXManager (019_DLLRTXManager/DLL_RTXManager.csproj).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -30,6 +32,8 @@ namespace DLL_RTXManager.Enumerazioni
         private static bool avviato;
         private static RtxWinStatoCncT stato;
         private static DateTime inizioOscillo;
+        private static readonly List<string> traccia = new List<string>();
+        private const string NomeTask = "WinBRtxCanIPC stand-in: message handling";
 
         /// <summary>Starts the controller; the program name and bus are only recorded.</summary>
         public static bool AvviaRtx(string programma, string bus)
@@ -37,6 +41,7 @@ namespace DLL_RTXManager.Enumerazioni
             lock (lck)
             {
                 codaRtxWin.Clear();
+                traccia.Clear();
                 statistiche = null;
                 stato = new RtxWinStatoCncT();
                 stato.Stato = STATO_OFF;
@@ -142,6 +147,7 @@ namespace DLL_RTXManager.Enumerazioni
 
         private static void Esegue(WinRtxCod cod, byte[] dati)
         {
+            traccia.Add(DateTime.Now.ToString("HH:mm:ss.fff") + " " + cod);
             switch (cod)
             {
                 case WinRtxCod.WR_WIN_START_GUI:
@@ -182,15 +188,28 @@ namespace DLL_RTXManager.Enumerazioni
                         Posta(RtxWinCod.RW_RTX_STATDATA_TRANSFER, s);
                     }
                     break;
+                case WinRtxCod.WR_WIN_START_FASI:
+                    RtxWinFasiTaskT fasi = new RtxWinFasiTaskT();
+                    fasi.task2ms = new TaskT[5];
+                    fasi.task10ms = new TaskT[20];
+                    fasi.nt10ms = 1;
+                    fasi.task10ms[0].taskStack = NomeTask;
+                    Posta(RtxWinCod.RW_RTX_FASI_TASKS, fasi);
+                    break;
                 case WinRtxCod.WR_WIN_TASK_TRACE:
-                    // No task traces are recorded here, so the list is empty.
+                    // One trace file, for the one task: the messages handled so far.
                     RtxWinTaskTraceFilesT tf = new RtxWinTaskTraceFilesT();
                     tf.Files = new RtxWinTaskTraceFileT[MAX_TASKS_2MS + MAX_TASKS_10MS];
+                    tf.Files[0].FileName = Legge<WinRtxTaskTraceT>(dati).FileName + "_0.txt";
+                    System.IO.File.WriteAllLines(tf.Files[0].FileName, new[] { NomeTask }.Concat(traccia));
+                    tf.nFiles = 1;
                     Posta(RtxWinCod.RW_RTX_TASK_TRACE_OK, tf);
                     break;
                 case WinRtxCod.WR_WIN_TASK_MOVE:
                     RtxWinTaskMoveFileT mf = new RtxWinTaskMoveFileT();
                     mf.FileName = Legge<WinRtxTaskMoveT>(dati).FileName;
+                    // No axis moves here, so the movement file has no lines.
+                    System.IO.File.WriteAllLines(mf.FileName, new string[0]);
                     Posta(RtxWinCod.RW_RTX_TASK_MOVE_OK, mf);
                     break;
                 case WinRtxCod.WR_WIN_OSCILLO_REQUEST:

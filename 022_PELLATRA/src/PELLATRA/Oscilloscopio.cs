@@ -61,7 +61,7 @@ namespace PELLATRA
                     }
                     break;
                 case "Start":
-                    _Global.WinRtxOscilloItems.fileName = _Global.programPath + @"\Oscillo.smp";
+                    _Global.WinRtxOscilloItems.fileName = Path.Combine(_Global.programPath, "Oscillo.smp");
                     _Global.WinRtxOscilloItems.start = 1;
                     _Global.MessageRTX.Add(MESSAGGI_GLOBAL.MESSAGE_TO_RTX.WINOSCILLO);
                     btn_Stop.Enabled = true;
@@ -88,7 +88,7 @@ namespace PELLATRA
                      SaveFileDialog fileDlg = new SaveFileDialog();
 				     // The save folder sits next to the program folder. For example, C:\M\Bin
 				     // becomes C:\M\savecfg.
-				     fileDlg.InitialDirectory = _Global.programPath.Replace(@"\Bin", "") + @"\savecfg";
+				     fileDlg.InitialDirectory = Path.Combine(_Global.programPath.Replace(Path.DirectorySeparatorChar + "Bin", ""), "savecfg");
 				     fileDlg.FileName = "Oscillo1.smp";
 
                     if (fileDlg.ShowDialog() == DialogResult.OK)

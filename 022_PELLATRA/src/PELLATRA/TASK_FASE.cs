@@ -39,7 +39,7 @@ namespace PELLATRA {
 
             // The backup folder name is set every time this form is built, overwriting any value
             // already held by the global object.
-            _Global.FullBackupDir = @"\fullbak";
+            _Global.FullBackupDir = Path.DirectorySeparatorChar + "fullbak";
 
             myResManager = new ResourceManager("PELLATRA.Properties.Resources", this.GetType().Assembly);
             InitializeComponent();
@@ -176,7 +176,7 @@ namespace PELLATRA {
                 // The folder is built from the program path with the "\Bin" segment removed, then
                 // FullBackupDir appended; for example a program path of C:\App\Bin gives
                 // C:\App\fullbak.
-                fp = _Global.programPath.Replace(@"\Bin", "") + _Global.FullBackupDir;
+                fp = _Global.programPath.Replace(Path.DirectorySeparatorChar + "Bin", "") + _Global.FullBackupDir;
                 // When the resulting path contains "PELLATRA.NET" in any letter case, the dump goes
                 // under the fixed root instead of the program folder.
                 if (fp.ToUpper().Contains("PELLATRA.NET"))
