@@ -208,7 +208,7 @@ namespace OPC.Data
         {
             CheckConnected();
             serverStatus = new SERVERSTATUS();
-            serverStatus.szVendorInfo = "In-memory S7 OPC server (stand-in)";
+            serverStatus.szVendorInfo = "In-memory S7 OPC server";
             serverStatus.wMajorVersion = 1;
             serverStatus.wMinorVersion = 0;
             serverStatus.wBuildNumber = 0;

@@ -233,7 +233,7 @@ namespace DLL_GLOBAL.MESSAGGI
 			REQ_STOP_TASK = 107,
 			REQ_UPDATE_ING = 108,
 			REQ_UPDATE_SERVER_MACHINE = GUI_SEND_STATUS_TO_SM,
-			ReadOptFile = 110,
+			ReadOptFile = GUI_REFRESH_SCHEMA,
 			ResetOpcLetto = 111,
 			ResetOpcLettoVirtually = 112,
 			ResetPreview = 113,

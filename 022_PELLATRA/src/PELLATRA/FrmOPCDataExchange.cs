@@ -698,7 +698,8 @@ namespace PELLATRA
 
                     
                     System.Random yy = new Random();
-                    System.IO.StreamReader dafile = new System.IO.StreamReader(_Global.programPath + "\\OPCFile.txt");
+                    // The debug file is opened only when its lines are read, so a real write needs no OPCFile.txt.
+                    System.IO.StreamReader dafile = (_Global.DebugCiclo && cb_FromFile.Checked) ? new System.IO.StreamReader(_Global.programPath + "\\OPCFile.txt") : null;
                     for (int i = 0; i < count; i++)
                     {
                         // In debug mode values are random or read line by line from OPCFile.txt;
