@@ -1186,7 +1186,7 @@ namespace PELLATRA
         _Global.OPCDatiDBRead[i] = PLCdataRead[i];
         lb_DBRead.Items.Add(PLCdataRead[i]);
       }
-
+      sr.Close();
     }
 
     // Conversione dei dati di taglio nel formato del PLC (configurazione G.I. 2)
