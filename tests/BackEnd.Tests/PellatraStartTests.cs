@@ -194,6 +194,7 @@ namespace BackEnd.Tests
             string dir = PellatraSession.RunFolder();
             string bak = Path.Combine(dir, "636000000000000000.bak");
             File.Move(Path.Combine(dir, "CFG.FDB"), bak);
+            File.WriteAllText(Path.Combine(dir, "CFG.FDB"), "not a database");   // the broken database
             var titles = new List<string>();
             var f = PellatraSession.Start(dir, d =>
             {
@@ -208,6 +209,7 @@ namespace BackEnd.Tests
             });
             Assert.Equal(new[] { "DATABASE ERROR", "***   SELECT FILE   ***", "DATABASE RESTORE" }, titles);
             Assert.Equal(File.ReadAllBytes(bak), File.ReadAllBytes(Path.Combine(dir, "CFG.FDB")));
+            Assert.Equal("not a database", File.ReadAllText(Path.Combine(dir, "FaultCfgDB.KOT")));     // kept aside
             Assert.True(f.IsDisposed || !f.Visible);
         }
 
