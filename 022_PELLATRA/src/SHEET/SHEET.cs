@@ -40,6 +40,8 @@ namespace SHEET
         {
             if (ClientSize.Width <= 0 || ClientSize.Height <= 0)
                 return;
+            // paintDll fits the plan into the clip bounds: the whole view, also when only a part is repainted
+            e.Graphics.SetClip(ClientRectangle);
             if (_Global.paintDll.Anteprima(e.Graphics) != 0)
                 _Global.paintDll.paintSfondo(e.Graphics);
         }
