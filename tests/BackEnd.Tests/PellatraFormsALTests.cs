@@ -60,6 +60,25 @@ namespace BackEnd.Tests
         // Yes to a question, OK to anything else.
         static void Yes(Form f) { f.DialogResult = f is MessageBoxZALREVIA ? DialogResult.Yes : DialogResult.OK; }
 
+        static void Key(Form f, Keys k)
+        {
+            typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { new KeyEventArgs(k) });
+            Application.DoEvents();
+        }
+
+        static T Field<T>(object o, string name) { return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(o); }
+
+        void SetDb(string param, string value) { s.Db.executeQuery("UPDATE PELLATRA SET PELLATRAVALUE='" + value + "' WHERE PELLATRAPARAM='" + param + "' AND PELLATRACONFIG=1"); }
+
+        // The configuration form on a unifier table (type 8), whose unifier group holds the IO and options buttons.
+        void OnUnifier(Action<PELLATRA.ConfigurazioneMacchina> azione)
+        {
+            SetDb("TipoTavolo", "8");
+            var f = Open(new PELLATRA.ConfigurazioneMacchina(G));
+            try { azione(f); }
+            finally { f.Dispose(); SetDb("TipoTavolo", "0"); }
+        }
+
         string Db(string param) { return s.Db.GetValue("SELECT PELLATRAVALUE FROM PELLATRA WHERE PELLATRAPARAM='" + param + "' AND PELLATRACONFIG=1", "PELLATRAVALUE"); }
 
         // ---- machine configuration (TOP_BAR Configuration_12) ----
@@ -78,6 +97,78 @@ namespace BackEnd.Tests
                 Assert.True(f.Modificato);
             }
             finally { f.Dispose(); }
+        }
+            [Fact]
+        public void RebuildIO_FillsIodefFromIodefSql_ThenIOFromTheStandardAndSelectedBlocks()
+        {
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "IODEF.SQL"), Path.Combine(G.programPath, "IODEF.SQL"), true);
+            SetDb("Optional2009", "2"); // belts
+            try
+            {
+                OnUnifier(f =>
+                {
+                    var texts = Dialogs(Yes, () => Click(f, "btn_IOSet"));
+                    Assert.Equal(2, texts.Count); // Continue? / rows rebuilt (1010)
+                    Assert.True(f.Modificato);
+                });
+            }
+            finally { SetDb("Optional2009", "0"); }
+            Assert.Equal("18", s.Db.GetValue("SELECT COUNT(*) AS N FROM IODEF", "N"));
+            var io = s.Db.GetHashParam("SELECT IOPARAM, IOLABEL FROM IO WHERE IOCONFIG = 1", "IOPARAM", "IOLABEL");
+            Assert.Equal(new[] { "BELTS_ON", "EMERGENCY", "HEAD_DOWN", "POST_LUGS_LOW" }, io.Keys.Cast<string>().OrderBy(k => k).ToArray());
+        }
+
+        [Fact]
+        public void UnifierOptions_WriteTheOptional2009Bits_TheFormShowsThem()
+        {
+            OnUnifier(f =>
+            {
+                Dialogs(d =>
+                {
+                    var list = Find<CheckedListBox>(d, "checkedListBox");
+                    list.SetItemChecked(list.Items.IndexOf("Belts"), true);
+                    list.SetItemChecked(list.Items.IndexOf("Grinding wheel"), true);
+                    Find<Button>(d, "btn_ok").PerformClick();
+                }, () => Click(f, "btn_ParamSet"));
+                Assert.True(Find<CheckBox>(f, "ck_Belts").Checked);
+                Assert.False(Find<CheckBox>(f, "ck_GrindAccessories").Checked); // grind needs bit 64 as well
+                Assert.Contains(DLL_GLOBAL.MESSAGGI.MESSAGGI_GLOBAL.MESSAGE_TO_GUI.ZALREVIA2000LOGG, G.Message.Cast<DLL_GLOBAL.MESSAGGI.MESSAGGI_GLOBAL.MESSAGE_TO_GUI>());
+                Dialogs(Yes, () => Click(f, "btn_apply"));
+            });
+            Assert.Equal("514", Db("Optional2009"));
+            SetDb("Optional2009", "0");
+        }
+
+        [Fact]
+        public void Backup_RunsTheBatchFile_WhichMonoCannotExecute()
+        {
+            var f = Open(new PELLATRA.ConfigurazioneMacchina(G));
+            try
+            {
+                Exception ex = null;
+                Dialogs(Yes, () => { try { Click(f, "btn_backup"); } catch (Exception e) { ex = e; } });
+                Assert.IsType<System.ComponentModel.Win32Exception>(ex);
+            }
+            finally { f.Dispose(); }
+        }
+
+        [Fact]
+        public void SpecialEnables_CtrlAltS_WritesTheCheckedFlags()
+        {
+            var f = Open(new PELLATRA.ConfigurazioneMacchina(G));
+            try
+            {
+                Dialogs(d =>
+                {
+                    var list = Find<CheckedListBox>(d, "checkedListBox");
+                    Assert.Equal(G.EnableList.Count, list.Items.Count);
+                    list.SetItemChecked(list.Items.IndexOf("DisableLateralSquare"), true);
+                    Find<Button>(d, "btn_ok").PerformClick();
+                }, () => Key(f, Keys.Control | Keys.Alt | Keys.S));
+            }
+            finally { f.Dispose(); }
+            Assert.Equal("1", Db("DisableLateralSquare"));
+            Assert.Equal("0", Db("EnableShapesCorrection"));
         }
     }
 }
