@@ -231,6 +231,12 @@ namespace BackEnd.Tests
                 f.LeggiDatiDaPLC(f.OPCDBcodeW);
                 Until(() => f.DBReadFinished);
                 Assert.True(f.VerificaDatiPLCxCheckW());
+
+                G.OPCPLCdataConsWrite = 50;
+                f.CaricaInfoStato(false); // the state block, as the main form sends it: remote
+                f.OPCDBLength = G.OPCDBLengthS;
+                f.ScriviDatiAPLC(f.OPCDBcodeS);
+                Assert.Equal(new[] { 51, 1, 51 }, new[] { Block(693)[1], Block(693)[5], Block(693)[54] });
                 f.Close();
             }
         }
