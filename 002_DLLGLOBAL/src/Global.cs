@@ -1280,7 +1280,7 @@ namespace DLL_GLOBAL
                 QInsert = QInsert + " VALUES ('" + TestoPerQuery(VarFile) + "', '" + TestoPerQuery(VarName) + "', '" + TestoPerQuery(VarDefValue) + "', " + ConfigurazioneScelta + ")";
                 myDBManager.executeQuery(QInsert);
                 VarValue = VarDefValue;
-                Collection.Add(VarName, VarDefValue);
+                UTILITY.SetValueToHashParameters(VarName, VarDefValue, ref Collection);
             }
             return VarValue;
         }

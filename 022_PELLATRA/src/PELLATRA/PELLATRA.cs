@@ -318,6 +318,7 @@ namespace PELLATRA
 			// timerOPCWaitReadCompl
 			// 
 			this.timerOPCWaitReadCompl.Interval = 1000;
+			this.timerOPCWaitReadCompl.Tick += new System.EventHandler(this.timerOPCWaitReadCompl_Tick);
 			// 
 			// timerJMWaitOpt
 			// 
