@@ -440,13 +440,14 @@ namespace DLL_GLOBAL.MESSAGGI
 			WIN_TASKTRACE_ON = RTX_TASK_TRACE,
 			TOGGLE_TASKTRACE = RTX_TOGGLE_TASK_TRACE,
 			WINOSCILLO = RTX_OSCILLO_REQUEST,
-			// Commands with no code above: each takes the next free number; the two that follow a
-			// configuration change take TheBigOne, which sends the configuration again.
+			// Commands with no code above: each takes the next free number; those that follow a
+			// configuration change take TheBigOne, which sends the configuration again, and the
+			// exit's UPDATE_MOVING asks for the statistics it waits for.
 			DIS_RODAGGIO_TEMP = RTX_SEND_THEBIGONE,
 			LOAD_OPT_FILE = RTX_SEND_THEBIGONE,
 			MSG_REBOOT_HARD_MACH = 56,
-			RTX_OUT_UPDATE_SET_VALUES = 57,
-			UPDATE_MOVING = 58,
+			RTX_OUT_UPDATE_SET_VALUES = RTX_SEND_THEBIGONE,
+			UPDATE_MOVING = RTX_REQUEST_STAT,
 		}
 		#endregion
 	}
