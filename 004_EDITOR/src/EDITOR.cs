@@ -474,8 +474,11 @@ namespace EDITOR
         /// 999 moves the cursor to the last filled cell. Any other number selects that column on
         /// row 0.
         /// </summary>
-        public void set_dgvPos(int NumCol)
+        public int dgvPos
         {
+            set
+            {
+            int NumCol = value;
             int currCol, currRow;
             if (NumCol == 999)
             {
@@ -506,6 +509,7 @@ namespace EDITOR
             {
                 // NumCol equal to ColumnCount passes this check but indexes past the last column.
                 if (NumCol <= dgv_edit.ColumnCount) dgv_edit.CurrentCell = dgv_edit[NumCol, 0];
+            }
             }
         }
 
@@ -792,14 +796,14 @@ namespace EDITOR
                     {
                         x = (int)MESSAGGI_OTTIMIZZ.SCHEMA_NOT_EXIST;
                         MessageBoxZALREVIA.Show(_Global.EstraiMsgDaDB(x.ToString(), _Global.ConfigurazioneScelta, _Global.CurrentLanguage) + "    ( " + GetValueFromHashParameter("nameOpt", _Global.CFGParameters) + " )", MESSAGEBOX_STATE.WARNING, _Global.CurrentLanguage);
-                        string pathTmp = @"c:\bratatra\EXPORT_XML\";
+                        string pathTmp = _Global.programPath + @"\EXPORT_XML\";
                         if (!Directory.Exists(pathTmp)) Directory.CreateDirectory(pathTmp);
                         string pathBackupSchema = pathTmp + @"\" + DateTime.Now.Ticks.ToString() + "edit.opt";
                         File.Copy(GetValueFromHashParameter("pathOpt", _Global.CFGParameters) + @"\" + GetValueFromHashParameter("nameOpt", _Global.CFGParameters), pathBackupSchema);
                         File.Delete(GetValueFromHashParameter("pathOpt", _Global.CFGParameters) + @"\" + "edit.opt");
                         File.Delete(GetValueFromHashParameter("pathOpt", _Global.CFGParameters) + @"\" + "edit.bak");
-                        if (!File.Exists(GetValueFromHashParameter("pathOpt", _Global.CFGParameters) + @"\" + "EDIT.OPT"))
-                            File.WriteAllText(GetValueFromHashParameter("pathOpt", _Global.CFGParameters) + @"\" + "EDIT.OPT", "[P1H1R2710R2710X2328Y2328Z1B58W1B58Q1388R1388]");
+                        if (!File.Exists(GetValueFromHashParameter("pathOpt", _Global.CFGParameters) + @"\" + "edit.opt"))
+                            File.WriteAllText(GetValueFromHashParameter("pathOpt", _Global.CFGParameters) + @"\" + "edit.opt", "[P1H1R2710R2710X2328Y2328Z1B58W1B58Q1388R1388]");
                         getTagli(_Global.currBlock, GetValueFromHashParameter("pathOpt", _Global.CFGParameters) + @"\" + GetValueFromHashParameter("nameOpt", _Global.CFGParameters), true);
                         _Global.Message.Add(MESSAGE_TO_GUI.REFRESH);
                         checkOptim(true);
