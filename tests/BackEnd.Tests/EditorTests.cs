@@ -215,17 +215,36 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void GrindingDialog_RefusesAValueOutOf1To199()
+        {
+            var e = Open(Plan);
+            string text = null;
+            bool insertEnabled = true;
+            MD.Answer(d =>
+            {
+                MD.Find(d, "txt_InsertValue").Text = "250";
+                MD.Answer(b => { text = MD.Find(b, "textBoxZALREVIA1").Text; b.Close(); });
+                MD.Click(d, "btn_Insert");
+                insertEnabled = MD.Find(d, "btn_Insert").Enabled;
+                MD.Click(d, "btn_cancel");
+            });
+            Type(e, 2, 0, "/");
+            Assert.Equal(Msg(1003), text);
+            Assert.False(insertEnabled);
+            Assert.DoesNotContain("/", Saved());
+        }
+
+        [Fact]
         public void Delete_RemovesTheCut_UnlessTheWorkModeForbidsIt()
         {
             var e = Open(Plan);
             G.refreshHTandDBValue("Interfaccia", "LavoroModoMachine", "2");
-            var texts = new List<string>();
-            Action<Form> read = b => { texts.Add(MD.Find(b, "textBoxZALREVIA1").Text); b.Close(); };
-            MD.Answer(read, read);
+            string text = null;
+            MD.Answer(b => { text = MD.Find(b, "textBoxZALREVIA1").Text; b.Close(); });
             Grid(e).CurrentCell = Grid(e)[1, 0];
             Key(e, Keys.Delete);
             G.refreshHTandDBValue("Interfaccia", "LavoroModoMachine", "0");
-            Assert.Contains(Msg(3069), texts);
+            Assert.Equal(Msg(3069), text);
             Assert.Equal(2, G.paintDll.GetNumTagli());
             Grid(e).CurrentCell = Grid(e)[1, 0];
             Key(e, Keys.Delete);
