@@ -46,7 +46,7 @@ namespace PELLATRA
             dgw_RackData.RowCount = 1;
             dgw_RackData.CurrentCell = dgw_RackData[0, 0];
 
-            string NomeFile = _Global.CoCPLoaderMenuOutPath + "\\" + _Global.CoCPRackDataFileName;
+            string NomeFile = System.IO.Path.Combine(_Global.CoCPLoaderMenuOutPath, _Global.CoCPRackDataFileName);
             // The rack file must be read before the cycles file, because filling the cycle rows
             // copies values from dgw_RackData and relies on NumRack.
             LeggiDatiDafile(NomeFile, false);
@@ -54,7 +54,7 @@ namespace PELLATRA
             // NumC must be 0 here, since the cycles parser treats a zero NumC as "still waiting
             // for cnt".
             NumC = 0;
-            NomeFile = _Global.CoCPLoaderMenuOutPath + "\\" + _Global.CoCPLoaderMenuOutFileName;
+            NomeFile = System.IO.Path.Combine(_Global.CoCPLoaderMenuOutPath, _Global.CoCPLoaderMenuOutFileName);
             LeggiDatiDafile(NomeFile, true);
 
             int indMsg;
@@ -370,7 +370,7 @@ namespace PELLATRA
         /// </summary>
         public bool CreaFileCICLOLPerCoCP()
         {
-            string NomeFile = _Global.CoCPLoaderMenuOutPath + "\\" + _Global.CoCPToLoaderDataFileName;
+            string NomeFile = System.IO.Path.Combine(_Global.CoCPLoaderMenuOutPath, _Global.CoCPToLoaderDataFileName);
 
             bool ret = true;
             string err;

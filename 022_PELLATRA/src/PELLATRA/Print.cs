@@ -211,6 +211,7 @@ namespace PELLATRA
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Name = "Print";
+            this.Load += new System.EventHandler(this.Print_Load);
             this.gb_Parametri.ResumeLayout(false);
             this.gb_Parametri.PerformLayout();
             this.groupBox1.ResumeLayout(false);
@@ -345,7 +346,7 @@ namespace PELLATRA
             if (nScelte > 1)
             {
                 a = 1076;
-                DLL_MessageDialog.MessageBoxZALREVIA.Show(_Global.EstraiMsgDaDB(a.ToString(), _Global.ConfigurazioneScelta, _Global.CurrentLanguage) + " ( " + pathNomeFile.Substring(0, pathNomeFile.LastIndexOf("\\")) + " )", DLL_MessageDialog.MessageBoxZALREVIA.MESSAGEBOX_STATE.INFO, _Global.CurrentLanguage);
+                DLL_MessageDialog.MessageBoxZALREVIA.Show(_Global.EstraiMsgDaDB(a.ToString(), _Global.ConfigurazioneScelta, _Global.CurrentLanguage) + " ( " + pathNomeFile.Substring(0, pathNomeFile.LastIndexOf(System.IO.Path.DirectorySeparatorChar)) + " )", DLL_MessageDialog.MessageBoxZALREVIA.MESSAGEBOX_STATE.INFO, _Global.CurrentLanguage);
             }
         }
 
@@ -365,8 +366,8 @@ namespace PELLATRA
             // Replace removes every "\Bin", and it is case-sensitive. So "C:\App\Bin" gives
             // "C:\App\savecfg", while a path ending in "\bin" is kept and gets "\savecfg"
             // appended.
-            directory = _Global.programPath.Replace("\\Bin", "") + "\\savecfg";
-            pathNomeFile = directory + "\\Parametri1.txt";
+            directory = System.IO.Path.Combine(_Global.programPath.Replace(System.IO.Path.DirectorySeparatorChar + "Bin", ""), "savecfg");
+            pathNomeFile = System.IO.Path.Combine(directory, "Parametri1.txt");
 
             // The existing file is deleted first, so the appending writer below starts from an
             // empty file. Each run therefore leaves only the latest values. File.Exists returns
@@ -433,8 +434,8 @@ namespace PELLATRA
 
             DataTableReader dr = _Global.myDBManager.GetQueryResult("SELECT * FROM THICK ORDER BY THICKNOME").CreateDataReader();
 
-            directory = _Global.programPath.Replace("\\Bin", "") + "\\savecfg";
-            pathNomeFile = directory + "\\Parametri2.txt";
+            directory = System.IO.Path.Combine(_Global.programPath.Replace(System.IO.Path.DirectorySeparatorChar + "Bin", ""), "savecfg");
+            pathNomeFile = System.IO.Path.Combine(directory, "Parametri2.txt");
 
             if (File.Exists(pathNomeFile)) File.Delete(pathNomeFile);
             if (!Directory.Exists(directory)) Directory.CreateDirectory(directory);
@@ -500,8 +501,8 @@ namespace PELLATRA
 
             DataTableReader dr = _Global.myDBManager.GetQueryResult("SELECT * FROM THICK ORDER BY THICKNOME").CreateDataReader();
 
-            directory = _Global.programPath.Replace("\\Bin", "") + "\\savecfg";
-            pathNomeFile = directory + "\\Parametri3.txt";
+            directory = System.IO.Path.Combine(_Global.programPath.Replace(System.IO.Path.DirectorySeparatorChar + "Bin", ""), "savecfg");
+            pathNomeFile = System.IO.Path.Combine(directory, "Parametri3.txt");
 
             if (File.Exists(pathNomeFile)) File.Delete(pathNomeFile);
             if (!Directory.Exists(directory)) Directory.CreateDirectory(directory);
@@ -595,8 +596,8 @@ namespace PELLATRA
 
             DataTableReader dr = _Global.myDBManager.GetQueryResult("SELECT * FROM THICK ORDER BY THICKNOME").CreateDataReader();
 
-            directory = _Global.programPath.Replace("\\Bin", "") + "\\savecfg";
-            pathNomeFile = directory + "\\ParametriVelocità.txt";
+            directory = System.IO.Path.Combine(_Global.programPath.Replace(System.IO.Path.DirectorySeparatorChar + "Bin", ""), "savecfg");
+            pathNomeFile = System.IO.Path.Combine(directory, "ParametriVelocità.txt");
 
             if (File.Exists(pathNomeFile)) File.Delete(pathNomeFile); 
             if (!Directory.Exists(directory)) Directory.CreateDirectory(directory);
@@ -637,8 +638,8 @@ namespace PELLATRA
 
             DataTableReader dr = _Global.myDBManager.GetQueryResult("SELECT * FROM THICK ORDER BY THICKNOME").CreateDataReader();
 
-            directory = _Global.programPath.Replace("\\Bin", "") + "\\savecfg";
-            pathNomeFile = directory + "\\ParametriMola.txt";
+            directory = System.IO.Path.Combine(_Global.programPath.Replace(System.IO.Path.DirectorySeparatorChar + "Bin", ""), "savecfg");
+            pathNomeFile = System.IO.Path.Combine(directory, "ParametriMola.txt");
 
             if (File.Exists(pathNomeFile)) File.Delete(pathNomeFile);
             if (!Directory.Exists(directory)) Directory.CreateDirectory(directory);
@@ -694,8 +695,8 @@ namespace PELLATRA
 
             DataTableReader dr = _Global.myDBManager.GetQueryResult("SELECT * FROM THICK ORDER BY THICKNOME").CreateDataReader();
 
-            directory = _Global.programPath.Replace("\\Bin", "") + "\\savecfg";
-            pathNomeFile = directory + "\\ParametriTipoMola.txt";
+            directory = System.IO.Path.Combine(_Global.programPath.Replace(System.IO.Path.DirectorySeparatorChar + "Bin", ""), "savecfg");
+            pathNomeFile = System.IO.Path.Combine(directory, "ParametriTipoMola.txt");
 
             if (File.Exists(pathNomeFile)) File.Delete(pathNomeFile); 
             if (!Directory.Exists(directory)) Directory.CreateDirectory(directory);
@@ -771,8 +772,8 @@ namespace PELLATRA
 
             DataTableReader dr = _Global.myDBManager.GetQueryResult("SELECT * FROM THICK ORDER BY THICKNOME").CreateDataReader();
 
-            directory = _Global.programPath.Replace("\\Bin", "") + "\\savecfg";
-            pathNomeFile = directory + "\\ParametriConfigurazioneMacchina.txt";
+            directory = System.IO.Path.Combine(_Global.programPath.Replace(System.IO.Path.DirectorySeparatorChar + "Bin", ""), "savecfg");
+            pathNomeFile = System.IO.Path.Combine(directory, "ParametriConfigurazioneMacchina.txt");
 
             if (File.Exists(pathNomeFile)) File.Delete(pathNomeFile); 
             if (!Directory.Exists(directory)) Directory.CreateDirectory(directory);
@@ -978,8 +979,8 @@ namespace PELLATRA
         /// </summary>
         private void btn_StampaAttuale_Click(object sender, EventArgs e)
         {
-            _StampaOpt = new StampaOpt(DLL_UTILITY.UTILITY.GetValueFromHashParameter("pathOpt", _Global.CFGParameters) + "\\" + DLL_UTILITY.UTILITY.GetValueFromHashParameter("nameOpt", _Global.CFGParameters),
-                       DLL_UTILITY.UTILITY.GetValueFromHashParameter("pathOpt", _Global.CFGParameters) , _Global.programPath + "\\dat",
+            _StampaOpt = new StampaOpt(DLL_UTILITY.UTILITY.GetValueFromHashParameter("pathOpt", _Global.CFGParameters) + System.IO.Path.DirectorySeparatorChar + DLL_UTILITY.UTILITY.GetValueFromHashParameter("nameOpt", _Global.CFGParameters),
+                       DLL_UTILITY.UTILITY.GetValueFromHashParameter("pathOpt", _Global.CFGParameters) , System.IO.Path.Combine(_Global.programPath, "dat"),
                        _Global.CurrentLanguage, DLL_UTILITY.UTILITY.GetValueFromHashParameter("optNFmt", _Global.CFGParameters));
             // TIPO_VIS is stored as an ArrayList, and its first element is the unit of measure.
             // The cast throws if the entry has another type, and Convert.ToInt32 throws if the
@@ -995,7 +996,7 @@ namespace PELLATRA
         private void btn_StampaSelez_Click(object sender, EventArgs e)
         {
             _StampaOpt = new StampaOpt("Selezione",
-                               DLL_UTILITY.UTILITY.GetValueFromHashParameter("pathOpt", _Global.CFGParameters), _Global.programPath + "\\dat",
+                               DLL_UTILITY.UTILITY.GetValueFromHashParameter("pathOpt", _Global.CFGParameters), System.IO.Path.Combine(_Global.programPath, "dat"),
                                _Global.CurrentLanguage, DLL_UTILITY.UTILITY.GetValueFromHashParameter("optNFmt", _Global.CFGParameters));
             _StampaOpt.UnitaMis = Convert.ToInt32(((ArrayList)_Global.CFGParameters["TIPO_VIS"])[0]);
             _StampaOpt.ShowDialog();

@@ -344,8 +344,8 @@ namespace PELLATRA
                     && !file.ToLower().Contains(".dat"))
                 {
                     // Only the file name is listed. Callers rebuild the full path from pathOpt.
-                    cb_Opt.Items.Add(file.Substring(file.LastIndexOf(@"\") + 1));
-                    cb_Nexts.Items.Add(file.Substring(file.LastIndexOf(@"\") + 1));
+                    cb_Opt.Items.Add(file.Substring(file.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1));
+                    cb_Nexts.Items.Add(file.Substring(file.LastIndexOf(System.IO.Path.DirectorySeparatorChar) + 1));
                 }
             }
         }

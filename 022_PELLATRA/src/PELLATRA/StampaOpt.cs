@@ -45,8 +45,8 @@ namespace PELLATRA
         public StampaOpt(string FileOptName, string sStartDir, string sDatPath, string culture, string sFormatoNOpt)
         {
             string startupPath = Application.StartupPath;
-            this.PageHeaderFile = startupPath + @"\PrintData\PageHeader.txt";
-            this.LogoHeaderFile = startupPath + @"\PrintData\logo.bmp";
+            this.PageHeaderFile = System.IO.Path.Combine(startupPath, "PrintData", "PageHeader.txt");
+            this.LogoHeaderFile = System.IO.Path.Combine(startupPath, "PrintData", "logo.bmp");
             this.printersName = PrinterSettings.InstalledPrinters;
             Thread.CurrentThread.CurrentUICulture = new CultureInfo(culture);
             this.InitializeComponent();
