@@ -318,6 +318,7 @@ namespace PELLATRA
 			// timerOPCWaitReadCompl
 			// 
 			this.timerOPCWaitReadCompl.Interval = 1000;
+			this.timerOPCWaitReadCompl.Tick += new System.EventHandler(this.timerOPCWaitReadCompl_Tick);
 			// 
 			// timerJMWaitOpt
 			// 
@@ -572,6 +573,8 @@ namespace PELLATRA
 			resManager = new System.Resources.ResourceManager("PELLATRA.Properties.Resources", this.GetType().Assembly);
 
 			Splash.SetStatus("Expanding PELLATRA Form...");
+			// Mono lays out the MDI client area only on demand: done here, so the expander measures it.
+			PerformLayout();
 			getDimesion.MdiParent = this;
 			expander = new FormExpander(getDimesion);
 
