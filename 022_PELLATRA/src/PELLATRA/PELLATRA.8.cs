@@ -19,7 +19,7 @@ namespace PELLATRA
 			_Global.FullBackupInCorso = false;
 			
 			// Definisco la dir dove mettere il file
-			string DirFileBackup = Path.Combine(_Global.programPath.Replace(@"\Bin", ""), _Global.FullBackupDir.TrimStart('\\'));
+			string DirFileBackup = _Global.programPath.Replace(@"\Bin", "") + _Global.FullBackupDir;
 
 			// Any path containing PELLATRA.NET is redirected to the fixed c:\bratatra folder.
 			if (DirFileBackup.ToUpper().Contains("PELLATRA.NET"))
