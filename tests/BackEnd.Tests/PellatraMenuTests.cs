@@ -1,0 +1,403 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DLL_GLOBAL;
+using DLL_MessageDialog;
+using DLL_UTILITY;
+using Xunit;
+using GUI = DLL_GLOBAL.MESSAGGI.MESSAGGI_GLOBAL.MESSAGE_TO_GUI;
+
+namespace BackEnd.Tests
+{
+    [Collection("Forms")]
+    public class PellatraMenuTests : IClassFixture<PellatraSession>
+    {
+        readonly PellatraSession s;
+        Global G;
+
+        static Timer guardia;
+
+        public PellatraMenuTests(PellatraSession session)
+        {
+            s = session; G = session.G; G.Message.Clear(); G.MessageRTX.Clear(); Directory.SetCurrentDirectory(s.Dir);
+            if (guardia != null) return;
+            // a message box left open outside a test's answers would stop every later test: it is
+            // closed after a few seconds
+            guardia = new Timer { Interval = 4000 };
+            var viste = new HashSet<Form>();
+            guardia.Tick += (o, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                    if (f is MessageBoxZALREVIA && f.Visible && !viste.Add(f)) f.Close();
+            };
+            guardia.Start();
+        }
+
+        // Runs azione while a timer hands every new form but the main one and its panels to risposta
+        // (modal loops pump the timer).
+        static void Rispondi(Form main, Action<Form> risposta, Action azione)
+        {
+            var visti = new HashSet<Form>();
+            foreach (Form f in Application.OpenForms) visti.Add(f);
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (o, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                    if (f != main && !f.IsMdiChild && f.Visible && visti.Add(f)) { Form d = f; d.BeginInvoke((Action)(() => risposta(d))); }
+            };
+            timer.Start();
+            try { azione(); }
+            finally { timer.Stop(); timer.Dispose(); }
+        }
+
+        // Runs avvio (a label put into MessaggiMENU as a top-bar item or bottom-bar button does, a key,
+        // a GUI message) and waits while the main form's worker delivers it; every form the command
+        // opens goes to risposta (default: closed as it appears). Returns the forms seen, in order.
+        List<Form> Esegui(Action avvio, Action<Form> risposta = null, int attesa = 3000, Func<bool> fatto = null)
+        {
+            var visti = new List<Form>();
+            // a form the answer does not expect (its controls are missing) is closed
+            Rispondi(s.Main, f => { visti.Add(f); try { (risposta ?? (x => x.Close()))(f); } catch (Exception) { f.Close(); } }, () =>
+            {
+                avvio();
+                var t = Stopwatch.StartNew();
+                while (t.ElapsedMilliseconds < attesa && (fatto != null ? !fatto() : G.MessaggiMENU != "" || G.Message.Count > 0 || visti.Count == 0))
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(10);
+                }
+                for (int i = 0; i < 30; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
+            });
+            return visti;
+        }
+
+        List<Form> Premi(string label, Action<Form> risposta = null, int attesa = 3000)
+        {
+            return Esegui(() => G.MessaggiMENU = label, risposta, attesa);
+        }
+
+        List<Form> Tasto(Keys k, Action<Form> risposta = null, int attesa = 3000)
+        {
+            var handler = typeof(global::PELLATRA.PELLATRA).GetMethod("Container_KeyDown", BindingFlags.Instance | BindingFlags.NonPublic);
+            return Esegui(() => handler.Invoke(s.Main, new object[] { s.Main, new KeyEventArgs(k) }), risposta, attesa);
+        }
+
+        List<Form> Posta(GUI code, Action<Form> risposta = null, int attesa = 3000)
+        {
+            return Esegui(() => G.Message.Add(code), risposta, attesa);
+        }
+
+        static string Testo(Form f)
+        {
+            return f is MessageBoxZALREVIA ? f.Controls.Find("textBoxZALREVIA1", true)[0].Text : f.GetType().Name;
+        }
+
+        static T C<T>(Control f, string nome) where T : Control { return (T)f.Controls.Find(nome, true)[0]; }
+
+        static void Click(Control f, string nome) { C<Button>(f, nome).PerformClick(); }
+
+        // Types the service password into the password prompt; any other form is closed.
+        static void Password(Form f)
+        {
+            if (f is InputDialogZALREVIA) { C<TextBox>(f, "txt_Name").Text = "2009"; Click(f, "btn_OK"); }
+            else f.Close();
+        }
+
+        string Param(string nome) { return UTILITY.GetValueFromHashParameter(nome, G.CFGParameters); }
+
+        string Db(string nome)
+        {
+            return G.myDBManager.GetValue("SELECT PELLATRAVALUE FROM PELLATRA WHERE PELLATRAPARAM='" + nome + "' AND PELLATRACONFIG=1", "PELLATRAVALUE");
+        }
+
+        void Attesi(Dictionary<string, string> righe)
+        {
+            foreach (var r in righe)
+                Assert.Equal(r.Key + ": " + r.Value, r.Key + ": " + string.Join(" ", Premi(r.Key).Select(Testo)));
+        }
+
+        [Fact]
+        public void FileMenu_NewPlanKeepsTheOldOne_AndEachItemOpensItsForm()
+        {
+            string edit = Path.Combine(s.Dir, "OPT", "EDIT.OPT");
+            string old = File.ReadAllText(edit);
+            Assert.Equal(new[] { "File saved: EDIT-TMP.opt" }, Premi("File_01").Select(Testo));
+            Assert.Equal(old, File.ReadAllText(Path.Combine(s.Dir, "OPT", "EDIT-TMP.opt")));
+            Assert.Equal(1, G.currBlock);
+            Attesi(new Dictionary<string, string>
+            {
+                { "File_02", "OpenOPTDialog" }, { "File_03", "InputDialogZALREVIA" }, { "File_04", "SelectBlock" },
+                { "File_05", "Paths" }, { "File_06", "CopiaFiles" }, { "File_09", "InputDialogZALREVIA" },
+                { "File_10", "Print" }, { "File_About", "ProgramInfo" },
+            });
+            // the configuration backup asks where to save it
+            Assert.Equal("Save As", Premi("File_08").Single().Text);
+        }
+
+        [Fact]
+        public void ModifyAndUtilityMenus_OpenTheirForms_AndThePritenoToolsStayBehindTheKey()
+        {
+            Attesi(new Dictionary<string, string>
+            {
+                { "Modify_07", "FillScraps" }, { "Modify_08", "CutDiagramManipulation" },
+                { "UTILITY_03", "SimulaTempi" }, { "UTILITY_06", "Statistic" }, { "UTILITY_10", "CFGManager" }, { "UTILITY_12", "PreviewDat" },
+                // no Priteno key: the shape editor, the optimizer and the label print refuse to start
+                { "UTILITY_07", "The shape library did not start: Priteno key or libraries missing." },
+                { "UTILITY_09", "The shape library did not start: Priteno key or libraries missing." },
+                { "UTILITY_15", "The shape library did not start: Priteno key or libraries missing." },
+            });
+            Assert.Contains(DLL_GLOBAL.MESSAGGI.MESSAGGI_GLOBAL.MESSAGE_TO_RTX.RTX_REQUEST_STAT, G.MessageRTX.Cast<object>());
+
+            // Edit/Run toggles the test mode
+            bool test = G.TEST_MODE;
+            Premi("UTILITY_01", null, 800);
+            Assert.NotEqual(test, G.TEST_MODE);
+            Premi("UTILITY_01", null, 800);
+            Assert.Equal(test, G.TEST_MODE);
+
+            // the oscilloscope opens after the service password
+            var visti = Premi("UTILITY_11", Password);
+            Assert.Equal(new[] { "InputDialogZALREVIA", "Oscilloscopio" }, visti.Select(Testo));
+        }
+
+        // Runs a once, ms from now, on the UI thread (inside whatever modal loop is running then).
+        static void Dopo(int ms, Action a)
+        {
+            var t = new Timer { Interval = ms };
+            t.Tick += (o, e) => { t.Stop(); t.Dispose(); a(); };
+            t.Start();
+        }
+
+        static void Premuto(Control c, Keys k)
+        {
+            typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { new KeyEventArgs(k) });
+        }
+
+        [Fact]
+        public void Zoom_OpensTheWorkView_WhichEscClosesThroughTheMainForm_SoItOpensAgain()
+        {
+            object[] log = null;
+            var visti = Premi("UTILITY_02", lav =>
+            {
+                // the machine messages reach the open work view too
+                G.MessaggiPerLog.Add("cut 1 done");
+                G.Message.Add(GUI.GUI_MOVE_MESSAGES_TO_LOG);
+                Dopo(500, () => { log = C<ListBox>(lav, "lb_log").Items.Cast<object>().ToArray(); Premuto(lav, Keys.Escape); });
+            });
+            Assert.Equal("Lavorazione", visti.Single().GetType().Name);
+            Assert.Equal(new object[] { "cut 1 done" }, log);
+            Assert.True(visti[0].IsDisposed || !visti[0].Visible);
+            Assert.Null(PellatraSession.Field<Form>(s.Main, "_Lavorazione"));
+            // F8 zooms again; the close button closes it the same way
+            visti = Tasto(Keys.F8, lav => Dopo(300, () => Click(lav, "btn_close")));
+            Assert.Equal("Lavorazione", visti.Single().GetType().Name);
+            Assert.Null(PellatraSession.Field<Form>(s.Main, "_Lavorazione"));
+        }
+
+        [Fact]
+        public void WorkAndConfigurationMenus_OpenTheirForms()
+        {
+            G.refreshHTandDBValue("Interfaccia", "modiLavoro", "1");
+            Attesi(new Dictionary<string, string>
+            {
+                { "Work_01", "Programma" }, { "Work_02", "Parameters1" }, { "Work_03", "Parameters2" }, { "Work_04", "Parameters3" },
+                { "Configuration_01", "DimLastra" }, { "Configuration_02", "Vista" }, { "Configuration_03", "ParametriSagoma" },
+                { "Configuration_04", "Lingua" }, { "Configuration_05", "ParamShapeScan" }, { "Configuration_06", "Sensore" },
+                { "Configuration_07", "LetturaSpex" }, { "Configuration_08", "DiamMola" }, { "Configuration_09", "Archivio" },
+                { "Configuration_13", "TaraturaDiagonali" },
+            });
+            // the machine configuration opens after the service password
+            Assert.Equal(new[] { "InputDialogZALREVIA", "ConfigurazioneMacchina" }, Premi("Configuration_12", Password).Select(Testo));
+            G.UsedPassword = "";
+        }
+
+        [Fact]
+        public void SensorThicknessAndArchiveForms_SaveWhatTheOperatorSets()
+        {
+            G.MessageRTX.Clear();
+            Premi("Configuration_06", f => { C<TextBox>(f, "txt_xThick").Text = "600"; Click(f, "btn_ok"); });
+            Assert.Equal("600", Db("xThick"));
+            Assert.Equal("600", Param("xThick"));
+            // out of its range (-1000 % 7000) the value is refused and the form stays open
+            Premi("Configuration_06", f => { C<TextBox>(f, "txt_xThick").Text = "9000"; Click(f, "btn_ok"); Dopo(300, () => { if (!f.IsDisposed) f.Close(); }); });
+            Assert.Equal("600", Db("xThick"));
+
+            // a reading of 300 pulses is 3.3 mm with k 0.01 and offset 30: the operator types 4 mm
+            G.refreshHTandDBValue("TheBigOneCfg", "kThick", "0.01");
+            G.LastReadThick[0].Impulsi = 300;
+            G.LastReadThick[0].Lettura = 3.3;
+            bool reset = false;
+            Premi("Configuration_07", f => { reset = C<Button>(f, "btn_reset").Visible; C<TextBox>(f, "txt_Reale").Text = "4"; Click(f, "btn_ok"); });
+            Assert.True(reset);
+            Assert.Equal(100.0, UTILITY.ConvertiInDouble(Db("offThick")), 6);
+            Assert.Equal(4.0, G.LastReadThick[0].Lettura);
+            Premi("Configuration_07", f => Click(f, "btn_reset"));
+            Assert.Equal("3200", Db("offThick"));
+            Assert.Equal(3, G.MessageRTX.Cast<object>().Count(m => m.Equals(DLL_GLOBAL.MESSAGGI.MESSAGGI_GLOBAL.MESSAGE_TO_RTX.TheBigOne)));
+
+            string arch = Path.Combine(s.Dir, "ARCH");
+            Premi("Configuration_09", f => { C<TextBox>(f, "txt_ArchOpt").Text = arch; C<RadioButton>(f, "rb_Modo3").Checked = true; Click(f, "btn_ok"); });
+            Assert.Equal(arch, Db("pathArchOpt"));
+            Assert.Equal("3", Db("AutoArchiveMode"));
+        }
+
+        [Fact]
+        public void KeyOnlyCommands_OpenTheirForms_AndF12SwapsTheCutCycle()
+        {
+            G.refreshHTandDBValue("Interfaccia", "Accessori", "3");
+            File.WriteAllText(Path.Combine(s.Dir, "Log", "Alarm.log"), "first\nsecond\n");
+            List<string> righe = null;
+            Attesi(new Dictionary<string, string>
+            {
+                { "SOLOTASTI_01", "Diagnostica" }, { "SOLOTASTI_03", "ManualComands" }, { "SOLOTASTI_05", "Laminated" }, { "SOLOTASTI_06", "WorksMode" },
+            });
+            // the alarm log shows the newest line first
+            Assert.Equal("AlarmLog", Tasto(Keys.Control | Keys.F9, f => { righe = C<ListBox>(f, "lb_Alarm").Items.Cast<string>().ToList(); f.Close(); }).Single().GetType().Name);
+            Assert.Equal(new[] { "second", "first" }, righe);
+            string ciclo = Param("ciclo_simulato");
+            Tasto(Keys.F12, null, 800);
+            Assert.NotEqual(ciclo, Param("ciclo_simulato"));
+            // the keys reach the same commands as the menu items
+            var tasti = new Dictionary<Keys, string>
+            {
+                { Keys.F1, "ProgramInfo" }, { Keys.F4, "OpenOPTDialog" }, { Keys.F6, "DimLastra" }, { Keys.F9, "Diagnostica" },
+                { Keys.Control | Keys.L, "Lingua" }, { Keys.Control | Keys.M, "Vista" }, { Keys.Alt | Keys.D1, "Parameters1" },
+                { Keys.Control | Keys.F8, "Programma" }, { Keys.Control | Keys.F1, "LetturaSpex" }, { Keys.Control | Keys.E, "CutDiagramManipulation" },
+            };
+            foreach (var t in tasti)
+                Assert.Equal(t.Key + ": " + t.Value, t.Key + ": " + string.Join(" ", Tasto(t.Key).Select(Testo)));
+            G.refreshHTandDBValue("Interfaccia", "Accessori", "0");
+        }
+
+        [Fact]
+        public void Paths_SavesTheFolders_PicksThePlan_AndRefusesNetworkFolders()
+        {
+            string opt2 = Path.Combine(s.Dir, "OPT2");
+            Directory.CreateDirectory(opt2);
+            File.Copy(Path.Combine(s.Dir, "OPT", "EDIT.OPT"), Path.Combine(opt2, "plan.opt"), true);
+            string vecchio = Param("pathOpt");
+            Premi("File_05", f => { C<TextBox>(f, "txt_NetworkOpt").Text = @"\\server\opt"; Click(f, "btn_ok"); Dopo(300, () => f.Close()); });
+            Assert.Equal(vecchio, Db("pathOpt"));
+            Premi("File_05", f => { C<TextBox>(f, "txt_Optimization").Text = opt2; C<TextBox>(f, "txt_NetworkOpt").Text = ""; Click(f, "btn_ok"); });
+            Assert.Equal(opt2, Db("pathOpt"));
+            Assert.Equal("plan.opt", Db("nameOpt"));
+            G.refreshHTandDBValue("Interfaccia", "pathOpt", vecchio);
+            G.refreshHTandDBValue("Interfaccia", "nameOpt", "EDIT.OPT");
+        }
+
+        [Fact]
+        public void ProgramInfo_GG_StoresTheMachineSerial()
+        {
+            string titolo = null;
+            Premi("File_About", f =>
+            {
+                if (f is InputDialogZALREVIA) { titolo = C<Label>(f, "lbl_Title").Text; C<TextBox>(f, "txt_Name").Text = "GG-12-2026"; Click(f, "btn_OK"); return; }
+                Premuto(f, Keys.G);
+                Dopo(100, () => Premuto(f, Keys.G));
+                Dopo(1500, () => f.Close());
+            });
+            Assert.Equal("Machine serial number", titolo);
+            Assert.Equal("GG-12-2026", G.myDBManager.GetValue("SELECT INFOVALUE FROM INFO WHERE INFOPARAM='GG_MACCHINA'", "INFOVALUE"));
+            Assert.Equal("GG-12-2026", G.GGMacchina);
+        }
+
+        [Fact]
+        public void Lingua_SwitchesTheLanguage_AndRebuildsTheBars()
+        {
+            object bar = PellatraSession.Field<object>(s.Main, "_TOP_BAR");
+            Premi("Configuration_04", f => { C<RadioButton>(f, "rb_DE").Checked = true; Click(f, "btn_apply"); Click(f, "btn_ok"); });
+            Esegui(() => { }, null, 800);
+            Assert.Equal("de", Db("Lingua"));
+            Assert.Equal("de", G.CurrentLanguage);
+            Assert.NotSame(bar, PellatraSession.Field<object>(s.Main, "_TOP_BAR"));
+            Premi("Configuration_04", f => { C<RadioButton>(f, "rb_EN").Checked = true; Click(f, "btn_apply"); Click(f, "btn_ok"); });
+            Esegui(() => { }, null, 800);
+            Assert.Equal("en", G.CurrentLanguage);
+        }
+
+        static void Clicca(Control c)
+        {
+            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { EventArgs.Empty });
+        }
+
+        [Fact]
+        public void WorksMode_SavesTheWorkMode_AndOpensTheGrindParameters_EnabledSavesTheCutTypes()
+        {
+            G.refreshHTandDBValue("Interfaccia", "Accessori", "1");
+            G.MessageRTX.Clear();
+            var visti = Tasto(Keys.F11, f =>
+            {
+                if (f.GetType().Name != "WorksMode") { f.Close(); return; }
+                C<CheckBox>(f, "ck_Cut").Checked = true;
+                C<CheckBox>(f, "ck_Grind").Checked = true;
+                Click(f, "btn_ParametriMola");
+                Click(f, "btn_ok");
+            });
+            Assert.Equal(new[] { "WorksMode", "ParametriMola" }, visti.Select(Testo));
+            Assert.Equal("3", Db("WorkModeMachine"));
+            Assert.Contains(DLL_GLOBAL.MESSAGGI.MESSAGGI_GLOBAL.MESSAGE_TO_RTX.REFRESH_GRIGLIA_RICETTE, G.MessageRTX.Cast<object>());
+            G.refreshHTandDBValue("TheBigOneCfg", "WorkModeMachine", "0");
+            G.refreshHTandDBValue("Interfaccia", "Accessori", "0");
+
+            // the cut types: Work_03 (Alt+2), its cut-enable button, X and trim only
+            visti = Premi("Work_03", f =>
+            {
+                if (f.GetType().Name == "Parameters2") { Click(f, "btn_cutEnable"); f.Close(); return; }
+                foreach (CheckBox c in PellatraSession.All(f).OfType<CheckBox>()) c.Checked = c.Name == "ck_X" || c.Name == "ck_trim";
+                Click(f, "btn_ok");
+            });
+            Assert.Equal(new[] { "Parameters2", "Enabled" }, visti.Select(Testo));
+            Assert.Equal("1", Db("abilitaOrtogMachine"));
+            Assert.Equal("1", Db("abilitaAltriMachine"));
+        }
+
+        [Fact]
+        public void GuiPump_EachCodeReachesItsJob()
+        {
+            Posta(GUI.GUI_TEST_ON, null, 500);
+            Assert.True(G.TEST_MODE);
+            Posta(GUI.GUI_TEST_OFF, null, 500);
+            Assert.False(G.TEST_MODE);
+            Assert.Equal(new[] { "ProgramInfo" }, Posta(GUI.GUI_OPEN_ABOUT).Select(Testo));
+            // the zoom codes open the shape scanner and, after the password, the oscilloscope
+            Assert.Equal(new[] { "ShapeScanner" }, Posta(GUI.GUI_ZOOM_SHEET).Select(Testo));
+            Assert.Null(PellatraSession.Field<Form>(s.Main, "_ShapeScanner"));
+            Assert.Equal(new[] { "InputDialogZALREVIA", "Oscilloscopio" }, Posta(GUI.GUI_DIAGNOSE, Password).Select(Testo));
+            G.UsedPassword = "";
+            // a message a form posts meets the case of its job: the sheet size dialog's MESSAGGIO refreshes everything
+            Assert.Equal((int)GUI.GUI_REFRESH_ALL, (int)GUI.MESSAGGIO);
+            // a plain label on the GUI queue goes to the menu dispatcher
+            Assert.Equal(new[] { "Sensore" }, Esegui(() => G.Message.Add("Configuration_06")).Select(Testo));
+            // the stand-alone request stops the controller link
+            Posta(GUI.GUI_STOP_RTX, null, 500);
+            Assert.True(G.standAlone);
+        }
+
+        [Fact]
+        public void TaskDump_ZipsTheLogsAndTheDatabase_IntoTheBackupFolder()
+        {
+            File.WriteAllText(Path.Combine(s.Dir, "Log", "Alarm.log"), "alarm\n");
+            var testi = new List<string>();
+            string dir = Path.Combine(s.Dir, "fullbak");
+            // the dump ends with the message that tells where the zip is
+            Esegui(() => G.MessaggiMENU = "SOLOTASTI_01", f =>
+            {
+                if (f is MessageBoxZALREVIA) { testi.Add(Testo(f)); f.DialogResult = DialogResult.Yes; return; }
+                if (f.GetType().Name == "Diagnostica") { Clicca(C<Control>(f, "btn_Task")); f.Close(); return; }
+                if (f.GetType().Name == "TaskFase") { Click(f, "btn_TaskDump"); f.Close(); return; }
+            }, 15000, () => testi.Any(t => t.StartsWith("File saved:")));
+            string zip = Path.Combine(dir, G.NomeFile_ZIP);
+            Assert.True(File.Exists(zip), string.Join(" | ", testi));
+            using (var z = Ionic.Zip.ZipFile.Read(zip))
+                Assert.Equal(new[] { "Alarm.log", "CFG.DBB", "Pellatra.log" }, z.Entries.Select(e => e.FileName).OrderBy(n => n));
+            // the loose copies are gone, the zip stays; the operator is told where it is
+            Assert.Equal(new[] { zip }, Directory.GetFiles(dir));
+            Assert.Contains("Backup completed.", testi);
+            Assert.Contains("File saved: " + zip, testi);
+        }
+    }
+}
