@@ -46,7 +46,11 @@ namespace BackEnd.Tests
                     {
                         Form d = f;
                         texts.Add(d is MessageBoxZALREVIA ? string.Join(" ", d.Controls.Cast<Control>().SelectMany(Tutti).Select(c => c.Text)) : d.Name);
-                        d.BeginInvoke((Action)(() => answer(d)));
+                        d.BeginInvoke((Action)(() =>
+                        {
+                            try { answer(d); }
+                            catch (Exception ex) { texts.Add(ex.ToString()); d.DialogResult = DialogResult.Cancel; } // never left open
+                        }));
                     }
             };
             timer.Start();
@@ -69,6 +73,32 @@ namespace BackEnd.Tests
         static T Field<T>(object o, string name) { return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(o); }
 
         void SetDb(string param, string value) { s.Db.executeQuery("UPDATE PELLATRA SET PELLATRAVALUE='" + value + "' WHERE PELLATRAPARAM='" + param + "' AND PELLATRACONFIG=1"); }
+
+        // Opens the configuration form (after the DB rows in db), opens one of its parameter dialogs with button,
+        // fills it (name, text pairs), OKs it, then applies the configuration.
+        void SubDialog(string button, string[] fill, Action<PELLATRA.ConfigurazioneMacchina> prepare = null, params string[] db)
+        {
+            var old = new Dictionary<string, string>();
+            for (int i = 0; i < db.Length; i += 2) { old[db[i]] = Db(db[i]); SetDb(db[i], db[i + 1]); }
+            var f = Open(new PELLATRA.ConfigurazioneMacchina(G));
+            try
+            {
+                if (prepare != null) prepare(f);
+                Assert.True(Find<Button>(f, button).Enabled, button);
+                Dialogs(d =>
+                {
+                    if (d is MessageBoxZALREVIA) { Yes(d); return; }
+                    for (int i = 0; i < fill.Length; i += 2)
+                    {
+                        var c = Find<Control>(d, fill[i]);
+                        if (c is RadioButton) ((RadioButton)c).Checked = true; else c.Text = fill[i + 1];
+                    }
+                    Find<Button>(d, "btn_ok").PerformClick();
+                }, () => Click(f, button));
+                Dialogs(Yes, () => Click(f, "btn_apply"));
+            }
+            finally { f.Dispose(); foreach (var o in old) SetDb(o.Key, o.Value); }
+        }
 
         // The configuration form on a unifier table (type 8), whose unifier group holds the IO and options buttons.
         void OnUnifier(Action<PELLATRA.ConfigurazioneMacchina> azione)
@@ -169,6 +199,98 @@ namespace BackEnd.Tests
             finally { f.Dispose(); }
             Assert.Equal("1", Db("DisableLateralSquare"));
             Assert.Equal("0", Db("EnableShapesCorrection"));
+        }
+            // ---- the parameter dialogs of the configuration form ----
+
+        [Fact]
+        public void SpeedParameters_SaveTheAxisSpeed()
+        {
+            SubDialog("btn_speed", new[] { "txt_SpeedX", "41" });
+            Assert.Equal("41", Db("velX"));
+        }
+
+        [Fact]
+        public void ParamCoCP_OnAutomaticSearch_SavesTheLoaderPaths()
+        {
+            SubDialog("btn_LoaderType", new[] { "txt_LoaderCycleFileName", "cycle.txt" }, f => Find<RadioButton>(f, "rb_AutoSearch").Checked = true);
+            Assert.Equal("cycle.txt", Db("CoCPLoaderCycleFileName"));
+        }
+
+        [Fact]
+        public void BKMParameters_OnABkmTable_SaveTheOrientedPressure()
+        {
+            SubDialog("btn_bkm", new[] { "txt_PressionOriented", "3" }, null, "TipoTavolo", "4");
+            Assert.Equal("3", Db("presOrient"));
+        }
+
+        [Fact]
+        public void RemoteProg_WithRemoteProgramming_SavesTheExchangeFolders()
+        {
+            SubDialog("btn_job", new[] { "txt_OptPath", Path.Combine(G.programPath, "JM") }, f => Find<CheckBox>(f, "ck_RemoteProgramAccessories").Checked = true);
+            Assert.Equal(Path.Combine(G.programPath, "JM"), Db("pathOptJM"));
+        }
+
+        [Fact]
+        public void ParametriMola_SaveTheWheelTimes()
+        {
+            SubDialog("btn_grind", new[] { "txt_DownStopDelay", "250" });
+            Assert.Equal("250", Db("TimeRitStop"));
+        }
+
+        [Fact]
+        public void BreakoutParameters_OnAutomaticPlcBreakout_SaveTheNetFile()
+        {
+            SubDialog("btn_breakout", new[] { "txt_OutFileName_NetMode", "tronc.dat" }, f => Find<RadioButton>(f, "rb_AutoPLC").Checked = true);
+            Assert.Equal("tronc.dat", Db("TroncOutFileName"));
+        }
+
+        [Fact]
+        public void CutViewerParameters_SaveTheSyncFile()
+        {
+            SubDialog("btn_cutw", new[] { "rb_CutViewerTxAfterCut", "", "txt_SyncFileName", "sync.txt" });
+            Assert.Equal("sync.txt", Db("CutViewerSyncFileName"));
+            Assert.Equal("2", Db("CutViewerMode"));
+        }
+            [Fact]
+        public void BKMParameters_FromParameters3_EditTheRunningConfiguration()
+        {
+            string head = UTILITY.GetValueFromHashParameter("TipoTestina", G.CFGParameters);
+            UTILITY.SetValueToHashParameters("TipoTestina", "2", ref G.CFGParameters);
+            var p3 = Open(new PELLATRA.Parameters3(G));
+            try
+            {
+                Dialogs(d =>
+                {
+                    if (d is MessageBoxZALREVIA) { Yes(d); return; }
+                    Find<TextBox>(d, "txt_PressionOriented").Text = "4";
+                    Find<Button>(d, "btn_ok").PerformClick();
+                }, () => Click(p3, "btn_bkm"));
+                Assert.Equal("4", UTILITY.GetValueFromHashParameter("presOrient", G.CFGParameters));
+                Assert.True(Find<Button>(p3, "btn_apply").Enabled);
+            }
+            finally { p3.Dispose(); UTILITY.SetValueToHashParameters("TipoTestina", head, ref G.CFGParameters); }
+        }
+            [Fact]
+        public void RemoteProgImport_CtrlF8_CopiesTheFirstPlansAndAllShapes()
+        {
+            string jm = Path.Combine(G.programPath, "JMopt"), jmDat = Path.Combine(G.programPath, "JMdat");
+            string opt = Path.Combine(G.programPath, "OPTimp"), dat = Path.Combine(G.programPath, "DATimp");
+            foreach (var d in new[] { jm, jmDat, opt, dat }) Directory.CreateDirectory(d);
+            File.WriteAllText(Path.Combine(jm, "A.opt"), DrawSheetTests.Plan);
+            File.WriteAllText(Path.Combine(jm, "B.opt"), DrawSheetTests.Plan);
+            File.WriteAllText(Path.Combine(jmDat, "S.DAT"), DrawSheetTests.Rect200x100);
+            G.pathOptJM = jm; G.pathDatJM = jmDat; G.pathOPT = opt; G.pathDAT = dat;
+            G.OptExtJM = "opt"; G.OpzioniJM = "1"; G.MaxOptFilesJM = "1"; // alphabetical, one plan at a time
+            // as Programma.btn_ImportList opens it
+            var r = new ConfigurazioneMACCHINA.RemoteProg(G.CFGParameters, G);
+            r.ConfigDaCtrlF8(true);
+            r.TrovaFile();
+            DialogResult res = DialogResult.None;
+            Dialogs(d => Find<Button>(d, "btn_Importa").PerformClick(), () => res = r.ShowDialog());
+            Assert.Equal(DialogResult.OK, res);
+            Assert.Equal(new[] { "A.opt" }, Directory.GetFiles(opt).Select(Path.GetFileName).ToArray());
+            Assert.True(File.Exists(Path.Combine(dat, "S.DAT")));
+            Assert.Equal(new[] { "A.opt" }, r.OptImp);
         }
     }
 }

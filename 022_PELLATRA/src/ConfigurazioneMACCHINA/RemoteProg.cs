@@ -538,9 +538,9 @@ namespace ConfigurazioneMACCHINA
                 {
                     // File.Copy without overwrite throws if the target exists, so the old copy is
                     // deleted first.
-                    if (File.Exists(_Global.pathOPT + "\\" + lb_ImpFiles.Items[i]))
-                        File.Delete(_Global.pathOPT + "\\" + lb_ImpFiles.Items[i]);
-                    File.Copy(_Global.pathOptJM + "\\" + lb_ImpFiles.Items[i], _Global.pathOPT + "\\" + lb_ImpFiles.Items[i]);
+                    if (File.Exists(Path.Combine(_Global.pathOPT, lb_ImpFiles.Items[i].ToString())))
+                        File.Delete(Path.Combine(_Global.pathOPT, lb_ImpFiles.Items[i].ToString()));
+                    File.Copy(Path.Combine(_Global.pathOptJM, lb_ImpFiles.Items[i].ToString()), Path.Combine(_Global.pathOPT, lb_ImpFiles.Items[i].ToString()));
                 }
 
                 DirectoryInfo dir_shp = new DirectoryInfo(_Global.pathDatJM);
@@ -556,9 +556,9 @@ namespace ConfigurazioneMACCHINA
                             // by the listed programs.
                             if (file.Extension.ToUpper() == ".DAT")
                             {
-                                if (File.Exists(_Global.pathDAT + "\\" + file.Name))
-                                    File.Delete(_Global.pathDAT + "\\" + file.Name);
-                                File.Copy(_Global.pathDatJM + "\\" + file.Name, _Global.pathDAT + "\\" + file.Name);
+                                if (File.Exists(Path.Combine(_Global.pathDAT, file.Name)))
+                                    File.Delete(Path.Combine(_Global.pathDAT, file.Name));
+                                File.Copy(Path.Combine(_Global.pathDatJM, file.Name), Path.Combine(_Global.pathDAT, file.Name));
                             }
                         }
 
