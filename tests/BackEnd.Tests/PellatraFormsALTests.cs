@@ -109,6 +109,34 @@ namespace BackEnd.Tests
             finally { f.Dispose(); SetDb("TipoTavolo", "0"); }
         }
 
+        static void Raise(Control c, string method, EventArgs e)
+        {
+            c.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { e.GetType() }, null).Invoke(c, new object[] { e });
+            Application.DoEvents();
+        }
+
+        // Opens the diagnostics menu (BOTTOM_BAR SOLOTASTI_01 / F9) and clicks one of its panels; inDialog runs in the tool it opens,
+        // which is then closed. Returns the tools opened, by class name.
+        List<string> DiagTool(string panel, Action<Form> inDialog = null)
+        {
+            var names = new List<string>();
+            var d = Open(new PELLATRA.Diagnostica(G.myDBManager, G));
+            G.MessageRTX.Clear();
+            try
+            {
+                Dialogs(f =>
+                {
+                    names.Add(f.GetType().Name);
+                    if (inDialog != null && !(f is MessageBoxZALREVIA)) inDialog(f);
+                    if (f.Visible) f.Close();
+                }, () => Raise(Find<Panel>(d, panel), "OnClick", EventArgs.Empty));
+            }
+            finally { d.Dispose(); }
+            return names;
+        }
+
+        RTX[] Rtx() { return G.MessageRTX.Cast<RTX>().ToArray(); }
+
         string Db(string param) { return s.Db.GetValue("SELECT PELLATRAVALUE FROM PELLATRA WHERE PELLATRAPARAM='" + param + "' AND PELLATRACONFIG=1", "PELLATRAVALUE"); }
 
         // ---- machine configuration (TOP_BAR Configuration_12) ----
@@ -291,6 +319,199 @@ namespace BackEnd.Tests
             Assert.Equal(new[] { "A.opt" }, Directory.GetFiles(opt).Select(Path.GetFileName).ToArray());
             Assert.True(File.Exists(Path.Combine(dat, "S.DAT")));
             Assert.Equal(new[] { "A.opt" }, r.OptImp);
+        }
+            // ---- diagnostics (Diagnostica) ----
+
+        [Fact]
+        public void Diagnostics_Alt9QueuesTheHardReboot_F9AsksThePasswordOnce()
+        {
+            var d = Open(new PELLATRA.Diagnostica(G.myDBManager, G));
+            try
+            {
+                G.MessageRTX.Clear();
+                var panel = Find<Panel>(d, "btn_IODigital");
+                Raise(panel, "OnPreviewKeyDown", new PreviewKeyDownEventArgs(Keys.Alt | Keys.D9));
+                Assert.Equal(new[] { RTX.MSG_REBOOT_HARD_MACH }, Rtx());
+                G.UsedPassword = "";
+                var asked = Dialogs(f =>
+                {
+                    Find<TextBox>(f, "txt_Name").Text = "2009";
+                    Find<Button>(f, "btn_OK").PerformClick();
+                }, () => Raise(panel, "OnPreviewKeyDown", new PreviewKeyDownEventArgs(Keys.F9)));
+                Assert.Single(asked);
+                Assert.Equal("2009", G.UsedPassword);
+                Assert.Empty(Dialogs(Yes, () => Raise(panel, "OnPreviewKeyDown", new PreviewKeyDownEventArgs(Keys.F9))));
+            }
+            finally { d.Dispose(); G.UsedPassword = "2009"; }
+        }
+
+        [Fact]
+        public void DigitalIO_ShowsTheControllerState_ForcesAnOutput()
+        {
+            G.IOState.nIn = 1; G.IOState.nOut = 1;
+            G.IOState.input = new DLL_RTXManager.Structures.IoStateT[512]; G.IOState.output = new DLL_RTXManager.Structures.IoStateT[512];
+            G.IOState.input[0].addr = "0.1"; G.IOState.input[0].stato = 1;
+            G.IOState.output[0].addr = "1.2"; G.IOState.output[0].index = 7;
+            var tools = DiagTool("btn_IODigital", f =>
+            {
+                var outGrid = Find<DataGridView>(f, "dgv_Output");
+                Assert.Equal("ON", Find<DataGridView>(f, "dgv_Input")[1, 0].Value);
+                Assert.Equal("1.2", outGrid[0, 0].Value);
+                outGrid.Focus(); outGrid.CurrentCell = outGrid[0, 0]; Application.DoEvents();
+                Find<Button>(f, "btn_Set").PerformClick();
+            });
+            Assert.Equal(new[] { "DigitalInputOutput" }, tools);
+            Assert.Equal(new[] { RTX.startIO, RTX.SRU_IO, RTX.stopIO }, Rtx());
+            Assert.Equal(7, G.SruIO.iOut);
+            Assert.Equal(0, G.SruIO.sru);
+        }
+            [Fact]
+        public void AnalogIO_SetsTheMetersFromTheController_ForcesADacAndZeroesItOnClose()
+        {
+            var init = new DLL_RTXManager.Structures.AdcDacInitValT[16];
+            init[0].index = 3; init[0].dMinVal = 0; init[0].dMaxVal = 10;
+            G.DacAdcInitVal.nAdc = 1; G.DacAdcInitVal.nDac = 1; G.DacAdcInitVal.adc = init; G.DacAdcInitVal.dac = init;
+            G.DacAdcState.nAdc = 1; G.DacAdcState.nDac = 1;
+            G.DacAdcState.adc = new DLL_RTXManager.Structures.AdcStateT[16]; G.DacAdcState.dac = new DLL_RTXManager.Structures.DacStateT[16];
+            G.DacAdcState.adc[0].label = "Pressure"; G.DacAdcState.adc[0].dVal = 2.5;
+            double forced = -1;
+            var tools = DiagTool("btn_IOAnalog", f =>
+            {
+                for (int i = 0; i < 10; i++) { System.Threading.Thread.Sleep(60); Application.DoEvents(); } // wait-init and refresh timers
+                var adc0 = Find<Control>(f, "adc0");
+                Assert.True(adc0.Enabled);
+                Assert.Contains("Pressure", Tutti(adc0).Select(c => c.Text));
+                Assert.Contains("2.50", Tutti(adc0).Select(c => c.Text));
+                var bar = Tutti(Find<Control>(f, "dac0")).OfType<TrackBar>().Single();
+                bar.Value = bar.Maximum;
+                Raise(bar, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+                forced = G.ForceDac.val;
+            });
+            Assert.Equal(new[] { "AnalogInputOutput" }, tools);
+            Assert.Equal(10, forced);
+            Assert.Equal(Enumerable.Repeat(RTX.ForceDac, 5), Rtx()); // the forced value, then 0 to each of the 4 outputs on closing
+            Assert.Equal(0, G.ForceDac.val);
+            Assert.Equal(3, G.ForceDac.n);
+        }
+
+        [Fact]
+        public void Encoders_AskTheControllerAndShowTheReadings()
+        {
+            G.EncoderInitVal.nEnc = 1; G.EncoderInitVal.enc = new DLL_RTXManager.Structures.EncoderInitValT[16]; G.EncoderInitVal.enc[0].label = "Encoder X";
+            G.EncoderState.nEnc = 1; G.EncoderState.enc = new DLL_RTXManager.Structures.EncoderStateT[16]; G.EncoderState.enc[0].dVal = 12.5;
+            string label = null, value = null;
+            var tools = DiagTool("btn_Encoder", f =>
+            {
+                for (int i = 0; i < 6; i++) { System.Threading.Thread.Sleep(60); Application.DoEvents(); }
+                label = Find<Label>(f, "lbl_Encoder1").Text; value = Find<Label>(f, "lbl_Value1").Text;
+            });
+            Assert.Equal(new[] { "FormEncoder" }, tools);
+            Assert.Equal("Encoder X", label);
+            Assert.Equal(12.5.ToString("F"), value);
+            Assert.Empty(Rtx()); // stand-alone: no encoder request to the controller
+        }
+
+        [Fact]
+        public void Timers_ListTheControllerTimers_AndResetThem()
+        {
+            G.TimersState.nTimers = 2; G.TimersState.Timer = new DLL_RTXManager.Structures.RtxWinSingleTimerT[25];
+            G.TimersState.Timer[0].label = "Cut"; G.TimersState.Timer[0].tempo = 120; G.TimersState.Timer[1].label = "Unload";
+            var tools = DiagTool("btn_TimerError", f =>
+            {
+                var grid = Find<DataGridView>(f, "dgv_Timers");
+                Assert.Equal(2, grid.RowCount);
+                Assert.Equal("Cut", grid[0, 0].Value); Assert.Equal(120, grid[1, 0].Value);
+                Find<Button>(f, "btn_Reset").PerformClick();
+            });
+            Assert.Equal(new[] { "Timers" }, tools);
+            Assert.Equal(new[] { RTX.startTimers, RTX.resetTimers, RTX.stopTimers }, Rtx());
+        }
+
+        [Fact]
+        public void DataAxes_StartAndStopTheAxisData()
+        {
+            Assert.Equal(new[] { "DatiAsse" }, DiagTool("btn_DataAxes"));
+            Assert.Equal(new[] { RTX.GETDATI_ASSE, RTX.STOPDATI_ASSE }, Rtx());
+        }
+
+        [Fact]
+        public void FieldBus_OpensTheBusViewOfTheMachine_AndItsRefreshFillsTheGrid()
+        {
+            G.DatiBusEtn.nCards = 1; G.DatiBusEtn.SingleEtnCardStatus = new DLL_RTXManager.Structures.SingleEtnCardStatusT[24];
+            G.DatiBusEtn.SingleEtnCardStatus[0].name = "IO card"; G.DatiBusEtn.SingleEtnCardStatus[0].status = 2;
+            var d = Open(new PELLATRA.Diagnostica(G.myDBManager, G));
+            G.MessageRTX.Clear();
+            var tools = new List<string>();
+            try
+            {
+                Dialogs(f =>
+                {
+                    tools.Add(f.GetType().Name);
+                    if (f is PELLATRA.EtnBus)
+                    {
+                        d.AggiornaDatiBus(true); // the main form's GUI_SHOW_ETN_BUS_DATA case
+                        var grid = Find<DataGridView>(f, "dgw_EtnCards");
+                        Assert.Equal("IO card", grid[0, 0].Value); Assert.Equal("2", grid[2, 0].Value);
+                    }
+                    f.Close();
+                }, () => Raise(Find<Panel>(d, "btn_FieldBus"), "OnClick", EventArgs.Empty));
+            }
+            finally { d.Dispose(); }
+            if (G.IsClassicMach(G.ConfigurazioneScelta))
+            {
+                Assert.Equal(new[] { "EtnBus" }, tools);
+                Assert.Equal(new[] { RTX.ToggleEtherCatData_ON, RTX.ToggleEtherCatData_OFF }, Rtx());
+            }
+            else
+            {
+                Assert.Equal(new[] { "CanOpenBus" }, tools);
+                Assert.Equal(new[] { RTX.INIT_AXIS_TUNING, RTX.END_AXIS_TUNING }, Rtx());
+            }
+        }
+
+        [Fact]
+        public void ConfigurationBackup_ExportsTheChosenConfigurationToBackupConf()
+        {
+            var tools = DiagTool("btn_BackUpData", f => { if (f is CFGManager.EsportaXML) { f.DialogResult = DialogResult.OK; } });
+            Assert.Equal(new[] { "EsportaXML", "MessageBoxZALREVIA" }, tools);
+            Assert.NotEmpty(Directory.GetFiles(Path.Combine(G.programPath, "BACKUP_CONF")));
+        }
+
+        [Fact]
+        public void AxesMovement_OnBus150_SetsUpTheAxes_AndTheRampDialogEditsTheReference()
+        {
+            string bus = UTILITY.GetValueFromHashParameter("RtssBusType", G.CFGParameters);
+            UTILITY.SetValueToHashParameters("RtssBusType", "150", ref G.CFGParameters);
+            try
+            {
+                var tools = DiagTool("btn_AxesMovement", f =>
+                {
+                    if (f is PELLATRA.MovimentoAssi) { Find<Button>(f, "btn_config").PerformClick(); return; }
+                    Find<TextBox>(f, "txt_LargGrad").Text = "5"; Find<TextBox>(f, "txt_MaxDurata").Text = "100"; Find<TextBox>(f, "txt_AltGrad").Text = "2";
+                    Find<Button>(f, "btn_ok").PerformClick();
+                });
+                Assert.Equal(new[] { "MovimentoAssi", "ConfiguraRampa" }, tools);
+            }
+            finally { UTILITY.SetValueToHashParameters("RtssBusType", bus, ref G.CFGParameters); }
+            Assert.Equal(new[] { 5, 100, 2 }, new int[] { G.WinRtxApplicaRif.durataStep, G.WinRtxApplicaRif.tempo, G.WinRtxApplicaRif.deltaRif });
+            Assert.Equal(RTX.MSG_DIAGNO_COMMAND, Rtx().First());
+            Assert.Equal(RTX.MSG_DIAGNO_COMMAND, Rtx().Last());
+            Assert.Equal(0, G.WinRtxDiagnoCommand.Command);
+        }
+
+        [Fact]
+        public void AxesTuning_OpensTheTuningOfTheMachineBetweenTestOnAndOff()
+        {
+            var tools = DiagTool("btn_AxesTuning");
+            Assert.Equal(G.IsClassicMach(G.ConfigurazioneScelta) ? "TaraturaClassic" : "TaraturaZALREVIA", tools.First(t => t.StartsWith("Taratura")));
+            Assert.Equal(new[] { RTX.MSG_DIAGNO_COMMAND, RTX.MSG_DIAGNO_COMMAND }, Rtx().Where(r => r == RTX.MSG_DIAGNO_COMMAND).ToArray());
+            Assert.Equal(0, G.WinRtxDiagnoCommand.Command);
+        }
+
+        [Fact]
+        public void ForcedTx_OpensTheAutomaticBreakout()
+        {
+            Assert.Equal(new[] { "TroncaggioAuto" }, DiagTool("btn_ForzaTx"));
         }
     }
 }

@@ -589,10 +589,10 @@ namespace PELLATRA
                         // that folder is then shown in message 1006.
                         if (_ExportXML.ShowDialog() == DialogResult.OK)
                         {
-                            myDBManager.exportXML(_ExportXML.idConf, _Global.programPath + "\\BACKUP_CONF");
+                            myDBManager.exportXML(_ExportXML.idConf, System.IO.Path.Combine(_Global.programPath, "BACKUP_CONF"));
 
                             int codMsg = 1006;
-                            string msg = _Global.EstraiMsgDaDB(codMsg.ToString(), _Global.ConfigurazioneScelta, _Global.CurrentLanguage) + " " + _Global.programPath + "\\BACKUP_CONF"; 
+                            string msg = _Global.EstraiMsgDaDB(codMsg.ToString(), _Global.ConfigurazioneScelta, _Global.CurrentLanguage) + " " + System.IO.Path.Combine(_Global.programPath, "BACKUP_CONF"); 
 
                             MessageBoxZALREVIA.Show(msg, MessageBoxZALREVIA.MESSAGEBOX_STATE.BUTTON_OK, _Global.CurrentLanguage);
                         }
