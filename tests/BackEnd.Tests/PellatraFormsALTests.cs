@@ -374,7 +374,7 @@ namespace BackEnd.Tests
             G.DacAdcState.nAdc = 1; G.DacAdcState.nDac = 1;
             G.DacAdcState.adc = new DLL_RTXManager.Structures.AdcStateT[16]; G.DacAdcState.dac = new DLL_RTXManager.Structures.DacStateT[16];
             G.DacAdcState.adc[0].label = "Pressure"; G.DacAdcState.adc[0].dVal = 2.5;
-            double forced = -1;
+            double forced = -1; int forcedN = -1;
             var tools = DiagTool("btn_IOAnalog", f =>
             {
                 for (int i = 0; i < 10; i++) { System.Threading.Thread.Sleep(60); Application.DoEvents(); } // wait-init and refresh timers
@@ -385,13 +385,13 @@ namespace BackEnd.Tests
                 var bar = Tutti(Find<Control>(f, "dac0")).OfType<TrackBar>().Single();
                 bar.Value = bar.Maximum;
                 Raise(bar, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
-                forced = G.ForceDac.val;
+                forced = G.ForceDac.val; forcedN = G.ForceDac.n;
             });
             Assert.Equal(new[] { "AnalogInputOutput" }, tools);
             Assert.Equal(10, forced);
-            Assert.Equal(Enumerable.Repeat(RTX.ForceDac, 5), Rtx()); // the forced value, then 0 to each of the 4 outputs on closing
+            Assert.Equal(Enumerable.Repeat(RTX.ForceDac, 5).ToArray(), Rtx()); // the forced value, then 0 to each of the 4 outputs on closing
+            Assert.Equal(3, forcedN); // the controller's channel index of dac0
             Assert.Equal(0, G.ForceDac.val);
-            Assert.Equal(3, G.ForceDac.n);
         }
 
         [Fact]
