@@ -513,5 +513,77 @@ namespace BackEnd.Tests
         {
             Assert.Equal(new[] { "TroncaggioAuto" }, DiagTool("btn_ForzaTx"));
         }
+            [Fact]
+        public void TimedTest_StandAlone_RunsTheNightRunInOfTheScript()
+        {
+            bool run = false; int hours = 0;
+            var tools = DiagTool("btn_TimedTest", f =>
+            {
+                Find<RichTextBox>(f, "codeTextBox1").Text = "plcPrg2.00\nNOTTURNO\nWaitTime(720000)\n";
+                var bar = Find<ToolStrip>(f, "toolStrip1");
+                bar.Items["btn_StartPlc"].PerformClick();
+                run = G.RodaggioTempSelez && G.TestCiclo; hours = G.RodaggioTempOre;
+                bar.Items["btn_StopPlc"].PerformClick();
+            });
+            Assert.Equal(new[] { "GestionePlc", "MessageBoxZALREVIA" }, tools); // the edited script: save it? (1041), answered no
+            Assert.True(run);
+            Assert.Equal(2, hours);
+            Assert.False(G.TestCiclo);
+            Assert.Contains(DLL_GLOBAL.MESSAGGI.MESSAGGI_GLOBAL.MESSAGE_TO_GUI.VIS_RIP_TEST, G.Message.Cast<DLL_GLOBAL.MESSAGGI.MESSAGGI_GLOBAL.MESSAGE_TO_GUI>());
+        }
+
+        // ---- work data dialogs ----
+
+        [Fact]
+        public void SheetSize_SetsTheWorkDataAndTheSheet()
+        {
+            var f = Open(new PELLATRA.DimLastra(G)); // TOP_BAR Configuration_01 / F6
+            try
+            {
+                Find<TextBox>(f, "txt_width").Text = "2000";
+                Find<TextBox>(f, "txt_lenght").Text = "1500";
+                Find<TextBox>(f, "txt_thick").Text = "4";
+                Click(f, "btn_apply");
+            }
+            finally { f.Dispose(); }
+            Assert.Equal(new double[] { 2000, 1500, 4 }, new[] { G.datiT.d_XPrim, G.datiT.d_YPrim, G.datiT.d_Thick });
+            Assert.Contains(DLL_GLOBAL.MESSAGGI.MESSAGGI_GLOBAL.MESSAGE_TO_GUI.AggiornaDatiLavoroAttuale, G.Message.Cast<DLL_GLOBAL.MESSAGGI.MESSAGGI_GLOBAL.MESSAGE_TO_GUI>());
+        }
+
+        [Fact]
+        public void WheelDiameter_TwoPointCalibration_SavesOffsetAndK()
+        {
+            G.LastReadThick = new DLL_RTXManager.Structures.RtxWinLastReadT[2];
+            G.LastReadThick[0].Impulsi = 1000; G.LastReadThick[0].Lettura = 150;
+            G.LastReadThick[1].Impulsi = 2000; G.LastReadThick[1].Lettura = 180;
+            var f = Open(new PELLATRA.DiamMola(G)); // TOP_BAR Configuration_08
+            try
+            {
+                Find<TextBox>(f, "txt_DiamReal1").Text = "150";
+                Find<TextBox>(f, "txt_DiamReal2").Text = "200";
+                Click(f, "btn_apply");
+            }
+            finally { f.Dispose(); }
+            Assert.Equal("2000", Db("OffsetDiametro")); // (200*1000 - 150*2000) / (150 - 200)
+            Assert.Equal("0.05", UTILITY.GetValueFromHashParameter("kDiametro", G.CFGParameters).Replace(",", "."));
+            Assert.Equal(new[] { RTX.MOLA }, Rtx());
+        }
+
+        [Fact]
+        public void Laminated_MirrorAtDimension_SavesTheModeAndTellsTheController()
+        {
+            var f = Open(new PELLATRA.Laminated(G, new LOG.LOG(G, false))); // BOTTOM_BAR SOLOTASTI_05 / F5
+            try
+            {
+                Find<RadioButton>(f, "rb_MirrorAtDimension").Checked = true;
+                Find<TextBox>(f, "txt_Dimension").Text = "1200";
+                Dialogs(Yes, () => Click(f, "btn_apply"));
+            }
+            finally { f.Dispose(); }
+            Assert.Equal("3", Db("modiLavoro"));
+            Assert.Equal("1200", Db("quotaSpeculare"));
+            Assert.Equal(new[] { RTX.IMPOSTAZIONI_CAMBIATE }, Rtx());
+            SetDb("modiLavoro", "0"); UTILITY.SetValueToHashParameters("modiLavoro", "0", ref G.CFGParameters);
+        }
     }
 }

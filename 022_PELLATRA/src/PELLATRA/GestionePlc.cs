@@ -296,12 +296,12 @@ namespace PELLATRA
             SaveFileDialog saveFileDialog1 = new SaveFileDialog();
 
             saveFileDialog1.Filter = "Plc files (*.plc)|*.plc";
-            saveFileDialog1.InitialDirectory = _Global.programPath + "\\" + _Global.PlcFileFolder;
+            saveFileDialog1.InitialDirectory = Path.Combine(_Global.programPath, _Global.PlcFileFolder);
             if (saveFileDialog1.ShowDialog() == DialogResult.OK)
             {
                 StreamWriter sw = new StreamWriter(saveFileDialog1.FileName);
 
-                this.Text = OrigWinName + " - " + saveFileDialog1.FileName.Substring(saveFileDialog1.FileName.LastIndexOf("\\") + 1);
+                this.Text = OrigWinName + " - " + Path.GetFileName(saveFileDialog1.FileName);
 
                 // The header goes first so that ApriFilePlc and a reload will accept the file.
                 sw.WriteLine("plcPrg2.00");
@@ -330,7 +330,7 @@ namespace PELLATRA
 
             openFileDialog1.Filter = "Plc files (*.plc)|*.plc";
             openFileDialog1.Multiselect = false;
-            openFileDialog1.InitialDirectory = _Global.programPath + "\\" + _Global.PlcFileFolder;
+            openFileDialog1.InitialDirectory = Path.Combine(_Global.programPath, _Global.PlcFileFolder);
             // The PLC folder is created on first use so the dialog can open in it.
             if (!Directory.Exists(openFileDialog1.InitialDirectory)) Directory.CreateDirectory(openFileDialog1.InitialDirectory);
             if (openFileDialog1.ShowDialog() == DialogResult.OK)
