@@ -212,6 +212,13 @@ namespace DLL_RTXManager.Enumerazioni
                     System.IO.File.WriteAllLines(mf.FileName, new string[0]);
                     Posta(RtxWinCod.RW_RTX_TASK_MOVE_OK, mf);
                     break;
+                case WinRtxCod.WR_WIN_APPLICARIF:
+                    // The axis test cycle: the axis stands still, so it reports position and speed 0
+                    // and the cycle ends at once.
+                    Posta(RtxWinCod.RW_RTX_COMMAND_START);
+                    Posta(RtxWinCod.RW_RTX_APPLICARIF_POSASSE, new RtxWinMovAsseT());
+                    Posta(RtxWinCod.RW_RTX_COMMAND_END);
+                    break;
                 case WinRtxCod.WR_WIN_OSCILLO_REQUEST:
                     WinRtxOscilloItemsT osc = Legge<WinRtxOscilloItemsT>(dati);
                     if (osc.start != 0)
