@@ -222,7 +222,8 @@ namespace BackEnd.Tests
             MessageDialogTests.Answer(f => { texts.Add(MessageText(f)); f.Close(); },
                                       f => { texts.Add(MessageText(f)); f.DialogResult = DialogResult.Yes; });
             Click(tf, "btn_TaskDump");
-            Assert.Equal(new[] { "No USB device: the dump stays on the disk", "Stop the tasks and dump the controller data?" }, texts);
+            Assert.Equal(new[] { "1176", "1118" }.Select(n => G.EstraiMsgDaDB(n, G.ConfigurazioneScelta, G.CurrentLanguage)).ToArray(), texts);
+            Assert.DoesNotContain(texts, t => t.StartsWith("Unknown"));
             Assert.True(Directory.Exists(dump));
             Assert.Empty(Directory.GetFileSystemEntries(dump));
             Assert.True(G.FullBackupInCorso);
@@ -398,6 +399,15 @@ namespace BackEnd.Tests
             Assert.True(Find<Panel>(sc, "pnl_OnGlass").Visible);
             sc.Close();
             Assert.Equal(RTX.stopShapeScanner, (RTX)G.MessageRTX[G.MessageRTX.Count - 1]);
+
+            // ManualComands' single-shape scan is the front surface: no points to click
+            G.ShapesScannerMode = ENUM_GLOBAL.SHAPES_SCANNER_MODE.SINGLE;
+            var single = Open(new PELLATRA.ShapeScanner(G, 1024, 740));
+            G.MessageRTX.Clear();
+            table = Find<Panel>(single, "p_Scanner");
+            On(table, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 40, 40, 0));
+            Assert.Empty(G.MessageRTX);
+            Assert.Equal(Cursors.Default, table.Cursor);
         }
     }
 }
