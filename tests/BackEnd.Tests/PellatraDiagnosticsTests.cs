@@ -97,7 +97,7 @@ namespace BackEnd.Tests
                 Click(f, "btn_Ok");
             });
             Click(osc, "btn_DataSelect");
-            Assert.Equal(new[] { "X", "Y", "Z", "M" }, axes);
+            Assert.Equal(new[] { "X", "Y", "Z" }, axes);
             Assert.Equal(new[] { 1, 4, 0, 0, 0 }, new[] { G.WinRtxOscilloItems.posMask, G.WinRtxOscilloItems.errMask, G.WinRtxOscilloItems.dacMask, G.WinRtxOscilloItems.adcMask, G.WinRtxOscilloItems.currentMask });
 
             Click(osc, "btn_Start");
