@@ -236,8 +236,9 @@ namespace BackEnd.Tests
             g.ClearSelection();
             g.Rows[0].Selected = true;
             g.Rows[1].Selected = true;
+            int prima = int.Parse(Conta(db, "CNC"));
             ConDialoghi(f, Si, () => ((ToolStripMenuItem)Campo(f, "menu_Delete")).PerformClick());
-            Assert.Equal("1", Conta(db, "CNC"));
+            Assert.Equal((prima - 2).ToString(), Conta(db, "CNC"));
             f.Close();
         }
 
@@ -261,9 +262,10 @@ namespace BackEnd.Tests
                 copia.SelectedIndex = 1 - da;
                 fine.SetValue(f, true);
             }
+            string base1 = Conta(db, "CNC WHERE CNCCONFIG=1");
             ConDialoghi(f, Si, () => copia.SelectedIndex = copia.Items.IndexOf("BASE_STANDARD"));
-            Assert.Equal("3", Conta(db, "CNC WHERE CNCCONFIG=3"));
-            Assert.Equal(3, Griglia(f).RowCount);
+            Assert.Equal(base1, Conta(db, "CNC WHERE CNCCONFIG=3"));
+            Assert.Equal(base1, Griglia(f).RowCount.ToString());
             f.Close();
         }
 

@@ -87,7 +87,7 @@ namespace BackEnd.Tests
             db.UPDATE_DB(new ArrayList { "3", "risEnc", "2.5", "2" }, "CNC");
             db.UPDATE_DB(new ArrayList { "Interfaccia", "0", "Extra", "5", "2" }, "PELLATRA");
             db.UPDATE_DB(new ArrayList { "B6", "1", "2", "3", "4", "50", "60", "note", "8", "Default" }, "THICK");
-            Assert.Equal("2.5", db.GetValue("SELECT CNCVALUE FROM CNC WHERE CNCCONFIG=2 AND CNCLABEL='3'", "CNCVALUE"));
+            Assert.Equal("2.5", db.GetValue("SELECT CNCVALUE FROM CNC WHERE CNCCONFIG=2 AND CNCLABEL='3' AND CNCPARAM='risEnc'", "CNCVALUE"));
             Assert.Equal("5", db.GetValue("SELECT BCMSVALUE FROM PELLATRA WHERE BCMSPARAM='Extra' AND BCMSCONFIG=2", "BCMSVALUE"));
             Assert.Equal("note", db.GetValue("SELECT THICKNOTE FROM THICK WHERE THICKNOME='B6'", "THICKNOTE"));
 
