@@ -585,5 +585,43 @@ namespace BackEnd.Tests
             Assert.Equal(new[] { RTX.IMPOSTAZIONI_CAMBIATE }, Rtx());
             SetDb("modiLavoro", "0"); UTILITY.SetValueToHashParameters("modiLavoro", "0", ref G.CFGParameters);
         }
+            string Thick(string name, string col) { return s.Db.GetValue("SELECT " + col + " FROM THICK WHERE THICKNOME='" + name + "'", col); }
+
+        [Fact]
+        public void PressurePreset_SavedUnderANewName_IsInserted()
+        {
+            // the preset as Parameters1.btn_save hands it over
+            var hash = new Hashtable { { "FileName", "3MM" }, { "MaxRett", "5" }, { "MinRett", "1" }, { "MaxSag", "6" }, { "MinSag", "2" }, { "VelocitaDiSoglia", "10" },
+                { "VelRett", "40" }, { "VelSag", "30" }, { "TDiscTest", "100" }, { "incrPresTaglio", "0" }, { "Note", "" } };
+            hash.Add(UTILITY.GetValueFromHashParameter("TipoDiscesaTestina", G.CFGParameters) == "0" ? "presAppr" : "presInizDisc", "1");
+            var f = Open(new PELLATRA.Configura_pressioni(hash, G));
+            try
+            {
+                Find<TextBox>(f, "txt_fileName").Text = "3MM_NEW";
+                Find<TextBox>(f, "txt_MaxRett").Text = "5.5";
+                Dialogs(Yes, () => Click(f, "btn_apply"));
+            }
+            finally { f.Dispose(); }
+            Assert.Equal("5.5", Thick("3MM_NEW", "THICKMAXRETT").Replace(",", "."));
+            Assert.Equal("40", Thick("3MM_NEW", "THICKVELRETT"));
+        }
+
+        [Fact]
+        public void DeletePressures_DelRemovesTheSelectedPreset()
+        {
+            s.Db.executeQuery("INSERT INTO THICK (THICKNOME, THICKTESTINA) VALUES ('TO_DELETE', '0')");
+            var f = Open(new PELLATRA.DeletePressures(G)); // Parameters1.btn_DeletePressure
+            try
+            {
+                var grid = Find<DataGridView>(f, "dgvPressures");
+                var row = grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["THICKNOME"].Value == "TO_DELETE");
+                grid.ClearSelection(); row.Selected = true;
+                int before = grid.RowCount;
+                Dialogs(Yes, () => Raise(grid, "OnKeyDown", new KeyEventArgs(Keys.Delete)));
+                Assert.Equal(before - 1, grid.RowCount);
+            }
+            finally { f.Dispose(); }
+            Assert.Equal("", Thick("TO_DELETE", "THICKNOME"));
+        }
     }
 }
