@@ -623,5 +623,49 @@ namespace BackEnd.Tests
             finally { f.Dispose(); }
             Assert.Equal("", Thick("TO_DELETE", "THICKNOME"));
         }
+            [Fact]
+        public void FillScraps_HandsTheScrapSizeAndQuantityBack()
+        {
+            var f = new PELLATRA.FillScraps(G, 100, 100); // TOP_BAR Modify_07 / Ctrl+U
+            DialogResult res = DialogResult.None;
+            Dialogs(d =>
+            {
+                Find<TextBox>(d, "txt_Dim1").Text = "300"; Find<TextBox>(d, "txt_Dim2").Text = "200"; Find<TextBox>(d, "txt_Qty").Text = "5";
+                Find<Button>(d, "btn_Ins").PerformClick();
+            }, () => res = f.ShowDialog());
+            Assert.Equal(DialogResult.OK, res);
+            Assert.Equal(new[] { 300d, 200d, 5d }, new[] { f.Dim1, f.Dim2, f.Qty });
+            f.Dispose();
+        }
+
+        [Fact]
+        public void CutDiagramManipulation_RaisesTheReversedAxes_AndTheirMask()
+        {
+            var f = Open(new PELLATRA.CutDiagramManipulation(G)); // TOP_BAR Modify_08 / Ctrl+E
+            PELLATRA.CutDiagramManipulationEventArgs args = null;
+            f.ApplyCutDiagramManipulation += (o, e) => args = e;
+            Find<CheckBox>(f, "ck_X_CuttingDiagramManipulation").Checked = true;
+            Find<CheckBox>(f, "ck_Z_CuttingDiagramManipulation").Checked = true;
+            Click(f, "btn_ok");
+            Assert.Equal(new[] { true, false, true, false, false, false }, new[] { args.ReverseX, args.ReverseY, args.ReverseZ, args.ReverseW, args.ReverseQ, args.ReverseR });
+            Assert.Equal(5, f.MaskCDM);
+            Assert.Contains(DLL_GLOBAL.MESSAGGI.MESSAGGI_GLOBAL.MESSAGE_TO_GUI.WAIT_AUTO_UPDATE_ON, G.Message.Cast<DLL_GLOBAL.MESSAGGI.MESSAGGI_GLOBAL.MESSAGE_TO_GUI>());
+            f.Dispose();
+        }
+
+        [Fact]
+        public void DataBackup_NamesTheTraceFile_AndRefusesAnEmptyName()
+        {
+            var f = Open(new PELLATRA.DataBackup(G, true)); // TaskFase.btn_TaskTrace
+            try
+            {
+                Find<TextBox>(f, "txt_traceFileName").Text = "";
+                Assert.Single(Dialogs(Yes, () => Click(f, "btn_start")));
+                Find<TextBox>(f, "txt_traceFileName").Text = "trace1";
+                Click(f, "btn_start");
+                Assert.Equal("trace1", G.NomeFile_TT);
+            }
+            finally { f.Dispose(); }
+        }
     }
 }
