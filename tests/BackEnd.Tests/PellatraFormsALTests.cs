@@ -667,5 +667,61 @@ namespace BackEnd.Tests
             }
             finally { f.Dispose(); }
         }
+            // ---- files and exchange ----
+
+        [Fact]
+        public void CopyFiles_ShapesFromTheArchiveToTheDisk()
+        {
+            string arch = Path.Combine(G.programPath, "ArchSag"), dat = Path.Combine(G.programPath, "DatHD");
+            Directory.CreateDirectory(arch); Directory.CreateDirectory(dat);
+            File.WriteAllText(Path.Combine(arch, "S1.DAT"), DrawSheetTests.Rect200x100);
+            string oldArch = UTILITY.GetValueFromHashParameter("pathArchSag", G.CFGParameters), oldDat = UTILITY.GetValueFromHashParameter("pathDat", G.CFGParameters);
+            UTILITY.SetValueToHashParameters("pathArchSag", arch, ref G.CFGParameters);
+            UTILITY.SetValueToHashParameters("pathDat", dat, ref G.CFGParameters);
+            var f = Open(new PELLATRA.CopiaFiles(G)); // TOP_BAR File_06 / Ctrl+F2
+            try
+            {
+                Find<RadioButton>(f, "rb_DAT").PerformClick();
+                Find<RadioButton>(f, "rb_ARCHIVEsource").PerformClick();
+                Find<RadioButton>(f, "rb_HDdestination").PerformClick();
+                var seen = Dialogs(d =>
+                {
+                    if (d is PELLATRA.SelectFiles) { Find<DataGridView>(d, "dgvSelectFiles").SelectAll(); Find<Button>(d, "btn_ok").PerformClick(); }
+                    else Yes(d);
+                }, () => Click(f, "btn_apply"));
+                Assert.Equal("SelectFiles", seen[0]);
+            }
+            finally
+            {
+                f.Dispose();
+                UTILITY.SetValueToHashParameters("pathArchSag", oldArch, ref G.CFGParameters);
+                UTILITY.SetValueToHashParameters("pathDat", oldDat, ref G.CFGParameters);
+            }
+            Assert.Equal(DrawSheetTests.Rect200x100, File.ReadAllText(Path.Combine(dat, "S1.DAT")));
+        }
+
+        [Fact]
+        public void LannedexConv_WritesTheGlavconvBatch_RunsItToItsErrorPath_AndSavesTheSource()
+        {
+            string src = Path.Combine(G.programPath, "Glav");
+            Directory.CreateDirectory(src);
+            File.WriteAllText(Path.Combine(src, "ORD1.TXT"), "x");
+            var f = Open(new PELLATRA.LannedexConv(G)); // CopiaFiles.btn_ImpGlaver
+            try
+            {
+                Find<TextBox>(f, "txt_SourcePath").Text = src; Raise(Find<TextBox>(f, "txt_SourcePath"), "OnLeave", EventArgs.Empty);
+                Find<TextBox>(f, "txt_SourceFile").Text = "ORD1.TXT"; Raise(Find<TextBox>(f, "txt_SourceFile"), "OnLeave", EventArgs.Empty);
+                Find<RadioButton>(f, "rb_NewType").Checked = true;
+                var seen = Dialogs(Yes, () => Click(f, "btn_Convert"));
+                Assert.Single(seen); // Mono cannot run a .bat: the code's exception box
+                string bat = File.ReadAllText(Path.Combine(G.programPath, G.GlavConvBat));
+                Assert.Contains(" glavconv  " + src + "\\ORD1.TXT ", bat);
+                Assert.EndsWith(" 1 \n pause  \n", bat);
+                Click(f, "btn_ok");
+            }
+            finally { f.Dispose(); }
+            Assert.Equal(src, Db("GlavSourcePath"));
+            Assert.Equal("1", Db("GlavConvForOldMach"));
+        }
     }
 }
