@@ -723,5 +723,31 @@ namespace BackEnd.Tests
             Assert.Equal(src, Db("GlavSourcePath"));
             Assert.Equal("1", Db("GlavConvForOldMach"));
         }
+            [Fact]
+        public void LabelPrint_DirectPrint_BuildsTheXmlDatapacketOfThePlan_ThenRunsTheLabelProgramToItsErrorPath()
+        {
+            string dir = Path.Combine(G.programPath, "OptyWay");
+            Directory.CreateDirectory(dir);
+            G.OptyDirName = "OptyWay"; G.OptyLabelTmpXml = "template.xml"; G.OptyLabelTmp1Xml = "labels.xml"; G.OptyProgramName = "labelprint.exe";
+            string fields = string.Concat(new[] { "DIMXPZ", "DIMYPZ", "QTAPZ", "ORDINE", "RACK", "NOTE1", "NOTE2", "NOTE3", "NOTE4", "NOTE5" }
+                .Select(n => "<FIELD attrname=\"" + n + "\" fieldtype=\"string\" WIDTH=\"40\"/>"));
+            File.WriteAllText(Path.Combine(dir, "template.xml"), "<DATAPACKET Version=\"2.0\"><METADATA><FIELDS>" + fields + "</FIELDS></METADATA><ROWDATA/></DATAPACKET>");
+            string optDir = Path.Combine(G.programPath, "OptLbl");
+            Directory.CreateDirectory(optDir);
+            File.WriteAllText(Path.Combine(optDir, "L.opt"), DrawSheetTests.Plan);
+            UTILITY.SetValueToHashParameters("pathOpt", optDir, ref G.CFGParameters);
+            UTILITY.SetValueToHashParameters("nameOpt", "L.opt", ref G.CFGParameters);
+            G.datiT.n_NumeroBlocchi = 2; G.datiT.n_NumTagli = 2;
+            // created at the main form's Load; UTILITY_15 / Ctrl+S with OptyLabelDirectPrint prints all the blocks
+            var f = new PELLATRA.Creafile(G);
+            try
+            {
+                Assert.Throws<System.ComponentModel.Win32Exception>(() => f.PreparaEStampaEtichette(G.datiT.n_NumTagli + 1)); // no label program here
+                var rows = System.Xml.Linq.XDocument.Load(Path.Combine(dir, "labels.xml")).Descendants("ROW").ToList();
+                Assert.NotEmpty(rows);
+                Assert.All(rows, r => Assert.NotNull(r.Attribute("DIMXPZ")));
+            }
+            finally { f.Dispose(); }
+        }
     }
 }
