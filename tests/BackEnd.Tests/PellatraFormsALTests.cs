@@ -749,5 +749,46 @@ namespace BackEnd.Tests
             }
             finally { f.Dispose(); }
         }
+            [Fact]
+        public void DualLine_WritesTheSheetEndForVsx_TakesBackItsPlan_AndReadsTheBreakoutAxes()
+        {
+            G.DualLineOutPath = Path.Combine(G.programPath, "SCAMBIO_DL"); G.DualLineOutFileName = "grindcut.dat"; G.DualLineFileNameEndPosX = "possheet.txt";
+            string optDir = Path.Combine(G.programPath, "OptDL");
+            Directory.CreateDirectory(optDir);
+            UTILITY.SetValueToHashParameters("pathOpt", optDir, ref G.CFGParameters);
+            UTILITY.SetValueToHashParameters("maskRielabCuttingScheme", "33", ref G.CFGParameters);
+            var dl = new PELLATRA.DualLineUtility(G); // created at the main form's Load on a dual line
+            Assert.True(dl.PathFound);
+            G.DualLinePosEndSheet.xPos = 1250.5;
+            Assert.True(dl.CreaFilePosSheetPerVsx());
+            string[] pos = File.ReadAllLines(Path.Combine(G.DualLineOutPath, "possheet.txt"));
+            Assert.StartsWith("CLF1.00 ", pos[0]);
+            Assert.Equal("xPos=" + 1250.5, pos[2]);
+            // the paired line's plan: opt lines, then the @ trailer
+            File.WriteAllText(Path.Combine(G.DualLineOutPath, "grindcut.dat"), "[P1H1R2710R2710t3X1388Y7D0]\r\n@\r\noptName=A\r\nworkMode=8\r\n");
+            Assert.True(dl.EsisteFileScambio());
+            Assert.True(dl.CopiaCancFileScambioDaVsx());
+            Assert.Equal("[P1H1R2710R2710t3X1388Y7D0]", File.ReadAllText(Path.Combine(optDir, "grindcut.opt")).Trim());
+            Assert.True(G.DualLineTaglioLastraComp); // workMode bit 8: break the sheet after
+            Assert.False(dl.EsisteFileScambio());
+            var axes = dl.EstraeAssiTronc();
+            Assert.Equal(new[] { true, false, false, false, false, true }, new[] { axes.ReverseX, axes.ReverseY, axes.ReverseZ, axes.ReverseW, axes.ReverseQ, axes.ReverseR });
+        }
+
+        [Fact]
+        public void FormExpander_FillsTheParentsClientArea()
+        {
+            using (var host = new Form { IsMdiContainer = true, Size = new System.Drawing.Size(800, 600) })
+            {
+                host.Show();
+                var child = new Form { MdiParent = host, StartPosition = FormStartPosition.Manual, Bounds = new System.Drawing.Rectangle(0, 0, 300, 200) }; // as the main form's getDimesion
+                child.Show(); Application.DoEvents();
+                var expander = Activator.CreateInstance(typeof(PELLATRA.PELLATRA).Assembly.GetType("PELLATRA.FormExpander"), child);
+                expander.GetType().GetMethod("Expand").Invoke(expander, null);
+                Assert.Equal(System.Drawing.Point.Empty, child.Location);
+                Assert.Equal(child.Parent.ClientSize.Width, child.Right);
+                Assert.Equal(child.Parent.ClientSize.Height, child.Bottom);
+            }
+        }
     }
 }
