@@ -585,5 +585,210 @@ namespace BackEnd.Tests
             Assert.Equal(new[] { RTX.IMPOSTAZIONI_CAMBIATE }, Rtx());
             SetDb("modiLavoro", "0"); UTILITY.SetValueToHashParameters("modiLavoro", "0", ref G.CFGParameters);
         }
+            string Thick(string name, string col) { return s.Db.GetValue("SELECT " + col + " FROM THICK WHERE THICKNOME='" + name + "'", col); }
+
+        [Fact]
+        public void PressurePreset_SavedUnderANewName_IsInserted()
+        {
+            // the preset as Parameters1.btn_save hands it over
+            var hash = new Hashtable { { "FileName", "3MM" }, { "MaxRett", "5" }, { "MinRett", "1" }, { "MaxSag", "6" }, { "MinSag", "2" }, { "VelocitaDiSoglia", "10" },
+                { "VelRett", "40" }, { "VelSag", "30" }, { "TDiscTest", "100" }, { "incrPresTaglio", "0" }, { "Note", "" } };
+            hash.Add(UTILITY.GetValueFromHashParameter("TipoDiscesaTestina", G.CFGParameters) == "0" ? "presAppr" : "presInizDisc", "1");
+            var f = Open(new PELLATRA.Configura_pressioni(hash, G));
+            try
+            {
+                Find<TextBox>(f, "txt_fileName").Text = "3MM_NEW";
+                Find<TextBox>(f, "txt_MaxRett").Text = "5.5";
+                Dialogs(Yes, () => Click(f, "btn_apply"));
+            }
+            finally { f.Dispose(); }
+            Assert.Equal("5.5", Thick("3MM_NEW", "THICKMAXRETT").Replace(",", "."));
+            Assert.Equal("40", Thick("3MM_NEW", "THICKVELRETT"));
+        }
+
+        [Fact]
+        public void DeletePressures_DelRemovesTheSelectedPreset()
+        {
+            s.Db.executeQuery("INSERT INTO THICK (THICKNOME, THICKTESTINA) VALUES ('TO_DELETE', '0')");
+            var f = Open(new PELLATRA.DeletePressures(G)); // Parameters1.btn_DeletePressure
+            try
+            {
+                var grid = Find<DataGridView>(f, "dgvPressures");
+                var row = grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["THICKNOME"].Value == "TO_DELETE");
+                grid.ClearSelection(); row.Selected = true;
+                int before = grid.RowCount;
+                Dialogs(Yes, () => Raise(grid, "OnKeyDown", new KeyEventArgs(Keys.Delete)));
+                Assert.Equal(before - 1, grid.RowCount);
+            }
+            finally { f.Dispose(); }
+            Assert.Equal("", Thick("TO_DELETE", "THICKNOME"));
+        }
+            [Fact]
+        public void FillScraps_HandsTheScrapSizeAndQuantityBack()
+        {
+            var f = new PELLATRA.FillScraps(G, 100, 100); // TOP_BAR Modify_07 / Ctrl+U
+            DialogResult res = DialogResult.None;
+            Dialogs(d =>
+            {
+                Find<TextBox>(d, "txt_Dim1").Text = "300"; Find<TextBox>(d, "txt_Dim2").Text = "200"; Find<TextBox>(d, "txt_Qty").Text = "5";
+                Find<Button>(d, "btn_Ins").PerformClick();
+            }, () => res = f.ShowDialog());
+            Assert.Equal(DialogResult.OK, res);
+            Assert.Equal(new[] { 300d, 200d, 5d }, new[] { f.Dim1, f.Dim2, f.Qty });
+            f.Dispose();
+        }
+
+        [Fact]
+        public void CutDiagramManipulation_RaisesTheReversedAxes_AndTheirMask()
+        {
+            var f = Open(new PELLATRA.CutDiagramManipulation(G)); // TOP_BAR Modify_08 / Ctrl+E
+            PELLATRA.CutDiagramManipulationEventArgs args = null;
+            f.ApplyCutDiagramManipulation += (o, e) => args = e;
+            Find<CheckBox>(f, "ck_X_CuttingDiagramManipulation").Checked = true;
+            Find<CheckBox>(f, "ck_Z_CuttingDiagramManipulation").Checked = true;
+            Click(f, "btn_ok");
+            Assert.Equal(new[] { true, false, true, false, false, false }, new[] { args.ReverseX, args.ReverseY, args.ReverseZ, args.ReverseW, args.ReverseQ, args.ReverseR });
+            Assert.Equal(5, f.MaskCDM);
+            Assert.Contains(DLL_GLOBAL.MESSAGGI.MESSAGGI_GLOBAL.MESSAGE_TO_GUI.WAIT_AUTO_UPDATE_ON, G.Message.Cast<DLL_GLOBAL.MESSAGGI.MESSAGGI_GLOBAL.MESSAGE_TO_GUI>());
+            f.Dispose();
+        }
+
+        [Fact]
+        public void DataBackup_NamesTheTraceFile_AndRefusesAnEmptyName()
+        {
+            var f = Open(new PELLATRA.DataBackup(G, true)); // TaskFase.btn_TaskTrace
+            try
+            {
+                Find<TextBox>(f, "txt_traceFileName").Text = "";
+                Assert.Single(Dialogs(Yes, () => Click(f, "btn_start")));
+                Find<TextBox>(f, "txt_traceFileName").Text = "trace1";
+                Click(f, "btn_start");
+                Assert.Equal("trace1", G.NomeFile_TT);
+            }
+            finally { f.Dispose(); }
+        }
+            // ---- files and exchange ----
+
+        [Fact]
+        public void CopyFiles_ShapesFromTheArchiveToTheDisk()
+        {
+            string arch = Path.Combine(G.programPath, "ArchSag"), dat = Path.Combine(G.programPath, "DatHD");
+            Directory.CreateDirectory(arch); Directory.CreateDirectory(dat);
+            File.WriteAllText(Path.Combine(arch, "S1.DAT"), DrawSheetTests.Rect200x100);
+            string oldArch = UTILITY.GetValueFromHashParameter("pathArchSag", G.CFGParameters), oldDat = UTILITY.GetValueFromHashParameter("pathDat", G.CFGParameters);
+            UTILITY.SetValueToHashParameters("pathArchSag", arch, ref G.CFGParameters);
+            UTILITY.SetValueToHashParameters("pathDat", dat, ref G.CFGParameters);
+            var f = Open(new PELLATRA.CopiaFiles(G)); // TOP_BAR File_06 / Ctrl+F2
+            try
+            {
+                Find<RadioButton>(f, "rb_DAT").PerformClick();
+                Find<RadioButton>(f, "rb_ARCHIVEsource").PerformClick();
+                Find<RadioButton>(f, "rb_HDdestination").PerformClick();
+                var seen = Dialogs(d =>
+                {
+                    if (d is PELLATRA.SelectFiles) { Find<DataGridView>(d, "dgvSelectFiles").SelectAll(); Find<Button>(d, "btn_ok").PerformClick(); }
+                    else Yes(d);
+                }, () => Click(f, "btn_apply"));
+                Assert.Equal("SelectFiles", seen[0]);
+            }
+            finally
+            {
+                f.Dispose();
+                UTILITY.SetValueToHashParameters("pathArchSag", oldArch, ref G.CFGParameters);
+                UTILITY.SetValueToHashParameters("pathDat", oldDat, ref G.CFGParameters);
+            }
+            Assert.Equal(DrawSheetTests.Rect200x100, File.ReadAllText(Path.Combine(dat, "S1.DAT")));
+        }
+
+        [Fact]
+        public void LannedexConv_WritesTheGlavconvBatch_RunsItToItsErrorPath_AndSavesTheSource()
+        {
+            string src = Path.Combine(G.programPath, "Glav");
+            Directory.CreateDirectory(src);
+            File.WriteAllText(Path.Combine(src, "ORD1.TXT"), "x");
+            var f = Open(new PELLATRA.LannedexConv(G)); // CopiaFiles.btn_ImpGlaver
+            try
+            {
+                Find<TextBox>(f, "txt_SourcePath").Text = src; Raise(Find<TextBox>(f, "txt_SourcePath"), "OnLeave", EventArgs.Empty);
+                Find<TextBox>(f, "txt_SourceFile").Text = "ORD1.TXT"; Raise(Find<TextBox>(f, "txt_SourceFile"), "OnLeave", EventArgs.Empty);
+                Find<RadioButton>(f, "rb_NewType").Checked = true;
+                var seen = Dialogs(Yes, () => Click(f, "btn_Convert"));
+                Assert.Single(seen); // Mono cannot run a .bat: the code's exception box
+                string bat = File.ReadAllText(Path.Combine(G.programPath, G.GlavConvBat));
+                Assert.Contains(" glavconv  " + src + "\\ORD1.TXT ", bat);
+                Assert.EndsWith(" 1 \n pause  \n", bat);
+                Click(f, "btn_ok");
+            }
+            finally { f.Dispose(); }
+            Assert.Equal(src, Db("GlavSourcePath"));
+            Assert.Equal("1", Db("GlavConvForOldMach"));
+        }
+            [Fact]
+        public void LabelPrint_DirectPrint_BuildsTheXmlDatapacketOfThePlan_ThenRunsTheLabelProgramToItsErrorPath()
+        {
+            string dir = Path.Combine(G.programPath, "OptyWay");
+            Directory.CreateDirectory(dir);
+            G.OptyDirName = "OptyWay"; G.OptyLabelTmpXml = "template.xml"; G.OptyLabelTmp1Xml = "labels.xml"; G.OptyProgramName = "labelprint.exe";
+            string fields = string.Concat(new[] { "DIMXPZ", "DIMYPZ", "QTAPZ", "ORDINE", "RACK", "NOTE1", "NOTE2", "NOTE3", "NOTE4", "NOTE5" }
+                .Select(n => "<FIELD attrname=\"" + n + "\" fieldtype=\"string\" WIDTH=\"40\"/>"));
+            File.WriteAllText(Path.Combine(dir, "template.xml"), "<DATAPACKET Version=\"2.0\"><METADATA><FIELDS>" + fields + "</FIELDS></METADATA><ROWDATA/></DATAPACKET>");
+            string optDir = Path.Combine(G.programPath, "OptLbl");
+            Directory.CreateDirectory(optDir);
+            File.WriteAllText(Path.Combine(optDir, "L.opt"), DrawSheetTests.Plan);
+            UTILITY.SetValueToHashParameters("pathOpt", optDir, ref G.CFGParameters);
+            UTILITY.SetValueToHashParameters("nameOpt", "L.opt", ref G.CFGParameters);
+            G.datiT.n_NumeroBlocchi = 2; G.datiT.n_NumTagli = 2;
+            // created at the main form's Load; UTILITY_15 / Ctrl+S with OptyLabelDirectPrint prints all the blocks
+            var f = new PELLATRA.Creafile(G);
+            try
+            {
+                Assert.Throws<System.ComponentModel.Win32Exception>(() => f.PreparaEStampaEtichette(G.datiT.n_NumTagli + 1)); // no label program here
+                var rows = System.Xml.Linq.XDocument.Load(Path.Combine(dir, "labels.xml")).Descendants("ROW").ToList();
+                Assert.NotEmpty(rows);
+                Assert.All(rows, r => Assert.NotNull(r.Attribute("DIMXPZ")));
+            }
+            finally { f.Dispose(); }
+        }
+            [Fact]
+        public void DualLine_WritesTheSheetEndForVsx_TakesBackItsPlan_AndReadsTheBreakoutAxes()
+        {
+            G.DualLineOutPath = Path.Combine(G.programPath, "SCAMBIO_DL"); G.DualLineOutFileName = "grindcut.dat"; G.DualLineFileNameEndPosX = "possheet.txt";
+            string optDir = Path.Combine(G.programPath, "OptDL");
+            Directory.CreateDirectory(optDir);
+            UTILITY.SetValueToHashParameters("pathOpt", optDir, ref G.CFGParameters);
+            UTILITY.SetValueToHashParameters("maskRielabCuttingScheme", "33", ref G.CFGParameters);
+            var dl = new PELLATRA.DualLineUtility(G); // created at the main form's Load on a dual line
+            Assert.True(dl.PathFound);
+            G.DualLinePosEndSheet.xPos = 1250.5;
+            Assert.True(dl.CreaFilePosSheetPerVsx());
+            string[] pos = File.ReadAllLines(Path.Combine(G.DualLineOutPath, "possheet.txt"));
+            Assert.StartsWith("CLF1.00 ", pos[0]);
+            Assert.Equal("xPos=" + 1250.5, pos[2]);
+            // the paired line's plan: opt lines, then the @ trailer
+            File.WriteAllText(Path.Combine(G.DualLineOutPath, "grindcut.dat"), "[P1H1R2710R2710t3X1388Y7D0]\r\n@\r\noptName=A\r\nworkMode=8\r\n");
+            Assert.True(dl.EsisteFileScambio());
+            Assert.True(dl.CopiaCancFileScambioDaVsx());
+            Assert.Equal("[P1H1R2710R2710t3X1388Y7D0]", File.ReadAllText(Path.Combine(optDir, "grindcut.opt")).Trim());
+            Assert.True(G.DualLineTaglioLastraComp); // workMode bit 8: break the sheet after
+            Assert.False(dl.EsisteFileScambio());
+            var axes = dl.EstraeAssiTronc();
+            Assert.Equal(new[] { true, false, false, false, false, true }, new[] { axes.ReverseX, axes.ReverseY, axes.ReverseZ, axes.ReverseW, axes.ReverseQ, axes.ReverseR });
+        }
+
+        [Fact]
+        public void FormExpander_FillsTheParentsClientArea()
+        {
+            using (var host = new Form { IsMdiContainer = true, Size = new System.Drawing.Size(800, 600) })
+            {
+                host.Show();
+                var child = new Form { MdiParent = host, StartPosition = FormStartPosition.Manual, Bounds = new System.Drawing.Rectangle(0, 0, 300, 200) }; // as the main form's getDimesion
+                child.Show(); Application.DoEvents();
+                var expander = Activator.CreateInstance(typeof(PELLATRA.PELLATRA).Assembly.GetType("PELLATRA.FormExpander"), child);
+                expander.GetType().GetMethod("Expand").Invoke(expander, null);
+                Assert.Equal(System.Drawing.Point.Empty, child.Location);
+                Assert.Equal(child.Parent.ClientSize.Width, child.Right);
+                Assert.Equal(child.Parent.ClientSize.Height, child.Bottom);
+            }
+        }
     }
 }
