@@ -28,7 +28,7 @@ namespace BackEnd.Tests
         readonly GlobalSession s;
         readonly Global G;
         readonly RtxManager rtx;
-        readonly List<Form> opened = new List<Form>();
+        readonly List<Form> before;
 
         public PellatraDiagnosticsTests(GlobalSession session)
         {
@@ -38,11 +38,22 @@ namespace BackEnd.Tests
             rtx = new RtxManager(s.Db, G.ConfigurazioneScelta, s.Dir);
             Assert.True(rtx.StartRtx("pellatra.rtss", "150", G.CFGParameters));
             Directory.CreateDirectory(Path.Combine(G.programPath, "Log"));
+            if (s.Db.GetValue("SELECT COUNT(*) AS N FROM CNC WHERE CNCPARAM='kv'", "N") == "0")
+            {
+                // a three-axis machine: X, Y beside the shipped Z, with their gains
+                foreach (var r in new[] { new[] { "0", "axeLabel", "X" }, new[] { "1", "axeLabel", "Y" }, new[] { "0", "kv", "30" }, new[] { "0", "kp", "1" },
+                                          new[] { "1", "kv", "30" }, new[] { "1", "kp", "1" }, new[] { "2", "kv", "30" }, new[] { "2", "kp", "1" } })
+                    s.Db.INSERT("CNC", new System.Collections.ArrayList { new[] { "CNCLABEL", r[0] }, new[] { "CNCPARAM", r[1] }, new[] { "CNCVALUE", r[2] }, new[] { "CNCCONFIG", "1" } });
+            }
+            before = Application.OpenForms.Cast<Form>().ToList();
         }
 
-        public void Dispose() { foreach (Form f in opened) f.Dispose(); }
+        public void Dispose()
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().Except(before).ToList()) f.Dispose();
+        }
 
-        T Open<T>(T f) where T : Form { opened.Add(f); f.Show(); Pump(); return f; }
+        T Open<T>(T f) where T : Form { f.Show(); Pump(); return f; }
 
         static void Pump(int ms = 300)
         {
