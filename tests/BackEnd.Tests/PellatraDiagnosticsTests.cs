@@ -126,6 +126,8 @@ namespace BackEnd.Tests
             GraphPane pane = Find<ZedGraphControl>(osc, "zg_Grafico").GraphPane;
             Assert.Equal(new[] { "POS0", "ERR2", "IO1" }, pane.CurveList.Select(c => c.Label.Text).ToArray());
             Assert.True(Find<Button>(osc, "btn_Save").Enabled);
+            On(osc, "OnKeyDown", new KeyEventArgs(Keys.Escape));
+            Assert.Equal(GUI.GUI_ESCAPE, (GUI)G.Message.Cast<object>().Single()); // the main form drops its scope (PELLATRA.2 Escape)
         }
 
         [Fact]
@@ -171,6 +173,8 @@ namespace BackEnd.Tests
             Click(tf, "btn_ToggleTaskTrace");
             Assert.Equal(12, G.TaskNumber);
             Assert.Equal(RTX.ToggleTaskTrace, (RTX)G.MessageRTX.Cast<object>().Single());
+            On(tf, "OnKeyDown", new KeyEventArgs(Keys.Alt | Keys.Y)); // with the password: the bottom bar shows it
+            Assert.Equal(GUI.GUI_UPDATE_INFO_LABEL, (GUI)G.Message.Cast<object>().Single());
         }
 
         [Fact]
