@@ -152,7 +152,7 @@ namespace BackEnd.Tests
 
             ((ToolStripButton)Campo(f, "tsb_CNC")).PerformClick();
             ((TextBox)Campo(f, "txt_Param")).Text = "risEnc";
-            Assert.Equal(1, Griglia(f).RowCount);
+            Assert.Equal(Conta(db, "CNC WHERE CNCPARAM='risEnc' AND CNCCONFIG=1"), Griglia(f).RowCount.ToString());
             f.Close();
         }
 
@@ -169,7 +169,7 @@ namespace BackEnd.Tests
             Chiama(f, "dgv_CellBeginEdit", g, new DataGridViewCellCancelEventArgs(3, riga));
             g[3, riga].Value = "2,5";
             Chiama(f, "dgv_CellEndEdit", g, new DataGridViewCellEventArgs(3, riga));
-            Assert.Equal("2.5", db.GetValue("SELECT CNCVALUE FROM CNC WHERE CNCPARAM='risEnc'", "CNCVALUE"));
+            Assert.Equal("2.5", db.GetValue("SELECT CNCVALUE FROM CNC WHERE CNCID=" + g[0, riga].Value, "CNCVALUE"));
             Assert.NotEmpty(Directory.GetFiles(dir, "*.bak"));
 
             ((ToolStripButton)Campo(f, "tsb_THICK")).PerformClick();

@@ -125,7 +125,7 @@ namespace BackEnd.Tests
             db.executeQuery("UPDATE CNC SET CNCVALUE='9' WHERE CNCPARAM='risEnc'");
             db.importXML(file);
             Assert.Equal("en", db.GetValue("SELECT PELLATRAValue FROM PELLATRA WHERE PELLATRAParam='Lingua' AND PELLATRAConfig=1", "PELLATRAValue"));
-            Assert.Equal("1", db.GetValue("SELECT CNCVALUE FROM CNC WHERE CNCPARAM='risEnc'", "CNCVALUE"));
+            Assert.Equal("1", db.GetValue("SELECT CNCVALUE FROM CNC WHERE CNCPARAM='risEnc' AND CNCLABEL='2'", "CNCVALUE"));
             Assert.Equal("1", db.GetValue("SELECT COUNT(*) AS N FROM THICK", "N"));
             Assert.Equal("1", db.GetValue("SELECT COUNT(*) AS N FROM CONFIGURAZIONI", "N"));
 
