@@ -13,8 +13,12 @@ using CFG = CFGManager.CFGManager;
 
 namespace BackEnd.Tests
 {
-    public class CFGManagerTests
+    public class CFGManagerTests : IDisposable
     {
+        // The windows Apri opened are closed also when a test fails, so no later test finds them open.
+        readonly List<Form> aperti = new List<Form>();
+        public void Dispose() { foreach (Form f in aperti) f.Dispose(); }
+
         // A fresh CFG.FDB in a temp folder, built by 006's shipped sql/creadb.sh (isql-fb).
         static string NuovoDB()
         {
@@ -69,9 +73,10 @@ namespace BackEnd.Tests
             f.DialogResult = f is MessageBoxZALREVIA ? DialogResult.Yes : DialogResult.OK;
         }
 
-        static CFG Apri(DBManager db, string config)
+        CFG Apri(DBManager db, string config)
         {
             var f = new CFG(db, config);
+            aperti.Add(f);
             f.Show();
             Application.DoEvents();
             return f;
