@@ -13,8 +13,12 @@ using CFG = CFGManager.CFGManager;
 
 namespace BackEnd.Tests
 {
-    public class CFGManagerTests
+    public class CFGManagerTests : IDisposable
     {
+        // The windows Apri opened are closed also when a test fails, so no later test finds them open.
+        readonly List<Form> aperti = new List<Form>();
+        public void Dispose() { foreach (Form f in aperti) f.Dispose(); }
+
         // A fresh CFG.FDB in a temp folder, built by 006's shipped sql/creadb.sh (isql-fb).
         static string NuovoDB()
         {
@@ -69,9 +73,10 @@ namespace BackEnd.Tests
             f.DialogResult = f is MessageBoxZALREVIA ? DialogResult.Yes : DialogResult.OK;
         }
 
-        static CFG Apri(DBManager db, string config)
+        CFG Apri(DBManager db, string config)
         {
             var f = new CFG(db, config);
+            aperti.Add(f);
             f.Show();
             Application.DoEvents();
             return f;
@@ -152,7 +157,7 @@ namespace BackEnd.Tests
 
             ((ToolStripButton)Campo(f, "tsb_CNC")).PerformClick();
             ((TextBox)Campo(f, "txt_Param")).Text = "risEnc";
-            Assert.Equal(1, Griglia(f).RowCount);
+            Assert.Equal(Conta(db, "CNC WHERE CNCPARAM='risEnc' AND CNCCONFIG=1"), Griglia(f).RowCount.ToString());
             f.Close();
         }
 
@@ -169,7 +174,7 @@ namespace BackEnd.Tests
             Chiama(f, "dgv_CellBeginEdit", g, new DataGridViewCellCancelEventArgs(3, riga));
             g[3, riga].Value = "2,5";
             Chiama(f, "dgv_CellEndEdit", g, new DataGridViewCellEventArgs(3, riga));
-            Assert.Equal("2.5", db.GetValue("SELECT CNCVALUE FROM CNC WHERE CNCPARAM='risEnc'", "CNCVALUE"));
+            Assert.Equal("2.5", db.GetValue("SELECT CNCVALUE FROM CNC WHERE CNCID=" + g[0, riga].Value, "CNCVALUE"));
             Assert.NotEmpty(Directory.GetFiles(dir, "*.bak"));
 
             ((ToolStripButton)Campo(f, "tsb_THICK")).PerformClick();
