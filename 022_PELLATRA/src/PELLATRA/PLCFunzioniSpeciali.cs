@@ -21,6 +21,7 @@ namespace PELLATRA
         public PLCFunzioniSpeciali(DLL_GLOBAL.Global global)
         {
             _Global = global;
+            Name = "PLCFunzioniSpeciali";
             Text = "PLC special functions";
             FormBorderStyle = FormBorderStyle.FixedDialog;
             StartPosition = FormStartPosition.CenterScreen;

@@ -250,19 +250,19 @@ namespace PELLATRA
             {
                 case "txt_Sbordo_Sx":
                     statusBar1.Value = UTILITY.ConvLimiti(UTILITY.GetUnitFromHashParameter("DimXTavolo", _Global.CFGParameters),
-                                            "1 ÷ " + UTILITY.GetValueFromHashParameter("DimXTavolo", _Global.CFGParameters)) + " " + UTILITY.VisUM((Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters)));
+                                            "1 % " + UTILITY.GetValueFromHashParameter("DimXTavolo", _Global.CFGParameters)) + " " + UTILITY.VisUM((Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters)));
                     break;
                 case "txt_Sbordo_Dx":
                     statusBar1.Value = UTILITY.ConvLimiti(UTILITY.GetUnitFromHashParameter("DimXTavolo", _Global.CFGParameters),
-                                            "1 ÷ " + UTILITY.GetValueFromHashParameter("DimXTavolo", _Global.CFGParameters)) + " " + UTILITY.VisUM((Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters)));
+                                            "1 % " + UTILITY.GetValueFromHashParameter("DimXTavolo", _Global.CFGParameters)) + " " + UTILITY.VisUM((Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters)));
                     break;
                 case "txt_Sbordo_Sup":
                     statusBar1.Value = UTILITY.ConvLimiti(UTILITY.GetUnitFromHashParameter("DimYTavolo", _Global.CFGParameters),
-                                            "1 ÷ " + UTILITY.GetValueFromHashParameter("DimYTavolo", _Global.CFGParameters)) + " " + UTILITY.VisUM((Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters)));
+                                            "1 % " + UTILITY.GetValueFromHashParameter("DimYTavolo", _Global.CFGParameters)) + " " + UTILITY.VisUM((Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters)));
                     break;
                 case "txt_Sbordo_Inf":
                     statusBar1.Value = UTILITY.ConvLimiti(UTILITY.GetUnitFromHashParameter("DimYTavolo", _Global.CFGParameters),
-                                            "1 ÷ " + UTILITY.GetValueFromHashParameter("DimYTavolo", _Global.CFGParameters)) + " " + UTILITY.VisUM((Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters)));
+                                            "1 % " + UTILITY.GetValueFromHashParameter("DimYTavolo", _Global.CFGParameters)) + " " + UTILITY.VisUM((Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters)));
                     break;
                 // Step and tolerance hints take their range and unit label from the parameter's
                 // own entry, not from TIPO_VIS.

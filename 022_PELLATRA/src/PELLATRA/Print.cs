@@ -979,8 +979,8 @@ namespace PELLATRA
         /// </summary>
         private void btn_StampaAttuale_Click(object sender, EventArgs e)
         {
-            _StampaOpt = new StampaOpt(DLL_UTILITY.UTILITY.GetValueFromHashParameter("pathOpt", _Global.CFGParameters) + System.IO.Path.DirectorySeparatorChar + DLL_UTILITY.UTILITY.GetValueFromHashParameter("nameOpt", _Global.CFGParameters),
-                       DLL_UTILITY.UTILITY.GetValueFromHashParameter("pathOpt", _Global.CFGParameters) , System.IO.Path.Combine(_Global.programPath, "dat"),
+            _StampaOpt = new StampaOpt(DLL_UTILITY.UTILITY.GetValueFromHashParameter("pathOpt", _Global.CFGParameters) + "\\" + DLL_UTILITY.UTILITY.GetValueFromHashParameter("nameOpt", _Global.CFGParameters),
+                       DLL_UTILITY.UTILITY.GetValueFromHashParameter("pathOpt", _Global.CFGParameters) , _Global.programPath + "\\dat",
                        _Global.CurrentLanguage, DLL_UTILITY.UTILITY.GetValueFromHashParameter("optNFmt", _Global.CFGParameters));
             // TIPO_VIS is stored as an ArrayList, and its first element is the unit of measure.
             // The cast throws if the entry has another type, and Convert.ToInt32 throws if the
@@ -996,7 +996,7 @@ namespace PELLATRA
         private void btn_StampaSelez_Click(object sender, EventArgs e)
         {
             _StampaOpt = new StampaOpt("Selezione",
-                               DLL_UTILITY.UTILITY.GetValueFromHashParameter("pathOpt", _Global.CFGParameters), System.IO.Path.Combine(_Global.programPath, "dat"),
+                               DLL_UTILITY.UTILITY.GetValueFromHashParameter("pathOpt", _Global.CFGParameters), _Global.programPath + "\\dat",
                                _Global.CurrentLanguage, DLL_UTILITY.UTILITY.GetValueFromHashParameter("optNFmt", _Global.CFGParameters));
             _StampaOpt.UnitaMis = Convert.ToInt32(((ArrayList)_Global.CFGParameters["TIPO_VIS"])[0]);
             _StampaOpt.ShowDialog();
