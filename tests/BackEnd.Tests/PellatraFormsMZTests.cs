@@ -46,6 +46,11 @@ namespace BackEnd.Tests
             Application.DoEvents();
         }
 
+        static void Call(object o, string method, object arg)
+        {
+            o.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, new[] { arg });
+        }
+
         static void Enter(TextBox t, string text) { t.Text = text; Raise(t, "OnKeyDown", new KeyEventArgs(Keys.Return)); }
 
         // Runs action while a timer answers each new modal window (answer may fill and close it); returns box texts and form names.
@@ -396,7 +401,8 @@ namespace BackEnd.Tests
             Plan();
             var f = Open(new PELLATRA.Print(G));
             PELLATRA.StampaOpt stampa = null;
-            int pages = 0;
+            int pages = 0; string doc = null; Exception thrown = null;
+            var page = new System.Drawing.Bitmap(850, 1100);
             try
             {
                 var names = Dialogs(d =>
@@ -409,14 +415,32 @@ namespace BackEnd.Tests
                     }
                     else if (d is PrintPreviewDialog)
                     {
-                        var ctl = PellatraSession.All(d).OfType<PrintPreviewControl>().First();
-                        for (int i = 0; i < 50 && pages == 0; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); pages = PellatraSession.Field<int>(stampa, "PagesToPrint"); }
+                        // no printer here, so the preview's pages are drawn as the preview draws them: BeginPrint, then PrintPage until no more pages
+                        var pd = ((PrintPreviewDialog)d).Document;
+                        doc = pd.DocumentName;
+                        try
+                        {
+                            Call(pd, "OnBeginPrint", new System.Drawing.Printing.PrintEventArgs());
+                            using (var g = System.Drawing.Graphics.FromImage(page))
+                                for (bool more = true; more && pages < 5; pages++)
+                                {
+                                    g.Clear(System.Drawing.Color.White);
+                                    var e = new System.Drawing.Printing.PrintPageEventArgs(g, new System.Drawing.Rectangle(50, 50, 750, 1000), new System.Drawing.Rectangle(0, 0, 850, 1100), null);
+                                    Call(pd, "OnPrintPage", e);
+                                    more = e.HasMorePages;
+                                }
+                        }
+                        catch (Exception x) { thrown = x; }
                         d.Close();
                     }
                     else Yes(d);
                 }, () => Click(f, "btn_StampaAttuale"));
                 Assert.Equal("StampaOpt", names[0]);
-                Assert.Equal(2, pages);
+                Assert.Null(thrown);
+                Assert.Equal("Cutting scheme", doc);
+                Assert.Equal(2, pages); // one page per block of the plan
+                // the last page: its piece list (lower half of the body) is drawn
+                Assert.Contains(Enumerable.Range(0, 700).SelectMany(x => Enumerable.Range(560, 400).Select(y => page.GetPixel(50 + x, y))), c => c.R < 128);
                 Assert.EndsWith("due.opt", Find<TextBox>(stampa, "txt_FileName").Text);
             }
             finally { f.Dispose(); G.refreshHTandDBValue("Interfaccia", "pathOpt", path); }
