@@ -62,12 +62,16 @@ namespace BackEnd.Tests
             timer.Tick += (o, e) =>
             {
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-                    if (!open.Contains(f) && f.Visible && f.Modal && seen.Add(f))
+                    try
                     {
-                        Form d = f;
-                        texts.Add(d is MessageBoxZALREVIA ? Find<Control>(d, "textBoxZALREVIA1").Text : d.Name);
-                        d.BeginInvoke((Action)(() => answer(d)));
+                        if (!open.Contains(f) && !f.IsDisposed && f.Visible && f.Modal && seen.Add(f))
+                        {
+                            Form d = f;
+                            texts.Add(d is MessageBoxZALREVIA ? Find<Control>(d, "textBoxZALREVIA1").Text : d.Name);
+                            d.BeginInvoke((Action)(() => answer(d)));
+                        }
                     }
+                    catch (ObjectDisposedException) { } // a window another test left behind
             };
             timer.Start();
             try { action(); }
@@ -410,7 +414,12 @@ namespace BackEnd.Tests
                     if (d is PELLATRA.StampaOpt)
                     {
                         stampa = (PELLATRA.StampaOpt)d;
+                        // a preview still open after 10 s is closed, so the run goes on
+                        var guard = new Timer { Interval = 10000 };
+                        guard.Tick += (o, e) => { guard.Stop(); foreach (var p in Application.OpenForms.OfType<PrintPreviewDialog>().ToList()) p.Close(); };
+                        guard.Start();
                         Click(d, "btnPrintPreview");
+                        guard.Stop(); guard.Dispose();
                         d.Close();
                     }
                     else if (d is PrintPreviewDialog)
