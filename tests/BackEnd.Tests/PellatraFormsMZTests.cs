@@ -337,6 +337,9 @@ namespace BackEnd.Tests
         [Fact]
         public void TaraturaDiagonali_ComputesTheAlignment_AndStoresItInEncoderPulses()
         {
+            // the X axis (label 0) with 100 encoder pulses per mm
+            s.Db.executeQuery("INSERT INTO CNC (CNCLABEL, CNCPARAM, CNCVALUE, CNCCONFIG, CNCCOMMENTI) VALUES ('0', 'axeLabel', 'X', 1, '')");
+            s.Db.executeQuery("INSERT INTO CNC (CNCLABEL, CNCPARAM, CNCVALUE, CNCCONFIG, CNCCOMMENTI) VALUES ('0', 'risEnc', '100', 1, '')");
             var f = Open(new PELLATRA.TaraturaDiagonali(G));
             try
             {
@@ -352,7 +355,7 @@ namespace BackEnd.Tests
                 Assert.Equal((-(long)(expected * 100)).ToString(), Db("deltaAllineamento"));
                 Assert.True(Queued(RTX.DIAGONAL_READJUST, G.MessageRTX));
             }
-            finally { f.Dispose(); G.refreshHTandDBValue("TheBigOneCfg", "deltaAllineamento", "0"); }
+            finally { f.Dispose(); G.refreshHTandDBValue("TheBigOneCfg", "deltaAllineamento", "0"); s.Db.executeQuery("DELETE FROM CNC WHERE CNCLABEL='0'"); }
         }
 
         // ---- select block (File_04) ----
