@@ -14,18 +14,16 @@ using GUI = DLL_GLOBAL.MESSAGGI.MESSAGGI_GLOBAL.MESSAGE_TO_GUI;
 namespace BackEnd.Tests
 {
     [Collection("Forms")]
-    public class PellatraMenuTests : IClassFixture<PellatraSession>
+    public class PellatraMenuTests : IClassFixture<PellatraSession>, IDisposable
     {
         readonly PellatraSession s;
         Global G;
-
-        static Timer guardia;
+        readonly Timer guardia;
 
         public PellatraMenuTests(PellatraSession session)
         {
             s = session; G = session.G; G.Message.Clear(); G.MessageRTX.Clear(); Directory.SetCurrentDirectory(s.Dir);
-            if (guardia != null) return;
-            // a message box left open outside a test's answers would stop every later test: it is
+            // a message box left open outside the test's answers would stop every later test: it is
             // closed after a few seconds
             guardia = new Timer { Interval = 4000 };
             var viste = new HashSet<Form>();
@@ -36,6 +34,8 @@ namespace BackEnd.Tests
             };
             guardia.Start();
         }
+
+        public void Dispose() { guardia.Stop(); guardia.Dispose(); }
 
         // Runs azione while a timer hands every new form but the main one and its panels to risposta
         // (modal loops pump the timer).
