@@ -410,6 +410,7 @@ namespace BackEnd.Tests
             PELLATRA.StampaOpt stampa = null;
             int pages = 0; string doc = null; Exception thrown = null;
             var page = new System.Drawing.Bitmap(850, 1100);
+            var before = Application.OpenForms.Cast<Form>().ToList();
             try
             {
                 var names = Dialogs(d =>
@@ -455,7 +456,12 @@ namespace BackEnd.Tests
                 Assert.Contains(Enumerable.Range(0, 700).SelectMany(x => Enumerable.Range(560, 400).Select(y => page.GetPixel(50 + x, y))), c => c.R < 128);
                 Assert.EndsWith("due.opt", Find<TextBox>(stampa, "txt_FileName").Text);
             }
-            finally { f.Dispose(); G.refreshHTandDBValue("Interfaccia", "pathOpt", path); }
+            finally
+            {
+                f.Dispose(); G.refreshHTandDBValue("Interfaccia", "pathOpt", path);
+                // Mono's preview prints through a status window ("Printing") that stays open when the preview closes: dispose it
+                foreach (Form x in Application.OpenForms.Cast<Form>().Except(before).ToList()) x.Dispose();
+            }
         }
 
         // ---- cycle-time simulation (UTILITY_03) ----
