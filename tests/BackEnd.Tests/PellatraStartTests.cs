@@ -27,7 +27,7 @@ namespace BackEnd.Tests
 
         public PellatraSession() { Dir = RunFolder(); Main = Start(Dir); }
 
-        public void Dispose() { Exit(Main); }
+        public void Dispose() { try { Exit(Main); } finally { if (!Main.IsDisposed) Main.Dispose(); } }
 
         public static T Field<T>(object o, string name)
         {
