@@ -275,9 +275,9 @@ namespace VALLEREL
                         dgv_SelectSheets.Rows[iRowInd].Cells["DimX"].Value.ToString()));
                     AltezMat = UTILITY.ConvertiInDouble(UTILITY.ConvInMM((Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters)),
                         dgv_SelectSheets.Rows[iRowInd].Cells["DimY"].Value.ToString()));
-                    // With TIPO_VIS 0 the sizes already converted to millimetres are further
-                    // divided by Riduci.
-                    if (Convert.ToInt32(UTILITY.GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters)) == 0)
+                    // With a TIPO_VIS other than 0 the sizes converted to millimetres are divided
+                    // by Riduci, to the scale the pieces are stored in.
+                    if (Convert.ToInt32(UTILITY.GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters)) != 0)
                     {
                         LarghMat = LarghMat / Riduci;
                         AltezMat = AltezMat / Riduci;

@@ -180,20 +180,9 @@ namespace BackEnd.Tests
         }
 
         [Fact]
-        public void ShapePopupAndGeneticNesting_AnswerThroughTheStandIn()
+        public void ShapePopup_AnswersThroughTheStandIn()
         {
             Assert.Equal("", G.PopUpBeldevan("RETT", 1000, 800));
-
-            G.GeneticTerminato = false;
-            G.DatiLastraOptyGen(3210, 2250, 10, 10, 10, 10, 3210, 20, 4, 1, true, Path.Combine(s.Dir, "gen") + "\\GEN.opt", 3);
-            G.AggiungiDatiOrdineOptyGen(500, 400, 3, "a", "", "R1");
-            G.AggiungiDatiOrdineOptyGen(700, 600, 2, "b", "", "R1");
-            G.EseguiOptyGen();
-            for (int i = 0; i < 500 && !G.GeneticTerminato; i++) System.Threading.Thread.Sleep(10);
-            Assert.True(G.GeneticTerminato);
-            Assert.Equal(1, G.risultatoGenetico);
-            Assert.Equal(5, G.PezziTotali);
-            Assert.Equal(0, G.lastreUtilizzate);
         }
 
         [Fact]

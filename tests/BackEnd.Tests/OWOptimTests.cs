@@ -392,17 +392,60 @@ namespace BackEnd.Tests
             }
         }
 
+        // The plan as 023 reads it: its first block, and that block's pieces as "dx x dy: qty".
+        string[] Plan(string file, out DLL_DrawSheet.Strutture.DatiTaglioT d)
+        {
+            var pieces = new DLL_DrawSheet.Strutture.BlankListT();
+            d = G.paintDll.GetDatiTaglio(file);
+            G.paintDll.ElencaPezzi(1, file, ref pieces, ref d);
+            return pieces.Pezzi.Take(pieces.typesCnt).Select(p => p.dx + " x " + p.dy + ": " + p.qty).ToArray();
+        }
+
         [Fact]
-        public void Run_Genetic_ThroughGlobal_ShowsTheResult()
+        public void Run_Genetic_TwoOrders_PlansTheirPieces_PreviewDrawsIt_SaveWritesIt()
+        {
+            G.AbilitaGestMag = true;
+            using (var f = OpenWithOrder())
+            {
+                AddOrder(f, "ORD2");
+                AddPiece(f, 1, "800", "600", "3", "");
+                Tree(f).Nodes[1].Checked = true;
+                RunGenetic(f, false);
+                Assert.Equal("5", Ctl<TextBox>(f, "txt_PezziTotOptygen").Text);
+                Assert.Equal("1", Ctl<TextBox>(f, "txt_NumLastreOptygen").Text);
+                string plan = opt + "\\temp\\ORD1.opt";
+                DLL_DrawSheet.Strutture.DatiTaglioT d;
+                Assert.Equal(new[] { "1000 x 500: 2", "800 x 600: 3" }, Plan(plan, out d));
+                Assert.Equal(new double[] { 1, 3210, 2250, 15, 15 }, new double[] { d.n_NumeroBlocchi, d.d_XPrim, d.d_YPrim, d.d_SbordX, d.d_SbordY });
+
+                string plates = null;
+                bool drawn = false;
+                MD.Answer(b => { plates = MD.Find(b, "lbl_Plates").Text; MD.Find(b, "p_Preview").Refresh(); drawn = ((DLL_MessageDialog.OpenOPTDialog)b).OptimOK; b.Close(); });
+                Click(f, "tsb_Preview");
+                Assert.Equal("1 / 1", plates);
+                Assert.True(drawn);
+
+                Ctl<DataGridView>(f, "dgv_SelectSheets").Rows[0].Selected = true;
+                MD.Answer(b => b.Close());
+                Click(f, "tsb_SaveOpt");
+                Assert.Equal(File.ReadAllText(plan), File.ReadAllText(Path.Combine(opt, "ORD1.opt")));
+                Assert.Equal("4", Saved("STOCK.XML").SelectSingleNode("//Sheet[1]/Qty").InnerText);   // one sheet taken from stock
+            }
+        }
+
+        [Fact]
+        public void Run_Genetic_APieceLargerThanTheSheet_StaysRemaining()
         {
             using (var f = OpenWithOrder())
             {
+                AddPiece(f, 0, "3500", "500", "1", "");
                 RunGenetic(f, false);
-                Assert.True(Ctl<GroupBox>(f, "gb_OptygenResult").Visible);
-                Assert.Equal("2", Ctl<TextBox>(f, "txt_PezziTotOptygen").Text);
-                Assert.Equal("0", Ctl<TextBox>(f, "txt_NumLastreOptygen").Text);
-                Assert.True(Directory.Exists(Path.Combine(opt, "temp")));
-                Assert.False(Ctl<ToolStripButton>(f, "tsb_SaveOpt").Enabled); // the stand-in finds no solution
+                Assert.Equal("3", Ctl<TextBox>(f, "txt_PezziTotOptygen").Text);
+                Assert.Equal("1", Ctl<TextBox>(f, "txt_NumLastreOptygen").Text);
+                DLL_DrawSheet.Strutture.DatiTaglioT d;
+                Assert.Equal(new[] { "1000 x 500: 2" }, Plan(opt + "\\temp\\ORD1.opt", out d));
+                Assert.False(Ctl<ToolStripButton>(f, "tsb_SaveOpt").Enabled);   // not every piece placed: no solution
+                Assert.False(Ctl<ToolStripButton>(f, "tsb_Preview").Enabled);
             }
         }
 
@@ -439,45 +482,6 @@ namespace BackEnd.Tests
                 Assert.True(Ctl<ComboBox>(f, "cb_CutLevel").Enabled);
                 Assert.Equal("...", Ctl<TextBox>(f, "txt_PezziTotOptygen").Text);
                 Assert.Null(Ctl<DataGridView>(f, "dgv_Result").DataSource);
-            }
-        }
-
-        [Fact]
-        public void PreviewSolutions_OpensThePlanBrowserOnTheTempFolder()
-        {
-            using (var f = OpenWithOrder())
-            {
-                Setup(f);
-                Directory.CreateDirectory(Path.Combine(opt, "temp"));
-                File.WriteAllText(Path.Combine(opt, "temp", "ORD1.opt"), "");
-                Ctl<ToolStripButton>(f, "tsb_Preview").Enabled = true;   // as a finished run leaves it
-                string seen = null;
-                MD.Answer(d => { seen = d.GetType().Name; d.Close(); });
-                Click(f, "tsb_Preview");
-                Assert.Equal("OpenOPTDialog", seen);
-            }
-        }
-
-        [Fact]
-        public void SaveOptimization_CopiesThePlan_AndTakesTheUsedSheetsFromStock()
-        {
-            G.AbilitaGestMag = true;
-            using (var f = OpenWithOrder())
-            {
-                Setup(f);
-                DataGridView g = Ctl<DataGridView>(f, "dgv_SelectSheets");
-                g.Rows[0].Selected = true;
-                // what a finished genetic run leaves: the plan in temp and the count of sheets used
-                Directory.CreateDirectory(Path.Combine(opt, "temp"));
-                File.WriteAllText(Path.Combine(opt, "temp", "ORD1.opt"), "plan");
-                G.lastreUtilizzate = 2;
-                Ctl<ToolStripButton>(f, "tsb_SaveOpt").Enabled = true;
-                MD.Answer(b => b.Close());
-                Click(f, "tsb_SaveOpt");
-                Assert.Equal("plan", File.ReadAllText(Path.Combine(opt, "ORD1.opt")));
-                XmlDocument d = Saved("STOCK.XML");
-                Assert.Equal("3", d.SelectSingleNode("//Sheet[1]/Qty").InnerText);
-                Assert.Equal("32100", d.SelectSingleNode("//Sheet[1]/DimX").InnerText);
             }
         }
 
