@@ -424,5 +424,113 @@ namespace BackEnd.Tests
             Assert.Empty(G.MessageRTX);
             Assert.Equal(Cursors.Default, table.Cursor);
         }
+
+        // The diagnostic views with the controller on: each request a view queues goes to the stand-in as the RTX loop
+        // sends it, and the records it sends back are read into Global as PELLATRA_Main reads them.
+        [Fact]
+        public void DigitalIO_AForcedOutputIsOnAtTheNextRefresh_AndUndoAllFreesIt()
+        {
+            rtx.ToRtxIoCfg(); // the loop's answer to the controller's IO request
+            var io = Open(new PELLATRA.DigitalInputOutput(G));
+            rtx.ToRtxStartIO();
+            G.IOState = Reply<RtxWinIoStateT>(RtxWinCod.RtxWin_IO_VALUES);
+            Pump();
+            var outs = Find<DataGridView>(io, "dgv_Output");
+            Assert.Equal(new object[] { "1.1", "OFF" }, new[] { outs[0, 0].Value, outs[1, 0].Value });
+            Assert.Equal(3, Find<DataGridView>(io, "dgv_Input").RowCount);
+            outs.Focus(); outs.CurrentCell = outs[0, 0]; Application.DoEvents();
+            Click(io, "btn_Set");
+            rtx.ToRtxSruIO(G.SruIO.iIn, G.SruIO.iOut, G.SruIO.sru);
+            G.IOState = Reply<RtxWinIoStateT>(RtxWinCod.RtxWin_IO_VALUES);
+            Pump();
+            Assert.Equal(new object[] { "ON", "1" }, new[] { outs[1, 0].Value, outs[2, 0].Value });
+            Click(io, "btn_UndoAll");
+            rtx.ToRtxUndoAllIO();
+            G.IOState = Reply<RtxWinIoStateT>(RtxWinCod.RtxWin_IO_VALUES);
+            Pump();
+            Assert.Equal(new object[] { "OFF", "" }, new[] { outs[1, 0].Value, outs[2, 0].Value });
+            io.Close();
+            Assert.Equal(new[] { RTX.startIO, RTX.SRU_IO, RTX.UndoAll_IO, RTX.stopIO }, G.MessageRTX.Cast<RTX>().ToArray());
+            rtx.ToRtxStopIO();
+        }
+
+        [Fact]
+        public void AnalogIO_AForcedDacValueReadsBack()
+        {
+            rtx.ToRtxAxesCfg();
+            G.standAlone = false; // the controller on: the view asks for its channels
+            try
+            {
+                var an = Open(new PELLATRA.AnalogInputOutput(G));
+                Assert.Equal(RTX.GetDac_AdcConfigTable, (RTX)G.MessageRTX[0]);
+                rtx.ToRtxStartDAC_ADC();
+                G.DacAdcInitVal = Reply<RtxWinDacAdcInitValT>(RtxWinCod.RtxWin_Conf_DacAdcInit);
+                G.DacAdcState = Reply<RtxWinDacAdcStateT>(RtxWinCod.RtxWin_DAC_ADC_VALUES);
+                Pump();
+                var dac0 = Find<Control>(an, "dac0");
+                var meter = dac0.Controls.OfType<ProgressBar>().Single();
+                Assert.Equal(500, meter.Value); // 0 V on -10..10 V
+                var track = dac0.Controls.OfType<TrackBar>().Single();
+                track.Value = 750;
+                On(track, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+                rtx.ToRtxForceDac(G.ForceDac.n, G.ForceDac.val);
+                G.DacAdcState = Reply<RtxWinDacAdcStateT>(RtxWinCod.RtxWin_DAC_ADC_VALUES);
+                Pump();
+                Assert.Equal(750, meter.Value);
+                Assert.Equal(new[] { "X", "5.00" }, dac0.Controls.OfType<Label>().Select(l => l.Text).ToArray());
+                an.Close();
+                rtx.ToRtxStopDAC_ADC();
+            }
+            finally { G.standAlone = true; }
+        }
+
+        [Fact]
+        public void Timers_CountFromTheControllerStart_AndReset()
+        {
+            var t = Open(new PELLATRA.Timers(G));
+            rtx.ToRtxStartTimers();
+            G.TimersState = Reply<RtxWinTimersT>(RtxWinCod.RtxWin_Timers);
+            Pump();
+            var grid = Find<DataGridView>(t, "dgv_Timers");
+            Assert.Equal("message handling", grid[0, 0].Value);
+            int first = (int)grid[1, 0].Value;
+            G.TimersState = Reply<RtxWinTimersT>(RtxWinCod.RtxWin_Timers);
+            Pump();
+            Assert.InRange((int)grid[1, 0].Value, first + 300, first + 5000);
+            Click(t, "btn_Reset");
+            rtx.ToRtxResetTimers();
+            G.TimersState = Reply<RtxWinTimersT>(RtxWinCod.RtxWin_Timers);
+            Pump();
+            Assert.InRange((int)grid[1, 0].Value, 0, 100);
+            t.Close();
+            Assert.Equal(new[] { RTX.startTimers, RTX.resetTimers, RTX.stopTimers }, G.MessageRTX.Cast<RTX>().ToArray());
+            rtx.ToRtxStopTimers();
+        }
+
+        [Fact]
+        public void BusViews_ListTheConfiguredNodes()
+        {
+            foreach (var r in new[] { new[] { "0", "type", "2" }, new[] { "1", "type", "5" } })
+                s.Db.INSERT("CARDSCAN", new System.Collections.ArrayList { new[] { "CARDSCANLABEL", r[0] }, new[] { "CARDSCANPARAM", r[1] }, new[] { "CARDSCANVALUE", r[2] }, new[] { "CARDSCANCONFIG", "1" } });
+            rtx.ToRtxNodesCfg(); // the loop's answer to the controller's cards request
+            var etn = Open(new PELLATRA.EtnBus(G));
+            Assert.Equal(RTX.ToggleEtherCatData_ON, (RTX)G.MessageRTX[0]);
+            rtx.ToRtxStartEtnDataTx();
+            G.DatiBusEtn = Reply<RtxWinEtnCardsStatusT>(RtxWinCod.RtxWin_Conf_InfoEtherCatBus);
+            etn.AggiornaDatiGriglia(); // Diagnostica.AggiornaDatiBus, on the loop's EtnDataReady
+            var cards = Find<DataGridView>(etn, "dgw_EtnCards");
+            Assert.Equal(2, cards.RowCount);
+            Assert.Equal(new object[] { "type=5", 2, "OK" }, new[] { cards[0, 1].Value, cards[1, 1].Value, cards[2, 1].Value });
+
+            var nodes = Open(new PELLATRA.NodiCanOpen(G));
+            rtx.ToRtxStartCanopenDataTx(); // CanOpenBus's INIT_AXIS_TUNING
+            G.DatiBusCanOpen = Reply<RtxWinCanDiagnoDataT>(RtxWinCod.RtxWin_Conf_InfoCanOpenBus);
+            nodes.AggiornaDatiGriglia();
+            var tx = Find<DataGridView>(nodes, "dgw_TxNodeInfo");
+            Assert.Equal(2, tx.RowCount);
+            Assert.Equal(new object[] { 2, "OP" }, new[] { tx[2, 1].Value, tx[10, 1].Value });
+            rtx.ToRtxStopEtnDataTx();
+            rtx.ToRtxStopCanopenDataTx();
+        }
     }
 }
