@@ -69,6 +69,7 @@ namespace parametri_azionamento
             // 
             // timer1
             // 
+            this.timer1.Enabled = true;
             this.timer1.Interval = 25;
             this.timer1.Tick += new System.EventHandler(this.timer1_Tick);
             // 
@@ -202,7 +203,8 @@ namespace parametri_azionamento
         #endregion MethodsHandlers
         #region EventsHAndlers
         /// <summary>
-        /// Polls the port too, alongside DataReceived; whichever reads first takes the bytes.
+        /// Polls the port too, alongside DataReceived; whichever reads first takes the bytes
+        /// (Mono's SerialPort raises no DataReceived, so there the timer alone shows the replies).
         /// </summary>
         private void timer1_Tick(object sender, EventArgs e)
 		{
