@@ -15,12 +15,43 @@ using Xunit;
 
 namespace BackEnd.Tests
 {
-    // The drives are RS-232 devices that aren't here: COMn does not open, so every drive job runs
-    // to the port and ends in the code's own error path (a message box, then the failed answer).
+    // The drives are RS-232 devices. On PORTA no drive is linked: COMn does not open, so the drive
+    // job runs to the port and ends in the code's own error path (a message box, then the failed
+    // answer). On PORTA_DRIVE (and COM1, the configured port, for the start) the serial drives
+    // stand-in answers: Danaher drives X1, X0, Y, Z at addresses 4 ("\ 0"), 3, 2, 1 and Panasonic
+    // units X, Y, Z at 0, 1, 2.
     [Collection("Forms")]
     public class ParametriAzionamentoTests
     {
         const int PORTA = 7;
+        const int PORTA_DRIVE = 9;
+
+        // The stand-in (stubs/SerialDrive, beside the tests) linked as COM<port> in the current folder,
+        // where SerialPort opens it (the run settings preload its ioctl shim), with the Log folder that
+        // DanaherClass writes beside the host program; Dispose stops it and removes what it made.
+        internal sealed class Drive : IDisposable
+        {
+            readonly Process p;
+            readonly string link;
+            readonly string log = Path.Combine(Application.StartupPath, "Log");
+
+            public Drive(int port)
+            {
+                link = Path.Combine(Directory.GetCurrentDirectory(), "COM" + port);
+                if (Directory.Exists(log)) log = null; else Directory.CreateDirectory(log);
+                p = Process.Start(new ProcessStartInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SerialDrive"),
+                    "\"" + Directory.GetCurrentDirectory() + "\" " + port) { UseShellExecute = false, RedirectStandardOutput = true });
+                p.StandardOutput.ReadLine(); // "<link> -> <pty>" once linked
+            }
+
+            public void Dispose()
+            {
+                p.Kill();
+                p.WaitForExit();
+                File.Delete(link);
+                if (log != null) Directory.Delete(log, true);
+            }
+        }
 
         static string TempDir()
         {
@@ -107,23 +138,58 @@ namespace BackEnd.Tests
             return file;
         }
 
+        static string[] Righe(DataGridView grid)
+        {
+            return grid.Rows.Cast<DataGridViewRow>().Select(r => string.Join(" ", r.Cells.Cast<DataGridViewCell>().Select(c => c.Value))).ToArray();
+        }
+
+        static string[] Accesi(Form f, params string[] nomi)
+        {
+            return nomi.Where(n => Pulsante(f, n).Enabled).ToArray();
+        }
+
+        // Selects the row and clicks the change button after the timer's tick, so that its modal
+        // ModificaParametro runs outside the tick and a later tick answers it (Risposto).
+        static void Modifica(Form form, DataGridView grid, int riga)
+        {
+            grid.CurrentCell = grid[0, riga];
+            form.BeginInvoke((MethodInvoker)(() => Pulsante(form, "btn_ChangeSelected").PerformClick()));
+        }
+
+        // Answers the change dialog with the value (its OK closes it).
+        static bool Risposto(Form f, string valore)
+        {
+            if (!(f is ModificaParametro)) return false;
+            Ctl<TextBox>(f, "txt_mod").Text = valore;
+            Ctl<Button>(f, "btn_ok").PerformClick();
+            return false;
+        }
+
         [Fact]
-        public void Start_OpensTheDriveSelectionOfTheConfiguredMachine()
+        public void Start_WithTheDrive_FindsTheDanaherAxesOfTheConfiguredMachine()
         {
             string old = Directory.GetCurrentDirectory();
             string dir = CartellaConDB();
             List<string> visti;
+            string[] assi = null;
             try
             {
                 Directory.SetCurrentDirectory(dir);
-                // Closed once its scan has ended, so the scan's serial task is ended too.
-                visti = Mostra(null, () => false, () => typeof(PanaClass).Assembly.EntryPoint.Invoke(null, null),
-                    f => f.Enabled && !Pulsante(f, "btn_AsseX1").Enabled);
+                // The configured port (CFG DriveSerialPort) is COM1. The selection is closed once its
+                // scan has ended (its last update turns M off), so the scan's serial task is ended too.
+                using (new Drive(1))
+                    visti = Mostra(null, () => false, () => typeof(PanaClass).Assembly.EntryPoint.Invoke(null, null), f =>
+                    {
+                        if (!f.Enabled || Pulsante(f, "btn_AsseM").Enabled) return false;
+                        assi = Accesi(f, "btn_AsseX1", "btn_AsseX0", "btn_AsseY", "btn_AsseZ", "btn_AsseM");
+                        return true;
+                    });
             }
             finally { Directory.SetCurrentDirectory(old); }
-            // The shipped configuration is not a classic machine: the Danaher selection opens and its
-            // scan stops at the port.
-            Assert.Equal(new[] { "SceltaDriveZalrevia", "MessageBoxForm" }, visti.Take(2));
+            // The shipped configuration is not a classic machine (and has no LMT table): the Danaher
+            // selection opens and its scan finds the four drives one address below the other.
+            Assert.Equal(new[] { "SceltaDriveZalrevia" }, visti);
+            Assert.Equal(new[] { "btn_AsseX1", "btn_AsseX0", "btn_AsseY", "btn_AsseZ" }, assi);
         }
 
         [Fact]
@@ -150,6 +216,55 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void TerminaleDanaher_WithTheDrive_SendsTheLineAndShowsTheAnswer()
+        {
+            using (new Drive(PORTA_DRIVE))
+            {
+                var t = new TerminaleDanaher(PORTA_DRIVE);
+                var box = Ctl<TextBox>(t, "txt_TerminalBox");
+                bool inviato = false;
+                var visti = Mostra(t, () =>
+                {
+                    if (!inviato && box.Text == "-->")
+                    {
+                        box.AppendText("VLIM");
+                        typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                            .Invoke(box, new object[] { new KeyEventArgs(Keys.Return) });
+                        inviato = true;
+                    }
+                    return box.Text.EndsWith("\r\n-->", StringComparison.Ordinal);
+                });
+                Assert.Empty(visti);
+                Assert.Equal("-->VLIMVLIM\r\n3000\r\n-->", box.Text);
+            }
+        }
+
+        [Fact]
+        public void ComunicazioneDanaher_WithTheDrive_ReadsItsParameters_AndAChangeIsReadBack()
+        {
+            using (new Drive(PORTA_DRIVE))
+            {
+                var form = new ComunicazioneDanaher("Axe Y", 2, PORTA_DRIVE);
+                var grid = Ctl<DataGridView>(form, "Dgv_Parameters");
+                string[] letti = null;
+                var visti = Mostra(form, () =>
+                {
+                    if (!Pulsante(form, "btn_Refresh").Enabled) return false;
+                    if (letti == null)
+                    {
+                        letti = Righe(grid);
+                        Modifica(form, grid, 3);
+                    }
+                    return grid.RowCount == 4 && "2500".Equals(grid[1, 3].Value);
+                }, null, f => Risposto(f, "2500"));
+                Assert.Equal(new[] { "ADDR 2", "DIR 0", "OPMODE 1", "VLIM 3000" }, letti);
+                Assert.Equal(new[] { "ModificaParametro" }, visti);
+                Assert.Equal(new[] { "ADDR 2", "DIR 0", "OPMODE 1", "VLIM 2500" }, Righe(grid));
+                Assert.True(Pulsante(form, "btn_SaveToEEProm").Enabled);
+            }
+        }
+
+        [Fact]
         public void ComunicazioneDanaher_FailedDump_LeavesAnEmptyGridAndUnlocksTheButtons()
         {
             var form = new ComunicazioneDanaher("Axe Y", 2, PORTA);
@@ -162,30 +277,47 @@ namespace BackEnd.Tests
         }
 
         [Fact]
-        public void DanaherCheckDifference_ListsFileAgainstDrive_ProceedWritesAndCloses()
+        public void DanaherCheckDifference_WithTheDrive_ListsWhatDiffersFromTheSavedFile_ProceedWritesIt()
         {
             string file = Path.Combine(TempDir(), "AXE.kmp");
-            File.WriteAllText(file, ";Saved From BrataTra On 01-01-2026  10:00:00\r\n;ADDR 2\r\nVLIM 3000\r\nKP 10\r\n");
-            var drive = new DanaherClass();
-            drive.ScomponiDatiLetti("ADDR 2\r\nVLIM 2500\r\nKP 10\r\nDIR 1\r\n", false);
-            var form = new DanaherCheckDifference(DanaherCheckDifference.DirectionModeEnum.FILE_TO_DRIVE, 2, file, PORTA);
-            form.ParFromDrive = drive.GetValReadedFromDrive();
-            var righe = new List<string>();
-            var visti = Mostra(form, () =>
+            using (new Drive(PORTA_DRIVE))
             {
-                var grid = Ctl<DataGridView>(form, "Dgv_Parameters");
-                if (!Pulsante(form, "btn_Proceed").Enabled) return false;
-                if (righe.Count == 0)
+                // As the axis window: the dump read (axis Z) saved Drive->File, then a parameter changed.
+                var dc = new DanaherClass();
+                var letto = new DanaherClass.ReadParT { asse = 1 };
+                var vlim = new DanaherClass.WriteParT { asse = 1, parToWrite = "VLIM", parVal = "2000" };
+                Assert.True(dc.ApriPortaSeriale(PORTA_DRIVE));
+                dc.StartTask();
+                Assert.Equal(0, dc.LeggiTuttiIParametri(ref letto));
+                Assert.True(dc.SalvaParametriSuFile(file));
+                Assert.Equal(0, dc.ScriviPar(ref vlim));
+                Assert.Equal(0, dc.LeggiTuttiIParametri(ref letto));
+                dc.ScomponiDatiLetti(letto.parVal, false);
+                dc.EndTask();
+                dc.ChiudiPortaSeriale();
+
+                var form = new DanaherCheckDifference(DanaherCheckDifference.DirectionModeEnum.FILE_TO_DRIVE, 1, file, PORTA_DRIVE);
+                form.ParFromDrive = dc.GetValReadedFromDrive();
+                string[] righe = null;
+                var visti = Mostra(form, () =>
                 {
-                    for (int i = 0; i < grid.RowCount; i++)
-                        righe.Add(grid[0, i].Value + "=" + grid[1, i].Value + "/" + grid[2, i].Value);
+                    if (righe != null || !Pulsante(form, "btn_Proceed").Enabled) return false;
+                    righe = Righe(Ctl<DataGridView>(form, "Dgv_Parameters"));
                     Pulsante(form, "btn_Proceed").PerformClick();
-                }
-                return false;
-            });
-            Assert.Equal(new[] { "VLIM=3000/2500", "DIR=Not Present/1" }, righe);
-            Assert.Equal(new[] { "MessageBoxForm" }, visti);
-            Assert.Equal(DialogResult.OK, form.DialogResult);
+                    return false;
+                });
+                Assert.Equal(new[] { "VLIM 3000 2000" }, righe);
+                Assert.Empty(visti);
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+
+                var rilettura = new DanaherClass.ReadParT { asse = 1, parToRead = "VLIM" };
+                Assert.True(dc.ApriPortaSeriale(PORTA_DRIVE));
+                dc.StartTask();
+                Assert.Equal(0, dc.LeggiPar(ref rilettura));
+                dc.EndTask();
+                dc.ChiudiPortaSeriale();
+                Assert.Equal("3000", rilettura.parVal);
+            }
         }
 
         [Fact]
@@ -198,6 +330,77 @@ namespace BackEnd.Tests
             Assert.Equal(3, Ctl<ProgressBar>(form, "ProgressBar").Value);
             foreach (string b in new[] { "btn_AsseX", "btn_AsseY", "btn_AsseZ", "btn_AsseM" })
                 Assert.False(Pulsante(form, b).Enabled, b);
+        }
+
+        [Fact]
+        public void SceltaDriveClassic_WithTheDrive_FindsThePanasonicAxes()
+        {
+            using (new Drive(PORTA_DRIVE))
+            {
+                var form = new SceltaDriveClassic(NuovoGlobal(), PORTA_DRIVE);
+                var visti = Mostra(form, () => Pulsante(form, "btn_AsseZ").Enabled);
+                Assert.Empty(visti);
+                Assert.Equal(new[] { "btn_AsseX", "btn_AsseY", "btn_AsseZ" }, Accesi(form, "btn_AsseX", "btn_AsseY", "btn_AsseZ", "btn_AsseM"));
+            }
+        }
+
+        [Fact]
+        public void ComunicazionePanasonic_WithTheDrive_ReadsItsParameters_AndAChangeIsReadBack()
+        {
+            using (new Drive(PORTA_DRIVE))
+            {
+                var form = new ComunicazionePanasonic(PORTA_DRIVE) { AxeName = "Axe Y", AxeAddr = 1 };
+                var grid = Ctl<DataGridView>(form, "Dgv_Parameters");
+                string[] letti = null;
+                var visti = Mostra(form, () =>
+                {
+                    if (!Pulsante(form, "btn_Refresh").Enabled) return false;
+                    if (letti == null)
+                    {
+                        letti = Righe(grid);
+                        Modifica(form, grid, 11);
+                    }
+                    return "500".Equals(grid[2, 11].Value);
+                }, null, f => Risposto(f, "500"));
+                // Parameter 0 holds the axis address; the others start at 0.
+                Assert.Equal("0 Axis address 1", letti[0]);
+                Assert.Equal("50 Velocity command input gain 0", letti[11]);
+                Assert.Equal(new[] { "ModificaParametro" }, visti);
+                Assert.Equal("50 Velocity command input gain 500", Righe(grid)[11]);
+                Assert.True(Pulsante(form, "btn_SaveToEEProm").Enabled);
+            }
+        }
+
+        [Fact]
+        public void ClassicCheckDifferences_WithTheDrive_ListsWhatDiffersFromTheFile_ProceedWritesIt()
+        {
+            string file = FilePrm(i => i == 0x52 ? 7 : 0);
+            using (new Drive(PORTA_DRIVE))
+            {
+                var form = new ClassicCheckDifferences(ClassicCheckDifferences.DirectionModeEnum.FILE_TO_DRIVE, 0, file, PORTA_DRIVE);
+                string[] righe = null;
+                var visti = Mostra(form, () =>
+                {
+                    if (righe == null && Pulsante(form, "btn_Proceed").Enabled)
+                    {
+                        righe = Righe(Ctl<DataGridView>(form, "Dgv_Parameters"));
+                        Pulsante(form, "btn_Proceed").PerformClick();
+                    }
+                    return false;
+                });
+                Assert.Equal(new[] { "52 Velocity command offset 7 0" }, righe);
+                Assert.Empty(visti);
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+
+                var pc = new PanaClass();
+                var letto = new PanaClass.ReadParT { asse = 0, parToRead = 0x52 };
+                Assert.True(pc.ApriPortaSeriale(PORTA_DRIVE));
+                pc.StartTask();
+                Assert.Equal(0, pc.RichiediLetturaParametro(ref letto));
+                pc.EndTask();
+                pc.ChiudiPortaSeriale();
+                Assert.Equal(7, letto.parVal);
+            }
         }
 
         [Fact]

@@ -1,6 +1,8 @@
 using System;
 using System.Collections;
 using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
 using DLL_UTILITY;
 using Xunit;
 using MU = DLL_UTILITY.Enumerazioni.MEASURE_UNIT;
@@ -81,6 +83,28 @@ namespace BackEnd.Tests
             Assert.Equal(new PointF(100, 400), mm);
             Assert.Equal(new PointF(50, 100), UTILITY.pixel_From_mm(0.5, mm, area));
             Assert.Equal(new PointF(700, 400), UTILITY.mm_From_pixel(0.5, new PointF(50, 100), area, 2));
+        }
+
+        [Fact]
+        public void SerialDump_WithTheDrive_ReadsTheParameters_AndWritesThemSaved()
+        {
+            using (new ParametriAzionamentoTests.Drive(9))
+            {
+                Assert.True(UTILITY.Init_Porta_SER("COM9"));
+                try
+                {
+                    ArrayList nomi = new ArrayList(), valori = new ArrayList(), righe = new ArrayList();
+                    UTILITY.Carica_parametri("3", ref nomi, ref valori, ref righe);
+                    Assert.Equal(new[] { "ADDR", "DIR", "OPMODE", "VLIM" }, nomi.Cast<string>());
+                    Assert.Equal(new[] { "3", "0", "1", "3000" }, valori.Cast<string>());
+                    // The cold start asked at the end restarts on the saved table.
+                    MessageDialogTests.Answer(f => f.DialogResult = DialogResult.Yes, f => f.Close());
+                    UTILITY.Scrivi_parametri("3", new ArrayList { "VLIM", "DIR" }, new ArrayList { "2500", "1" });
+                    UTILITY.Carica_parametri("3", ref nomi, ref valori, ref righe);
+                    Assert.Equal(new[] { "3", "1", "1", "2500" }, valori.Cast<string>());
+                }
+                finally { UTILITY.Close_Porta_SER(); }
+            }
         }
 
         [Fact]
