@@ -669,7 +669,7 @@ namespace DLL_MessageDialog
         /// </summary>
         private void CatturaSalvaVideataLocale(Form Videata)
         {
-             string FileName = Path.Combine("bratatra", "savecfg");
+             string FileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory.Replace(Path.DirectorySeparatorChar + "Bin", ""), "savecfg");
              string fileName;
              short esci;
              

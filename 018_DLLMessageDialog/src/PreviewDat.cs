@@ -677,7 +677,7 @@ namespace DLL_MessageDialog
 
         private void CatturaSalvaVideataLocale(Form Videata)
         {
-            String folderP = Path.Combine("bratatra", "savecfg");
+            String folderP = Path.Combine(AppDomain.CurrentDomain.BaseDirectory.Replace(Path.DirectorySeparatorChar + "Bin", ""), "savecfg");
 
             if (!Directory.Exists(folderP))
                 Directory.CreateDirectory((folderP));

@@ -217,8 +217,10 @@ namespace BackEnd.Tests
                 Answer(f => { Key(f, Keys.Control | Keys.Shift | Keys.F2); Click(f, "btn_cancel"); },
                        f => { f.Controls["txt_Name"].Text = "shot1"; Click(f, "btn_OK"); });
                 dlg.ShowDialog();
-                using (var image = System.Drawing.Image.FromFile(Path.Combine(dir, "bratatra", "savecfg", "shot1.jpg")))
+                string shot = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "savecfg", "shot1.jpg");   // under the program root, not the current folder
+                using (var image = System.Drawing.Image.FromFile(shot))
                     Assert.Equal(System.Drawing.Imaging.ImageFormat.Png, image.RawFormat);
+                File.Delete(shot);
             }
             finally { Directory.SetCurrentDirectory(old); }
         }
