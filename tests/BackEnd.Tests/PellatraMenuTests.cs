@@ -363,8 +363,15 @@ namespace BackEnd.Tests
             Posta(GUI.GUI_TEST_OFF, null, 500);
             Assert.False(G.TEST_MODE);
             Assert.Equal(new[] { "ProgramInfo" }, Posta(GUI.GUI_OPEN_ABOUT).Select(Testo));
-            // the zoom codes open the shape scanner and, after the password, the oscilloscope
-            Assert.Equal(new[] { "ShapeScanner" }, Posta(GUI.GUI_ZOOM_SHEET).Select(Testo));
+            // a scan's start message opens the scanner screen, its end message closes it (else closed after 5 s);
+            // after the password the oscilloscope opens
+            bool aperta = false;
+            Assert.Equal(new[] { "ShapeScanner" }, Posta(GUI.GUI_ACTIVATE_SHAPES_SCANNER, f =>
+            {
+                G.Message.Add(GUI.GUI_CLOSE_SHAPES_SCANNER);
+                System.Threading.Tasks.Task.Delay(5000).ContinueWith(t => f.BeginInvoke((Action)(() => { aperta = f.Visible; if (aperta) f.Close(); })));
+            }).Select(Testo));
+            Assert.False(aperta);
             Assert.Null(PellatraSession.Field<Form>(s.Main, "_ShapeScanner"));
             Assert.Equal(new[] { "InputDialogZALREVIA", "Oscilloscopio" }, Posta(GUI.GUI_DIAGNOSE, Password).Select(Testo));
             G.UsedPassword = "";

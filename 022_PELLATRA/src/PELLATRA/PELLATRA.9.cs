@@ -162,12 +162,14 @@ namespace PELLATRA
                                 }
                             case MESSAGE_TO_GUI.GUI_ZOOM_SHEET:
                                 {
+                                    // Also GUI_ACTIVATE_SHAPES_SCANNER (a scan started): the scanner
+                                    // screen opens; GUI_CLOSE_SHAPES_SCANNER, below, closes it.
                                     zoomSheet(true, ZOOM_FORM.ZOOM_ON_SHEET);
                                     break;
                                 }
                             case MESSAGE_TO_GUI.GUI_UNDO_ZOOM_LOG:
                                 {
-                                    zoomSheet(false, ZOOM_FORM.ZOOM_ON_SHEET);
+                                    if (_ShapeScanner != null) _ShapeScanner.Close();
                                     break;
                                 }
                             case MESSAGE_TO_GUI.GUI_TEST_ON:
