@@ -540,11 +540,11 @@ namespace EDITOR
             if (CellSelectAddress.Count == 0) CellSelectAddress.Insert(0, dgv_edit.CurrentCellAddress);
             rvalue = _Global.paintDll.RemoveTagli(getIndex((Point)CellSelectAddress[0]), CellSelectAddress.Count, _Global.TEST_MODE);
             if (rvalue != 0) MessageBoxZALREVIA.Show(_Global.gestErroriPaintDll(rvalue), MESSAGEBOX_STATE.ERROR, _Global.CurrentLanguage);
-            // "----" means no shape was removed. A shape-removal notice is sent when its .dat file
-            // is missing, or outside TEST_MODE.
+            // "----" means no shape was removed. A shape-removal notice is sent when its .dat (or
+            // .DAT) file is missing, or outside TEST_MODE.
             if (rvalue == 0 && _Global.paintDll.NomeSagCanc != "----")
             {
-                if (!File.Exists(_Global.pathDAT + @"\" + _Global.paintDll.NomeSagCanc + ".dat")) _Global.Message.Add(MESSAGE_TO_GUI.SHAPEDELETED);
+                if (!File.Exists(_Global.pathDAT + @"\" + _Global.paintDll.NomeSagCanc + ".dat") && !File.Exists(_Global.pathDAT + @"\" + _Global.paintDll.NomeSagCanc + ".DAT")) _Global.Message.Add(MESSAGE_TO_GUI.SHAPEDELETED);
                 else if (!_Global.TEST_MODE) _Global.Message.Add(MESSAGE_TO_GUI.SHAPEDELETED);
             }
             CellSelectValue.Clear(); CellSelectAddress.Clear();
@@ -778,7 +778,7 @@ namespace EDITOR
             }
         }
         /// <summary>
-        /// Loads the configured scheme. If that fails, it retries with edit.opt. If that also
+        /// Loads the configured scheme. If that fails, it retries with EDIT.OPT. If that also
         /// fails, the file is copied to a timestamped backup, deleted, a default EDIT.OPT is
         /// written and reloaded.
         /// </summary>
@@ -791,7 +791,7 @@ namespace EDITOR
                 {
                     int x = (int)MESSAGGI_OTTIMIZZ.SCHEMA_NOT_EXIST;
                     MessageBoxZALREVIA.Show(_Global.EstraiMsgDaDB(x.ToString(), _Global.ConfigurazioneScelta, _Global.CurrentLanguage) + "    ( " + GetValueFromHashParameter("nameOpt", _Global.CFGParameters) + " )", MESSAGEBOX_STATE.WARNING, _Global.CurrentLanguage);
-                    _Global.refreshHTandDBValue("Interfaccia", "nameOpt", "edit.opt");
+                    _Global.refreshHTandDBValue("Interfaccia", "nameOpt", "EDIT.OPT");
                     if (!getTagli(_Global.currBlock, GetValueFromHashParameter("pathOpt", _Global.CFGParameters) + @"\" + GetValueFromHashParameter("nameOpt", _Global.CFGParameters), true))
                     {
                         x = (int)MESSAGGI_OTTIMIZZ.SCHEMA_NOT_EXIST;
@@ -800,10 +800,10 @@ namespace EDITOR
                         if (!Directory.Exists(pathTmp)) Directory.CreateDirectory(pathTmp);
                         string pathBackupSchema = pathTmp + @"\" + DateTime.Now.Ticks.ToString() + "edit.opt";
                         File.Copy(GetValueFromHashParameter("pathOpt", _Global.CFGParameters) + @"\" + GetValueFromHashParameter("nameOpt", _Global.CFGParameters), pathBackupSchema);
-                        File.Delete(GetValueFromHashParameter("pathOpt", _Global.CFGParameters) + @"\" + "edit.opt");
+                        File.Delete(GetValueFromHashParameter("pathOpt", _Global.CFGParameters) + @"\" + "EDIT.OPT");
                         File.Delete(GetValueFromHashParameter("pathOpt", _Global.CFGParameters) + @"\" + "edit.bak");
-                        if (!File.Exists(GetValueFromHashParameter("pathOpt", _Global.CFGParameters) + @"\" + "edit.opt"))
-                            File.WriteAllText(GetValueFromHashParameter("pathOpt", _Global.CFGParameters) + @"\" + "edit.opt", "[P1H1R2710R2710X2328Y2328Z1B58W1B58Q1388R1388]");
+                        if (!File.Exists(GetValueFromHashParameter("pathOpt", _Global.CFGParameters) + @"\" + "EDIT.OPT"))
+                            File.WriteAllText(GetValueFromHashParameter("pathOpt", _Global.CFGParameters) + @"\" + "EDIT.OPT", "[P1H1R2710R2710X2328Y2328Z1B58W1B58Q1388R1388]");
                         getTagli(_Global.currBlock, GetValueFromHashParameter("pathOpt", _Global.CFGParameters) + @"\" + GetValueFromHashParameter("nameOpt", _Global.CFGParameters), true);
                         _Global.Message.Add(MESSAGE_TO_GUI.REFRESH);
                         checkOptim(true);

@@ -244,11 +244,11 @@ namespace VALLEREL
 
             if (!string.IsNullOrEmpty(ShapeName))
             {
-                // The shape file is expected at <pathDat>\<name>.dat. An empty name is never
-                // looked up and counts as existing.
+                // The shape file is expected at <pathDat>\<name>.dat or .DAT. An empty name is
+                // never looked up and counts as existing.
                 pathFile = UTILITY.GetValueFromHashParameter("pathDat", _Global.CFGParameters) + "\\" + ShapeName + ".dat";
 
-                if (!File.Exists(pathFile)) // controlli su shapeName solo per caricamento manuale (ins/mod/del)
+                if (!File.Exists(pathFile) && !File.Exists(Path.ChangeExtension(pathFile, ".DAT"))) // controlli su shapeName solo per caricamento manuale (ins/mod/del)
                 {
                     Msg = 1032;
                     DLL_MessageDialog.MessageBoxZALREVIA.Show(_Global.EstraiMsgDaDB

@@ -412,13 +412,22 @@ namespace DLL_MessageDialog
 
                 // The preview is reloaded only when the selected file changes, so re-entering the
                 // same cell does not redraw it.
-                if (this.fileName != FolderPath + "\\" + tmpname + ".DAT")
+                if (this.fileName != FileDat(tmpname))
                 {
-                    this.fileName = FolderPath + "\\" + tmpname + ".DAT";
+                    this.fileName = FileDat(tmpname);
                     this.shapeName = tmpname;
                     this.p_Preview_Paint(sender, new PaintEventArgs(this.p_Preview.CreateGraphics(), this.p_Preview.Bounds));
                 }
             }
+        }
+
+        /// <summary>
+        /// The file of a listed shape: NAME.DAT, or NAME.dat when only that one is there.
+        /// </summary>
+        private string FileDat(string name)
+        {
+            string file = FolderPath + "\\" + name + ".DAT";
+            return File.Exists(file) ? file : FolderPath + "\\" + name + ".dat";
         }
 
         private void PreviewDat_KeyDown(object sender, KeyEventArgs e)
@@ -518,9 +527,9 @@ namespace DLL_MessageDialog
                         if (dgv_DATlist[dgv_DATlist.CurrentCellAddress.X, i].Selected)
                         {
                             sagName = dgv_DATlist[dgv_DATlist.CurrentCellAddress.X, i].Value.ToString();
-                            if (File.Exists(FolderPath + "\\" + sagName + ".DAT"))
+                            if (File.Exists(FileDat(sagName)))
                                 if (DaCanc(sagName))
-                                    File.Delete(FolderPath + "\\" + sagName + ".DAT");
+                                    File.Delete(FileDat(sagName));
                         }
                     }                    
                     // The row is remembered before refilling so the selection lands on the same
@@ -535,10 +544,10 @@ namespace DLL_MessageDialog
                     if (MessageBoxZALREVIA.Show(MsgDelShape, MessageBoxZALREVIA.MESSAGEBOX_STATE.QUESTION, lingua) == DialogResult.Yes)
                     {
                         sagName = dgv_DATlist[dgv_DATlist.CurrentCellAddress.X, dgv_DATlist.CurrentCellAddress.Y].Value.ToString();
-                        if (File.Exists(FolderPath + "\\" + sagName + ".DAT"))
+                        if (File.Exists(FileDat(sagName)))
                         {
                             if (DaCanc(sagName))
-                                File.Delete(FolderPath + "\\" + sagName + ".DAT");                                
+                                File.Delete(FileDat(sagName));                                
                             // The list is refilled only when the file existed, even if DaCanc
                             // refused the deletion.
                             CurrRow = dgv_DATlist.CurrentCell.RowIndex;

@@ -104,15 +104,15 @@ namespace BackEnd.Tests
         [Fact]
         public void Load_MissingPlan_FallsBackToEditOpt_ThenToTheDefaultEditOpt()
         {
-            File.WriteAllText(Path.Combine(opt, "edit.opt"), "[P1H1RC350R3A98t4X1388]\r\n");   // 5000 wide: larger than the table
+            File.WriteAllText(Path.Combine(opt, "EDIT.OPT"), "[P1H1RC350R3A98t4X1388]\r\n");   // 5000 wide: larger than the table
             var texts = new List<string>();
             Action<Form> read = b => { texts.Add(MD.Find(b, "textBoxZALREVIA1").Text); b.Close(); };
             MD.Answer(read, read);
             var e = Open(Plan, "missing.opt");
-            Assert.Equal(new[] { Msg(3060) + "    ( missing.opt )", Msg(3060) + "    ( edit.opt )" }, texts);
-            Assert.Equal("edit.opt", UTILITY.GetValueFromHashParameter("nameOpt", G.CFGParameters));
+            Assert.Equal(new[] { Msg(3060) + "    ( missing.opt )", Msg(3060) + "    ( EDIT.OPT )" }, texts);
+            Assert.Equal("EDIT.OPT", UTILITY.GetValueFromHashParameter("nameOpt", G.CFGParameters));
             Assert.Contains(Directory.GetFiles(Path.Combine(s.Dir, "EXPORT_XML")), f => File.ReadAllText(f).Contains("RC350"));
-            Assert.Equal("[P1H1R2710R2710X2328Y2328Z1B58W1B58Q1388R1388]", Saved());
+            Assert.Equal("[P1H1R2710R2710X2328Y2328Z1B58W1B58Q1388R1388]", File.ReadAllText(Path.Combine(opt, "EDIT.OPT")));
             Assert.Equal(Enumerable.Range(0, G.paintDll.GetNumTagli()).Select(i => G.paintDll.GetTaglioStr(i)).ToArray(), Cells(e));
             Assert.Equal("X900", Cells(e)[0]);
         }
@@ -156,7 +156,7 @@ namespace BackEnd.Tests
         [Fact]
         public void S_PicksAStoredShape()
         {
-            File.WriteAllText(Path.Combine(dat, "R.dat"), DrawSheetTests.Rect200x100.Replace("200", "20").Replace("100", "10"));
+            File.WriteAllText(Path.Combine(dat, "R.DAT"), DrawSheetTests.Rect200x100.Replace("200", "20").Replace("100", "10"));
             G.TEST_MODE = true;   // paintDll takes a shape in test mode only
             var e = Open("[P1H1R2710R2710t3X1388Y7D0Z1388]\r\n");
             string picker = null;

@@ -143,7 +143,7 @@ namespace BackEnd.Tests
         static PreviewDat NewPreviewDat(string dir, double x, double y, bool force)
         {
             File.WriteAllText(Path.Combine(dir, "R.DAT"), DrawSheetTests.Rect200x100);
-            File.WriteAllText(Path.Combine(dir, "WIDE.DAT"), DrawSheetTests.Rect200x100.Replace("200.0 100.0", "2000.0 100.0"));
+            File.WriteAllText(Path.Combine(dir, "WIDE.dat"), DrawSheetTests.Rect200x100.Replace("200.0 100.0", "2000.0 100.0"));
             var dlg = new PreviewDat(dir, x, y, ShapePreview.Enums.MEASURE_UNIT_ENUM.VIS_MM, "Delete the shape?", force, false, "", false, "");
             dlg.ShapesInOpt = new ArrayList { "R" };
             dlg.MsgSagNONCanc = "The plan uses this shape";

@@ -303,7 +303,7 @@ namespace PELLATRA
                                                     if (optname.ToUpper() != "EDIT.OPT")
                                                     {
                                                         File.Delete(pathOptClosed + "\\" + optname);
-                                                        _Global.refreshHTandDBValue("Interfaccia", "nameOpt", "edit.opt");
+                                                        _Global.refreshHTandDBValue("Interfaccia", "nameOpt", "EDIT.OPT");
                                                         _Global.currBlock = 1;
                                                         _EDITOR.getTagli(_Global.currBlock, pathOptClosed + "\\EDIT.OPT", true);
                                                     }
@@ -326,7 +326,8 @@ namespace PELLATRA
                                                         {
                                                             shapeName = (string)element; //nome della sagoma
                                                             sagnam = "\\" + shapeName + ".dat"; //nome estesto della sagoma
-                                                            // Shapes without a .dat file are skipped. Each one
+                                                            if (!File.Exists(_Global.pathDAT + sagnam)) sagnam = "\\" + shapeName + ".DAT";
+                                                            // Shapes without a .dat/.DAT file are skipped. Each one
                                                             // found is copied into the archive and then deleted
                                                             // from the working folder, so it is moved and not
                                                             // duplicated.
@@ -365,6 +366,7 @@ namespace PELLATRA
                                                     {
                                                         shapeName = (string)element; //nome della sagoma
                                                         sagnam = "\\" + shapeName + ".dat"; //nome esteso della sagoma
+                                                        if (!File.Exists(_Global.pathDAT + sagnam)) sagnam = "\\" + shapeName + ".DAT";
                                                         if (File.Exists(_Global.pathDAT + sagnam))
                                                         {
                                                             if (File.Exists(pathSagArc + sagnam))
@@ -381,7 +383,7 @@ namespace PELLATRA
                                                     if (optname.ToUpper() != "EDIT.OPT")
                                                     {
                                                         File.Delete(pathOptClosed + "\\" + optname);
-                                                        _Global.refreshHTandDBValue("Interfaccia", "nameOpt", "edit.opt");
+                                                        _Global.refreshHTandDBValue("Interfaccia", "nameOpt", "EDIT.OPT");
                                                         _Global.currBlock = 1;
                                                         _EDITOR.getTagli(_Global.currBlock, pathOptClosed + "\\EDIT.OPT", true);
                                                     }
