@@ -1543,9 +1543,10 @@ namespace DLL_GLOBAL
             {
                 if (UTILITY.IsNumeric(valore))
                 {
-                    // Dots become commas before parsing, so this assumes a comma-decimal culture.
+                    // Dots become commas, read as the decimal mark of it-IT whatever the culture.
+                    System.Globalization.CultureInfo virgola = System.Globalization.CultureInfo.GetCultureInfo("it-IT");
                     valore = valore.Replace(".", ",");
-                    valDay = double.Parse(valore);
+                    valDay = double.Parse(valore, virgola);
 
                     // The value is rounded to 3 decimals before comparing, so with max 10, 10.0004
                     // is accepted and 10.0006 is not.
@@ -1558,7 +1559,7 @@ namespace DLL_GLOBAL
                         valmax = limiti.Split(new char[] { '%' }, StringSplitOptions.RemoveEmptyEntries)[1].Trim();
                         valmax = valmax.Replace("]", "");
                         valmax = valmax.Replace(".", ",");
-                        if(valDay >= double.Parse(valmin) && valDay <= double.Parse(valmax))
+                        if(valDay >= double.Parse(valmin, virgola) && valDay <= double.Parse(valmax, virgola))
                             return 0;
                     }
                     return -1;

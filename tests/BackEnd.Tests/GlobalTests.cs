@@ -112,6 +112,7 @@ namespace BackEnd.Tests
         {
             Assert.Equal(0, G.ControllaValiditaDato("1 % 10", "5"));
             Assert.Equal(-1, G.ControllaValiditaDato("1 % 10", "11"));
+            Assert.Equal(0, G.ControllaValiditaDato("2 % 20", "7.5"));
             Assert.Equal(-2, G.ControllaValiditaDato("1 % 10", "abc"));
             Assert.Equal(0, G.ControllaValiditaDato("%", "abc"));
             Assert.False(G.CheckCarNoOK("SCHEMA1"));
