@@ -53,7 +53,7 @@ namespace DLL_DBManager
             switch (dbType)
             {
                 case TIPO_DB.SQL_SERVER_2005:
-                    sqlServer2005 = new SQLServer2005();
+                    sqlServer2005 = new SQLServer2005(programPath);
                     break;
                 case TIPO_DB.FIREBIRD_EMBEDDED:
                     fireBird = new FireBird(programPath, FireBird.FirebirdType.EMBEDDED);

@@ -9,7 +9,12 @@ namespace DLL_DBManager
     /// <summary>Backend SQL Server: il database CFG, sul server della stringa di connessione.</summary>
     public class SQLServer2005 : DBConnessione
     {
-        private string connectionString = "Data Source=localhost;Initial Catalog=CFG;Integrated Security=SSPI";
+        private string connectionString;
+
+        public SQLServer2005(string host)
+        {
+            connectionString = "Data Source=" + host + ";Initial Catalog=CFG;Integrated Security=SSPI";
+        }
 
         public void set_DBConnection(string connectionString)
         {

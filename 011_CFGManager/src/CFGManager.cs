@@ -58,8 +58,8 @@ namespace CFGManager
             string cartella = "";
             DLL_DBManager.DBManager.TIPO_DB tipoCurrDB = DLL_DBManager.DBManager.TIPO_DB.MicrosoftJETOLeDB;
             // The first line of location.txt is either "host@folder" or just "folder". Host
-            // "localhost" selects JET and any other host selects SQL Server. A line with no "@"
-            // selects JET via OLE DB.
+            // "localhost" selects JET and any other host selects SQL Server on that host. A line
+            // with no "@" selects JET via OLE DB.
             if (File.Exists("location.txt"))
             {
                 using (StreamReader rd = new StreamReader("location.txt"))
@@ -72,7 +72,10 @@ namespace CFGManager
                         if (location[0].ToLower() == "localhost")
                             tipoCurrDB = DLL_DBManager.DBManager.TIPO_DB.MicrosoftJET;
                         else
+                        {
                             tipoCurrDB = DLL_DBManager.DBManager.TIPO_DB.MicrosoftSQLServer;
+                            cartella = location[0];
+                        }
                     }
                     else
                     {

@@ -46,6 +46,14 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void SqlServer_ConnectsToTheHostGiven()
+        {
+            var db = new DBManager(DBManager.TIPO_DB.MicrosoftSQLServer, "dbhost", "");
+            object sql = typeof(DBManager).GetField("sqlServer2005", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(db);
+            Assert.StartsWith("Data Source=dbhost;", (string)sql.GetType().GetField("connectionString", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(sql));
+        }
+
+        [Fact]
         public void GenericSql_ReadsAndWritesUnderBothColumnNames()
         {
             DBManager db = Apri(NuovoDB());
