@@ -7,7 +7,7 @@ namespace MachineInterface
 {
     /// <summary>
     /// Shows the seconds since the dialog was built. Once End or ForceClose is requested, the timer
-    /// closes it after OPERATION_END_DELAY seconds.
+    /// closes it after OPERATION_END_DELAY seconds, with OK after End and Cancel otherwise.
     /// </summary>
     public class CountDlg:System.Windows.Forms.Form
     {
@@ -135,6 +135,10 @@ namespace MachineInterface
         /// MinValue means no close has been requested, and the timer checks against it.
         /// </summary>
         private DateTime countDown=DateTime.MinValue;
+        /// <summary>
+        /// What ShowDialog answers when the timer closes it: OK after End, Cancel after ForceClose.
+        /// </summary>
+        private DialogResult risultato=DialogResult.Cancel;
         public CountDlg()
         {
             InitializeComponent();
@@ -161,6 +165,7 @@ namespace MachineInterface
         private delegate void ForceCloseHandler();
         private void buttonEnd_Click(object sender, EventArgs e)
         {
+            risultato = DialogResult.OK;
             countDown = DateTime.Now;
             labelStatus.Text = "End (takes " + OPERATION_END_DELAY + " sec)";
             buttonEnd.Enabled = false;
@@ -175,7 +180,7 @@ namespace MachineInterface
             {
                 span = DateTime.Now - countDown;
                 if (span.TotalSeconds > OPERATION_END_DELAY)
-                    Close();
+                    DialogResult = risultato;
             }
         }
         public object data = null;

@@ -185,6 +185,16 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void CountDialog_EndAnswersOk_ACancelCancels()
+        {
+            var call = new MsgOperationCall();
+            MessageDialogTests.Answer(f => MessageDialogTests.Click(f, "buttonEnd"));
+            Assert.Equal(OpResultCode.Ok, call.ShowMessage("data", 7).Code);
+            MessageDialogTests.Answer(f => call.Cancel());
+            Assert.Equal(OpResultCode.Canceled, call.ShowMessage("data", 7).Code);
+        }
+
+        [Fact]
         public void RemoteOperation_RunsOnTheServer_CancelsAndReturnsTheResult()
         {
             int port;
