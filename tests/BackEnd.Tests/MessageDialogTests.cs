@@ -143,7 +143,7 @@ namespace BackEnd.Tests
         static PreviewDat NewPreviewDat(string dir, double x, double y, bool force)
         {
             File.WriteAllText(Path.Combine(dir, "R.DAT"), DrawSheetTests.Rect200x100);
-            File.WriteAllText(Path.Combine(dir, "WIDE.DAT"), DrawSheetTests.Rect200x100.Replace("200.0 100.0", "2000.0 100.0"));
+            File.WriteAllText(Path.Combine(dir, "WIDE.dat"), DrawSheetTests.Rect200x100.Replace("200.0 100.0", "2000.0 100.0"));
             var dlg = new PreviewDat(dir, x, y, ShapePreview.Enums.MEASURE_UNIT_ENUM.VIS_MM, "Delete the shape?", force, false, "", false, "");
             dlg.ShapesInOpt = new ArrayList { "R" };
             dlg.MsgSagNONCanc = "The plan uses this shape";
@@ -217,8 +217,10 @@ namespace BackEnd.Tests
                 Answer(f => { Key(f, Keys.Control | Keys.Shift | Keys.F2); Click(f, "btn_cancel"); },
                        f => { f.Controls["txt_Name"].Text = "shot1"; Click(f, "btn_OK"); });
                 dlg.ShowDialog();
-                using (var image = System.Drawing.Image.FromFile(Path.Combine(dir, "bratatra", "savecfg", "shot1.jpg")))
+                string shot = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "savecfg", "shot1.jpg");   // under the program root, not the current folder
+                using (var image = System.Drawing.Image.FromFile(shot))
                     Assert.Equal(System.Drawing.Imaging.ImageFormat.Png, image.RawFormat);
+                File.Delete(shot);
             }
             finally { Directory.SetCurrentDirectory(old); }
         }

@@ -162,12 +162,14 @@ namespace PELLATRA
                                 }
                             case MESSAGE_TO_GUI.GUI_ZOOM_SHEET:
                                 {
+                                    // Also GUI_ACTIVATE_SHAPES_SCANNER (a scan started): the scanner
+                                    // screen opens; GUI_CLOSE_SHAPES_SCANNER, below, closes it.
                                     zoomSheet(true, ZOOM_FORM.ZOOM_ON_SHEET);
                                     break;
                                 }
                             case MESSAGE_TO_GUI.GUI_UNDO_ZOOM_LOG:
                                 {
-                                    zoomSheet(false, ZOOM_FORM.ZOOM_ON_SHEET);
+                                    if (_ShapeScanner != null) _ShapeScanner.Close();
                                     break;
                                 }
                             case MESSAGE_TO_GUI.GUI_TEST_ON:
@@ -301,7 +303,7 @@ namespace PELLATRA
                                                     if (optname.ToUpper() != "EDIT.OPT")
                                                     {
                                                         File.Delete(pathOptClosed + "\\" + optname);
-                                                        _Global.refreshHTandDBValue("Interfaccia", "nameOpt", "edit.opt");
+                                                        _Global.refreshHTandDBValue("Interfaccia", "nameOpt", "EDIT.OPT");
                                                         _Global.currBlock = 1;
                                                         _EDITOR.getTagli(_Global.currBlock, pathOptClosed + "\\EDIT.OPT", true);
                                                     }
@@ -324,7 +326,8 @@ namespace PELLATRA
                                                         {
                                                             shapeName = (string)element; //nome della sagoma
                                                             sagnam = "\\" + shapeName + ".dat"; //nome estesto della sagoma
-                                                            // Shapes without a .dat file are skipped. Each one
+                                                            if (!File.Exists(_Global.pathDAT + sagnam)) sagnam = "\\" + shapeName + ".DAT";
+                                                            // Shapes without a .dat/.DAT file are skipped. Each one
                                                             // found is copied into the archive and then deleted
                                                             // from the working folder, so it is moved and not
                                                             // duplicated.
@@ -363,6 +366,7 @@ namespace PELLATRA
                                                     {
                                                         shapeName = (string)element; //nome della sagoma
                                                         sagnam = "\\" + shapeName + ".dat"; //nome esteso della sagoma
+                                                        if (!File.Exists(_Global.pathDAT + sagnam)) sagnam = "\\" + shapeName + ".DAT";
                                                         if (File.Exists(_Global.pathDAT + sagnam))
                                                         {
                                                             if (File.Exists(pathSagArc + sagnam))
@@ -379,7 +383,7 @@ namespace PELLATRA
                                                     if (optname.ToUpper() != "EDIT.OPT")
                                                     {
                                                         File.Delete(pathOptClosed + "\\" + optname);
-                                                        _Global.refreshHTandDBValue("Interfaccia", "nameOpt", "edit.opt");
+                                                        _Global.refreshHTandDBValue("Interfaccia", "nameOpt", "EDIT.OPT");
                                                         _Global.currBlock = 1;
                                                         _EDITOR.getTagli(_Global.currBlock, pathOptClosed + "\\EDIT.OPT", true);
                                                     }
