@@ -151,6 +151,13 @@ namespace BackEnd.Tests
             Type(e, 4, 0, "x1 1/2");
             Assert.Equal("X1\"1/2", Grid(e)[4, 0].Value);
             Assert.Equal("X38.1", G.paintDll.GetTaglioStr(4));
+            // past QuotaMassima: DrawSheet's error 10, told as it means it
+            var texts = new List<string>();
+            MD.Answer(b => { texts.Add(MD.Find(b, "textBoxZALREVIA1").Text); b.Close(); });
+            Param("TIPO_VIS", "0");
+            G.TEST_MODE = true;   // as Global starts it
+            Type(e, 5, 0, "x9000");
+            Assert.Equal(new[] { "Cut error 10: dimension too big." }, texts);
         }
 
         [Fact]

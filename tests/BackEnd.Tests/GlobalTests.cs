@@ -2,9 +2,11 @@ using System;
 using System.Collections;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using DLL_DBManager;
 using DLL_GLOBAL;
 using DLL_GLOBAL.ENUMERAZIONI;
+using DLL_GLOBAL.MESSAGGI;
 using DLL_UTILITY;
 using Xunit;
 
@@ -80,6 +82,20 @@ namespace BackEnd.Tests
             Assert.StartsWith("Unknown message Nr. 9998", G.EstraiMsgDaDB("9998", G.ConfigurazioneScelta, "en"));
             Assert.NotEqual("", G.gestErroriPaintDll((int)ENUM_GLOBAL.GESTIONE_ERRORI_PAINDLL.ERRORE_T_INF3_SAG));
             Assert.DoesNotContain("Unknown", G.EstraiMsgDaDB(((int)Enumerazioni.ErroriFunzioni.DATO_NEGATIVO).ToString(), "1", "en"));
+        }
+
+        [Fact]
+        public void MessageTexts_EveryCodeTheMessageEnumsName_HasOne()
+        {
+            var types = new[] { typeof(ENUM_GLOBAL.MSG_INTERFACCIA), typeof(MESSAGGI_GLOBAL.PellatraLangDllMessage), typeof(MESSAGE_DLL_TO_GUI),
+                typeof(MESSAGGI_OTTIMIZZ), typeof(Enumerazioni.ErroriFunzioni), typeof(Enumerazioni.InternalMessages), typeof(Enumerazioni.MessaggiPersonalizzati),
+                typeof(Enumerazioni.DrillString), typeof(Enumerazioni.DrillString2), typeof(Enumerazioni.MESSAGGI_SISTEMA), typeof(PELLATRA.PELLATRA.Enumerazioni.Language.ID) };
+            var codes = types.SelectMany(t => Enum.GetValues(t).Cast<int>())
+                .Concat(Enum.GetValues(typeof(MESSAGGI_MACCHINA)).Cast<int>().Select(n => MESSAGGI_GLOBAL.MSG_BASE + n))
+                .Concat(new[] { MESSAGGI_GLOBAL.LBL_BASE + (int)MESSAGGI_LABELS.BORDI_PROTEZIONE_UP })
+                .Concat(G.MSG_PRITENO.Select((tag, i) => 2000 + i))     // the shape editor's and optimizer's messages
+                .Where(c => c != (int)ENUM_GLOBAL.MSG_INTERFACCIA.MSG_VUOTO);
+            Assert.Empty(codes.Where(c => G.EstraiMsgDaDB(c.ToString(), G.ConfigurazioneScelta, "en").StartsWith("Unknown")));
         }
 
         [Fact]

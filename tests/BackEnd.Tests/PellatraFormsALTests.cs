@@ -670,11 +670,12 @@ namespace BackEnd.Tests
             // ---- files and exchange ----
 
         [Fact]
-        public void CopyFiles_ShapesFromTheArchiveToTheDisk()
+        public void CopyFiles_ADxfShapeFromTheArchive_BecomesADatOnTheDisk()
         {
             string arch = Path.Combine(G.programPath, "ArchSag"), dat = Path.Combine(G.programPath, "DatHD");
             Directory.CreateDirectory(arch); Directory.CreateDirectory(dat);
-            File.WriteAllText(Path.Combine(arch, "S1.DAT"), DrawSheetTests.Rect200x100);
+            File.WriteAllText(Path.Combine(G.programPath, "S1.DAT"), DrawSheetTests.Rect200x100);
+            Assert.Equal(0, new DLL_DrawSheet.DatToDxf().datDxfConv(G.programPath + "\\S1.DAT", arch + "\\S1.dxf", true));
             string oldArch = UTILITY.GetValueFromHashParameter("pathArchSag", G.CFGParameters), oldDat = UTILITY.GetValueFromHashParameter("pathDat", G.CFGParameters);
             UTILITY.SetValueToHashParameters("pathArchSag", arch, ref G.CFGParameters);
             UTILITY.SetValueToHashParameters("pathDat", dat, ref G.CFGParameters);
@@ -697,7 +698,7 @@ namespace BackEnd.Tests
                 UTILITY.SetValueToHashParameters("pathArchSag", oldArch, ref G.CFGParameters);
                 UTILITY.SetValueToHashParameters("pathDat", oldDat, ref G.CFGParameters);
             }
-            Assert.Equal(DrawSheetTests.Rect200x100, File.ReadAllText(Path.Combine(dat, "S1.DAT")));
+            Assert.StartsWith("200.0 100.0", File.ReadAllText(Path.Combine(dat, "S1.DAT")));   // through the DXF conversion dialog
         }
 
         [Fact]

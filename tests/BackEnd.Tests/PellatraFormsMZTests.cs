@@ -169,6 +169,9 @@ namespace BackEnd.Tests
             var f = Open(new PELLATRA.Parameters1(G, new LOG.LOG(G, false)));
             try
             {
+                // the seeded user-defined values, in range: leaving a field raises no box
+                Assert.Equal("1", Find<TextBox>(f, "txt_MaxRett").Text);
+                Assert.Empty(Dialogs(Yes, () => Raise(Find<TextBox>(f, "txt_MaxRett"), "OnLeave", EventArgs.Empty)));
                 var cb = Find<ComboBox>(f, "cb_Thick");
                 cb.SelectedIndex = cb.Items.IndexOf("A4");
                 Assert.Equal("2.5", Find<TextBox>(f, "txt_MaxRett").Text);
@@ -193,6 +196,8 @@ namespace BackEnd.Tests
             var f = Open(new PELLATRA.Parameters2(G.CurrentLanguage, G, new LOG.LOG(G, false)));
             try
             {
+                Assert.Equal("5", Find<TextBox>(f, "txt_NumTentativi").Text);
+                Assert.Empty(Dialogs(Cancel, () => Raise(Find<TextBox>(f, "txt_NumTentativi"), "OnLeave", EventArgs.Empty)));
                 Assert.Equal(new[] { "Enabled" }, Dialogs(Cancel, () => Click(f, "btn_cutEnable")));
                 Find<TextBox>(f, "txt_OffZ").Text = "90";
                 Find<RadioButton>(f, "rb_SideBySide").PerformClick();

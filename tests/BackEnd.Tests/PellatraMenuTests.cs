@@ -100,6 +100,8 @@ namespace BackEnd.Tests
 
         static void Click(Control f, string nome) { C<Button>(f, nome).PerformClick(); }
 
+        static IEnumerable<Control> Tutti(Control c) { return new[] { c }.Concat(c.Controls.Cast<Control>().SelectMany(Tutti)); }
+
         // Types the service password into the password prompt; any other form is closed.
         static void Password(Form f)
         {
@@ -287,6 +289,42 @@ namespace BackEnd.Tests
             Assert.Equal("plan.opt", Db("nameOpt"));
             G.refreshHTandDBValue("Interfaccia", "pathOpt", vecchio);
             G.refreshHTandDBValue("Interfaccia", "nameOpt", "EDIT.OPT");
+        }
+
+        [Fact]
+        public void CopyFiles_APlanAndItsShape_GoToTheRunFoldersArchive()
+        {
+            File.WriteAllText(Path.Combine(s.Dir, "OPT", "S.opt"), "[P1H1R2710R2710X7D0Y3E8S<n=R>]\r\n");
+            File.WriteAllText(Path.Combine(s.Dir, "DAT", "R.dat"), DrawSheetTests.Rect200x100);
+            var visti = Premi("File_06", f =>
+            {
+                if (f is global::PELLATRA.CopiaFiles) { C<RadioButton>(f, "rb_HDsource").PerformClick(); C<RadioButton>(f, "rb_ARCHIVEdestination").PerformClick(); Click(f, "btn_apply"); if (f.Visible) f.Close(); }
+                else if (f is global::PELLATRA.SelectFiles) { C<DataGridView>(f, "dgvSelectFiles").SelectAll(); Click(f, "btn_ok"); }
+                else f.Close();
+            });
+            Assert.Equal(G.EstraiMsgDaDB("1098", "1", "en"), Testo(visti.Last()));
+            Assert.True(File.Exists(Path.Combine(Param("pathArchOpt"), "S.opt")));
+            Assert.True(File.Exists(Path.Combine(Param("pathArchSag"), "R.dat")));
+        }
+
+        [Fact]
+        public void PlcScript_IsSavedInTheRunFoldersPlcFolder()
+        {
+            var f = new global::PELLATRA.GestionePlc(G); // Diagnostics > Timed test
+            try
+            {
+                f.Show();
+                C<RichTextBox>(f, "codeTextBox1").Text = "WaitTime(100)";
+                Rispondi(s.Main, d =>
+                {
+                    var nome = Tutti(d).OfType<ComboBox>().FirstOrDefault(c => c.DropDownStyle == ComboBoxStyle.DropDown);
+                    if (nome == null) { d.Close(); return; }
+                    nome.Text = "notte";
+                    ((Button)d.AcceptButton).PerformClick();
+                }, () => ((ToolStrip)f.Controls.Find("toolStrip1", true)[0]).Items["btn_SavePlcFile"].PerformClick());
+                Assert.StartsWith("plcPrg2.00", File.ReadAllText(Path.Combine(s.Dir, "PLC", "notte.plc")));
+            }
+            finally { f.Dispose(); }
         }
 
         [Fact]
