@@ -240,15 +240,18 @@ namespace BackEnd.Tests
             string dir = PellatraSession.RunFolder();
             var f = PellatraSession.Start(dir);
             Global g = F<Global>(f, "_Global");
+            try
+            {
+                // a machine state that forbids the exit: message 1064, the window stays
+                g.RtxWinStatoCnc.Stato = (int)Global.StatoMacchinaEnum.StatoCncDiag;
+                PellatraSession.Exit(f);
+                Assert.True(f.Visible);
 
-            // a machine state that forbids the exit: message 1064, the window stays
-            g.RtxWinStatoCnc.Stato = (int)Global.StatoMacchinaEnum.StatoCncDiag;
-            PellatraSession.Exit(f);
-            Assert.True(f.Visible);
-
-            g.RtxWinStatoCnc.Stato = (int)Global.StatoMacchinaEnum.StatoCncFermo;
-            PellatraSession.Exit(f);
-            Assert.True(f.IsDisposed || !f.Visible);
+                g.RtxWinStatoCnc.Stato = (int)Global.StatoMacchinaEnum.StatoCncFermo;
+                PellatraSession.Exit(f);
+                Assert.True(f.IsDisposed || !f.Visible);
+            }
+            finally { if (!f.IsDisposed) f.Dispose(); }   // a window left open would stop later tests on its boxes
             Assert.Contains(RTX.UPDATE_MOVING, g.MessageRTX.Cast<object>().Select(o => (RTX)o));
             Assert.Equal(2, Directory.GetFiles(dir, "*.bak").Length);  // CFGManager.EseguiCopiaDB, at each File_12
             Assert.True(File.Exists(Path.Combine(dir, "BratatraExitOK.txt")));
