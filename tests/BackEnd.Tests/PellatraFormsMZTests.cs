@@ -170,7 +170,7 @@ namespace BackEnd.Tests
             try
             {
                 // the seeded user-defined values, in range: leaving a field raises no box
-                Assert.Equal("1", Find<TextBox>(f, "txt_MaxRett").Text);
+                Assert.Equal("1.1", Find<TextBox>(f, "txt_MaxRett").Text);
                 Assert.Empty(Dialogs(Yes, () => Raise(Find<TextBox>(f, "txt_MaxRett"), "OnLeave", EventArgs.Empty)));
                 var cb = Find<ComboBox>(f, "cb_Thick");
                 cb.SelectedIndex = cb.Items.IndexOf("A4");
