@@ -767,8 +767,10 @@ namespace PELLATRA
             Panel btn = (Panel)sender;
 
             // A panel that was the last clicked one keeps its border when the mouse or focus
-            // leaves it.
-            if (btn != btn_Clicked)
+            // leaves it. Under Mono a border change recreates the panel's window, which raises
+            // MouseLeave with the pointer still on the panel: that one keeps its border too,
+            // or Enter and Leave would recreate it without end.
+            if (btn != btn_Clicked && !btn.ClientRectangle.Contains(btn.PointToClient(MousePosition)))
             {
                 btn.BorderStyle = BorderStyle.None;
             }
