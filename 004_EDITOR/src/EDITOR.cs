@@ -601,6 +601,15 @@ namespace EDITOR
         }
 
         /// <summary>
+        /// The host's Modify menu hands its row keys to the focused grid's key handler here.
+        /// </summary>
+        public void keyToGrid(Keys keyData)
+        {
+            dgv_edit.Focus();
+            dgv_edit_KeyDown(dgv_edit, new KeyEventArgs(keyData));
+        }
+
+        /// <summary>
         /// Makes the cell at (column, row) the current cut in paintDll and asks the host for all
         /// three refreshes.
         /// </summary>

@@ -701,17 +701,17 @@ namespace PELLATRA
             {
                 case "01":
                     _EDITOR.Focus();
-                    // The editor action is triggered by sending a key combination to it. Focus has
-                    // to move to the editor first so that SendKeys reaches it.
-                    SendKeys.Send("^{Insert}");
+                    // The editor action is triggered by handing a key combination to its grid, as
+                    // if typed there (SendKeys finds no active window to send to under Mono).
+                    _EDITOR.keyToGrid(Keys.Control | Keys.Insert);
                     break;
                 case "02":
                     _EDITOR.Focus();
-                    SendKeys.Send("+{Insert}");
+                    _EDITOR.keyToGrid(Keys.Shift | Keys.Insert);
                     break;
                 case "03":
                     _EDITOR.Focus();
-                    SendKeys.Send("^{Delete}");
+                    _EDITOR.keyToGrid(Keys.Control | Keys.Delete);
                     break;
                 case "06":
                     break;
