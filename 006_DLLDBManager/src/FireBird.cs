@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 using System.IO;
+using System.Runtime.InteropServices;
 using FirebirdSql.Data.FirebirdClient;
 
 namespace DLL_DBManager
@@ -68,9 +69,16 @@ namespace DLL_DBManager
             return pathDB;
         }
 
+        [DllImport("libc")]
+        private static extern IntPtr signal(int signum, IntPtr handler);
+
         protected override DbConnection NuovaConnessione()
         {
-            return new FbConnection(connectionString);
+            FbConnection conn = new FbConnection(connectionString);
+            // The embedded engine takes SIGTERM at its first attach and on it only shuts itself down, so the
+            // program lived on without its database: once a connection is open, SIGTERM ends the program again.
+            if (tipo == FirebirdType.EMBEDDED) conn.StateChange += (s, e) => { if (e.CurrentState == ConnectionState.Open) signal(15, IntPtr.Zero); };
+            return conn;
         }
 
         protected override DbDataAdapter NuovoAdapter(DbCommand cmd)
