@@ -62,10 +62,11 @@ namespace parametri_azionamento
             // Gli assi restano spenti finché la ricerca non li abilita.
             btn_AsseX.Enabled = btn_AsseY.Enabled = btn_AsseZ.Enabled = btn_AsseM.Enabled = false;
             toolStrip1.Name = "toolStrip1";
-            ProgressBar.Location = new System.Drawing.Point(12, 84);
+            toolStrip1.Size = new System.Drawing.Size(630, 90);
+            ProgressBar.Location = new System.Drawing.Point(12, 96);
             ProgressBar.Size = new System.Drawing.Size(606, 20);
             ProgressBar.Name = "ProgressBar";
-            ClientSize = new System.Drawing.Size(630, 116);
+            ClientSize = new System.Drawing.Size(630, 128);
             Controls.Add(ProgressBar);
             Controls.Add(toolStrip1);
             FormBorderStyle = FormBorderStyle.FixedDialog;
