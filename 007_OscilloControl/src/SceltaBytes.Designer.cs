@@ -550,7 +550,7 @@ namespace OscilloControl
             // 
             // lbl_NBytes
             // 
-            this.lbl_NBytes.AutoSize = true;
+            this.lbl_NBytes.AutoSize = false;
             this.lbl_NBytes.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.lbl_NBytes.Location = new System.Drawing.Point(192, 16);
             this.lbl_NBytes.Name = "lbl_NBytes";
