@@ -2072,6 +2072,10 @@ namespace DLL_DrawSheet
                 w = x2 - x1;
                 for (i = altMax; i >= minimaAlt && linea == 0; i--)
                 {
+                    // Both captions are measured and drawn only at a size below the piece's height,
+                    // so only those sizes make fonts (a plan of thousands of small pieces made two
+                    // fonts per size per piece, and each repaint of the sheet took minutes).
+                    if (i >= h) continue;
                     caption1 = new System.Drawing.Font(datiDisegno.fontfam, i, System.Drawing.FontStyle.Bold, GraphicsUnit.Pixel);
                     caption2 = new System.Drawing.Font(datiDisegno.fontfam, i, System.Drawing.FontStyle.Bold, GraphicsUnit.Pixel);
                     if (datiDisegno.n_WhatQuote == 1 || datiDisegno.n_WhatQuote == 3 || (datiDisegno.n_WhatQuote == 2 && String.IsNullOrEmpty(str)))

@@ -167,6 +167,22 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void FillScraps_WithThousandsOfSmallPieces_StillPaintsPromptly()
+        {
+            string dir = NewFolder(), opt = dir + "\\F.opt";
+            File.WriteAllText(opt, "[P1H1R7D64R57E4t4X2710Y1770Y1770X2710Y2EE0X1F40Y1770]"); // the run folder's plan
+            var main = new Main(Cfg(dir));
+            main.CaricaDatiTaglio(1, opt);
+            Assert.Equal(5000, main.FillScraps(0, 10, 10, 5000, "")); // Modify > Fill scraps, 10 x 10 mm
+            var t = System.Diagnostics.Stopwatch.StartNew();
+            using (var bmp = new Bitmap(830, 560))
+            using (Graphics g = Graphics.FromImage(bmp))
+                Assert.Equal(0, main.Anteprima(g));
+            // the sheet behind the result box: two fonts per size per piece held the UI thread for minutes
+            Assert.True(t.ElapsedMilliseconds < 5000, t.ElapsedMilliseconds + " ms");
+        }
+
+        [Fact]
         public void PrgImport_ListsTheShapes_AndWritesThePlan()
         {
             string dir = NewFolder(), prg = dir + "\\P.prg";
