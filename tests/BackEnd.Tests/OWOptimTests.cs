@@ -138,6 +138,19 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void Open_FitsTheScreen_WithTheWholeToolbarAndTheResultPanelOnIt()
+        {
+            using (var f = Open())
+            {
+                Assert.True(Screen.PrimaryScreen.Bounds.Contains(f.Bounds), f.Bounds.ToString()); // no window manager: the user cannot resize it
+                var bar = Ctl<ToolStrip>(f, "ts_right");
+                foreach (ToolStripItem it in bar.Items) Assert.True(it.Placement == ToolStripItemPlacement.Main && it.Bounds.Right <= bar.Width, it.Name);
+                var result = Ctl<Panel>(f, "p_Basso");
+                Assert.True(f.ClientRectangle.Contains(f.RectangleToClient(result.RectangleToScreen(result.ClientRectangle))));
+            }
+        }
+
+        [Fact]
         public void StockView_NewMaterial_IsSavedInTenthsOfMm_AndShownInTheTree()
         {
             using (var f = Open())

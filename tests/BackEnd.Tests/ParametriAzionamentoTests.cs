@@ -136,6 +136,9 @@ namespace BackEnd.Tests
             foreach (string b in new[] { "btn_AsseX1", "btn_AsseX0", "btn_AsseY", "btn_AsseZ", "btn_AsseM" })
                 Assert.False(Pulsante(form, b).Enabled, b);
             Assert.True(Pulsante(form, "btn_Terminale").Enabled);
+            // the image-only buttons have their room on the strip, at the 64 px their images draw
+            foreach (ToolStripItem b in Ctl<ToolStrip>(form, "toolStrip1").Items)
+                if (b is ToolStripButton) Assert.True(b.Placement == ToolStripItemPlacement.Main && b.Height >= 64, b.Name + " " + b.Bounds);
         }
 
         [Fact]

@@ -424,5 +424,21 @@ namespace BackEnd.Tests
             Assert.Empty(G.MessageRTX);
             Assert.Equal(Cursors.Default, table.Cursor);
         }
+
+        [Fact]
+        public void DiagnosticsMenu_APanelUnderThePointerKeepsItsBorder_WithoutItsWindowMadeOverAndOver()
+        {
+            var d = Open(new PELLATRA.Diagnostica(G.myDBManager, G)); // F9 / SOLOTASTI_01
+            var p = Find<Panel>(d, "btn_Encoder");
+            int made = 0;
+            p.HandleCreated += (o, e) => made++;
+            Cursor.Position = p.PointToScreen(new System.Drawing.Point(p.Width / 2, p.Height / 2));
+            Pump(600);
+            Assert.Equal(BorderStyle.FixedSingle, p.BorderStyle);
+            Assert.True(made < 5, made + " windows"); // Mono makes a new window per border change: it looped on Enter/Leave
+            Cursor.Position = d.PointToScreen(new System.Drawing.Point(2, d.ClientSize.Height - 2));
+            Pump();
+            Assert.Equal(BorderStyle.None, p.BorderStyle);
+        }
     }
 }

@@ -142,6 +142,19 @@ namespace BackEnd.Tests
         // ---- machine configuration (TOP_BAR Configuration_12) ----
 
         [Fact]
+        public void Layouts_CaptionEachFieldAndAction_NoPlaceholderShows()
+        {
+            var placeholder = new System.Text.RegularExpressions.Regex(@"^(\$this|Label\d*|Group Box\d+|Radio Button\d+|Check Box\d+|Button\d+|Btn .*)$");
+            foreach (Form f in new Form[] { new PELLATRA.CopiaFiles(G), new PELLATRA.DataBackup(G, true), new PELLATRA.FillScraps(G, 100, 100), new PELLATRA.ConfiguraRampa(G) })
+            {
+                Open(f);
+                Assert.Empty(Tutti(f).Where(c => c.Visible && placeholder.IsMatch(c.Text)).Select(c => f.Name + "." + c.Name));
+                if (f is PELLATRA.DataBackup) Assert.Single(Tutti(f).OfType<TextBox>().Where(t => t.Visible)); // the trace file name only
+                f.Dispose();
+            }
+        }
+
+        [Fact]
         public void MachineConfiguration_SavesTheEditedTable_AndFlagsTheRestart()
         {
             var f = Open(new PELLATRA.ConfigurazioneMacchina(G));

@@ -368,7 +368,9 @@ namespace BackEnd.Tests
             var f = Open(new PELLATRA.SelectBlock(G));
             try
             {
-                Raise(Find<Panel>(f, "p_01"), "OnClick", EventArgs.Empty);
+                var p = Find<Panel>(f, "p_01"); // a preview large enough to see and pick, inside the window
+                Assert.True(p.Width >= 150 && p.Height >= 100 && f.ClientRectangle.Contains(f.RectangleToClient(p.RectangleToScreen(p.ClientRectangle))), p.Bounds.ToString());
+                Raise(p, "OnClick", EventArgs.Empty);
                 Assert.Equal(2, G.currBlock);
                 Assert.True(Queued(GUI.GUI_CHANGE_BLOCK, G.Message));
                 Assert.True(f.IsDisposed);

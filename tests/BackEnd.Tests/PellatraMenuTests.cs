@@ -164,6 +164,20 @@ namespace BackEnd.Tests
             Assert.Equal(new[] { "InputDialogZALREVIA", "Oscilloscopio" }, visti.Select(Testo));
         }
 
+        [Fact]
+        public void ModifyMenu_InsertDeleteAndCopyRow_ChangeThePlanThroughTheGridKeys()
+        {
+            var grid = PellatraSession.Field<Form>(s.Main, "_EDITOR").Controls.Find("dgv_edit", true).Cast<DataGridView>().Single();
+            int n = G.datiT.n_NumTagli, cols = grid.ColumnCount;
+            grid.CurrentCell = grid[(n - 1) % cols, (n - 1) / cols]; // the plan's last cut
+            Premi("Modify_01", null, 800); // Ctrl+Insert: the cut into the grid's buffer
+            Premi("Modify_03", null, 800); // Ctrl+Delete: the cut out of the plan
+            Assert.Equal(n - 1, G.datiT.n_NumTagli);
+            grid.CurrentCell = grid[0, (n - 1) / cols];
+            Premi("Modify_02", null, 800); // Shift+Insert: the buffer back at the plan's end
+            Assert.Equal(n, G.datiT.n_NumTagli);
+        }
+
         // Runs a once, ms from now, on the UI thread (inside whatever modal loop is running then).
         static void Dopo(int ms, Action a)
         {

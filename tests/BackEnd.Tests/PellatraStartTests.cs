@@ -253,5 +253,23 @@ namespace BackEnd.Tests
             Assert.Equal(2, Directory.GetFiles(dir, "*.bak").Length);  // CFGManager.EseguiCopiaDB, at each File_12
             Assert.True(File.Exists(Path.Combine(dir, "BratatraExitOK.txt")));
         }
+
+        [Fact]
+        public void SigTerm_EndsTheRunningProgram()
+        {
+            string dir = PellatraSession.RunFolder();
+            var p = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PELLATRA.exe") + "\"") { WorkingDirectory = dir, UseShellExecute = false });
+            try
+            {
+                // up with its database open once the log panel wrote its first line
+                var t = Stopwatch.StartNew();
+                while (!File.Exists(Path.Combine(dir, "Log", "Pellatra.log")) && t.ElapsedMilliseconds < 60000) System.Threading.Thread.Sleep(200);
+                System.Threading.Thread.Sleep(1000);
+                Assert.False(p.HasExited);
+                Process.Start("kill", "-TERM " + p.Id).WaitForExit();
+                Assert.True(p.WaitForExit(15000)); // the embedded engine kept the process alive
+            }
+            finally { if (!p.HasExited) p.Kill(); }
+        }
     }
 }
