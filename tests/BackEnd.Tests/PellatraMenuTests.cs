@@ -167,15 +167,19 @@ namespace BackEnd.Tests
         [Fact]
         public void ModifyMenu_InsertDeleteAndCopyRow_ChangeThePlanThroughTheGridKeys()
         {
-            var grid = PellatraSession.Field<Form>(s.Main, "_EDITOR").Controls.Find("dgv_edit", true).Cast<DataGridView>().Single();
-            int n = G.datiT.n_NumTagli, cols = grid.ColumnCount;
-            grid.CurrentCell = grid[(n - 1) % cols, (n - 1) / cols]; // the plan's last cut
+            var editor = PellatraSession.Field<EDITOR.EDITOR>(s.Main, "_EDITOR");
+            string plan = Param("pathOpt") + "\\ROWS.OPT"; // joined as the program joins pathOpt and nameOpt
+            File.WriteAllText(plan, "[P1H1R7D64R57E4t4X2710Y1770Y1770X2710Y2EE0X1F40Y1770]\r\n"); // X1000 Y600 Y600 X1000 Y1200 X800 Y600
+            Assert.True(editor.getTagli(1, plan, true));
+            var grid = editor.Controls.Find("dgv_edit", true).Cast<DataGridView>().Single();
+            grid.CurrentCell = grid[2, 0]; // the first strip's second Y600
             Premi("Modify_01", null, 800); // Ctrl+Insert: the cut into the grid's buffer
             Premi("Modify_03", null, 800); // Ctrl+Delete: the cut out of the plan
-            Assert.Equal(n - 1, G.datiT.n_NumTagli);
-            grid.CurrentCell = grid[0, (n - 1) / cols];
+            Assert.Equal(6, G.paintDll.GetNumTagli());
+            grid.CurrentCell = grid[0, 1];
             Premi("Modify_02", null, 800); // Shift+Insert: the buffer back at the plan's end
-            Assert.Equal(n, G.datiT.n_NumTagli);
+            Assert.Equal(7, G.paintDll.GetNumTagli());
+            Assert.Equal("Y600", G.paintDll.GetTaglioStr(6));
         }
 
         // Runs a once, ms from now, on the UI thread (inside whatever modal loop is running then).
