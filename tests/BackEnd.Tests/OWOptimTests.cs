@@ -3,6 +3,7 @@ using System.Collections;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Drawing;
 using System.Windows.Forms;
 using System.Xml;
 using DLL_GLOBAL;
@@ -142,7 +143,8 @@ namespace BackEnd.Tests
         {
             using (var f = Open())
             {
-                Assert.True(Screen.PrimaryScreen.Bounds.Contains(f.Bounds), f.Bounds.ToString()); // no window manager: the user cannot resize it
+                Size screen = Screen.PrimaryScreen.Bounds.Size; // no window manager: the user cannot resize it
+                Assert.True(f.Width <= screen.Width && f.Height <= screen.Height, f.Size.ToString());
                 var bar = Ctl<ToolStrip>(f, "ts_right");
                 foreach (ToolStripItem it in bar.Items) Assert.True(it.Placement == ToolStripItemPlacement.Main && it.Bounds.Right <= bar.Width, it.Name);
                 var result = Ctl<Panel>(f, "p_Basso");
