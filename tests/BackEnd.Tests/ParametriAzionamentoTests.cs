@@ -111,6 +111,9 @@ namespace BackEnd.Tests
             timer.Start();
             try { (show ?? (() => main.ShowDialog()))(); }
             finally { timer.Stop(); }
+            // the windows it closed are gone before the next test shows its own (a close still pending
+            // ended the next test's dialog at once)
+            for (int i = 0; i < 100 && aperti.Keys.Any(f => f.Visible); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
             return visti;
         }
 
