@@ -165,12 +165,12 @@ namespace DLL_MessageDialog
             else
             {
                 var fi = direc.GetFiles();
-                // EDIT.opt is always put in row 0 when it exists, and the loop below skips any
+                // EDIT.OPT is always put in row 0 when it exists, and the loop below skips any
                 // name containing "EDIT.", so it never appears twice.
-                if (File.Exists(FolderPath + "\\" + "EDIT.opt"))
+                if (File.Exists(FolderPath + "\\" + "EDIT.OPT"))
                 {
                     dgv_OPTlist.RowCount = 1;
-                    dgv_OPTlist["OTTIMIZZAZIONI", currentRow++].Value = "EDIT.opt";
+                    dgv_OPTlist["OTTIMIZZAZIONI", currentRow++].Value = "EDIT.OPT";
                 }
 
                 foreach (FileInfo file in fi)
@@ -538,7 +538,7 @@ namespace DLL_MessageDialog
         {
             string val;
             // With more than one selected cell, every selected row in the current column is
-            // deleted after one confirmation. EDIT.opt and the file named by DaCanc are always
+            // deleted after one confirmation. EDIT.OPT and the file named by DaCanc are always
             // skipped.
             if (dgv_OPTlist.SelectedCells.Count > 1)
             {

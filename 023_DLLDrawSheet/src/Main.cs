@@ -1355,12 +1355,12 @@ namespace DLL_DrawSheet
 				pos = datiTaglioTmp.n_NumSag;
 				datiTaglioTmp.p_Sagoma[pos].s_Nome = cp;
 				this.sagClass.sPath = datiTaglioTmp.s_DataName.Substring(0, datiTaglioTmp.s_DataName.LastIndexOf('\\'));
-				if (!this.sagClass.sPath.ToUpper().Contains("\\BRATATRA"))
+				if (!this.sagClass.sPath.ToUpper().Contains(AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar).ToUpper()))
 				{
 					this.sagClass.ChangeSagPt(this.sagClass.sPath, true);
 				}
 				short esito = (short)this.sagClass.LoadDimSag(ref datiTaglioTmp.p_Sagoma[pos]);
-				if (!this.sagClass.sPath.ToUpper().Contains("\\BRATATRA"))
+				if (!this.sagClass.sPath.ToUpper().Contains(AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar).ToUpper()))
 				{
 					this.sagClass.ChangeSagPt(this.sagClass.sPath, false);
 				}

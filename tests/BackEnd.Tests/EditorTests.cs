@@ -27,7 +27,7 @@ namespace BackEnd.Tests
         public EditorTests(GlobalSession session)
         {
             s = session; G = session.G;
-            opt = Path.Combine(s.Dir, "opt" + Guid.NewGuid().ToString("N")); dat = opt;   // paintDll reads the shapes of a plan outside \BRATATRA beside the plan
+            opt = Path.Combine(s.Dir, "opt" + Guid.NewGuid().ToString("N")); dat = opt;   // paintDll reads the shapes of a plan outside the program's folder beside the plan
             Directory.CreateDirectory(opt);
             Param("pathOpt", opt); Param("pathDat", dat); Param("TIPO_VIS", "0");
             G.pathOPT = opt; G.pathDAT = dat; G.currBlock = 1; G.TEST_MODE = false; G.AbilitaFunzPriteno = false;

@@ -34,10 +34,10 @@ namespace BackEnd.Tests
             return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
         }
 
-        // A temp run folder prepared as the README says (CFG.FDB, OPT/EDIT.OPT, DAT, Log).
+        // A new run folder prepared as the README says (CFG.FDB, OPT/EDIT.OPT, DAT, Log), in the program's folder as the README's is.
         public static string RunFolder()
         {
-            string dir = Path.Combine(Path.GetTempPath(), "run" + Guid.NewGuid().ToString("N"));
+            string dir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "run" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             string script = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "runfolder.sh");
             var p = Process.Start(new ProcessStartInfo("sh", "\"" + script + "\" \"" + dir + "\"") { UseShellExecute = false, RedirectStandardError = true });

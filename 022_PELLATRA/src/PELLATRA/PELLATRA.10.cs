@@ -837,7 +837,7 @@ namespace PELLATRA
 
                                         //Chiusura lastra: pulisce Edit.opt
                                         //Cancellati i tagli richiesti da VSX già fatti in lastra
-                                        _Global.paintDll.ClearLastra(DLL_UTILITY.UTILITY.GetValueFromHashParameter("pathOpt", _Global.CFGParameters) + @"\EDIT.opt");
+                                        _Global.paintDll.ClearLastra(DLL_UTILITY.UTILITY.GetValueFromHashParameter("pathOpt", _Global.CFGParameters) + @"\EDIT.OPT");
 
                                         //Memorizzo nella config il nome file ottimo originale da caricare
                                         _Global.refreshHTandDBValue("Interfaccia", "nameOpt", _Global.DualLineOrigFileOpt);

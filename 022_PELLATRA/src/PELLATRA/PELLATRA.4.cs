@@ -255,7 +255,7 @@ namespace PELLATRA
                             {
                                 key = 1076;
                                 MessageBoxZALREVIA.Show(_Global.EstraiMsgDaDB(key.ToString(), _Global.ConfigurazioneScelta, _Global.CurrentLanguage) + " EDIT-TMP.opt", MessageBoxZALREVIA.MESSAGEBOX_STATE.NO_BUTTON, _Global.CurrentLanguage);
-                                File.Copy(_Global.pathOPT + @"\EDIT.opt", UTILITY.GetValueFromHashParameter("pathOpt", _Global.CFGParameters) + @"\EDIT-TMP.opt", true);
+                                File.Copy(_Global.pathOPT + @"\EDIT.OPT", UTILITY.GetValueFromHashParameter("pathOpt", _Global.CFGParameters) + @"\EDIT-TMP.opt", true);
                             }
 
                             // File.Delete does nothing when the file is absent, so a missing
@@ -266,7 +266,7 @@ namespace PELLATRA
                             // string into EDIT.OPT.
                             File.WriteAllText(_Global.pathOPT + @"\EDIT.OPT", "[P1H1R2710R2710t3]");
 
-                            _Global.paintDll.ClearLastra(_Global.pathOPT + @"\EDIT.opt");
+                            _Global.paintDll.ClearLastra(_Global.pathOPT + @"\EDIT.OPT");
                             _Global.currBlock = 1;
                             _Global.infoDGV.cellAddr = new Point(0, 0);
                             _Global.infoDGV.cellValue = 0;
@@ -276,7 +276,7 @@ namespace PELLATRA
                             _Global.CaricaDatiTaglio();
                             _Global.paintDll.SetSheetDimension(_Global.datiT.d_XPrim, _Global.datiT.d_YPrim, true);
                             _EDITOR.set_dgvEdit();
-                            _Global.saveSchema(_Global.pathOPT + @"\EDIT.opt");
+                            _Global.saveSchema(_Global.pathOPT + @"\EDIT.OPT");
                             _INFO.updateInfoLabel();
                             _INFO.Clearfields();
                             _SHEET.refreshSheet();
@@ -285,7 +285,7 @@ namespace PELLATRA
                             // afterwards does not ask to save.
                             _Global.datiT.n_Modified = 0;
                             _Global.datiT.n_OptMode = 0;
-                            _Global.paintDll.ClearLastra(UTILITY.GetValueFromHashParameter("pathOpt", _Global.CFGParameters) + @"\EDIT.opt");
+                            _Global.paintDll.ClearLastra(UTILITY.GetValueFromHashParameter("pathOpt", _Global.CFGParameters) + @"\EDIT.OPT");
                             _Global.paintDll.SetSheetDimension(_Global.datiT.d_XPrim, _Global.datiT.d_YPrim, true);
                         }
                     }
@@ -330,7 +330,7 @@ namespace PELLATRA
                             // gestioneSalvataggi runs.
                             if (openFile.fileName == UTILITY.GetValueFromHashParameter("pathOpt", _Global.CFGParameters) + @"\" + UTILITY.GetValueFromHashParameter("nameOpt", _Global.CFGParameters))
                             {
-                                _Global.paintDll.ClearLastra(UTILITY.GetValueFromHashParameter("pathOpt", _Global.CFGParameters) + @"\EDIT.opt");
+                                _Global.paintDll.ClearLastra(UTILITY.GetValueFromHashParameter("pathOpt", _Global.CFGParameters) + @"\EDIT.OPT");
                                 _Global.currBlock = 1;
                                 _Global.infoDGV.cellAddr = new Point(0, 0);
                                 _Global.infoDGV.cellValue = 0;
@@ -347,7 +347,7 @@ namespace PELLATRA
                                 _Global.currBlock = openFile.bloccoNum;
                                 _Global.saveSchema(openFile.fileName);
                                 _INFO.fileOpened = UTILITY.GetValueFromHashParameter("nameOpt", _Global.CFGParameters);
-                                // If getTagli fails, the editor is reset to an empty EDIT.opt, and
+                                // If getTagli fails, the editor is reset to an empty EDIT.OPT, and
                                 // the sheet is sized to the table dimensions taken from the
                                 // configuration.
                                 if (!_EDITOR.getTagli(_Global.currBlock, openFile.fileName, true))
@@ -355,7 +355,7 @@ namespace PELLATRA
                                     key = 1014;
                                     MessageBoxZALREVIA.Show(_Global.EstraiMsgDaDB(key.ToString(), _Global.ConfigurazioneScelta, _Global.CurrentLanguage), MessageBoxZALREVIA.MESSAGEBOX_STATE.ERROR, _Global.CurrentLanguage);
                                     _Global.Message.Add(MESSAGGI_GLOBAL.MESSAGE_TO_GUI.SCHEMA_CAMBIATO);
-                                    _Global.paintDll.ClearLastra(UTILITY.GetValueFromHashParameter("pathOpt", _Global.CFGParameters) + @"\EDIT.opt");
+                                    _Global.paintDll.ClearLastra(UTILITY.GetValueFromHashParameter("pathOpt", _Global.CFGParameters) + @"\EDIT.OPT");
                                     _Global.currBlock = 1;
                                     _Global.infoDGV.cellAddr = new Point(0, 0);
                                     _Global.infoDGV.cellValue = 0;
@@ -363,14 +363,14 @@ namespace PELLATRA
                                     _Global.CaricaDatiTaglio();
                                     _Global.paintDll.SetSheetDimension(_Global.datiT.d_XPrim, _Global.datiT.d_YPrim, true);
                                     _EDITOR.set_dgvEdit();
-                                    _Global.saveSchema(UTILITY.GetValueFromHashParameter("pathOpt", _Global.CFGParameters) + @"\EDIT.opt");
+                                    _Global.saveSchema(UTILITY.GetValueFromHashParameter("pathOpt", _Global.CFGParameters) + @"\EDIT.OPT");
                                     _INFO.updateInfoLabel();
                                     _INFO.Clearfields();
                                     _SHEET.refreshSheet();
                                     _TOP_BAR.SelectBlock(false);
                                     _Global.datiT.n_Modified = 0;
                                     _Global.datiT.n_OptMode = 0;
-                                    _Global.paintDll.ClearLastra(UTILITY.GetValueFromHashParameter("pathOpt", _Global.CFGParameters) + @"\EDIT.opt");
+                                    _Global.paintDll.ClearLastra(UTILITY.GetValueFromHashParameter("pathOpt", _Global.CFGParameters) + @"\EDIT.OPT");
                                     _Global.SetSheetDimension(Convert.ToDouble(UTILITY.GetValueFromHashParameter("DimXTavolo", _Global.CFGParameters)), Convert.ToDouble(UTILITY.GetValueFromHashParameter("DimYTavolo", _Global.CFGParameters)));
                                 }
                                 else

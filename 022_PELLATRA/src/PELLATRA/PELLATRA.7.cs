@@ -54,7 +54,7 @@ namespace PELLATRA
 			System.IO.File.Delete(_Global.DualLine_FileOptCorrente);
 			System.IO.File.Copy(@DLL_UTILITY.UTILITY.GetValueFromHashParameter("pathOpt", _Global.CFGParameters) + @"\DualLine-TMP.bak", _Global.DualLine_FileOptCorrente);
 
-			_Global.paintDll.ClearLastra(@DLL_UTILITY.UTILITY.GetValueFromHashParameter("pathOpt", _Global.CFGParameters) + @"\EDIT.opt");
+			_Global.paintDll.ClearLastra(@DLL_UTILITY.UTILITY.GetValueFromHashParameter("pathOpt", _Global.CFGParameters) + @"\EDIT.OPT");
 			// The plan is first loaded and saved at block 1, then currBlock is set to the stored
 			// dual-line block before getTagli reloads it.
 			_Global.currBlock						= 1;
@@ -69,7 +69,7 @@ namespace PELLATRA
 			_Global.currBlock=_Global.DualLine_BloccoCorrente;
 			_Global.saveSchema(_Global.DualLine_FileOptCorrente, false, false);
 			_INFO.fileOpened						= DLL_UTILITY.UTILITY.GetValueFromHashParameter("nameOpt", _Global.CFGParameters);
-			// If the restored plan cannot be read, all state is reset to an empty EDIT.opt and the
+			// If the restored plan cannot be read, all state is reset to an empty EDIT.OPT and the
 			// table is sized from DimXTavolo/DimYTavolo.
 			if(!_EDITOR.getTagli(_Global.currBlock, _Global.DualLine_FileOptCorrente, true) )
 			{
@@ -77,7 +77,7 @@ namespace PELLATRA
 				DLL_MessageDialog.MessageBoxZALREVIA.Show(_Global.EstraiMsgDaDB(nMess.ToString(), _Global.ConfigurazioneScelta, _Global.CurrentLanguage), DLL_MessageDialog.MessageBoxZALREVIA.MESSAGEBOX_STATE.STATE_ERROR, _Global.CurrentLanguage);
 				_Global.Message.Add(DLL_GLOBAL.MESSAGGI.MESSAGGI_GLOBAL.MESSAGE_TO_GUI.MESSAGE_TO_GUI_OPT_NOT_LOADED);
 
-				_Global.paintDll.ClearLastra(@DLL_UTILITY.UTILITY.GetValueFromHashParameter("pathOpt", _Global.CFGParameters) + @"\EDIT.opt");
+				_Global.paintDll.ClearLastra(@DLL_UTILITY.UTILITY.GetValueFromHashParameter("pathOpt", _Global.CFGParameters) + @"\EDIT.OPT");
 				// reset PELLATRA configuration Data
 				_Global.currBlock						= 1;
 				_Global.infoDGV.cellAddr				= new Point(0, 0);
@@ -86,7 +86,7 @@ namespace PELLATRA
 				_Global.CaricaDatiTaglio();
 				_Global.paintDll.SetSheetDimension(_Global.datiT.d_XPrim, _Global.datiT.d_YPrim, true);
 				_EDITOR.set_dgvEdit();
-				_Global.saveSchema(@DLL_UTILITY.UTILITY.GetValueFromHashParameter("pathOpt", _Global.CFGParameters) + @"\EDIT.opt", false, false);
+				_Global.saveSchema(@DLL_UTILITY.UTILITY.GetValueFromHashParameter("pathOpt", _Global.CFGParameters) + @"\EDIT.OPT", false, false);
 				_INFO.updateInfoLabel();
 				_INFO.Clearfields();
 				/*refresh SHEET*/
@@ -97,7 +97,7 @@ namespace PELLATRA
 				_Global.datiT.n_Modified				= 0;
 				_Global.datiT.n_OptMode					= 0;
 				//pulisco i layer saghe del tavolo.
-				_Global.paintDll.ClearLastra(@DLL_UTILITY.UTILITY.GetValueFromHashParameter("pathOpt", _Global.CFGParameters) + @"\EDIT.opt");
+				_Global.paintDll.ClearLastra(@DLL_UTILITY.UTILITY.GetValueFromHashParameter("pathOpt", _Global.CFGParameters) + @"\EDIT.OPT");
 				_Global.SetSheetDimension(Convert.ToDouble(DLL_UTILITY.UTILITY.GetValueFromHashParameter("DimXTavolo", _Global.CFGParameters)), Convert.ToDouble(DLL_UTILITY.UTILITY.GetValueFromHashParameter("DimYTavolo", _Global.CFGParameters)), 0, 0);			//setta il tavolo nella paintDll
 			}
 			else

@@ -998,7 +998,7 @@ namespace PELLATRA
                                         // If the editor accepts the file, the start of production
                                         // is queued for the server. If not, the error state is
                                         // cleared on the server and the editor is reset to an
-                                        // empty EDIT.opt sized to the table.
+                                        // empty EDIT.OPT sized to the table.
                                         if (_EDITOR.getTagli(_Global.currBlock, pathOverwriteOPT, true))
                                         {
                                             if (_Global.DebugCiclo == true) _LOG.addLog("SM Info : START production received from SM"); 
@@ -1021,7 +1021,7 @@ namespace PELLATRA
                                             // The sheet is cleared both before and after the
                                             // reset, so entities and the last 3D cut are both
                                             // gone.
-                                            _Global.paintDll.ClearLastra(Utility.GetValueFromHashParameter("pathOpt", _Global.CFGParameters) + "\\EDIT.opt"); // Clear Entity
+                                            _Global.paintDll.ClearLastra(Utility.GetValueFromHashParameter("pathOpt", _Global.CFGParameters) + "\\EDIT.OPT"); // Clear Entity
                                             _Global.currBlock = 1;
                                             _Global.infoDGV.cellAddr = new Point(0, 0);
                                             _Global.infoDGV.cellValue = 0;
@@ -1029,14 +1029,14 @@ namespace PELLATRA
                                             _Global.CaricaDatiTaglio();
                                             _Global.paintDll.SetSheetDimension(_Global.datiT.d_XPrim, _Global.datiT.d_YPrim, true);
                                             _EDITOR.set_dgvEdit();
-                                            _Global.saveSchema(Utility.GetValueFromHashParameter("pathOpt", _Global.CFGParameters) + "\\EDIT.opt", false, false);
+                                            _Global.saveSchema(Utility.GetValueFromHashParameter("pathOpt", _Global.CFGParameters) + "\\EDIT.OPT", false, false);
                                             _INFO.updateInfoLabel();
                                             _INFO.Clearfields();
                                             _SHEET.refreshSheet();
                                             _TOP_BAR.SelectBlock(false);
                                             _Global.datiT.n_Modified = 0;
                                             _Global.datiT.n_OptMode = 0;
-                                            _Global.paintDll.ClearLastra(Utility.GetValueFromHashParameter("pathOpt", _Global.CFGParameters) + "\\EDIT.opt"); // Clear last cut in 3D
+                                            _Global.paintDll.ClearLastra(Utility.GetValueFromHashParameter("pathOpt", _Global.CFGParameters) + "\\EDIT.OPT"); // Clear last cut in 3D
                                             _Global.SetSheetDimension(Convert.ToDouble(Utility.GetValueFromHashParameter("DimXTavolo", _Global.CFGParameters)), Convert.ToDouble(Utility.GetValueFromHashParameter("DimYTavolo", _Global.CFGParameters)), 0, 0);
                                         }
                                     }

@@ -492,9 +492,7 @@ namespace PELLATRA
 			_Global.refreshHTandDBValue("Interfaccia", "pathDat", txt_Shape.Text);
 			
 			//Salvataggio del nome del file di ottimizzazione se esiste.
-			if(File.Exists(Path.Combine(txt_Optimization.Text, "edit.opt")))
-				_Global.refreshHTandDBValue("Interfaccia", "nameOpt", "edit.opt");
-			else if(File.Exists(Path.Combine(txt_Optimization.Text, "EDIT.OPT")))
+			if(File.Exists(Path.Combine(txt_Optimization.Text, "EDIT.OPT")))
 				_Global.refreshHTandDBValue("Interfaccia", "nameOpt", "EDIT.OPT");
 			else
 			{
