@@ -134,6 +134,37 @@ namespace BackEnd.Tests
             finally { G.RtxWinStatoCnc.Stato = 0; f.Dispose(); G.refreshHTandDBValue("Interfaccia", "Accessori", acc); }
         }
 
+        [Fact]
+        public void ManualCommands_EveryEnabledCommandLiesInTheWindow_AndThePointerOnOneLeavesItsWindowAlone()
+        {
+            var f = Open(new PELLATRA.ManualComands(G, new ResourceManager("PELLATRA.Properties.Resources", typeof(PELLATRA.ManualComands).Assembly)));
+            try
+            {
+                var table = Find<TableLayoutPanel>(f, "tableLayoutPanel1");
+                var cmds = table.Controls.OfType<Panel>().Where(p => p.Visible && p.Enabled).ToList();
+                Assert.Contains(cmds, p => table.GetColumn(p) == 5);
+                foreach (Panel c in cmds)
+                {
+                    var r = f.RectangleToClient(c.RectangleToScreen(c.ClientRectangle));
+                    Assert.True(f.ClientRectangle.Contains(r) && r.Width >= 48 && r.Height >= 32, c.Name + " at " + r);
+                }
+                var p6 = Find<Panel>(f, "btn_FineThickTuning"); // sixth column
+                int made = 0;
+                p6.HandleCreated += (o, e) => { if (++made == 20) Cursor.Position = f.PointToScreen(System.Drawing.Point.Empty); }; // a loop ends off the panel
+                Cursor.Position = p6.PointToScreen(new System.Drawing.Point(p6.Width / 2, p6.Height / 2));
+                for (int i = 0; i < 60; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
+                Assert.Equal(BorderStyle.FixedSingle, p6.BorderStyle);
+                Assert.True(made < 5, made + " windows"); // Mono makes a new window per border change: it looped on Enter/Leave
+                G.MessageRTX.Clear();
+                Raise(p6, "OnClick", EventArgs.Empty);
+                Assert.Equal(Structures.WinRtxOperazioniManuali.FINE_THICK_TUNING, G.WinRtxManualCommand);
+                Assert.True(Queued(RTX.manualCmdRequest, G.MessageRTX));
+                f.Close();
+                Assert.True(f.IsDisposed);
+            }
+            finally { f.Dispose(); }
+        }
+
         // ---- work program / queue (TOP_BAR Work_01) ----
 
         [Fact]

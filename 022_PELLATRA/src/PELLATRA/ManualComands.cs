@@ -646,10 +646,15 @@ namespace PELLATRA
             }
         }
 
+        /// <summary>
+        /// Under Mono a border change recreates the panel's window, which raises MouseLeave with
+        /// the pointer still on the panel: that one keeps its border, or Enter and Leave would
+        /// recreate it without end.
+        /// </summary>
         private void btn_Leave(object sender, EventArgs e)
         {
             Panel tempPanel = (Panel)sender;
-            if (tempPanel != btn_Clicked)
+            if (tempPanel != btn_Clicked && !tempPanel.ClientRectangle.Contains(tempPanel.PointToClient(MousePosition)))
                 tempPanel.BorderStyle = BorderStyle.None;
         }
 
