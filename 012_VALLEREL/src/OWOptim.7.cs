@@ -332,7 +332,7 @@ namespace VALLEREL
                     sPath = sPath + @"\" + txt_OptName.Text;
                 // The sheet data must be set before pieces are added, and EseguiOptyGen is called
                 // only after every piece.
-                _Global.DatiLastraOptyGen(LarghMat, AltezMat, rifT, rifL, rifB, rifR, iMaxTrav, iDrillSize, giaceneDispDea, Nfogli, AbilRotazPezzo, sPath, iLivMaxTaglio);
+                _Global.DatiLastraOptyGen(LarghMat, AltezMat, rifT, rifB, rifL, rifR, iMaxTrav, iDrillSize, giaceneDispDea, Nfogli, AbilRotazPezzo, sPath, iLivMaxTaglio);
 
                 foreach (TreeNode node1 in tW_Prev.Nodes)// scrivo i dati del ordine di taglio
                 {
@@ -367,10 +367,10 @@ namespace VALLEREL
                 indMsgXDB = 1165; // Selezionare una lastra
             else
                 indMsgXDB = 1087; // Selezionare una sola lastra
-            DLL_MessageDialog.MessageBoxZALREVIA.Show(_Global.EstraiMsgDaDB(indMsgXDB.ToString(), _Global.ConfigurazioneScelta, _Global.CurrentLanguage)
-                    , DLL_MessageDialog.MessageBoxZALREVIA.MESSAGEBOX_STATE.Error, _Global.CurrentLanguage);
-            // Runs on the worker thread; the flag tells the UI side that the genetic run never
-            // started.
+            // Shown on the form's own thread; the worker waits until it is closed.
+            Invoke((MethodInvoker)delegate { DLL_MessageDialog.MessageBoxZALREVIA.Show(_Global.EstraiMsgDaDB(indMsgXDB.ToString(), _Global.ConfigurazioneScelta, _Global.CurrentLanguage)
+                    , DLL_MessageDialog.MessageBoxZALREVIA.MESSAGEBOX_STATE.Error, _Global.CurrentLanguage); });
+            // The flag tells the UI side that the genetic run never started.
             AbortThread = true;
         }
 

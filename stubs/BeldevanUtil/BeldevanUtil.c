@@ -3,9 +3,10 @@
  * It keeps the sheet, the messages and the piece list it is given. It has no shape dialog:
  * Popup_Start saves nothing. Genetic_Start places the pieces in one plain guillotine try and writes
  * the cut plan (.opt, as 023 DLL_DrawSheet reads it) under path/name: X strips across the sheet
- * inside the trims, each cut into pieces by Y (and to width by Z), pieces largest first, rotated
- * only when rotation is allowed, no cut or leftover under the min cut, at most maxCutLevel levels,
- * one block per sheet up to the sheet quantity. Pieces that fit nowhere stay remaining. */
+ * inside the trims and no wider than the max traverse (when set), each cut into pieces by Y (and to
+ * width by Z), a shaped piece followed by its shape (S<n=NAME>), pieces largest first, rotated only
+ * when rotation is allowed, no cut or leftover under the min cut, at most maxCutLevel levels, one
+ * block per sheet up to the sheet quantity. Pieces that fit nowhere stay remaining. */
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
@@ -22,6 +23,7 @@ static short nPieces;
 static int piecesTotal;
 static double pieceL[MAX_PIECES], pieceH[MAX_PIECES];
 static int pieceQ[MAX_PIECES];
+static char *pieceShape[MAX_PIECES];
 static volatile int stopRequested;
 
 static char *copy(const char *s)
@@ -82,6 +84,8 @@ short Genetic_AddPiece(double length, double height, short quant, const char *de
         pieceL[nPieces] = length;
         pieceH[nPieces] = height;
         pieceQ[nPieces] = quant;
+        free(pieceShape[nPieces]);
+        pieceShape[nPieces] = copy(shapeName);
         nPieces++;
         piecesTotal += quant;
     }
@@ -89,7 +93,7 @@ short Genetic_AddPiece(double length, double height, short quant, const char *de
 }
 
 /* Placement state, in the plan's units. */
-static long useW, useH, minC;
+static long useW, useH, fullH, minC, maxT;
 static int levels, rem[MAX_PIECES], order[MAX_PIECES];
 static long dimL[MAX_PIECES], dimH[MAX_PIECES];
 
@@ -104,10 +108,11 @@ static int fits(long d, long room)
     return d >= minC && (d == room || d + minC <= room);
 }
 
-/* A piece w x h in a strip stripW wide with roomY left: a Y cut needs level 2, a Z cut to width level 3. */
+/* A piece w x h in a strip stripW wide with roomY left: a Y cut needs level 2, a Z cut to width level 3.
+ * The plan knows the Y1 trim only: a piece short of fullH (the sheet less Y1) takes a Y cut. */
 static int canPlace(long w, long h, long stripW, long roomY)
 {
-    return fits(h, roomY) && (h == useH || levels >= 2) && fits(w, stripW) && (w == stripW || levels >= 3);
+    return fits(h, roomY) && (h == fullH || levels >= 2) && fits(w, stripW) && (w == stripW || levels >= 3);
 }
 
 static int byArea(const void *a, const void *b)
@@ -126,7 +131,7 @@ static int opener(long roomX, long *w, long *h)
             int k = order[n];
             *w = r ? dimH[k] : dimL[k];
             *h = r ? dimL[k] : dimH[k];
-            if (rem[k] > 0 && fits(*w, roomX) && canPlace(*w, *h, *w, useH))
+            if (rem[k] > 0 && fits(*w, roomX) && (maxT <= 0 || *w <= maxT) && canPlace(*w, *h, *w, useH))
                 return 1;
         }
     return 0;
@@ -152,7 +157,9 @@ void Genetic_Start(const char *path, const char *name, int ripet, int maxCutLeve
     *nReturnValue = 0;
     useW = units(sheet[0] - sheet[2] - sheet[4], f);
     useH = units(sheet[1] - sheet[3] - sheet[5], f);
+    fullH = units(sheet[1] - sheet[3], f);
     minC = units(sheet[7], f);
+    maxT = units(sheet[6], f);
     levels = maxCutLevel;
     for (n = 0; n < nPieces; n++)
     {
@@ -195,10 +202,12 @@ void Genetic_Start(const char *path, const char *name, int ripet, int maxCutLeve
                     ph = r ? dimL[k] : dimH[k];
                     for (; rem[k] > 0 && canPlace(pw, ph, w, useH - y); y += ph, rem[k]--, left--)
                     {
-                        if (ph < useH || pw < w)
+                        if (ph < fullH || pw < w)
                             fprintf(plan, "Y%lX", ph);
                         if (pw < w)
                             fprintf(plan, "Z%lX", pw);
+                        if (*pieceShape[k])
+                            fprintf(plan, "S<n=%s>", pieceShape[k]);
                     }
                 }
         }

@@ -417,21 +417,27 @@ namespace BackEnd.Tests
         }
 
         [Fact]
-        public void Run_Genetic_TwoOrders_PlansTheirPieces_PreviewDrawsIt_SaveWritesIt()
+        public void Run_Genetic_TwoOrders_PlansTheirPieces_InTheTrims_TraverseAndShapes_PreviewDrawsIt_SaveWritesIt()
         {
             G.AbilitaGestMag = true;
+            File.WriteAllText(Path.Combine(dat, "R.dat"), DrawSheetTests.Rect200x100);
             using (var f = OpenWithOrder())
             {
+                Click(f, "tsb_Stock");
+                ClickNode(f, Tree(f).Nodes[0]);   // trims X1 10, X2 20, Y1 15, Y2 5; X strips at most 900 wide
+                Set(f, "txt_RifilX1", "10"); Set(f, "txt_RifilX2", "20"); Set(f, "txt_RifilY2", "5"); Set(f, "txt_MaxTravX", "900");
+                Click(f, "btn_Ok1");
                 AddOrder(f, "ORD2");
-                AddPiece(f, 1, "800", "600", "3", "");
+                AddPiece(f, 1, "800", "2230", "1", "R");   // as tall as the sheet less its Y trims
                 Tree(f).Nodes[1].Checked = true;
                 RunGenetic(f, false);
-                Assert.Equal("5", Ctl<TextBox>(f, "txt_PezziTotOptygen").Text);
+                Assert.Equal("3", Ctl<TextBox>(f, "txt_PezziTotOptygen").Text);
                 Assert.Equal("1", Ctl<TextBox>(f, "txt_NumLastreOptygen").Text);
                 string plan = opt + "\\temp\\ORD1.opt";
                 DLL_DrawSheet.Strutture.DatiTaglioT d;
-                Assert.Equal(new[] { "1000 x 500: 2", "800 x 600: 3" }, Plan(plan, out d));
-                Assert.Equal(new double[] { 1, 3210, 2250, 15, 15 }, new double[] { d.n_NumeroBlocchi, d.d_XPrim, d.d_YPrim, d.d_SbordX, d.d_SbordY });
+                Assert.Equal(new[] { "800 x 2230: 1", "500 x 1000: 2" }, Plan(plan, out d));   // 1000 wide is over the traverse: turned
+                Assert.Equal(new double[] { 1, 3210, 2250, 10, 15 }, new double[] { d.n_NumeroBlocchi, d.d_XPrim, d.d_YPrim, d.d_SbordX, d.d_SbordY });
+                Assert.Equal(new object[] { "R" }, G.paintDll.ElencaSagome(plan).ToArray());
 
                 string plates = null;
                 bool drawn = false;
@@ -461,6 +467,22 @@ namespace BackEnd.Tests
                 Assert.Equal(new[] { "1000 x 500: 2" }, Plan(opt + "\\temp\\ORD1.opt", out d));
                 Assert.False(Ctl<ToolStripButton>(f, "tsb_SaveOpt").Enabled);   // not every piece placed: no solution
                 Assert.False(Ctl<ToolStripButton>(f, "tsb_Preview").Enabled);
+            }
+        }
+
+        [Fact]
+        public void Run_Genetic_WithNoSheetToTick_SaysSo_AndOkClosesIt()
+        {
+            using (var f = Open())
+            {
+                AddMaterial(f, "FLOAT4");
+                AddOrder(f, "ORD1");
+                AddPiece(f, 0, "1000", "500", "1", "");
+                string text = null;
+                MD.Answer(b => { text = MD.Find(b, "textBoxZALREVIA1").Text; MD.Click(b, "btnOk"); });
+                RunGenetic(f, false);
+                Assert.Equal(G.EstraiMsgDaDB("1165", G.ConfigurazioneScelta, G.CurrentLanguage), text);
+                Assert.True(Ctl<Button>(f, "btn_Optimize").Enabled);   // ready for another try
             }
         }
 
