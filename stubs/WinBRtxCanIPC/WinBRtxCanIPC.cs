@@ -1,10 +1,11 @@
 // Stand-in for WinBRtxCanIPC, the IPC queue between the program and the real-time (RTX)
-// controller, which is not available here. The controller is a plain in-process one: it takes what
-// RtxManager sends and answers the records the program waits on (machine state, version, its
-// configuration requests, statistics, task files, oscilloscope captures, end of the real-time
-// program). It drives no machine: its axes stand still, so every sampled channel reads 0 and the
-// movement file is empty. Its one task is its message handling: the task list names it and its
-// trace file lists the messages it handled. While a diagnostic view's transmission is on (each
+// controller, which is not available here. The controller is a plain in-process one: when it starts
+// (and on WR_WIN_START_GUI) it asks for its configuration; it takes what RtxManager sends and answers
+// the records the program waits on (machine state, version, statistics, task files, oscilloscope
+// captures, end of the real-time program). It drives no machine: its axes stand still, so every
+// sampled channel but the DACs (as last forced) reads 0 and the movement file is empty. Its one
+// task is its message handling: the task list names it and its trace file lists the messages it
+// handled. While a diagnostic view's transmission is on (each
 // WR_WIN_START_x until its STOP) it sends that view's record when the program polls an empty
 // queue, every 100 ms and at the first poll after a change: the IO of its IO configuration
 // (outputs as last commanded or forced, inputs at rest), one DAC and one ADC per axis of its axis
@@ -56,7 +57,7 @@ namespace DLL_RTXManager.Enumerazioni
         private static DateTime inizioTimers, ultimoInvio;
         private static readonly HashSet<WinRtxCod> trasmissioni = new HashSet<WinRtxCod>();
 
-        /// <summary>Starts the controller; the program name and bus are only recorded.</summary>
+        /// <summary>Starts the controller (the program name and bus are only recorded); it asks for its configuration.</summary>
         public static bool AvviaRtx(string programma, string bus)
         {
             lock (lck)
@@ -72,8 +73,24 @@ namespace DLL_RTXManager.Enumerazioni
                 stato = new RtxWinStatoCncT();
                 stato.Stato = STATO_OFF;
                 avviato = true;
+                ChiedeConfigurazione();
             }
             return true;
+        }
+
+        /// <summary>At start the controller asks for its whole configuration and sends its version.</summary>
+        private static void ChiedeConfigurazione()
+        {
+            CambiaStato(STATO_INIT);
+            Posta(RtxWinCod.RW_RTX_CFG_REQUEST);
+            Posta(RtxWinCod.RW_RTX_CARDS_REQUEST);
+            Posta(RtxWinCod.RW_RTX_CNC_REQUEST);
+            Posta(RtxWinCod.RW_RTX_IO_REQUEST);
+            Posta(RtxWinCod.RW_RTX_INTERPCUT_REQUEST);
+            Posta(RtxWinCod.RW_RTX_INTERPGRIND_REQUEST);
+            Posta(RtxWinCod.RW_RTX_STAT_REQUEST);
+            Posta(RtxWinCod.RW_RTX_MESSAGES_REQUEST);
+            Posta(RtxWinCod.RW_RTX_VERSION, new RtxWinRealTimeVersionT { Versione = Versione });
         }
 
         /// <summary>Win -> RTX: one message, its record copied from dati (size bytes).</summary>
@@ -160,19 +177,24 @@ namespace DLL_RTXManager.Enumerazioni
         private static void ScriveCampioni(WinRtxOscilloItemsT osc)
         {
             List<string> serie = new List<string>();
+            string valori = "";
             string[] nomi = { "POS", "ERR", "DAC", "ADC", "CUR" };
             int[] maschere = { osc.posMask, osc.errMask, osc.dacMask, osc.adcMask, osc.currentMask };
             for (int m = 0; m < nomi.Length; m++)
                 for (int i = 0; i < 31; i++)
-                    if ((maschere[m] & (1 << i)) != 0) serie.Add(nomi[m] + i + ":4");
+                    if ((maschere[m] & (1 << i)) != 0)
+                    {
+                        serie.Add(nomi[m] + i + ":4");
+                        // a DAC holds the value last forced; the rest stands at 0
+                        valori += ";" + (nomi[m] == "DAC" && i < dac.Length ? dac[i] : 0).ToString(System.Globalization.CultureInfo.InvariantCulture);
+                    }
             for (int i = 0; osc.TagIO != null && i < osc.TagIO.Length; i++)
-                if (osc.TagIO[i].Tagged != 0) serie.Add("IO" + i + ":1");
+                if (osc.TagIO[i].Tagged != 0) { serie.Add("IO" + i + ":1"); valori += ";0"; }
             int campioni = Math.Max(1, (int)(DateTime.Now - inizioOscillo).TotalMilliseconds / 10);
             List<string> righe = new List<string>();
             righe.Add(string.Join(";", new[] { "t" }.Concat(serie)));
-            string zeri = string.Concat(Enumerable.Repeat(";0", serie.Count));
             for (int k = 0; k < campioni; k++)
-                righe.Add((k * 10) + zeri);
+                righe.Add((k * 10) + valori);
             System.IO.File.WriteAllLines(osc.fileName, righe);
         }
 
@@ -337,17 +359,8 @@ namespace DLL_RTXManager.Enumerazioni
             switch (cod)
             {
                 case WinRtxCod.WR_WIN_START_GUI:
-                    // At start the controller asks for its whole configuration.
-                    CambiaStato(STATO_INIT);
-                    Posta(RtxWinCod.RW_RTX_CFG_REQUEST);
-                    Posta(RtxWinCod.RW_RTX_CARDS_REQUEST);
-                    Posta(RtxWinCod.RW_RTX_CNC_REQUEST);
-                    Posta(RtxWinCod.RW_RTX_IO_REQUEST);
-                    Posta(RtxWinCod.RW_RTX_INTERPCUT_REQUEST);
-                    Posta(RtxWinCod.RW_RTX_INTERPGRIND_REQUEST);
-                    Posta(RtxWinCod.RW_RTX_STAT_REQUEST);
-                    Posta(RtxWinCod.RW_RTX_MESSAGES_REQUEST);
-                    goto case WinRtxCod.WR_WIN_REQUEST_VERSION;
+                    ChiedeConfigurazione();
+                    break;
                 case WinRtxCod.WR_WIN_REQUEST_VERSION:
                     RtxWinRealTimeVersionT v = new RtxWinRealTimeVersionT();
                     v.Versione = Versione;

@@ -53,7 +53,7 @@ namespace BackEnd.Tests
             foreach (Form f in Application.OpenForms.Cast<Form>().Except(before).ToList()) f.Dispose();
         }
 
-        T Open<T>(T f) where T : Form { f.Show(); Pump(); return f; }
+        static T Open<T>(T f) where T : Form { f.Show(); Pump(); return f; }
 
         static void Pump(int ms = 300)
         {
@@ -425,65 +425,6 @@ namespace BackEnd.Tests
             Assert.Equal(Cursors.Default, table.Cursor);
         }
 
-        // The diagnostic views with the controller on: each request a view queues goes to the stand-in as the RTX loop
-        // sends it, and the records it sends back are read into Global as PELLATRA_Main reads them.
-        [Fact]
-        public void DigitalIO_AForcedOutputIsOnAtTheNextRefresh_AndUndoAllFreesIt()
-        {
-            rtx.ToRtxIoCfg(); // the loop's answer to the controller's IO request
-            var io = Open(new PELLATRA.DigitalInputOutput(G));
-            rtx.ToRtxStartIO();
-            G.IOState = Reply<RtxWinIoStateT>(RtxWinCod.RtxWin_IO_VALUES);
-            Pump();
-            var outs = Find<DataGridView>(io, "dgv_Output");
-            Assert.Equal(new object[] { "1.1", "OFF" }, new[] { outs[0, 0].Value, outs[1, 0].Value });
-            Assert.Equal(3, Find<DataGridView>(io, "dgv_Input").RowCount);
-            outs.Focus(); outs.CurrentCell = outs[0, 0]; Application.DoEvents();
-            Click(io, "btn_Set");
-            rtx.ToRtxSruIO(G.SruIO.iIn, G.SruIO.iOut, G.SruIO.sru);
-            G.IOState = Reply<RtxWinIoStateT>(RtxWinCod.RtxWin_IO_VALUES);
-            Pump();
-            Assert.Equal(new object[] { "ON", "1" }, new[] { outs[1, 0].Value, outs[2, 0].Value });
-            Click(io, "btn_UndoAll");
-            rtx.ToRtxUndoAllIO();
-            G.IOState = Reply<RtxWinIoStateT>(RtxWinCod.RtxWin_IO_VALUES);
-            Pump();
-            Assert.Equal(new object[] { "OFF", "" }, new[] { outs[1, 0].Value, outs[2, 0].Value });
-            io.Close();
-            Assert.Equal(new[] { RTX.startIO, RTX.SRU_IO, RTX.UndoAll_IO, RTX.stopIO }, G.MessageRTX.Cast<RTX>().ToArray());
-            rtx.ToRtxStopIO();
-        }
-
-        [Fact]
-        public void AnalogIO_AForcedDacValueReadsBack()
-        {
-            rtx.ToRtxAxesCfg();
-            G.standAlone = false; // the controller on: the view asks for its channels
-            try
-            {
-                var an = Open(new PELLATRA.AnalogInputOutput(G));
-                Assert.Equal(RTX.GetDac_AdcConfigTable, (RTX)G.MessageRTX[0]);
-                rtx.ToRtxStartDAC_ADC();
-                G.DacAdcInitVal = Reply<RtxWinDacAdcInitValT>(RtxWinCod.RtxWin_Conf_DacAdcInit);
-                G.DacAdcState = Reply<RtxWinDacAdcStateT>(RtxWinCod.RtxWin_DAC_ADC_VALUES);
-                Pump();
-                var dac0 = Find<Control>(an, "dac0");
-                var meter = dac0.Controls.OfType<ProgressBar>().Single();
-                Assert.Equal(500, meter.Value); // 0 V on -10..10 V
-                var track = dac0.Controls.OfType<TrackBar>().Single();
-                track.Value = 750;
-                On(track, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
-                rtx.ToRtxForceDac(G.ForceDac.n, G.ForceDac.val);
-                G.DacAdcState = Reply<RtxWinDacAdcStateT>(RtxWinCod.RtxWin_DAC_ADC_VALUES);
-                Pump();
-                Assert.Equal(750, meter.Value);
-                Assert.Equal(new[] { "X", "5.00" }, dac0.Controls.OfType<Label>().Select(l => l.Text).ToArray());
-                an.Close();
-                rtx.ToRtxStopDAC_ADC();
-            }
-            finally { G.standAlone = true; }
-        }
-
         [Fact]
         public void Timers_CountFromTheControllerStart_AndReset()
         {
@@ -508,32 +449,6 @@ namespace BackEnd.Tests
         }
 
         [Fact]
-        public void BusViews_ListTheConfiguredNodes()
-        {
-            foreach (var r in new[] { new[] { "0", "type", "2" }, new[] { "1", "type", "5" } })
-                s.Db.INSERT("CARDSCAN", new System.Collections.ArrayList { new[] { "CARDSCANLABEL", r[0] }, new[] { "CARDSCANPARAM", r[1] }, new[] { "CARDSCANVALUE", r[2] }, new[] { "CARDSCANCONFIG", "1" } });
-            rtx.ToRtxNodesCfg(); // the loop's answer to the controller's cards request
-            var etn = Open(new PELLATRA.EtnBus(G));
-            Assert.Equal(RTX.ToggleEtherCatData_ON, (RTX)G.MessageRTX[0]);
-            rtx.ToRtxStartEtnDataTx();
-            G.DatiBusEtn = Reply<RtxWinEtnCardsStatusT>(RtxWinCod.RtxWin_Conf_InfoEtherCatBus);
-            etn.AggiornaDatiGriglia(); // Diagnostica.AggiornaDatiBus, on the loop's EtnDataReady
-            var cards = Find<DataGridView>(etn, "dgw_EtnCards");
-            Assert.Equal(2, cards.RowCount);
-            Assert.Equal(new object[] { "type=5", 2, "OK" }, new[] { cards[0, 1].Value, cards[1, 1].Value, cards[2, 1].Value });
-
-            var nodes = Open(new PELLATRA.NodiCanOpen(G));
-            rtx.ToRtxStartCanopenDataTx(); // CanOpenBus's INIT_AXIS_TUNING
-            G.DatiBusCanOpen = Reply<RtxWinCanDiagnoDataT>(RtxWinCod.RtxWin_Conf_InfoCanOpenBus);
-            nodes.AggiornaDatiGriglia();
-            var tx = Find<DataGridView>(nodes, "dgw_TxNodeInfo");
-            Assert.Equal(2, tx.RowCount);
-            Assert.Equal(new object[] { 2, "OP" }, new[] { tx[2, 1].Value, tx[10, 1].Value });
-            rtx.ToRtxStopEtnDataTx();
-            rtx.ToRtxStopCanopenDataTx();
-        }
-
-        [Fact]
         public void DiagnosticsMenu_APanelUnderThePointerKeepsItsBorder_WithoutItsWindowMadeOverAndOver()
         {
             var d = Open(new PELLATRA.Diagnostica(G.myDBManager, G)); // F9 / SOLOTASTI_01
@@ -547,6 +462,85 @@ namespace BackEnd.Tests
             Cursor.Position = d.PointToScreen(new System.Drawing.Point(2, d.ClientSize.Height - 2));
             Pump();
             Assert.Equal(BorderStyle.None, p.BorderStyle);
+        }
+
+        // The diagnostic views with the controller on: at its start the controller asks for its configuration and
+        // the main form's RTX loop answers it; the loop hands each view's requests on and reads the records back.
+        [Collection("Forms")]
+        public class WithTheController : IClassFixture<PellatraRtxSession>, IDisposable
+        {
+            readonly PellatraRtxSession s;
+            readonly Global G;
+            readonly List<Form> before;
+
+            public WithTheController(PellatraRtxSession session)
+            {
+                s = session; G = session.G;
+                G.UsedPassword = ((int)ENUM_GLOBAL.PERMISSION_LEVEL.PERMISSION_SERVICE).ToString(); // the service password entered
+                before = Application.OpenForms.Cast<Form>().ToList();
+            }
+
+            public void Dispose()
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Except(before).ToList()) f.Dispose();
+            }
+
+            // Pumps while the main form's loops bring the controller's records, until done (at most 5 s).
+            static void Until(Func<bool> done) { for (int i = 0; i < 500 && !done(); i++) Pump(10); }
+
+            [Fact]
+            public void DigitalIO_ListsTheConfiguredIO_AForcedOutputIsOn_AndUndoAllFreesIt()
+            {
+                var io = Open(new PELLATRA.DigitalInputOutput(G)); // Diagnostica's "IODigital"
+                var outs = Find<DataGridView>(io, "dgv_Output");
+                Until(() => outs.RowCount == 1);
+                Assert.Equal(new object[] { "1.1", "OFF" }, new[] { outs[0, 0].Value, outs[1, 0].Value });
+                Assert.Equal(3, Find<DataGridView>(io, "dgv_Input").RowCount);
+                outs.Focus(); outs.CurrentCell = outs[0, 0]; Application.DoEvents();
+                Click(io, "btn_Set");
+                Until(() => "ON".Equals(outs[1, 0].Value));
+                Assert.Equal(new object[] { "ON", "1" }, new[] { outs[1, 0].Value, outs[2, 0].Value });
+                Click(io, "btn_UndoAll");
+                Until(() => "OFF".Equals(outs[1, 0].Value));
+                Assert.Equal(new object[] { "OFF", "" }, new[] { outs[1, 0].Value, outs[2, 0].Value });
+                io.Close();
+            }
+
+            [Fact]
+            public void AnalogIO_AForcedDacValueReadsBack()
+            {
+                var an = Open(new PELLATRA.AnalogInputOutput(G)); // Diagnostica's "IOAnalog"
+                var dac0 = Find<Control>(an, "dac0");
+                var labels = dac0.Controls.OfType<Label>();
+                Until(() => labels.First().Text == "X");
+                var meter = dac0.Controls.OfType<ProgressBar>().Single();
+                Assert.Equal(500, meter.Value); // 0 V on -10..10 V
+                var track = dac0.Controls.OfType<TrackBar>().Single();
+                track.Value = 750;
+                On(track, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+                Until(() => meter.Value == 750);
+                Assert.Equal(new[] { "X", "5.00" }, labels.Select(l => l.Text).ToArray());
+                an.Close();
+            }
+
+            [Fact]
+            public void CanOpenBus_NodeStatusListsTheConfiguredCards()
+            {
+                string[] seen = null;
+                PellatraSession.Dialogs(s.Main, f =>
+                {
+                    if (f is PELLATRA.Diagnostica) On(Find<Panel>(f, "btn_FieldBus"), "OnClick", EventArgs.Empty);
+                    if (f is PELLATRA.CanOpenBus) Click(f, "btn_NodeStatus");
+                    if (f is PELLATRA.NodiCanOpen)
+                    {
+                        var tx = Find<DataGridView>(f, "dgw_TxNodeInfo");
+                        Until(() => tx.RowCount == 2 && "OP".Equals(tx[10, 1].Value));
+                        seen = tx.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[2].Value + " " + r.Cells[10].Value).ToArray(); // address, state
+                    }
+                    f.Close();
+                }, () => { G.MessaggiMENU = "SOLOTASTI_01"; Until(() => seen != null); }); // the bottom bar's Diagnostics
+                Assert.Equal(new[] { "1 OP", "2 OP" }, seen);
+            }
         }
     }
 }

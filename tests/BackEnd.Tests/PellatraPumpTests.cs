@@ -67,10 +67,11 @@ namespace BackEnd.Tests
             Assert.True(PellatraSession.Field<bool>(s.Main, "standAlone"));
             Assert.Null(PellatraSession.Field<DLL_RTXManager.RtxManager>(s.Main, "RtxManager"));
             Assert.Null(PellatraSession.Field<Thread>(s.Main, "tRTX"));
+            int queued = DLL_RTXManager.Enumerazioni.WinBRtxCanIPC.NumMsgRtxWin(); // what a controller started by another test asked
             G.MessageRTX.Add(RTX.RICHIESTA_VERSIONE);
             PellatraSession.Pump();
             Assert.Equal(new object[] { RTX.RTX_VERSION }, G.MessageRTX.Cast<object>().ToArray());
-            Assert.Equal(0, DLL_RTXManager.Enumerazioni.WinBRtxCanIPC.NumMsgRtxWin());
+            Assert.Equal(queued, DLL_RTXManager.Enumerazioni.WinBRtxCanIPC.NumMsgRtxWin());
         }
 
         [Fact]

@@ -25,7 +25,17 @@ namespace BackEnd.Tests
         public readonly PELLATRA.PELLATRA Main;
         public Global G { get { return Field<Global>(Main, "_Global"); } }
 
-        public PellatraSession() { Dir = RunFolder(); Main = Start(Dir); }
+        public PellatraSession() : this(0) { }
+
+        // With a key of the given mask, on the run folder's database changed first by the statements given.
+        protected PellatraSession(int mask, params string[] sql)
+        {
+            Dir = RunFolder();
+            var db = new DBManager(DBManager.TIPO_DB.SQLITE, Dir, "");
+            foreach (string q in sql) db.executeQuery(q);
+            db.DisconnectDB();
+            Main = Start(Dir, null, mask);
+        }
 
         public void Dispose() { try { Exit(Main); } finally { if (!Main.IsDisposed) Main.Dispose(); } }
 
@@ -47,11 +57,11 @@ namespace BackEnd.Tests
             return dir;
         }
 
-        // Starts the main window from dir as Main does without a key; the boxes the start shows get answer (Yes / OK).
-        public static PELLATRA.PELLATRA Start(string dir, Action<Form> answer = null)
+        // Starts the main window from dir as Main does without a key (or with a key of the given mask); the boxes the start shows get answer (Yes / OK).
+        public static PELLATRA.PELLATRA Start(string dir, Action<Form> answer = null, int mask = 0)
         {
             Directory.SetCurrentDirectory(dir);
-            var f = new PELLATRA.PELLATRA(0);
+            var f = new PELLATRA.PELLATRA(mask);
             Exception thrown = null;
             System.Threading.ThreadExceptionEventHandler h = (s, e) => { thrown = thrown ?? e.Exception; };
             Application.ThreadException += h;
@@ -106,6 +116,19 @@ namespace BackEnd.Tests
             try { action(); }
             finally { timer.Stop(); timer.Dispose(); }
         }
+    }
+
+    /// <summary>Fixture: the main window as Program.Main opens it with a key whose mask has the controller bit, <c>new PELLATRA.PELLATRA(1)</c>,
+    /// on a configuration with the bus and the real-time program named, two cards on the bus and the axes X, Y beside the shipped Z.</summary>
+    public class PellatraRtxSession : PellatraSession
+    {
+        public PellatraRtxSession() : base(1,
+            "UPDATE PELLATRA SET PELLATRAVALUE = '150' WHERE PELLATRAPARAM = 'RtssBusType'",
+            "UPDATE PELLATRA SET PELLATRAVALUE = 'pellatra.rtss' WHERE PELLATRAPARAM = 'RtssProgramName'",
+            "INSERT INTO CNC (CNCLABEL, CNCPARAM, CNCVALUE, CNCCONFIG) VALUES ('0', 'axeLabel', 'X', 1)",
+            "INSERT INTO CNC (CNCLABEL, CNCPARAM, CNCVALUE, CNCCONFIG) VALUES ('1', 'axeLabel', 'Y', 1)",
+            "INSERT INTO CARDSCAN (CARDSCANLABEL, CARDSCANPARAM, CARDSCANVALUE, CARDSCANCONFIG) VALUES ('0', 'type', '2', 1)",
+            "INSERT INTO CARDSCAN (CARDSCANLABEL, CARDSCANPARAM, CARDSCANVALUE, CARDSCANCONFIG) VALUES ('1', 'type', '5', 1)") { }
     }
 
     // 022 PELLATRA's start: no key, the licence fallback, Load with its six panels, the DB restore, the last plan, the exit.

@@ -146,7 +146,7 @@ namespace BackEnd.Tests
             RtxManager rtx = new RtxManager(db, "1", dir);
             Assert.True(rtx.StartRtx("pellatra.rtss", "150", cfg));
 
-            rtx.ToRtxWinStart();
+            // the controller starts asking for its configuration
             Assert.Equal(10, Legge<RtxWinStatoCncT>(RtxWinCod.RtxWin_Conf_StatoCnc).Stato);
             Salta(RtxWinCod.RtxWin_Conf_TheBigOne);
             Salta(RtxWinCod.RtxWin_Conf_RtxNodesCfg);
