@@ -66,7 +66,7 @@ namespace BackEnd.Tests
         }
 
         // Types text into a cell as the operator does: the grid's own edit begins and ends on it.
-        static void Type(Form e, int col, int row, string text)
+        internal static void Type(Form e, int col, int row, string text)
         {
             DataGridView g = Grid(e);
             g.CurrentCell = g[col, row];

@@ -140,16 +140,7 @@ namespace BackEnd.Tests
             Assert.Equal("Save As", Premi("File_08").Single().Text);
         }
 
-        // Types testo into a cell of the editor's grid as the operator does: the grid's own edit begins and ends on it.
-        static void Scrivi(DataGridView grid, int col, int riga, string testo)
-        {
-            grid.CurrentCell = grid[col, riga];
-            grid.BeginEdit(true);
-            grid.EditingControl.Text = testo;
-            grid.EndEdit();
-        }
-
-        DataGridView Griglia() { return PellatraSession.Field<EDITOR.EDITOR>(s.Main, "_EDITOR").Controls.Find("dgv_edit", true).Cast<DataGridView>().Single(); }
+        EDITOR.EDITOR Editor() { return PellatraSession.Field<EDITOR.EDITOR>(s.Main, "_EDITOR"); }
 
         [Fact]
         public void NewPlan_ATypedCutStaysInTheOneWorkingPlan_WhichOpenListsAndReopens()
@@ -157,7 +148,7 @@ namespace BackEnd.Tests
             string opt = Path.Combine(s.Dir, "OPT");
             File.WriteAllText(Path.Combine(opt, "OTHER.OPT"), "[P1H1R7D64R57E4t4X2710]\r\n");
             Premi("File_01", PellatraSession.Yes);
-            Esegui(() => Scrivi(Griglia(), 0, 0, "x500"), null, 800);
+            Esegui(() => EditorTests.Type(Editor(), 0, 0, "x500"), null, 800);
             // Open lists the working plan; another plan is opened, then the working plan again
             string[] piani = null;
             Action<string> apri = nome => Premi("File_02", f =>
@@ -181,9 +172,9 @@ namespace BackEnd.Tests
         {
             File.WriteAllText(Path.Combine(s.Dir, "DAT", "R.dat"), DrawSheetTests.Rect200x100);
             File.WriteAllText(Path.Combine(s.Dir, "OPT", "S.OPT"), "[P1H1R7D64R57E4t4X2710]\r\n");
-            Assert.True(PellatraSession.Field<EDITOR.EDITOR>(s.Main, "_EDITOR").getTagli(1, Param("pathOpt") + "\\S.OPT", true)); // joined as the program joins pathOpt and nameOpt
+            Assert.True(Editor().getTagli(1, Param("pathOpt") + "\\S.OPT", true)); // joined as the program joins pathOpt and nameOpt
             G.TEST_MODE = true; // as the program starts
-            Esegui(() => Scrivi(Griglia(), 1, 0, "s"), f =>
+            Esegui(() => EditorTests.Type(Editor(), 1, 0, "s"), f =>
             {
                 if (!(f is PreviewDat)) { f.Close(); return; }
                 var lista = C<DataGridView>(f, "dgv_DATlist");
