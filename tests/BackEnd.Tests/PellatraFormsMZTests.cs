@@ -103,7 +103,7 @@ namespace BackEnd.Tests
         // ---- manual commands (BOTTOM_BAR SOLOTASTI_03) ----
 
         [Fact]
-        public void ManualCommands_SendTheChosenOperation_SaveTheToolAngle_AndRefuseToCloseDuringACycle()
+        public void ManualCommands_OpenWithNoValueBox_SendTheChosenOperation_SaveTheToolAngle_AndRefuseToCloseDuringACycle()
         {
             string acc = Cfg("Accessori");
             G.refreshHTandDBValue("Interfaccia", "Accessori", ENUM_GLOBAL.ACC_ENUM.MOLATURA.ToString());
@@ -111,6 +111,8 @@ namespace BackEnd.Tests
             try
             {
                 Assert.Equal(Structures.WinRtxOperazioniManuali.ATTIVA, G.WinRtxManualCommand);
+                var shownByCommand = new[] { "p_InsertDegree", "p_InsertFileName", "p_InsertPurgePress", "p_InsertDeltaFeltro", "btn_TareThick", "lbl_PressCicle", "btn_refer" };
+                Assert.DoesNotContain(shownByCommand, n => Find<Control>(f, n).Visible); // no command chosen yet
                 G.MessageRTX.Clear();
                 Raise(Find<Panel>(f, "btn_MisuraDiag"), "OnClick", EventArgs.Empty);
                 Assert.Equal(Structures.WinRtxOperazioniManuali.MISURA_DIAGONALE, G.WinRtxManualCommand);
@@ -122,6 +124,8 @@ namespace BackEnd.Tests
                 Assert.Equal("45", Db("offZCambioUtensile"));
                 Assert.Equal(ENUM_GLOBAL.COMMAND_AXIS_VAR_CHANGE_I.TOOL_CHANGE_ANGLE, G.WinRtxVarChange.varIndex);
                 Assert.True(Queued(RTX.VarChange, G.MessageRTX));
+                Raise(Find<Panel>(f, "btn_MisuraY"), "OnClick", EventArgs.Empty);
+                Assert.False(Find<Panel>(f, "p_InsertDegree").Visible);
 
                 G.RtxWinStatoCnc.Stato = (int)Global.StatoMacchinaEnum.Run;
                 var texts = Dialogs(Yes, () => { f.Close(); Application.DoEvents(); });
