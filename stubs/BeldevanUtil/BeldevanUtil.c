@@ -4,7 +4,7 @@
  * Popup_Start saves nothing. Genetic_Start places the pieces in one plain guillotine try and writes
  * the cut plan (.opt, as 023 DLL_DrawSheet reads it) under path/name: X strips across the sheet
  * inside the trims and no wider than the max traverse (when set), each cut into pieces by Y (and to
- * width by Z), a shaped piece followed by its shape (S<n=NAME>), pieces largest first, rotated only
+ * width by Z), a shaped piece by its own Y cut and its shape (S<n=NAME>), pieces largest first, rotated only
  * when rotation is allowed, no cut or leftover under the min cut, at most maxCutLevel levels, one
  * block per sheet up to the sheet quantity. Pieces that fit nowhere stay remaining. */
 #include <stdio.h>
@@ -202,7 +202,7 @@ void Genetic_Start(const char *path, const char *name, int ripet, int maxCutLeve
                     ph = r ? dimL[k] : dimH[k];
                     for (; rem[k] > 0 && canPlace(pw, ph, w, useH - y); y += ph, rem[k]--, left--)
                     {
-                        if (ph < fullH || pw < w)
+                        if (ph < fullH || pw < w || *pieceShape[k])
                             fprintf(plan, "Y%lX", ph);
                         if (pw < w)
                             fprintf(plan, "Z%lX", pw);

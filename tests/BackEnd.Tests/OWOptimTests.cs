@@ -424,18 +424,18 @@ namespace BackEnd.Tests
             using (var f = OpenWithOrder())
             {
                 Click(f, "tsb_Stock");
-                ClickNode(f, Tree(f).Nodes[0]);   // trims X1 10, X2 20, Y1 15, Y2 5; X strips at most 900 wide
-                Set(f, "txt_RifilX1", "10"); Set(f, "txt_RifilX2", "20"); Set(f, "txt_RifilY2", "5"); Set(f, "txt_MaxTravX", "900");
+                ClickNode(f, Tree(f).Nodes[0]);   // trims X1 10, X2 20, Y1 15, Y2 0; X strips at most 900 wide
+                Set(f, "txt_RifilX1", "10"); Set(f, "txt_RifilX2", "20"); Set(f, "txt_RifilY2", "0"); Set(f, "txt_MaxTravX", "900");
                 Click(f, "btn_Ok1");
                 AddOrder(f, "ORD2");
-                AddPiece(f, 1, "800", "2230", "1", "R");   // as tall as the sheet less its Y trims
+                AddPiece(f, 1, "800", "2235", "1", "R");   // as tall as its strip: its Y cut still comes before its shape
                 Tree(f).Nodes[1].Checked = true;
                 RunGenetic(f, false);
                 Assert.Equal("3", Ctl<TextBox>(f, "txt_PezziTotOptygen").Text);
                 Assert.Equal("1", Ctl<TextBox>(f, "txt_NumLastreOptygen").Text);
                 string plan = opt + "\\temp\\ORD1.opt";
                 DLL_DrawSheet.Strutture.DatiTaglioT d;
-                Assert.Equal(new[] { "800 x 2230: 1", "500 x 1000: 2" }, Plan(plan, out d));   // 1000 wide is over the traverse: turned
+                Assert.Equal(new[] { "800 x 2235: 1", "500 x 1000: 2" }, Plan(plan, out d));   // 1000 wide is over the traverse: turned
                 Assert.Equal(new double[] { 1, 3210, 2250, 10, 15 }, new double[] { d.n_NumeroBlocchi, d.d_XPrim, d.d_YPrim, d.d_SbordX, d.d_SbordY });
                 Assert.Equal(new object[] { "R" }, G.paintDll.ElencaSagome(plan).ToArray());
 
