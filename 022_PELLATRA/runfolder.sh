@@ -2,11 +2,12 @@
 # Prepares PELLATRA's run folder (the folder given, else the one this script is in): CFG.FDB built by
 # 006's sql/creadb.sh, the plan folder OPT with EDIT.OPT (the plan the start loads), the shape folder
 # DAT, the Log folder, the PLC script folder PLC and the archive, network and import/export folders
-# that Copy files reads; the database's paths name these folders by their full path.
+# that Copy files reads; the database's paths name these folders by their full path,
+# links resolved as the program's own folder is (023 tells the shape folder from it).
 # Another folder also gets a copy of the optimizer's data (OptyData, which the build puts beside the exe).
 set -e
 here=$(cd "$(dirname "$0")" && pwd)
-cd "${1:-$here}"
+cd -P "${1:-$here}"
 sh "$here/sql/creadb.sh" .
 mkdir -p OPT DAT Log PLC ARCHOPT ARCHDAT NETOPT NETDAT IMPEXP
 [ -d OptyData ] || cp -r "$here/OptyData" .

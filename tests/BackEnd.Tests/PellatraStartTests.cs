@@ -44,13 +44,16 @@ namespace BackEnd.Tests
             return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
         }
 
-        // A new run folder prepared as the README says (CFG.FDB, OPT/EDIT.OPT, DAT, Log), in the program's folder as the README's is.
+        // A new run folder prepared as the README says (CFG.FDB, OPT/EDIT.OPT, DAT, Log), in the program's folder as the README's is,
+        // the script run through a link to that folder (as from a home folder that links elsewhere).
         public static string RunFolder()
         {
             string dir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "run" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
-            string script = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "runfolder.sh");
-            var p = Process.Start(new ProcessStartInfo("sh", "\"" + script + "\" \"" + dir + "\"") { UseShellExecute = false, RedirectStandardError = true });
+            string link = Path.Combine(Path.GetTempPath(), "prg" + Path.GetFileName(dir));
+            Process.Start(new ProcessStartInfo("ln", "-s \"" + AppDomain.CurrentDomain.BaseDirectory + "\" \"" + link + "\"") { UseShellExecute = false }).WaitForExit();
+            string script = Path.Combine(link, "runfolder.sh");
+            var p = Process.Start(new ProcessStartInfo("sh", "\"" + script + "\" \"" + Path.Combine(link, Path.GetFileName(dir)) + "\"") { UseShellExecute = false, RedirectStandardError = true });
             string err = p.StandardError.ReadToEnd();
             p.WaitForExit();
             Assert.True(p.ExitCode == 0, err);
