@@ -218,11 +218,12 @@ namespace DLL_GLOBAL
             string folder = "";
             string name = "";
 
-            // NomeFile must contain a backslash. Without one, LastIndexOf returns -1 and
-            // Substring(0, -1) throws on the worker thread. For example, "C:\out\job1" gives
+            // If NomeFile holds no backslash or is null, folder is empty and the whole name (or
+            // "") is used as name. For example, "C:\out\job1" gives
             // folder "C:\out" and name "job1".
-            folder = _genCl.NomeFile.Substring(0, _genCl.NomeFile.LastIndexOf("\\"));
-            name = _genCl.NomeFile.Substring(_genCl.NomeFile.LastIndexOf("\\") + 1);
+            int sep = _genCl.NomeFile == null ? -1 : _genCl.NomeFile.LastIndexOf("\\");
+            folder = sep < 0 ? "" : _genCl.NomeFile.Substring(0, sep);
+            name = sep < 0 ? (_genCl.NomeFile ?? "") : _genCl.NomeFile.Substring(sep + 1);
 
             // A 10 ms poll; OnTimerRefresh suppresses events whose values have not changed.
             tmrRefreshLabel.Interval = 10;
