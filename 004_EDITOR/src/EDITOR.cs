@@ -357,7 +357,7 @@ namespace EDITOR
                     {
                         AddRow = true;
                         dgv_edit.RowCount += 1; //aggiungo una riga vuota per permettere di inserire quote su nuova riga
-                        dgv_edit.CurrentCell = dgv_edit[0, currRowDGV + 1];
+                        dgv_edit.CurrentCell = dgv_edit[0, dgv_edit.RowCount - 1];
                     }
                     else dgv_edit.CurrentCell = dgv_edit[currColDGV + 1, currRowDGV];
 
@@ -531,14 +531,16 @@ namespace EDITOR
         }
 
         /// <summary>
-        /// Deletes the selected cuts from paintDll as one contiguous run, starting at the index of
-        /// the first selected cell. With no selection, only the current cell is deleted.
+        /// Deletes the selected cuts from paintDll as one contiguous run, starting at the lowest
+        /// index among the selected cells. With no selection, only the current cell is deleted.
         /// </summary>
         public void delQuota()
         {
             int rvalue = 0;
             if (CellSelectAddress.Count == 0) CellSelectAddress.Insert(0, dgv_edit.CurrentCellAddress);
-            rvalue = _Global.paintDll.RemoveTagli(getIndex((Point)CellSelectAddress[0]), CellSelectAddress.Count, _Global.TEST_MODE);
+            int startIndex = getIndex((Point)CellSelectAddress[0]);
+            foreach (Point selAddr in CellSelectAddress) if (getIndex(selAddr) < startIndex) startIndex = getIndex(selAddr);
+            rvalue = _Global.paintDll.RemoveTagli(startIndex, CellSelectAddress.Count, _Global.TEST_MODE);
             if (rvalue != 0) MessageBoxZALREVIA.Show(_Global.gestErroriPaintDll(rvalue), MESSAGEBOX_STATE.ERROR, _Global.CurrentLanguage);
             // "----" means no shape was removed. A shape-removal notice is sent when its .dat (or
             // .DAT) file is missing, or outside TEST_MODE.
@@ -788,7 +790,7 @@ namespace EDITOR
         }
         /// <summary>
         /// Loads the configured scheme. If that fails, it retries with EDIT.OPT. If that also
-        /// fails, the file is copied to a timestamped backup, deleted, a default EDIT.OPT is
+        /// fails, the file, if present, is copied to a timestamped backup, deleted, a default EDIT.OPT is
         /// written and reloaded.
         /// </summary>
         private void EDITOR_Load(object sender, EventArgs e)
@@ -808,7 +810,8 @@ namespace EDITOR
                         string pathTmp = _Global.programPath + @"\EXPORT_XML\";
                         if (!Directory.Exists(pathTmp)) Directory.CreateDirectory(pathTmp);
                         string pathBackupSchema = pathTmp + @"\" + DateTime.Now.Ticks.ToString() + "edit.opt";
-                        File.Copy(GetValueFromHashParameter("pathOpt", _Global.CFGParameters) + @"\" + GetValueFromHashParameter("nameOpt", _Global.CFGParameters), pathBackupSchema);
+                        if (File.Exists(GetValueFromHashParameter("pathOpt", _Global.CFGParameters) + @"\" + GetValueFromHashParameter("nameOpt", _Global.CFGParameters)))
+                            File.Copy(GetValueFromHashParameter("pathOpt", _Global.CFGParameters) + @"\" + GetValueFromHashParameter("nameOpt", _Global.CFGParameters), pathBackupSchema);
                         File.Delete(GetValueFromHashParameter("pathOpt", _Global.CFGParameters) + @"\" + "EDIT.OPT");
                         File.Delete(GetValueFromHashParameter("pathOpt", _Global.CFGParameters) + @"\" + "edit.bak");
                         if (!File.Exists(GetValueFromHashParameter("pathOpt", _Global.CFGParameters) + @"\" + "EDIT.OPT"))
@@ -1127,13 +1130,13 @@ namespace EDITOR
                                         }
                                     }
                                     // Letters e to z, '_' and '-' mark text that is not a grinding
-                                    // entry. Text without them and without the listed symbols
-                                    // becomes "l" and leaves the switch; in non-inch modes it must
-                                    // also contain no invalid file-name characters.
+                                    // entry. Text with any of them or with the listed symbols
+                                    // becomes "l" and leaves the switch; in non-inch modes invalid
+                                    // file-name characters do the same.
                                     string regexItem = @"[e-z_-]";
                                     if (Convert.ToInt16(GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters)) != 2)
                                     {
-                                        if (!Regex.IsMatch(a, regexItem, RegexOptions.IgnoreCase) && a.Substring(1, a.Length - 1).IndexOfAny(Path.GetInvalidFileNameChars()) < 0 && !a.Contains("&") && !a.Contains("$") && !a.Contains("!") && !a.Contains("?") && !a.Contains("(") && !a.Contains(")"))
+                                        if (Regex.IsMatch(a, regexItem, RegexOptions.IgnoreCase) || a.Substring(1, a.Length - 1).IndexOfAny(Path.GetInvalidFileNameChars()) >= 0 || a.Contains("&") || a.Contains("$") || a.Contains("!") || a.Contains("?") || a.Contains("(") || a.Contains(")"))
                                         {
                                             a = "l";
                                             break;
@@ -1141,7 +1144,7 @@ namespace EDITOR
                                     }
                                     else
                                     {
-                                        if (!Regex.IsMatch(a, regexItem, RegexOptions.IgnoreCase) && !a.Contains("&") && !a.Contains("$") && !a.Contains("!") && !a.Contains("?") && !a.Contains("(") && !a.Contains(")"))
+                                        if (Regex.IsMatch(a, regexItem, RegexOptions.IgnoreCase) || a.Contains("&") || a.Contains("$") || a.Contains("!") || a.Contains("?") || a.Contains("(") || a.Contains(")"))
                                         {
                                             a = "l";
                                             break;
@@ -1360,6 +1363,8 @@ namespace EDITOR
                                 {
                                     int IdMess = (int)MESSAGGI_OTTIMIZZ.NEGATIVE_VALUE;
                                     MessageBoxZALREVIA.Show(_Global.EstraiMsgDaDB(IdMess.ToString(), _Global.ConfigurazioneScelta, _Global.CurrentLanguage), MESSAGEBOX_STATE.ERROR, _Global.CurrentLanguage);
+                                    dgv_edit[e.ColumnIndex, e.RowIndex].Value = value;
+                                    a = value;
                                 }
                                 else dgv_edit[e.ColumnIndex, e.RowIndex].Value = a;
                             }
@@ -1809,7 +1814,7 @@ namespace EDITOR
                                 {
                                     e.SuppressKeyPress = true;
                                     dgv_edit.CurrentCell = dgv_edit[0, currentCell.Y + 1];
-                                    manageMovimCells(currentCell.X - 5, currentCell.Y + 1);
+                                    manageMovimCells(dgv_edit.CurrentCellAddress.X, dgv_edit.CurrentCellAddress.Y);
                                 }
                                 break;
                             case Keys.Down:
@@ -1880,7 +1885,7 @@ namespace EDITOR
                                 // the stored cut count goes up for each value pasted, so later
                                 // values continue in order.
                                 Math.DivRem(_Global.datiT.n_NumTagli, dgv_edit.ColumnCount, out colStart);
-                                foreach (string strValue in bufferQuote)
+                                foreach (string strValue in new ArrayList(bufferQuote))
                                 {
                                     if (!string.IsNullOrEmpty(strValue))
                                     {
@@ -2304,7 +2309,7 @@ namespace EDITOR
                         contEmptyCol++;
                     }
                     dgv_edit.CurrentCell = dgv_edit[currentCell.X - contEmptyCol + 1, currentCell.Y];
-                    manageMovimCells(currentCell.X - contEmptyCol + 1, currentCell.Y);
+                    manageMovimCells(dgv_edit.CurrentCellAddress.X, dgv_edit.CurrentCellAddress.Y);
                 }
             }
             catch (Exception ex)
@@ -2315,7 +2320,7 @@ namespace EDITOR
                 else
                 {
                     dgv_edit.CurrentCell = dgv_edit[0, currentCell.Y];
-                    manageMovimCells(0, currentCell.Y + 1);
+                    manageMovimCells(0, currentCell.Y);
                 }
             }
         }
