@@ -188,7 +188,7 @@ namespace EDITOR
 			}
 			else
 			{
-				string str_sval = txt_InsertValue.Text.Replace(".", ",");
+				string str_sval = txt_InsertValue.Text.Replace(".", currSeparator);
 				str_sval = UTILITY.ConvInMM((Enumerazioni.MEASURE_UNIT)Convert.ToInt32(((ArrayList)_Global.CFGParameters["TIPO_VIS"])[0]), str_sval);
 				str_sval = Math.Round(Convert.ToDouble(str_sval), 0).ToString();
 				
@@ -303,7 +303,7 @@ namespace EDITOR
 			}
 			else
 			{
-				string str_sval = txt_InsertValue.Text.Replace(".", ",");
+				string str_sval = txt_InsertValue.Text.Replace(".", currSeparator);
 				str_sval = UTILITY.ConvInMM((Enumerazioni.MEASURE_UNIT)Convert.ToInt32(((ArrayList)_Global.CFGParameters["TIPO_VIS"])[0]), str_sval);
 				str_sval = Math.Round(Convert.ToDouble(str_sval), 0).ToString();
 				
@@ -333,10 +333,10 @@ namespace EDITOR
 			}
 			else
 			{
-				string str_sol = txt_ReplaceValue.Text.Replace(".", ",");
+				string str_sol = txt_ReplaceValue.Text.Replace(".", currSeparator);
 				str_sol = UTILITY.ConvInMM((DLL_UTILITY.Enumerazioni.MEASURE_UNIT)Convert.ToInt32(((ArrayList)_Global.CFGParameters["TIPO_VIS"])[0]), str_sol);
 				str_sol = Math.Round(Convert.ToDouble(str_sol), 0).ToString();
-				string str_sval = txt_InsertValue.Text.Replace(".", ",");
+				string str_sval = txt_InsertValue.Text.Replace(".", currSeparator);
 				str_sval = UTILITY.ConvInMM((Enumerazioni.MEASURE_UNIT)Convert.ToInt32(((ArrayList)_Global.CFGParameters["TIPO_VIS"])[0]), str_sval);
 				str_sval = Math.Round(Convert.ToDouble(str_sval), 0).ToString();
 				
