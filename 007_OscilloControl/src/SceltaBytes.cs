@@ -523,15 +523,13 @@ namespace OscilloControl
             bool exitOk1 = true;
 
             // IsNumeric accepts any double with NumberStyles.Any, so text such as "1.5" or "1e3"
-            // passes here and then makes Convert.ToInt32 throw a FormatException, which nothing
-            // here catches.
+            // passes here; the integer parse below then rejects it as an invalid range.
             if (IsNumeric(low) && IsNumeric(high))
             {
                 int intLow = 0;
                 int intHigh = 0;
-                intLow = Convert.ToInt32(low);
-                intHigh = Convert.ToInt32(high);
-                if ((intLow > intHigh) || (intLow < minOk) || (intHigh > maxOk))
+                if (!int.TryParse(low, out intLow) || !int.TryParse(high, out intHigh)
+                    || (intLow > intHigh) || (intLow < minOk) || (intHigh > maxOk))
                 {
                     exitOk1 = false; ;
                 }
