@@ -770,9 +770,8 @@ namespace PRITENO_SAGOME
 
             //GWPROPERTIES
             pritenoGW1.WorkingDirectory = workingDir + "\\DATA\\";
-            // In this constructor CFGParameters is still null when the shape folder is read here,
-            // because it is assigned only further down.
-            pritenoGW1.ShapeFolder = UTILITY.GetValueFromHashParameter("pathDat", CFGParameters);
+            // The shape folder is read from the configuration passed to this constructor.
+            pritenoGW1.ShapeFolder = UTILITY.GetValueFromHashParameter("pathDat", CFGParam);
             pritenoGW1.xDimBox = xPrim;
             pritenoGW1.yDimBox = yPrim;
             pritenoGW1.TaglioAperto = CutType;
@@ -1554,7 +1553,7 @@ namespace PRITENO_SAGOME
                     string errorString = pritenoGW1.Shape.Errori.ToString();
 
                     if (errorString.Trim().ToUpper().Contains("LA SAGOMA RISULTA VUOTA"))
-                        if (!SegnalaErrore(errorString)) return;
+                        if (SegnalaErrore(errorString)) return;
                 }
 
                 if (cb_TrimSag.Checked)
@@ -1735,9 +1734,9 @@ namespace PRITENO_SAGOME
 
                         if (chk)
                         {
-                            // The point is replaced with a comma regardless of the current
-                            // culture's separator, before the values are passed to the shape.
-                            string tempStr = dgv_ShapeParam[e.ColumnIndex, e.RowIndex].Value.ToString().Replace(".", ",");
+                            // The point is replaced with the current culture's separator,
+                            // before the values are passed to the shape.
+                            string tempStr = dgv_ShapeParam[e.ColumnIndex, e.RowIndex].Value.ToString().Replace(".", currSeparator);
                             dgv_ShapeParam[e.ColumnIndex, e.RowIndex].Value = tempStr;
 
                             // Rendo effettive le modifiche all'istanza
@@ -2572,6 +2571,7 @@ namespace PRITENO_SAGOME
             {
                 txt_ShapeTrimValue.SelectAll();
                 txt_ShapeTrimValue.Focus();
+                chk = false;
                 }
 
             return chk;
