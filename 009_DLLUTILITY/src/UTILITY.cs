@@ -906,8 +906,8 @@ namespace DLL_UTILITY
                 sep = '"';
 
 
-            // '.' wins over '"'. Text with both is parsed as decimal, and in that case sz_dd and
-            // sz_ff are never converted, so the result is 0.
+            // '.' wins over '"'. Text with both is parsed as decimal, and sz_dd and sz_ff are
+            // joined back into one decimal number.
             if (str.Contains("."))
                 sep = '.';
 
@@ -917,6 +917,7 @@ namespace DLL_UTILITY
             {
                 sz_dd = str.Substring(0, str.IndexOf("."));
                 sz_ff = str.Substring(str.IndexOf(".") + 1);
+                d = ConvertiInDouble(sz_dd + "." + sz_ff);
             }
             else		// fractional format
             {
@@ -939,8 +940,8 @@ namespace DLL_UTILITY
                 }
                 else
                 {
-                    // With neither '"' nor '/', sz_dd is still "", so plain "2" parses as 0.
-                    d = ConvertiInDouble(sz_dd);
+                    // With neither '"' nor '/', the whole text is read as the inch value.
+                    d = ConvertiInDouble(str.Contains("\"") ? sz_dd : str);
                 }
 
                 //read fractional part
