@@ -92,7 +92,7 @@ namespace MachineInterface
 
 				writer.Write(this.dataType.AssemblyQualifiedName);
 				writer.Write(this.data.Length);
-                writer.Write(this.data.GetBuffer());
+                writer.Write(this.data.GetBuffer(), 0, (int)this.data.Length);
             }
             writer.Flush();
         }
