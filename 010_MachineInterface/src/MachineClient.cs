@@ -407,15 +407,14 @@ namespace MachineInterface
 
 		private void OperationEnd(long operationCode, IOpResult result)
 		{
-			if (pendingOperations.ContainsKey(operationCode))
+			NetOperationCall call = null;
+			lock (pendingOperations)
 			{
-				NetOperationCall call = pendingOperations[operationCode];
-				Debug.Assert(null != call);
-
-				call.OperationEnd(result);
-
-				pendingOperations.Remove(operationCode);
+				if (pendingOperations.TryGetValue(operationCode, out call))
+					pendingOperations.Remove(operationCode);
 			}
+			if (null != call)
+				call.OperationEnd(result);
 		}
 
 		public void CancelOperation(IOpCall operation)
@@ -451,17 +450,16 @@ namespace MachineInterface
 			BeginOperationMessage beginMessage = new BeginOperationMessage(beginPacket, new MachinePacketAssoc());
 
 			BaseMessageDataTypedContainer<BeginOperationMessage, ManageOperationPacket> beginMessageData = new BaseMessageDataTypedContainer<BeginOperationMessage, ManageOperationPacket>(beginMessage);
-			ManageOperationPacket managePacket = null;
+			NetOperationCall pendingCall = null;
 			beginMessageData.BasePacketManager = delegate(ManageOperationPacket result)
 			{
-				managePacket = result;
+				// create and put on pending list NetOperationCall for receive server call result,
+				// on the receive thread, before the result packet that follows is handled
+				pendingCall = new NetOperationCall(result.OperationCode, this);
+				lock (pendingOperations)
+					pendingOperations[pendingCall.OperationCode] = pendingCall;
 			};
 			messageProvider.SendPacket(client, beginMessage, timeout);
-
-			// create and put on pending list NetOperationCall for receive server call result
-
-			NetOperationCall pendingCall = new NetOperationCall(managePacket.OperationCode, this);
-			pendingOperations[pendingCall.OperationCode] = pendingCall;
 
 			return pendingCall;
 		}
@@ -471,7 +469,7 @@ namespace MachineInterface
 			try
 			{
 				Type objType = packet.ObjType;
-				if (!obj.GetType().IsSubclassOf(objType))
+				if (!objType.IsAssignableFrom(obj.GetType()))
 				{
 					throw new NotImplementedException("Spedire indietro un pacchetto che informa del non accodamento");
 				}
