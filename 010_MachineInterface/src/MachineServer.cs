@@ -213,9 +213,14 @@ namespace MachineInterface
 					{
 						this.tw.Call(() =>
 							{
-								if (this.executingOperation.ContainsKey(managePacket.OperationCode)) 
+								ServerOperations so;
+								bool found;
+								lock(this.executingOperation)
 								{
-									ServerOperations so = this.executingOperation[managePacket.OperationCode];
+									found = this.executingOperation.TryGetValue(managePacket.OperationCode, out so);
+								}
+								if (found)
+								{
 									so.Operation.Cancel();
 								}
 							});
