@@ -62,6 +62,7 @@ namespace MachineInterface
 
 		public OpResult(IOpResult result)
 		{
+			this.message = "";
 			if ((result == null) || (result == this))
 				return;
 			this.message = result.Message;
