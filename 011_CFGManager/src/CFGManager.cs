@@ -158,6 +158,7 @@ namespace CFGManager
                                 if (string.IsNullOrEmpty(cartella) || (!Directory.Exists(cartella) && tipoCurrDB != DLL_DBManager.DBManager.TIPO_DB.MicrosoftSQLServer) || !File.Exists("AutoImport.txt"))
                                 {
                                     cartella = Directory.GetCurrentDirectory();
+                                    rd.Close();
                                     using (StreamWriter wr = new StreamWriter("AutoImport.txt"))
                                     {
                                         wr.Write(cartella = Directory.GetCurrentDirectory());
