@@ -149,7 +149,8 @@ namespace CFGManager
             {
                 case "BTN_OK":
                 case "BTN_APPLY":
-                    idConf = conf[cb_Configurazioni.SelectedIndex].ToString();
+                    if (cb_Configurazioni.SelectedIndex >= 0)
+                        idConf = conf[cb_Configurazioni.SelectedIndex].ToString();
                     break;
             }
         }
