@@ -271,7 +271,7 @@ namespace CFGManager
                             singleTone = false;
                         }
                     }
-                    else
+                    else if (txt_Import.Text != "")
                         Import();
                     btn_apply.Enabled = false;
                     break;
@@ -316,7 +316,7 @@ namespace CFGManager
                 while (riga != null)
                 {
                     riga = sr.ReadLine();
-                    if ((riga != "") && (riga != null) && (riga.Substring(0, 2) != "//"))
+                    if ((riga != "") && (riga != null) && (!riga.StartsWith("//")))
                     {
                         if (riga.IndexOf('[') != -1)
                         {
@@ -338,7 +338,7 @@ namespace CFGManager
                                     indie = "5";
                             }
                         }
-                        else
+                        else if (riga.IndexOf('=') != -1)
                         {
                             camp = riga.Substring(0, riga.IndexOf('='));
                             if ((cb_ImportArchivi.Text == "CARDSCAN") && (camp != "cnt"))
