@@ -448,9 +448,8 @@ namespace CFGManager
           if (CFGManStruct.fieldMemorized.Count > 0)
           {
             txt_FileGeneral.Text = CFGManStruct.fieldMemorized[0].ToString();
-            // This reads a second memorized field as soon as one exists. A list holding a single
-            // entry would throw here.
-            txt_LabelGeneral.Text = CFGManStruct.fieldMemorized[1].ToString();
+            // The label is pre-filled only when a second memorized field exists.
+            if (CFGManStruct.fieldMemorized.Count > 1) txt_LabelGeneral.Text = CFGManStruct.fieldMemorized[1].ToString();
           }
           p_InsGeneral.Location = p_insLocation;
 
