@@ -166,7 +166,7 @@ namespace VALLEREL
             }
 
             childNode = XMLOrders.CreateNode(XmlNodeType.Element, "Description", null);
-            childNode.InnerXml = txt_Descr_Order.Text;
+            childNode.InnerText = txt_Descr_Order.Text;
             order.AppendChild(childNode);
 
             childNode = XMLOrders.CreateNode(XmlNodeType.Element, "Material", null);
@@ -354,7 +354,7 @@ namespace VALLEREL
             piece.AppendChild(childNode);
 
             childNode = XMLOrders.CreateNode(XmlNodeType.Element, "ShapeName", null);
-            childNode.InnerXml = txt_ShapeName_Piece.Text;
+            childNode.InnerText = txt_ShapeName_Piece.Text;
             string sSagome = txt_ShapeName_Piece.Text;
             // A shape name of "s" (in any case) skips the existence check and conversion. For
             // other names that do exist, the .dat file under pathDat is converted when Priteno
@@ -383,21 +383,21 @@ namespace VALLEREL
             piece.AppendChild(childNode);
 
             childNode = XMLOrders.CreateNode(XmlNodeType.Element, "Descr", null);
-            childNode.InnerXml = txt_Descr_Piece.Text;
+            childNode.InnerText = txt_Descr_Piece.Text;
             piece.AppendChild(childNode);
 
             // Customer is filled from the description textbox, and Rack from the customer textbox.
             // Keep this mapping in mind when changing the fields.
             childNode = XMLOrders.CreateNode(XmlNodeType.Element, "Customer", null);
-            childNode.InnerXml = txt_Descr_Piece.Text;
+            childNode.InnerText = txt_Descr_Piece.Text;
             piece.AppendChild(childNode);
 
             childNode = XMLOrders.CreateNode(XmlNodeType.Element, "Order", null);
-            childNode.InnerXml = txt_Order_Piece.Text;
+            childNode.InnerText = txt_Order_Piece.Text;
             piece.AppendChild(childNode);
 
             childNode = XMLOrders.CreateNode(XmlNodeType.Element, "Rack", null);
-            childNode.InnerXml = txt_Customer_Piece.Text;
+            childNode.InnerText = txt_Customer_Piece.Text;
             piece.AppendChild(childNode);
 
             if (InsertData && piece.HasChildNodes)
