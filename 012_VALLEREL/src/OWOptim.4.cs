@@ -50,10 +50,9 @@ namespace VALLEREL
             }
             else if (typeView == 1)
             {
-                // If node is past the number of orders, it falls back to the first order. When
-                // node equals the count it is still kept, so //Order[count+1] can select nothing,
-                // and xnNode can then be null.
-                if (node > XMLOrders.SelectSingleNode("//Orders").ChildNodes.Count)
+                // If node is at or past the number of orders, it falls back to the first order.
+                // With no orders at all, //Order[1] selects nothing, and xnNode can then be null.
+                if (node >= XMLOrders.SelectSingleNode("//Orders").ChildNodes.Count)
                     node = 0;
             }
             lbl_NoSheet.Visible = false;
@@ -185,7 +184,7 @@ namespace VALLEREL
                     
                     // Order view. The pieces of the order at position node+1 are loaded.
                     xnNode = XMLOrders.SelectSingleNode("//Order[" + (node + 1) + "]");
-                    if (xnNode["Pieces"] != null && xnNode["Pieces"].HasChildNodes)
+                    if (xnNode != null && xnNode["Pieces"] != null && xnNode["Pieces"].HasChildNodes)
                     {
 
 
@@ -433,8 +432,17 @@ namespace VALLEREL
                     case 0:
                         XMLStock = new XmlDataDocument();
                         if (xrdRead != null)
-                            XMLStock.Load(xrdRead);
-                        else
+                        {
+                            try { XMLStock.Load(xrdRead); }
+                            catch (XmlException ex)
+                            {
+                                DLL_MessageDialog.MessageBoxZALREVIA.Show(ex.ToString(), DLL_MessageDialog.MessageBoxZALREVIA.MESSAGEBOX_STATE.Warning, _Global.CurrentLanguage);
+                                xrdRead.Close();
+                                xrdRead = null;
+                                XMLStock = new XmlDataDocument();
+                            }
+                        }
+                        if (xrdRead == null)
                         {
                             rootSition = "<?xml version=\"1.0\" encoding=\"utf-8\"?>";
                             rootSition += "<RootStock xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xmlns:xsd=\"http://www.w3.org/2001/XMLSchema\">";
@@ -447,8 +455,17 @@ namespace VALLEREL
                     case 1:
                         XMLOrders = new XmlDataDocument();
                         if (xrdRead != null)
-                            XMLOrders.Load(xrdRead);
-                        else
+                        {
+                            try { XMLOrders.Load(xrdRead); }
+                            catch (XmlException ex)
+                            {
+                                DLL_MessageDialog.MessageBoxZALREVIA.Show(ex.ToString(), DLL_MessageDialog.MessageBoxZALREVIA.MESSAGEBOX_STATE.Warning, _Global.CurrentLanguage);
+                                xrdRead.Close();
+                                xrdRead = null;
+                                XMLOrders = new XmlDataDocument();
+                            }
+                        }
+                        if (xrdRead == null)
                         {
                             rootSition = "<?xml version=\"1.0\" encoding=\"utf-8\"?>";
                             rootSition += "<RootOrders  xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xmlns:xsd=\"http://www.w3.org/2001/XMLSchema\">";
