@@ -494,7 +494,7 @@ namespace VALLEREL
                     {
                         tsb_Confirm.Enabled = false;
                         btn_Ok1.Enabled = false;
-                        btn_Ok2.Enabled = true;
+                        btn_Ok2.Enabled = false;
                     }
                     break;
 
