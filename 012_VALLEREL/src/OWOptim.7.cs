@@ -336,14 +336,14 @@ namespace VALLEREL
 
                 foreach (TreeNode node1 in tW_Prev.Nodes)// scrivo i dati del ordine di taglio
                 {
-                    // currNode is overwritten for every order node, checked or not, so after the
-                    // loop it holds the index of the last order.
-                    currNode = node1.Index;
+                    // The index of each order node is kept in a local, so currNode still holds
+                    // the selected order after the loop.
+                    Int32 iOrd = node1.Index;
                     if (node1.Checked)
                     {
                         foreach (TreeNode piece in node1.Nodes)
                         {
-                            XmlNode orderNode = XMLOrders.SelectSingleNode("//Order[" + (currNode + 1) + "]/Pieces/Piece[" + (piece.Index + 1) + "]");
+                            XmlNode orderNode = XMLOrders.SelectSingleNode("//Order[" + (iOrd + 1) + "]/Pieces/Piece[" + (piece.Index + 1) + "]");
                             if (piece.Checked)
                             {
                                 Lung = UTILITY.ConvertiInDouble(orderNode["DimX"].InnerText) / 10.0;
