@@ -334,6 +334,7 @@ namespace VALLEREL
                     pritenoOW1.Name = solName;
                 }
             }
+            pritenoOW1.Name = solName;
             #endregion
 
             tsb_Preview.Enabled = true;
