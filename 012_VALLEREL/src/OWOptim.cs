@@ -213,13 +213,20 @@ namespace VALLEREL
             {
                 XmlNode newChild = this.XMLStock.CreateNode(XmlNodeType.Element, "Material", null);
                 XmlNode node2 = this.XMLStock.CreateNode(XmlNodeType.Element, "ID", null);
-                // The new ID is the current count of Materials children plus one, or "1" when
-                // there are none. With three materials the new one gets ID 4. Two materials can
-                // end up with the same ID if one was removed earlier, because the count is used
-                // rather than the highest existing ID.
+                // The new ID is the highest existing Material ID plus one, or "1" when there are
+                // none. With materials 1, 2 and 4 the new one gets ID 5.
                 if (this.XMLStock.SelectSingleNode("//Materials").HasChildNodes)
                 {
-                    node2.InnerXml = Convert.ToString((int) (this.XMLStock.SelectSingleNode("//Materials").ChildNodes.Count + 1));
+                    int maxId = 0;
+                    foreach (XmlNode idNode in this.XMLStock.SelectNodes("//Material/ID"))
+                    {
+                        int id;
+                        if (int.TryParse(idNode.InnerText, out id) && id > maxId)
+                        {
+                            maxId = id;
+                        }
+                    }
+                    node2.InnerXml = Convert.ToString((int) (maxId + 1));
                 }
                 else
                 {
@@ -227,7 +234,7 @@ namespace VALLEREL
                 }
                 newChild.AppendChild(node2);
                 node2 = this.XMLStock.CreateNode(XmlNodeType.Element, "MaterialName", null);
-                node2.InnerXml = this.txt_MaterialName.Text;
+                node2.InnerText = this.txt_MaterialName.Text;
                 newChild.AppendChild(node2);
                 node2 = this.XMLStock.CreateNode(XmlNodeType.Element, "NumeroCavalletto", null);
                 node2.InnerXml = this.txt_NumCavalletto.Text;
