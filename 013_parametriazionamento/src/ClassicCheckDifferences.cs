@@ -297,6 +297,8 @@ namespace parametri_azionamento
         {
             // Writing runs off the UI thread so the serial pauses do not freeze the form; the form
             // closes when the write-finished notice arrives.
+            btn_Proceed.Enabled = false;
+            btn_Cancel.Enabled = false;
             Thread transThread = new Thread(ScriviDatiSuDriver);
             transThread.IsBackground = true;
             transThread.Start();                       
