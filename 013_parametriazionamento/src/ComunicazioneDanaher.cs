@@ -276,6 +276,7 @@ namespace parametri_azionamento
                     ModificaParametroRisposta valore = new ModificaParametroRisposta();
                     // The selection is taken from SelectedRows[0]. This relies on the full row
                     // selection set in the constructor.
+                    if (Dgv_Parameters.SelectedRows.Count == 0) break;
                     valore.n_param = Dgv_Parameters[0, Dgv_Parameters.SelectedRows[0].Cells[0].RowIndex].Value.ToString();
                     valore.valore = Dgv_Parameters[1, Dgv_Parameters.SelectedRows[0].Cells[0].RowIndex].Value.ToString();
                     ModificaParametro mParam = new ModificaParametro(valore);
@@ -437,6 +438,8 @@ namespace parametri_azionamento
                 // The save button is enabled after the write whatever ScriviPar returned.
                 Visualizza(new DriveDanaherParametersEventArgs(true));
                 }
+            else
+                this.BeginInvoke((MethodInvoker)delegate { OperationInProgress = false; CheckButtons(); });
             if (!wasRunning) dc.EndTask();
             if (!wasOpened) dc.ChiudiPortaSeriale();
             }
@@ -520,6 +523,7 @@ namespace parametri_azionamento
 
         private void Dgv_Parameters_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
             {
+            if (OperationInProgress) return;
             ModificaParametroRisposta valore = new ModificaParametroRisposta();
             valore.n_param = Dgv_Parameters[0, Dgv_Parameters.SelectedRows[0].Cells[0].RowIndex].Value.ToString();
             valore.valore = Dgv_Parameters[1, Dgv_Parameters.SelectedRows[0].Cells[0].RowIndex].Value.ToString();
@@ -539,8 +543,8 @@ namespace parametri_azionamento
             {
             bool wasOpened = dc.IsSerialPortOpened();
             bool wasRunning = dc.IsTaskRunning();
-            if (!wasRunning) dc.KillTask();
-            if (!wasOpened) dc.ChiudiPortaSeriale();            
+            if (wasRunning) dc.KillTask();
+            if (wasOpened) dc.ChiudiPortaSeriale();            
             }
 
 
