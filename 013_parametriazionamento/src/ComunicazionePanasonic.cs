@@ -48,6 +48,11 @@ namespace parametri_azionamento
         /// Stays -1 until the constructor stores the port passed in.
         /// </summary>
         int numPort = -1;
+
+        /// <summary>
+        /// True while LeggiDatiDriver is using the serial link.
+        /// </summary>
+        volatile bool letturaInCorso = false;
         
 
         /// <summary>
@@ -107,6 +112,7 @@ namespace parametri_azionamento
         /// </summary>
         public  void LeggiDatiDriver()
         {
+            letturaInCorso = true;
             bool serPortOpened = pc.IsSerialPortOpened();
             bool taskRunning = pc.IsTaskRunning();
 
@@ -133,6 +139,7 @@ namespace parametri_azionamento
 
             if (!taskRunning) pc.EndTask();
             if (!serPortOpened) pc.ChiudiPortaSeriale();
+            letturaInCorso = false;
 
             // Sent last. Updates are posted in order, so it arrives after every value and is what
             // re-enables the buttons.
@@ -399,6 +406,7 @@ namespace parametri_azionamento
         {
             // RowIndex is -1 for the header row.
             if (e.RowIndex < 0) return;
+            if (letturaInCorso) return;
             ModificaParametroRisposta mpr = new ModificaParametroRisposta();
             mpr.n_param = Dgv_Parameters[1, e.RowIndex].Value.ToString();
             mpr.valore = Dgv_Parameters[2, e.RowIndex].Value.ToString();
