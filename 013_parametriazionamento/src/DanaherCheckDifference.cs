@@ -305,7 +305,7 @@ namespace parametri_azionamento
 
         private void DanaherCheckDifference_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
         {
-            if (e.KeyCode == Keys.Escape)
+            if (e.KeyCode == Keys.Escape && btn_Cancel.Enabled)
             {
                 DialogResult = DialogResult.Cancel;
                 this.Close();
@@ -339,6 +339,8 @@ namespace parametri_azionamento
         {
             // The write runs off the UI thread so the progress bar can update; IsBackground stops
             // the thread from keeping the process alive.
+            btn_Proceed.Enabled = false;
+            btn_Cancel.Enabled = false;
             Thread t = new Thread(new ThreadStart(ScriviDatiSuDriver));
             t.IsBackground = true;
             t.Start();
@@ -394,9 +396,14 @@ namespace parametri_azionamento
             // open, so ShowDifferences must not run again during the transmission.
             foreach (string s in difference.Keys)
             {
+                // Only the file value is written; parameters that exist only in the drive are
+                // skipped.
+                if (difference[s].valFile == "Not Present")
+                {
+                    i++;
+                    continue;
+                }
                 par.parToWrite = s;
-                // Only the file value is written, including the literal "Not Present" for
-                // parameters that exist only in the drive.
                 par.parVal = difference[s].valFile;
                 // Write Parameter
                 dc.ScriviPar(ref par);
