@@ -220,6 +220,10 @@ namespace parametri_azionamento
             catch (Exception ex)
             {
                 string s = ex.ToString();
+                LeggiParFase = LeggiParFaseEnum.IDLE;
+                ScriviParFase = ScriviParFaseEnum.IDLE;
+                cmdAnswer = AnswEnum.ANSW_ERR;
+                cmdInExecution = CmdEnum.CMD_NONE;
             }
         }
         // Comandi Seriali
@@ -290,6 +294,7 @@ namespace parametri_azionamento
                         errMsg = ex.Message;
                         cmdAnswer = AnswEnum.ANSW_TIMEOUT;
                         LeggiParFase = LeggiParFaseEnum.IDLE;
+                        break;
                     }
                     // Any reply that contains "ERR" anywhere is taken as a refused command.
                     if (Letto.IndexOf("ERR") >= 0)
@@ -320,6 +325,7 @@ namespace parametri_azionamento
                         errMsg = ex.Message;
                         cmdAnswer = AnswEnum.ANSW_TIMEOUT;
                         LeggiParFase = LeggiParFaseEnum.IDLE;
+                        break;
                     }
                     if (Letto.IndexOf("ERR") >= 0)
                     {
@@ -438,6 +444,7 @@ namespace parametri_azionamento
                         errMsg = ex.Message;
                         cmdAnswer = AnswEnum.ANSW_TIMEOUT;
                         ScriviParFase = ScriviParFaseEnum.IDLE;
+                        break;
                     }
                     if (Letto.IndexOf("ERR") >= 0)
                     {
@@ -466,6 +473,7 @@ namespace parametri_azionamento
                         errMsg = ex.Message;
                         cmdAnswer = AnswEnum.ANSW_TIMEOUT;
                         ScriviParFase = ScriviParFaseEnum.IDLE;
+                        break;
                     }
                     if (Letto.IndexOf("ERR") >= 0)
                     {
@@ -979,9 +987,13 @@ namespace parametri_azionamento
             }
             catch (Exception ex)
             {
-                // A logging failure opens a message box. This method is called from the worker
+                // A logging failure opens a message box, except on the worker thread, where it is
+                // only written to the debug output. This method is called from the worker
                 // thread during serial traffic.
-                MessageBox.Show(ex.ToString());
+                if (Thread.CurrentThread != ThreadPrincipale)
+                    MessageBox.Show(ex.ToString());
+                else
+                    System.Diagnostics.Debug.WriteLine(ex.ToString());
             }
         }
         #endregion Funzioni_Debug
