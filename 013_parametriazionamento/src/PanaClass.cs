@@ -684,15 +684,16 @@ namespace parametri_azionamento
         /// <summary>
         /// Worker loop. It takes at most one queued command when none is running, then advances
         /// that command's state machine by one step per pass. The loop has no sleep, so it polls
-        /// continuously. Any exception ends the thread, and the text is kept only in a local.
+        /// continuously. Any exception ends the running command with ANSW_ERR and the loop goes
+        /// on; the text is kept only in a local.
         /// </summary>
         private void MainThread()
         {
             string errMsg;
 
-            try
+            while (!ThreadExit)
             {
-                while (!ThreadExit)
+                try
                 {
                     //se non c'è nessun comando in esecuzione prendo quello da eseguire (visto che è stato richiamato lo faccio eseguire in ogni caso!!)
                     if (cmdInExecution == CmdEnum.CMD_NONE)
@@ -732,21 +733,27 @@ namespace parametri_azionamento
                             break;
                     }
                 }
-            }
-            catch (Exception e)
-            {
-                errMsg = e.ToString();
+                catch (Exception e)
+                {
+                    errMsg = e.ToString();
+                    LeggiParFase = LeggiParFaseEnum.IDLE;
+                    ScriviParFase = ScriviParFaseEnum.IDLE;
+                    SalvaEEpromFase = SalvaEEpromFaseEnum.IDLE;
+                    GenericCommandFase = GenericCommandFaseEnum.IDLE;
+                    cmdAnswer = AnswEnum.ANSW_ERR;
+                    cmdInExecution = CmdEnum.CMD_NONE;
+                }
             }
         }
         
         private void TaskLeggiParametro()
         {
 
-            // Every phase except IDLE is subject to the timeout. Once panasTimeOut ms have passed
-            // since the last start or retry, the next pass jumps to RETRY, whatever the phase.
+            // Every phase except IDLE and ERR is subject to the timeout. Once panasTimeOut ms have
+            // passed since the last start or retry, the next pass jumps to RETRY from any of them.
             // With GEST_TIMEOUT false TimeFrom returns 0, so this never fires and the machine can
             // wait forever for the drive.
-            if (LeggiParFase != LeggiParFaseEnum.IDLE)
+            if (LeggiParFase != LeggiParFaseEnum.IDLE && LeggiParFase != LeggiParFaseEnum.ERR)
             {
                 //variabile globale da impostare a true o false,[si chiama cosi perche faceva sempre il resend del paramentro].
                 if (TimeFrom(LeggiParStartTx) > panasTimeOut)
@@ -948,7 +955,7 @@ namespace parametri_azionamento
         private void TaskScriviParametro()
         {
 
-            if (ScriviParFase != ScriviParFaseEnum.IDLE)
+            if (ScriviParFase != ScriviParFaseEnum.IDLE && ScriviParFase != ScriviParFaseEnum.ERR)
             {
                 //variabile globale da impostare a true o false,[si chiama cosi perche faceva sempre il resend del paramentro].
                 if (TimeFrom(ScriviParStartTx) > panasTimeOut )
@@ -1115,7 +1122,7 @@ namespace parametri_azionamento
         private void TaskSalvaSuEEprom()
         {
 
-            if (SalvaEEpromFase != SalvaEEpromFaseEnum.IDLE)
+            if (SalvaEEpromFase != SalvaEEpromFaseEnum.IDLE && SalvaEEpromFase != SalvaEEpromFaseEnum.ERR)
             {
                 //variabile globale da impostare a true o false,[si chiama cosi perche faceva sempre il resend del paramentro].
                 if (TimeFrom(SalvaEEPromStartTx) > panasTimeOut)
@@ -1278,7 +1285,7 @@ namespace parametri_azionamento
 
             if (GenericCommandFase != GenericCommandFaseEnum.IDLE)
             {
-                // Unlike the other tasks, ERR is left out of the timeout check here. The error is
+                // As in the other tasks, ERR is left out of the timeout check here. The error is
                 // reported through the ERR case and not turned into another retry.
                 if (GenericCommandFase != GenericCommandFaseEnum.ERR)
                 {
@@ -1451,7 +1458,7 @@ namespace parametri_azionamento
         /// Queues a parameter read and blocks the calling thread, polling every SleepTask ms until
         /// the worker finishes. Returns -1 if a command is running, -2 if one is already queued.
         /// Otherwise: 0 ok, 1 timeout, 2 bad byte count, 3 bad command, 4 unknown drive error, 5
-        /// communication error. Answers not listed leave 0. The worker thread must be running
+        /// communication error, 6 drive error code 0x90. The worker thread must be running
         /// (StartTask), or this never returns.
         /// </summary>
         public int RichiediLetturaParametro(ref ReadParT readP)
@@ -1497,6 +1504,9 @@ namespace parametri_azionamento
                 case AnswEnum.ANSW_BAD_CMD:
                     ret = 3;
                     break;
+                case AnswEnum.ANSW_MISSING_DRIVER:
+                    ret = 6;
+                    break;
                 case AnswEnum.ANSW_BAD_UNKNOWN :
                     ret = 4;
                     break;
@@ -1538,6 +1548,9 @@ namespace parametri_azionamento
                     writeP.PanasRisp = PanasRisp;
                     ret = 0;
                     break;
+                case AnswEnum.ANSW_MISSING_DRIVER:
+                    ret = 6;
+                    break;
                 case AnswEnum.ANSW_TIMEOUT:
                     ret = 1;
                     break;
@@ -1559,7 +1572,7 @@ namespace parametri_azionamento
         }
 
         /// <summary>
-        /// Same queuing, blocking and return codes as RichiediLetturaParametro. It sends the
+        /// Same queuing, blocking and return codes 0 to 5 as RichiediLetturaParametro. It sends the
         /// command that stores the drive's current parameters in its EEPROM.
         /// </summary>
         public int RichiediSalvataggioSuEEprom(ref SaveEEpromParT saveEEpromP)
