@@ -255,7 +255,8 @@ namespace parametri_azionamento
 				str = txt_TerminalBox.Text.Substring(index, txt_TerminalBox.Text.Length - index);
 				// Commands end with a carriage return only.
 				sp.NewLine = ss;
-				sp.WriteLine(str);
+				if (sp.IsOpen)
+					sp.WriteLine(str);
 			}
 			else if (e.KeyCode == Keys.Cancel || e.KeyCode == Keys.Back)
 			{
