@@ -361,6 +361,12 @@ namespace Beldevan.EtherCAT.XmlBuilder
                             }
                         }
                     }
+                    else if (primoGiroInt == 1 && idm == descrModuli.Length - 1)
+                    {
+                        primoGiroInt = 2;
+                        cMod = 0;
+                        idm = -1;
+                    }
                 }
             }
             catch (Exception ex)
@@ -620,6 +626,12 @@ namespace Beldevan.EtherCAT.XmlBuilder
                                 ++cMod;
                             }
                         }
+                    }
+                    else if (primoGiroInt == 1 && idm == descrModuli.Length - 1)
+                    {
+                        primoGiroInt = 2;
+                        cMod = 0;
+                        idm = -1;
                     }
                 }
             }
