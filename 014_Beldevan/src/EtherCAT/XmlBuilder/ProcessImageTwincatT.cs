@@ -321,6 +321,12 @@ namespace Beldevan.EtherCAT.XmlBuilder
                             countModule++;
                         }
                     }
+                    else if (ordinamento == 1 && iModule == (moduli.Length - 1))
+                    {
+                        ordinamento = 2;
+                        countModule = 0;
+                        iModule = -1;
+                    }
                 }
             }
             catch (Exception ex)
@@ -560,6 +566,12 @@ namespace Beldevan.EtherCAT.XmlBuilder
                             }
                             countModule++;
                         }
+                    }
+                    else if (ordinamento == 1 && iModule == (moduli.Length - 1))
+                    {
+                        ordinamento = 2;
+                        countModule = 0;
+                        iModule = -1;
                     }
                 }
             }
