@@ -767,14 +767,6 @@ namespace Beldevan.EtherCAT.XmlBuilder
                             // modules slots 0 and 1.
                             c++;
                         }
-                        if (l == str2.Length - 1)
-                        {
-                            e = 2;
-                            c = 0;
-                            // After the last group of pass 1, setting l to -1 lets the
-                            // for-increment restart the scan at group 0 for pass 2, with c reset.
-                            l = -1;
-                        }
                     }
                     else
                     {
@@ -795,6 +787,14 @@ namespace Beldevan.EtherCAT.XmlBuilder
                             c++;
                         }
                     }
+                }
+                if (e == 1 && l == str2.Length - 1)
+                {
+                    e = 2;
+                    c = 0;
+                    // After the last group of pass 1, setting l to -1 lets the
+                    // for-increment restart the scan at group 0 for pass 2, with c reset.
+                    l = -1;
                 }
             }
 
