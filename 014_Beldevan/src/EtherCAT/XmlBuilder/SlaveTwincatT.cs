@@ -912,6 +912,12 @@ namespace Beldevan.EtherCAT.XmlBuilder
 					}
 
 				}
+				else if (nFase == 1 && nFIn2Out == (sDatiModuli.Length - 1))
+				{
+					nFase = 2;
+					nPdo = 0;
+					nFIn2Out = -1;
+				}
 			}
 
 			//Se ho un allineamento a 8 bit lo aggiungo
@@ -1088,7 +1094,7 @@ namespace Beldevan.EtherCAT.XmlBuilder
 					Beldevan.EtherCAT.Info.PdoType pdoMod = modInfo.TxPdo[iPdo];
 					// The entry array is rebuilt on every pass, so the last catalogue PDO decides
 					// the final entry list of the item.
-					pdoItem.Entry = new EntryType[modInfo.TxPdo[0].Entry.Length];
+					pdoItem.Entry = new EntryType[pdoMod.Entry.Length];
 					for (int e = 0; e < pdoMod.Entry.Length; e++)
 					{
 						if (pdoItem.Entry[e] == null)
@@ -1283,7 +1289,7 @@ namespace Beldevan.EtherCAT.XmlBuilder
 					Beldevan.EtherCAT.Info.PdoType pdoMod = modInfo.RxPdo[iPdo];
 					// As on the TX side, the entries are rebuilt each pass and the last catalogue
 					// PDO wins.
-					pdoItem.Entry = new EntryType[modInfo.RxPdo[0].Entry.Length];
+					pdoItem.Entry = new EntryType[pdoMod.Entry.Length];
 					for (int e = 0; e < pdoMod.Entry.Length; e++)
 					{
 						if (pdoItem.Entry[e] == null)
