@@ -75,7 +75,12 @@ namespace Beldevan.EtherCAT.XmlBuilder
 					SaveConfig( ecatConf , XmlPath );
 
 					ret = true;
-				}				
+				}
+				else
+				{
+					// Rimuovo i dati dell'ultimo salvataggio per forzare la rigenerazione alla prossima chiamata
+					File.Delete( XmlPath.Substring( 0, XmlPath.LastIndexOf( ".xml" , StringComparison.CurrentCultureIgnoreCase ) ) + "_last.xml" );
+				}
 			}
 			else
 				ret = true;
