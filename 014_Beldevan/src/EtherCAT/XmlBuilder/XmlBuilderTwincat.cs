@@ -79,8 +79,8 @@ namespace Beldevan.EtherCAT.XmlBuilder
         {
             bool Creato = false;
 
-            // An unchanged node list counts as success: the method returns true without touching
-            // the file at XmlPath.
+            // An unchanged node list with the file at XmlPath still there counts as success: the
+            // method returns true without touching that file.
             if( NecessitaCreazione( XmlPath, ConfRete, ForceCreation ) )
             {
                 // Must be set before the parameterless overload runs, which reads only the field.
@@ -92,6 +92,8 @@ namespace Beldevan.EtherCAT.XmlBuilder
                     SaveConfig( ecatConf, XmlPath );
                     Creato = true;
                 }
+                else
+                    File.Delete( XmlPath.Substring( 0, XmlPath.LastIndexOf( ".xml", StringComparison.CurrentCultureIgnoreCase ) ) + "_last.xml" );
             }
             else
                 Creato = true;
@@ -135,7 +137,7 @@ namespace Beldevan.EtherCAT.XmlBuilder
             UltXml = XmlPath.Substring( 0, XmlPath.LastIndexOf( ".xml", StringComparison.CurrentCultureIgnoreCase ) ); // levo il .xml
             UltXml += "_last.xml";
 
-            if( !ForceCreation && File.Exists( UltXml ) )
+            if( !ForceCreation && File.Exists( UltXml ) && File.Exists( XmlPath ) )
             {
                 try
                 {
@@ -153,8 +155,8 @@ namespace Beldevan.EtherCAT.XmlBuilder
                 }
             }
 
-            // The snapshot is saved before generation, so if generation then fails the next
-            // unforced call sees an equal list and skips the rebuild.
+            // The snapshot is saved before generation; the caller removes it if generation
+            // then fails, so the next unforced call rebuilds.
             if( Necessario )
                 XmlLab<NodiRete>.Salva( ConfRete, UltXml );  // Se devo rigenerare l'Xml salvo per il successivo controllo
 
