@@ -170,7 +170,7 @@ namespace Beldevan.Utili
             // example, 0.5 becomes 0.5078125, and 0.5078125 * 64 = 32.5, which truncates to 32.
             val += frac / 2;
 
-            string stmp1 = String.Format("{0}", val);
+            string stmp1 = String.Format(CultureInfo.InvariantCulture, "{0}", val);
             string is_intero = "";
             string is_fraz = "";
 
@@ -193,7 +193,7 @@ namespace Beldevan.Utili
             // gives "1/2", 1.5 gives "1\"1/2", and 0 gives "0\"".
             if ((ent > 0) || (fraz < frac))
             {
-                s = String.Format("{0}\"", (short)ent);
+                s = s + String.Format("{0}\"", (short)ent);
             }
 
             if (fraz >= frac)
@@ -252,7 +252,7 @@ namespace Beldevan.Utili
 
             if ((ent > 0) || (fraz < frac))
             {
-                s = String.Format("{0}\"", (short)ent);
+                s = s + String.Format("{0}\"", (short)ent);
             }
 
             if (fraz >= frac)
@@ -513,6 +513,7 @@ namespace Beldevan.Utili
             {
                 ss2 = ss3.Substring(0, ss3.IndexOf("."));
                 ss1 = ss3.Substring(ss3.IndexOf(".") + 1);
+                d = ConvertiInDouble(ss2 + "." + ss1.Replace("\"", ""));
             }
             else
             {
