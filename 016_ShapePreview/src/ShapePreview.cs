@@ -524,11 +524,14 @@ namespace ShapePreview
                     sr = File.OpenText(sagoma.s_Filename);
 
                     // Skip blank lines. A null from ReadLine at end of file stops the loop, and
-                    // the Split that follows would then fail.
+                    // a model with no header line is rejected.
                     do
                     {
                         currentString = sr.ReadLine();
                     } while (currentString == "" && !sr.EndOfStream);
+
+                    if (string.IsNullOrEmpty(currentString))
+                        return exitFunc(sagoma, (int)(ERRORI_ENUM.ERR_MODPRIM_INVALIDO), sr);
 
                     words = currentString.Split(delimiters, StringSplitOptions.RemoveEmptyEntries);
 
@@ -622,7 +625,7 @@ namespace ShapePreview
                                 currentString = sr.ReadLine();
                             } while (currentString == "" && !sr.EndOfStream);
 
-                            if (sr.EndOfStream) break;
+                            if (string.IsNullOrEmpty(currentString)) break;
 
                             words = currentString.Split(delimiters, StringSplitOptions.RemoveEmptyEntries);
 
@@ -716,8 +719,7 @@ namespace ShapePreview
                 }
 
                 // All paths end here so the reader is closed and the checks are run. The return is
-                // the error code, or for a successful load the number of degenerate entities
-                // removed.
+                // the error code, or 0 for a successful load.
                 return exitFunc(sagoma, ret, sr);
     }
 
@@ -730,12 +732,11 @@ namespace ShapePreview
             if (sr != null) sr.Close();
             // The result of sagInPrim is discarded, so an outline outside the primitive does not
             // fail the load.
-            sagInPrim(s);
+            if (s.p_Ente != null) sagInPrim(s);
             if (err == 0)
             {
-                // On success, the return value becomes the count of removed entities. Any nonzero
-                // count therefore makes PreviewSag treat the load as failed.
-                err = sagFileCheck(s);
+                // On success, degenerate entities are removed and the load still succeeds.
+                sagFileCheck(s);
             }
             else
             {
@@ -837,6 +838,8 @@ namespace ShapePreview
                 {
                     nDel++;
                     Utility.sagConvDelEnte(s, k);
+                    // sagConvDelEnte lowers the count of its own copy of s only.
+                    s.n_NumEnti--;
                     k--;
                 }
             }
@@ -994,9 +997,9 @@ namespace ShapePreview
 
             int cMAX = 6;
 
-            // The value is split on the culture's currency decimal separator, because the default
+            // The value is split on the culture's number decimal separator, because the default
             // string format follows the current culture.
-            decSep = System.Threading.Thread.CurrentThread.CurrentCulture.NumberFormat.CurrencyDecimalSeparator;
+            decSep = System.Threading.Thread.CurrentThread.CurrentCulture.NumberFormat.NumberDecimalSeparator;
 
             // The denominator must be a power of 2 so that halving it stays exact while the
             // fraction is reduced.
