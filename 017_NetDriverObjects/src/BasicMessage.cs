@@ -34,6 +34,7 @@ namespace NetDriverObjects
             if (userPacket == null) return false;
 
             bool endOfData = OnDataReceived(netDriver, userPacket);
+            if (endOfData) endEvent.Set();
 
             return this.IsWorkFinished;
         }
