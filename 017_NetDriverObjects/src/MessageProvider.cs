@@ -65,7 +65,7 @@ namespace NetDriverObjects
             {
                 timeoutExpired = message.WaitEnd((int)timeout, externalEndMethod);
 
-                if (message.IsWorkFinished) messageParking.RemoveMessage(message); //Remove from MessageParking
+                messageParking.RemoveMessage(message); //Remove from MessageParking
             }
             catch (Exception)
             {
