@@ -106,9 +106,19 @@ namespace NetDriverObjects
 				netDriver.PacketUserReceived += new NetDriver.PacketExchangedHandled(netDriver_PacketUserReceived);
 				netDriver.PacketSystemReceived += new NetDriver.PacketExchangedHandled(netDriver_PacketSystemReceived);
 				if (onAcceptNetDriver != null) onAcceptNetDriver(this, netDriver);
-				tcpListener.BeginAcceptTcpClient(new AsyncCallback(AcceptTcpClientCallback), tcpListener);
 				}
 				catch (Exception) { }
+				finally
+				{
+					if (listening)
+					{
+						try
+						{
+							tcpListener.BeginAcceptTcpClient(new AsyncCallback(AcceptTcpClientCallback), tcpListener);
+						}
+						catch (Exception) { }
+					}
+				}
 			}
 		}
 	
@@ -119,6 +129,7 @@ namespace NetDriverObjects
 			{
 				CloseDriver(sender);
 				netDrivers.Remove(sender);
+				logDrivers.Remove(sender);
 			}
 		}
 
