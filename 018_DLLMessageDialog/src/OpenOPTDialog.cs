@@ -485,8 +485,8 @@ namespace DLL_MessageDialog
                         break;
                     case Keys.Enter:
                         e.Handled = true;
-                        // The result follows the same rule as btn_Open_Click, but this path leaves
-                        // bloccoNum unchanged.
+                        // The result follows the same rule as btn_Open_Click, and a Yes sets
+                        // bloccoNum to the current block.
                         if (OptimOK)
                             DialogResult = DialogResult.Yes;
                         else
@@ -496,6 +496,7 @@ namespace DLL_MessageDialog
                             else
                                 DialogResult = DialogResult.Cancel;
                         }
+                        if (DialogResult == DialogResult.Yes) bloccoNum = currBlock;
                         Close();
                         break;
                     case Keys.Delete:
@@ -567,7 +568,7 @@ namespace DLL_MessageDialog
             }
             else
             {
-                if (dgv_OPTlist[dgv_OPTlist.CurrentCellAddress.X, dgv_OPTlist.CurrentCellAddress.Y].Value != null)
+                if (dgv_OPTlist.CurrentCell != null && dgv_OPTlist[dgv_OPTlist.CurrentCellAddress.X, dgv_OPTlist.CurrentCellAddress.Y].Value != null)
                 {
                     if (MessageBoxZALREVIA.Show(sMsgVis, MessageBoxZALREVIA.MESSAGEBOX_STATE.QUESTION, CurrentLanguage) == DialogResult.Yes)
                     {
