@@ -456,7 +456,7 @@ namespace DLL_MessageDialog
                                 this.DialogResult = DialogResult.No;
                             SagScancad = "";
                         }
-                        else
+                        else if (dgv_DATlist.CurrentCellAddress.Y >= 0)
                             SagScancad = dgv_DATlist[dgv_DATlist.CurrentCellAddress.X, dgv_DATlist.CurrentCellAddress.Y].Value.ToString();
 
                         this.Close();
