@@ -959,8 +959,8 @@ namespace Priteno.Interop.GW
 					{   
 						if (value)
 						{	SetPath(new StringBuilder(FWorkingDirectory,256));
-							// The DLLs are loaded only once; turning Active on again after a close
-							// does not call InitGW, because FLoadDlls stays true.
+							// The DLLs are loaded once per activation; a successful close clears
+							// FLoadDlls, so turning Active on again calls InitGW.
 							if (!LoadDlls)
 							{
 								ret = InitGW(ParentWindow, new StringBuilder(FWorkingDirectory,256));
@@ -979,6 +979,8 @@ namespace Priteno.Interop.GW
 						}
 						else
 						{	CloseGW();
+							if (!FActive)
+								FLoadDlls = false;
 						}
 					}
 					catch (Exception ex)
@@ -1222,11 +1224,10 @@ namespace Priteno.Interop.GW
 			{	if (PeekParam == 1)
 				{
 					StringBuilder NameS = new StringBuilder(256);
-					// This path is joined with no separator after OptyWinPath, whereas the other
-					// OPTYTMP.SAG checks insert "\SHAPE\"; the two only agree when OptyWinPath
-					// ends in a backslash.
-					if (File.Exists(OptyWinPath + @"SHAPE\OPTYTMP.SAG"))
-						DrawShape( FHwndCntrl, OptyWinPath + @"SHAPE\OPTYTMP.SAG");
+					// This path inserts "\SHAPE\" after OptyWinPath, as the other OPTYTMP.SAG
+					// checks do.
+					if (File.Exists(OptyWinPath + @"\SHAPE\OPTYTMP.SAG"))
+						DrawShape( FHwndCntrl, OptyWinPath + @"\SHAPE\OPTYTMP.SAG");
 					else
 						DrawShape( FHwndCntrl, Convert.ToString(myShape.NameOPS));
 					ModViewChange(FCurrentView);
