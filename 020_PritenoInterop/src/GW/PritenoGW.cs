@@ -38,6 +38,7 @@ namespace Priteno.Interop.GW
 		private bool FInternalActive = false;
 		private bool FActive = false;
 		private PritenoMSG FMsgHandler = null;
+		private bool FShiftTabSent = false;
 
 		private GW_Interface.Shape FShape;
 
@@ -1093,15 +1094,18 @@ namespace Priteno.Interop.GW
 			if (e.KeyCode == Keys.Return)
 			{
 				Action = "InputEditParamCadxForm.ExportActList.EnterAct";
+				GWInstance.ExecuteAction(Action,ref ActionValue,ref ActionMsg);
 			}
 			else
 			{
 				if (e.KeyCode == Keys.Up)
 				{
 					Action = "InputEditParamCadxForm.ArrowUp=true";
+					GWInstance.ExecuteAction(Action,ref ActionValue,ref ActionMsg);
 					Action.Remove(0);
 
 					Action = "InputEditParamCadxForm.ExportActList.ArrowsAct";
+					GWInstance.ExecuteAction(Action,ref ActionValue,ref ActionMsg);
 				}
 				else
 				{
@@ -1110,22 +1114,28 @@ namespace Priteno.Interop.GW
 						Action = "InputEditParamCadxForm.ArrowDw=true";
 						Action.Remove(0);
 						GWInstance.ExecuteAction(Action,ref ActionValue,ref ActionMsg);
+						Action = "InputEditParamCadxForm.ExportActList.ArrowsAct";
+						GWInstance.ExecuteAction(Action,ref ActionValue,ref ActionMsg);
 					}
 					else
 					{
 						if (e.KeyCode == Keys.Left)
 						{
 							Action = "InputEditParamCadxForm.ArrowL=true";
+							GWInstance.ExecuteAction(Action,ref ActionValue,ref ActionMsg);
 							Action.Remove(0);
 							Action = "InputEditParamCadxForm.ExportActList.ArrowsAct";     
+							GWInstance.ExecuteAction(Action,ref ActionValue,ref ActionMsg);
 						}
 						else
 						{
 							if (e.KeyCode == Keys.Right)
 							{
 								Action = "InputEditParamCadxForm.ArrowR=true";
+								GWInstance.ExecuteAction(Action,ref ActionValue,ref ActionMsg);
 								Action.Remove(0);
 								Action = "InputEditParamCadxForm.ExportActList.ArrowsAct";     
+								GWInstance.ExecuteAction(Action,ref ActionValue,ref ActionMsg);
 							}
 							else
 							{
@@ -1140,6 +1150,7 @@ namespace Priteno.Interop.GW
 									{
 										Action = "InputEditParamCadxForm.ExportActList.ShiftTabact";
 										GWInstance.ExecuteAction(Action,ref ActionValue,ref ActionMsg);
+										FShiftTabSent = true;
 									}
 									else
 										e.IsInputKey = false;
@@ -1158,8 +1169,10 @@ namespace Priteno.Interop.GW
 			string ActionMsg = "";
 
 			// Shift+Tab is also forwarded here, so it reaches the editor even when it arrives
-			// through KeyDown.
-			if ((e.Shift) && (e.KeyCode == Keys.Tab))
+			// through KeyDown without having been sent by the preview handler.
+			bool sentByPreview = FShiftTabSent;
+			FShiftTabSent = false;
+			if ((e.Shift) && (e.KeyCode == Keys.Tab) && !sentByPreview)
 			{
 				Action = "InputEditParamCadxForm.ExportActList.ShiftTabact";
 				GWInstance.ExecuteAction(Action,ref ActionValue,ref ActionMsg);
