@@ -30,7 +30,11 @@ namespace Priteno.Interop
             [DllImport("Mylibdw.dll", EntryPoint = "_SetOnCnvStrLang@4", CharSet = CharSet.Ansi)]
             public static extern DelegateCnvStrLang SetOnCnvStrLang(DelegateCnvStrLang y);
             [DllImport("Mylibdw.dll", EntryPoint = "_CnvStrLangC@8", CharSet = CharSet.Auto)]
-            public static extern StringBuilder CnvStrLangC(StringBuilder Section, StringBuilder Value);
+            private static extern IntPtr CnvStrLangCPtr(StringBuilder Section, StringBuilder Value);
+            public static StringBuilder CnvStrLangC(StringBuilder Section, StringBuilder Value)
+            {
+                return new StringBuilder(Marshal.PtrToStringAuto(CnvStrLangCPtr(Section, Value)));
+            }
         }
         public class MSGTranslateArgs : EventArgs
         {
