@@ -257,11 +257,12 @@ namespace Priteno.Interop.OW
     /// <param name="hwnd">Main application window</param>
     public void CloseOW(IntPtr hwnd)
     {
-      // When the wrapper is inactive nothing is released. FActive is not cleared here.
+      // When the wrapper is inactive nothing is released. FActive is cleared after the stop.
       if (Active)
       {
         OW_Interop.SetOptyLibDelphi(0);
         OW_Interop.EWStopDll(hwnd);
+        FActive = false;
       }
     }
 
