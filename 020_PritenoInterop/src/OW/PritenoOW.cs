@@ -126,9 +126,8 @@ namespace Priteno.Interop.OW
                 return FActive;
             }
 
-            // FActive follows the request only when OWInstance.Active reads true afterwards, so a
-            // failed activation leaves Active false and turning it off is recorded only if the
-            // instance still reports active.
+            // FActive follows the request only when OWInstance.Active matches it afterwards, so a
+            // failed activation leaves Active false and a failed deactivation leaves it true.
             set
             {
                 string ex_Active_1 = "";
@@ -171,7 +170,7 @@ namespace Priteno.Interop.OW
                             ex_Active_2 = ex_Path.ToString();
                         }
                     }
-                    if (OWInstance.Active == true)
+                    if (OWInstance.Active == value)
                     {
                         FActive = value;
                         FInternalActive = FActive;
