@@ -136,12 +136,14 @@ namespace Priteno.Interop
         }
 
         /// <summary>
-        /// Throws NullReferenceException when no subscriber is attached. Always returns false
+        /// Does nothing when no subscriber is attached. Always returns false
         /// whatever the subscribers return.
         /// </summary>
         private bool PritenoMSG_OnTranslate(object sender, MSG_Interface.MSGTranslateArgs e)
         {
-            OnTranlate(sender, e);
+            MSGTranlateEventHandler handler = OnTranlate;
+            if (handler != null)
+                handler(sender, e);
 
             return false;
         }
