@@ -444,14 +444,14 @@ namespace ConfigurazioneMACCHINA
                 
                 UTILITY.SetValueToHashParameters("OpBkm", valore, ref HashConfig);
 
-                // The text is stored exactly as shown in the box, in display units and with the
-                // display separator.
-                UTILITY.SetValueToHashParameters("pivotOrientLen", txt_PivotOrientedLenght.Text, ref HashConfig);
-                UTILITY.SetValueToHashParameters("pivotOff", txt_PivotOFF.Text, ref HashConfig);
+                // Lengths are converted back to millimetres; the other values are stored exactly
+                // as shown in the box.
+                UTILITY.SetValueToHashParameters("pivotOrientLen", DLL_UTILITY.UTILITY.ConvInMM((DLL_UTILITY.Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", HashConfig)), txt_PivotOrientedLenght.Text), ref HashConfig);
+                UTILITY.SetValueToHashParameters("pivotOff", DLL_UTILITY.UTILITY.ConvInMM((DLL_UTILITY.Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", HashConfig)), txt_PivotOFF.Text), ref HashConfig);
                 UTILITY.SetValueToHashParameters("presOrient", txt_PressionOriented.Text, ref HashConfig);
                 UTILITY.SetValueToHashParameters("tVarPres", txt_TimeVarPression.Text, ref HashConfig);
                 UTILITY.SetValueToHashParameters("presAppr20", txt_PressionApproach20.Text, ref HashConfig);
-                UTILITY.SetValueToHashParameters("thickGlassSafe", txt_SafeThick.Text, ref HashConfig);
+                UTILITY.SetValueToHashParameters("thickGlassSafe", DLL_UTILITY.UTILITY.ConvInMM((DLL_UTILITY.Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", HashConfig)), txt_SafeThick.Text), ref HashConfig);
                 UTILITY.SetValueToHashParameters("tApproc", txt_TimeApproach.Text, ref HashConfig);
 
             }
