@@ -261,6 +261,7 @@ namespace ConfigurazioneMACCHINA
             this.rb_Manual_BreakoutType.Name = "rb_Manual_BreakoutType";
             this.rb_Manual_BreakoutType.TabStop = true;
             this.rb_Manual_BreakoutType.UseVisualStyleBackColor = true;
+            this.rb_Manual_BreakoutType.Click += new System.EventHandler(this.ck_Click);
             // 
             // rb_PLCModbus_BreakoutType
             // 
@@ -297,6 +298,7 @@ namespace ConfigurazioneMACCHINA
             resources.GetString("cb_ChangeQuadrant.Items2"),
             resources.GetString("cb_ChangeQuadrant.Items3")});
             this.cb_ChangeQuadrant.Name = "cb_ChangeQuadrant";
+            this.cb_ChangeQuadrant.SelectionChangeCommitted += new System.EventHandler(this.ck_Click);
             // 
             // ck_ChangeQuadrant_CuttingSchemeManipulation
             // 
@@ -912,8 +914,8 @@ namespace ConfigurazioneMACCHINA
         private void ck_Click(object sender, EventArgs e)
         {
 
-            // A click enables Apply only when both the path and the file name are non-empty.
-            if (!((txt_OutFileName_NetMode.Text.Equals(""))) && (!((txt_OutputPath_NetMode.Text.Equals("")))))
+            // A click enables Apply when the path or the file name is non-empty.
+            if (!((txt_OutFileName_NetMode.Text.Equals(""))) || (!((txt_OutputPath_NetMode.Text.Equals("")))))
                 btn_apply.Enabled = btn_ok.Enabled = true;
 
             // The automatic PLC type leaves scheme manipulation and the port unused, so those
