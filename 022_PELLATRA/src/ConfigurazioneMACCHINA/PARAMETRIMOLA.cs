@@ -278,24 +278,24 @@ namespace ConfigurazioneMACCHINA {
                 //viene preso in considerazione anche lo spostamento del testa mola per l'aggiornamento di quotaX e quotaY	
                 DeltaOffsetXMola = UTILITY.ConvertiInDouble(txt_GrindWheelXoffset.Text) - OffsetXMolaIniz;
                 DeltaOffsetYMola = UTILITY.ConvertiInDouble(txt_GrindWheelYoffset.Text) - OffsetYMolaIniz;
-                // The delta is truncated to an int and the fields are read as integers, so a delta
-                // of 2.7 shifts by 2 and any fractional part in those fields is lost.
-                int Appo; 
+                // The delta is applied in full and the fields are read as decimals, so a delta
+                // of 2.7 shifts by 2.7 and any fractional part in those fields is kept.
+                double Appo; 
                 if (DeltaOffsetXMola != 0)
 				{
                     // The shifted text is written back into the field before the store below, so
                     // both the screen and HashConfig get the moved value. Storing first would save
                     // the unshifted position.
-                    Appo = UTILITY.ConvertiInInt32(txt_DiamondXpos.Text)+((int)DeltaOffsetXMola);
+                    Appo = UTILITY.ConvertiInDouble(txt_DiamondXpos.Text)+DeltaOffsetXMola;
 					txt_DiamondXpos.Text=Appo.ToString();
-					Appo = UTILITY.ConvertiInInt32(txt_MeasureXpos.Text)+((int)DeltaOffsetXMola);
+					Appo = UTILITY.ConvertiInDouble(txt_MeasureXpos.Text)+DeltaOffsetXMola;
 					txt_MeasureXpos.Text=Appo.ToString();
 				}
 				if (DeltaOffsetYMola != 0)
 				{
-                    Appo = UTILITY.ConvertiInInt32(txt_DiamondYpos.Text)+((int)DeltaOffsetYMola);
+                    Appo = UTILITY.ConvertiInDouble(txt_DiamondYpos.Text)+DeltaOffsetYMola;
 					txt_DiamondYpos.Text=Appo.ToString();
-					Appo = UTILITY.ConvertiInInt32(txt_MeasureYpos.Text)+((int)DeltaOffsetYMola);
+					Appo = UTILITY.ConvertiInDouble(txt_MeasureYpos.Text)+DeltaOffsetYMola;
 					txt_MeasureYpos.Text=Appo.ToString();
 				}
                 // These stores must stay after the delta shift for the reason given above.
