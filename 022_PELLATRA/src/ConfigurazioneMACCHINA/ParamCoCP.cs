@@ -164,6 +164,7 @@ namespace ConfigurazioneMACCHINA
                             _Global.CurrentLanguage);
                         // Selecting the text lets the next keystroke replace the invalid value.
                         txtSender.SelectAll();
+                        btn_ok.Enabled = btn_apply.Enabled = false;
                     }
                 }
                 else
