@@ -204,7 +204,6 @@ namespace ConfigurazioneMACCHINA
             resources.ApplyResources(this.btn_ok, "btn_ok");
             this.btn_ok.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.btn_ok.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.btn_ok.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btn_ok.ForeColor = System.Drawing.SystemColors.ActiveCaptionText;
             this.btn_ok.Name = "btn_ok";
             this.btn_ok.UseVisualStyleBackColor = false;
@@ -386,9 +385,10 @@ namespace ConfigurazioneMACCHINA
         private void btn_ok_Click(object sender, System.EventArgs e)
         {
             // Saves only when there are unapplied edits.
-            if (btn_apply.Enabled)
-                SaveData();
+            if (btn_apply.Enabled && !SaveData())
+                return;
 
+            this.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.Close();
         }
         #endregion
@@ -456,11 +456,11 @@ namespace ConfigurazioneMACCHINA
                         {
                             try
                             {
-                                // SortedList.Add throws on a duplicate key. Two files with the
-                                // same LastWriteTime are both kept in the name list, but the
-                                // second is silently left out of the time list.
+                                // SortedList.Add throws on a duplicate key. The time list key
+                                // also holds the name, so two files with the same LastWriteTime
+                                // are both kept in both lists.
                                 fileNameOrdAlfab.Add(file.Name, file.Name);
-                                fileNameOrdOraData.Add(file.LastWriteTime, file.Name);
+                                fileNameOrdOraData.Add(Tuple.Create(file.LastWriteTime, file.Name), file.Name);
                             }
                             catch (Exception)
                             { }
