@@ -137,6 +137,7 @@ namespace PELLATRA
             }
             catch (System.Exception e)
             {
+                tRefreshAdcDac.Stop();
                 MessageBoxZALREVIA.Show(e.ToString(), MessageBoxZALREVIA.MESSAGEBOX_STATE.ErrorState, "");
             }
         }
