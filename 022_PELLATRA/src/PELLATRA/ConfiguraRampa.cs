@@ -32,11 +32,19 @@ namespace PELLATRA
 
         private void btn_ok_Click(object sender, EventArgs e)
         {
-            // Convert.ToUInt16 accepts only whole numbers from 0 to 65535. Decimal or out-of-range
-            // text throws here, even after it passed the Leave check.
-            _Global.WinRtxApplicaRif.durataStep = Convert.ToUInt16(txt_LargGrad.Text);
-            _Global.WinRtxApplicaRif.tempo = Convert.ToUInt16(txt_MaxDurata.Text);
-            _Global.WinRtxApplicaRif.deltaRif = Convert.ToUInt16(txt_AltGrad.Text);
+            // Only whole numbers from 0 to 65535 are accepted. Decimal or out-of-range
+            // text is rejected here, even after it passed the Leave check.
+            ushort durata, tempo, delta;
+            if (!ushort.TryParse(txt_LargGrad.Text, out durata) || !ushort.TryParse(txt_MaxDurata.Text, out tempo) || !ushort.TryParse(txt_AltGrad.Text, out delta))
+            {
+                int _IdMessage_1002 = 1002;
+                MessageBoxZALREVIA.Show(_Global.EstraiMsgDaDB(_IdMessage_1002.ToString(), _Global.ConfigurazioneScelta, _Global.CurrentLanguage),
+                    MessageBoxZALREVIA.MESSAGEBOX_STATE.CANCEL_MESSAGE, _Global.CurrentLanguage);
+                return;
+            }
+            _Global.WinRtxApplicaRif.durataStep = durata;
+            _Global.WinRtxApplicaRif.tempo = tempo;
+            _Global.WinRtxApplicaRif.deltaRif = delta;
             this.Close();
         }
     
