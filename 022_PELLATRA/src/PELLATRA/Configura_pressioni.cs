@@ -24,6 +24,7 @@ namespace PELLATRA
         Global _Global;
 		String testina;
         string TipoDiscesaTestina;
+		private bool salvataggioFallito;
 
 		private System.Windows.Forms.GroupBox gb_Pressioni;
 		private System.Windows.Forms.TextBox txt_VelocitaSoglia;
@@ -113,6 +114,7 @@ namespace PELLATRA
 				txt_CutTool.Visible = false;
             }
             txt_IncrPress.Text = hashThickParam["incrPresTaglio"] == null ? "" : hashThickParam["incrPresTaglio"].ToString();
+			salvataggioFallito = false;
 		}
 
 		private void Abilita_btn_Apply_TextChanged(object sender, EventArgs e)
@@ -130,6 +132,7 @@ namespace PELLATRA
 			else
 			{
 				btn_apply.Enabled = false;
+				salvataggioFallito = true;
 				txt.Text = "";
 				txt.Select();
 			}
@@ -158,6 +161,7 @@ namespace PELLATRA
 					// successful Apply closes without a second write.
 					if (btn_apply.Enabled)
 					{
+						salvataggioFallito = false;
 						// OK looks for an existing row with the same name and head type; a row
 						// found means an UPDATE after a yes/no prompt, none means an INSERT.
 						// Answering no still closes the dialog without saving.
@@ -171,6 +175,9 @@ namespace PELLATRA
 						else
 							salvaThick("INSERT");
 					}
+					if (salvataggioFallito)
+						return;
+					this.DialogResult = DialogResult.OK;
 					this.Close();
 					break;
 				case "btn_apply":
@@ -179,7 +186,7 @@ namespace PELLATRA
 					{
 						return;
 					}
-					// Apply compares against the name the dialog was opened with, not the
+					// Apply compares against the name last saved (at first the one the dialog was opened with), not the
 					// database, so a new name that matches another existing set is sent as INSERT
 					// without the overwrite prompt; OK checks the database instead. Throws if the
 					// table held no "FileName" entry.
@@ -209,6 +216,7 @@ namespace PELLATRA
 			if (btn_apply.Enabled)
 			{
 				string cmd = "", message;
+				salvataggioFallito = false;
 				try
 				{
 				switch (mode)
@@ -270,6 +278,7 @@ namespace PELLATRA
 				}
 				catch (FormatException)
 				{
+					salvataggioFallito = true;
 					int TipoMessaggio = 1095;
 					message = _Global.EstraiMsgDaDB(TipoMessaggio.ToString(), _Global.ConfigurazioneScelta, _Global.CurrentLanguage);
 					MessageBoxZALREVIA.Show(message, MessageBoxZALREVIA.MESSAGEBOX_STATE.MB_OK, _Global.CurrentLanguage);
@@ -278,9 +287,13 @@ namespace PELLATRA
 				if (!cmd.Equals(""))
 				{
 					if (_Global.myDBManager.executeQuery(cmd) == 0)
+					{
 						UTILITY.SetValueToHashParameters("lastThickName", txt_fileName.Text, ref _Global.CFGParameters);
+						hashThickParam["FileName"] = txt_fileName.Text;
+					}
 					else
 					{
+						salvataggioFallito = true;
                         int TipoMessaggio = 1095;
 						message = _Global.EstraiMsgDaDB(TipoMessaggio.ToString(), _Global.ConfigurazioneScelta, _Global.CurrentLanguage);
 						MessageBoxZALREVIA.Show(message, MessageBoxZALREVIA.MESSAGEBOX_STATE.MB_OK, _Global.CurrentLanguage);
@@ -892,7 +905,6 @@ namespace PELLATRA
             // 
             btn_ok.BackColor = System.Drawing.SystemColors.ButtonFace;
             resources.ApplyResources(btn_ok, "btn_ok");
-            btn_ok.DialogResult = System.Windows.Forms.DialogResult.OK;
             btn_ok.Name = "btn_ok";
             btn_ok.UseVisualStyleBackColor = false;
             btn_ok.Click += new System.EventHandler(this.btn_Click);
