@@ -219,9 +219,9 @@ namespace PELLATRA
                     {
                         // Labels 0 and 2 are always set opposite to each other: first quadrant
                         // gives 1/0, second gives 0/1.
-                        query = "UPDATE CNC SET CNCValue = '1' WHERE CNCParam = 'reverse' AND CNCLabel = '0' AND CNCConfig = " + configMac;
+                        query = "UPDATE CNC SET CNCValue = '1' WHERE CNCParam = 'reverse' AND CNCLabel = '0' AND CNCConfig = " + IDconfiguration;
                         myDBManager.executeQuery(query);
-                        query = "UPDATE CNC SET CNCValue = '0' WHERE CNCParam = 'reverse'  AND CNCLabel = '2' AND CNCConfig = " + configMac;
+                        query = "UPDATE CNC SET CNCValue = '0' WHERE CNCParam = 'reverse'  AND CNCLabel = '2' AND CNCConfig = " + IDconfiguration;
                         myDBManager.executeQuery(query);
                     }
                 }
@@ -237,9 +237,9 @@ namespace PELLATRA
 
                     if (IDconfiguration != IDconfigurationIniz || QuadranteSelIniz != txt_Quadrant.Text)
                     {
-                        query = "UPDATE CNC SET CNCValue = '0' WHERE CNCParam = 'reverse' AND CNCLabel = '0' AND CNCConfig = " + configMac;
+                        query = "UPDATE CNC SET CNCValue = '0' WHERE CNCParam = 'reverse' AND CNCLabel = '0' AND CNCConfig = " + IDconfiguration;
                         myDBManager.executeQuery(query);
-                        query = "UPDATE CNC SET CNCValue = '1' WHERE CNCParam = 'reverse'  AND CNCLabel = '2' AND CNCConfig = " + configMac;
+                        query = "UPDATE CNC SET CNCValue = '1' WHERE CNCParam = 'reverse'  AND CNCLabel = '2' AND CNCConfig = " + IDconfiguration;
                         myDBManager.executeQuery(query);
                     }
                 }
