@@ -223,11 +223,10 @@ namespace PELLATRA
 									break;
 
 								case "DXF" :
-									// The DXF source is deleted whatever DXFtoDAT returned,
-									// including when the user cancelled the parameters dialog or
-									// declined an overwrite.
+									// The DXF source is deleted only when DXFtoDAT produced the
+									// DAT shape.
 									result = DXFtoDAT(directorySorgente + "\\" + file, directoryDestinazione);
-									if (DeleteSource) 
+									if (DeleteSource && result == 0) 
 										File.Delete(directorySorgente + "\\" + file);
                                     
                                    
@@ -307,7 +306,7 @@ namespace PELLATRA
             string origLyName3 = "";
             string dDirDat = "";
             string sDirDat = "";
-            string fileOpt = source.Substring(source.LastIndexOf("\\"));
+            string fileOpt = destination.Substring(destination.LastIndexOf("\\"));
 
             // Impostazione DIR origine sagome dat
             if (directoryDestinazione.ToUpper().Contains("C:\\") || directoryDestinazione.ToUpper().Contains("X:\\"))
@@ -328,11 +327,11 @@ namespace PELLATRA
                     origLyName3 = "\\" + s + ".dxf";
 
                     // The DXF check looks in the configured pathDat, not the source folder, and
-                    // then converts the PRG source path rather than the shape's DXF.
+                    // then converts that shape's DXF into the DAT destination folder.
                     if (System.IO.File.Exists(UTILITY_DLL.GetValueFromHashParameter((object)"pathDat", _Global.CFGParameters) + origLyName3))
                     {
                         // importazione dxf
-                        result = DXFtoDAT(source, directoryDestinazione);
+                        result = DXFtoDAT(UTILITY_DLL.GetValueFromHashParameter((object)"pathDat", _Global.CFGParameters) + origLyName3, dDirDat);
                         // Each converted shape overwrites result, so a refusal recorded for an
                         // earlier shape can be lost.
                         continue;
@@ -396,7 +395,7 @@ namespace PELLATRA
                 {
                     result = _Global.paintDll.ConvertiPRG(source, destination);
                     
-                    if (DeleteSource) System.IO.File.Delete(source);
+                    if (DeleteSource && result == 0) System.IO.File.Delete(source);
                 }
                 else 
                     result = 1;
@@ -623,6 +622,7 @@ namespace PELLATRA
                             optList = _Global.paintDll.ElencaSagomexImpExp(source);
                         else
                         {
+                            bool merged = false;
                             try
                             {
                                 // When the job and its shapes live in different folders, the shape
@@ -640,22 +640,30 @@ namespace PELLATRA
 
                                 
                                 _Global.CopiaFile(stemMyDir,tempdirectory);
+                                merged = true;
 
                                 _Global.CopiaFile(stemMyDir1,stemMyDir);
                                 optList = _Global.paintDll.ElencaSagomexImpExp(source);
                                 
                                 // This empties the job folder, so the restore on the next lines
-                                // must run; if anything above throws, the catch only relists the
-                                // shapes and the backup folder stays behind for the next run to
-                                // delete.
+                                // must run; if anything throws once the backup is complete, the
+                                // catch restores the job folder from it.
                                 _Global.CancellaTuttiFile(stemMyDir);
                                 
                                 _Global.CopiaFile(tempdirectory,stemMyDir);
+                                merged = false;
 
                                 System.IO.Directory.Delete(Dir,true);
                             }
                             catch (Exception)
                             {
+                                if (merged)
+                                {
+                                    DirectoryInfo jobDirectory = new DirectoryInfo(directoryOptimization);
+                                    _Global.CancellaTuttiFile(jobDirectory);
+                                    _Global.CopiaFile(new DirectoryInfo(directoryOptimization + "\\" + "temp"), jobDirectory);
+                                    System.IO.Directory.Delete(directoryOptimization + "\\" + "temp", true);
+                                }
                                 // Any failure in the temporary-merge sequence falls back to
                                 // listing shapes from the job file alone, which may return fewer
                                 // shapes than the job references.
