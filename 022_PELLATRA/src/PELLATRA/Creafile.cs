@@ -285,15 +285,15 @@ namespace PELLATRA
 
             // Opzioni di avvio eseguibile 
             strOpzioni += "-format ";                            // Apertura formato
-            strOpzioni += OptyWayClientsPath + ModelloEtic;
+            strOpzioni += "\"" + OptyWayClientsPath + ModelloEtic + "\"";
 
             strOpzioni += " -database ";                                    // Inserisco file di testo di input
-            // No quotes are added around this path or the printer name, so a space in either
-            // splits the argument.
-            strOpzioni += XmlFin;  //passaggio del file xml
+            // This path and the printer name are quoted, so a space in either stays inside one
+            // argument.
+            strOpzioni += "\"" + XmlFin + "\"";  //passaggio del file xml
 
             strOpzioni += " -printer ";
-            strOpzioni += Stampante;    // Stampante di default
+            strOpzioni += "\"" + Stampante + "\"";    // Stampante di default
 
             strOpzioni += " -mode ";
             strOpzioni += "print ";                           // In stampa
@@ -450,7 +450,7 @@ namespace PELLATRA
                 }
 
                 // Only the first piece type loads and empties the template. An empty list skips
-                // this, so phase 2 runs with cds never loaded by this call.
+                // this, and then nothing is saved or printed.
                 if (PrimaVolta)
                 {
 
@@ -466,6 +466,8 @@ namespace PELLATRA
                     CreaXmlFile(1);
                 }
             }
+            if (PrimaVolta)
+                return;
             // Saves after the loop so that all piece types share one data file and one print job.
             CreaXmlFile(2);
 
