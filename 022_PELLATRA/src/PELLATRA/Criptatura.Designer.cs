@@ -11,7 +11,7 @@ namespace PELLATRA
 		internal static string GenerateKey()
 		{
 			System.Security.Cryptography.DESCryptoServiceProvider DESkey = (System.Security.Cryptography.DESCryptoServiceProvider)System.Security.Cryptography.DES.Create();
-			return System.Text.Encoding.ASCII.GetString(DESkey.Key);
+			return System.Text.Encoding.GetEncoding("iso-8859-1").GetString(DESkey.Key);
 		}
 
 		internal static void EncryptFile(string sInputFilename, string sOutputFilename, string sKey)
@@ -22,8 +22,8 @@ namespace PELLATRA
 
 			System.Security.Cryptography.DESCryptoServiceProvider oDES = new System.Security.Cryptography.DESCryptoServiceProvider();
 
-			oDES.Key = System.Text.Encoding.ASCII.GetBytes(sKey);
-			oDES.IV = System.Text.Encoding.ASCII.GetBytes(sKey);
+			oDES.Key = System.Text.Encoding.GetEncoding("iso-8859-1").GetBytes(sKey);
+			oDES.IV = System.Text.Encoding.GetEncoding("iso-8859-1").GetBytes(sKey);
 
 			System.Security.Cryptography.ICryptoTransform desencrypt = oDES.CreateEncryptor();
 
@@ -48,8 +48,8 @@ namespace PELLATRA
 		{
 			System.Security.Cryptography.DESCryptoServiceProvider DES = new System.Security.Cryptography.DESCryptoServiceProvider();
 
-			DES.Key = System.Text.Encoding.ASCII.GetBytes(sKey);
-			DES.IV = System.Text.Encoding.ASCII.GetBytes(sKey);
+			DES.Key = System.Text.Encoding.GetEncoding("iso-8859-1").GetBytes(sKey);
+			DES.IV = System.Text.Encoding.GetEncoding("iso-8859-1").GetBytes(sKey);
 
 			System.IO.FileStream fsread = new System.IO.FileStream(sInputFilename, System.IO.FileMode.Open, System.IO.FileAccess.Read);
 
@@ -58,7 +58,10 @@ namespace PELLATRA
 
 
 			System.IO.StreamWriter fsDecrypted = new System.IO.StreamWriter(sOutputFilename);
-			fsDecrypted.Write(new System.IO.StreamReader(cryptostreamDecr).ReadToEnd());
+			Byte[] buffer = new byte[4096];
+			int read;
+			while ((read = cryptostreamDecr.Read(buffer, 0, buffer.Length)) > 0)
+				fsDecrypted.BaseStream.Write(buffer, 0, read);
 			fsDecrypted.Flush();
 			fsDecrypted.Close();
 
