@@ -45,6 +45,7 @@ namespace PELLATRA
         if (!String.IsNullOrEmpty(txt_traceFileName.Text))
         {
           _Global.NomeFile_TT = txt_traceFileName.Text;
+          esito = DialogResult.OK;
           Close();
         }
         else
@@ -63,6 +64,7 @@ namespace PELLATRA
         if (!String.IsNullOrEmpty(txt_movemFileName.Text))
         {
           _Global.NomeFile_TM = txt_movemFileName.Text;
+          esito = DialogResult.OK;
           Close();
         }
         else
@@ -76,9 +78,7 @@ namespace PELLATRA
           txt_movemFileName.Focus();
         }
       }
-      // esito becomes OK on every click, including when the name was empty and the form stays
-      // open.
-      esito = DialogResult.OK;
+      // esito becomes OK only when a name was accepted and the form closes.
     }
 
     /// <summary>
