@@ -73,6 +73,8 @@ namespace PELLATRA
                     s.Select();
                 }
             }
+            else
+                btn_apply.Enabled = s.Text != "";
         }
 
 
@@ -341,9 +343,9 @@ namespace PELLATRA
         //----------------------------------------
         private void saveData()
         {
-            // This compares the values held in the fields, which were loaded at start or set by
-            // the last save, not the text just typed.
-            if (DiamReal1 != DiamReal2)
+            // This compares the text just typed in the two fields; equal text means equal
+            // diameters.
+            if (txt_DiamReal1.Text != txt_DiamReal2.Text)
             {
                 // The text is converted to mm before parsing, so the stored values and the
                 // calibration are always in mm whatever the display unit.
