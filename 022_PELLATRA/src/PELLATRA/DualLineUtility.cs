@@ -93,7 +93,8 @@ namespace PELLATRA
                     File.Copy(FileScambioVsx, newFile);
                 }
                 //new CYCLE PRITENO! Global.DualLineInFileName è il fileName da passare a VSG
-                CancellaDatiDaVSX(FileScambioVsx);
+                if (!CancellaDatiDaVSX(FileScambioVsx))
+                    return false;
                 // CancellaDatiDaVSX must run first, since it rewrites the file without the part
                 // after "@" and sets DualLineTaglioLastraComp, which is read below.
                 File.Copy(FileScambioVsx, opt);
