@@ -351,10 +351,11 @@ namespace PELLATRA
 
 
             // Checked after the navigation switch, so Ctrl+Enter first moves focus and then
-            // confirms the entry without running the leave validation.
+            // confirms the entry only when the leave check let focus go and both dimensions
+            // pass the range check.
             if (e.Modifiers == Keys.Control)
             {
-                if (e.KeyCode == Keys.Return)
+                if (e.KeyCode == Keys.Return && !txt.Focused && checkValue(this.txt_Dim1) == 0 && checkValue(this.txt_Dim2) == 0)
                 {
                     this.btn_Ins_Click(sender, new System.EventArgs());
                     this.DialogResult = DialogResult.OK;
