@@ -35,7 +35,7 @@ namespace PELLATRA
 
             // Bottom edge is moved to the client bottom; a child already at Y 0 keeps its position
             // and only grows.
-            NewBounds.Height += clientBoundsBottom - child.Bottom;
+            NewBounds.Height += clientBoundsBottom - NewBounds.Bottom;
 
             if (fitsVertically &&
                 clientBoundsBottom == child.Parent.ClientSize.Height)
