@@ -35,6 +35,7 @@ namespace PELLATRA
         public OPC.Data.OpcGroup OPCGrp = null;
         public string itmFullID = null;
         public int itmHandleClient = 0;
+        private int itmHandleClientPrimo = 0;
         public int itmHandleServer = 0;
         public OPC.Data.Interface.OPCACCESSRIGHTS itmAccessRights = 0;
         public TypeCode itmTypeCode = TypeCode.Empty;
@@ -369,7 +370,7 @@ namespace PELLATRA
             {
                 foreach (OPCWriteResult res in e.res)
                 {
-                    if (res.HandleClient != itmHandleClient) continue;
+                    if (res.HandleClient < itmHandleClientPrimo || res.HandleClient > itmHandleClient) continue;
                     if (OPC.Common.HRESULTS.Failed(res.Error))
                     {
                         if (_Global.DebugCiclo) lb_DBWrite.Items.Add("ERROR 0x" + res.Error.ToString("X"));
@@ -609,7 +610,7 @@ namespace PELLATRA
 
             foreach (string sitem in oArrayList)
             {
-                WriteItem("S7:[LINE]" + sitem, yy.Next().ToString());
+                WriteItem("S7:[LINE]" + sitem, PLCdataToWrite[0].ToString());
             }
 
 
@@ -625,6 +626,7 @@ namespace PELLATRA
             {
                 
                 itmHandleClient = 1234; //random application number
+                itmHandleClientPrimo = itmHandleClient;
                 OPCItemDef[] itms = new OPCItemDef[1];
                 itms[0] = new OPCItemDef(opcid, true, itmHandleClient, System.Runtime.InteropServices.VarEnum.VT_EMPTY);
 
