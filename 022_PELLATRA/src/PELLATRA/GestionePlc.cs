@@ -63,7 +63,7 @@ namespace PELLATRA
         void DisegnaPannelloProgresso(int row, int tot, int remain, string FileNamePlc)
         {
             // Codice per scrollare il file plc
-            if (row >= 0 && codeTextBox1.Lines.Length >= row)
+            if (row >= 1 && codeTextBox1.Lines.Length >= row)
             {
                 // row is taken as 1-based: row 1 selects the first line. The guard lets row equal
                 // Lines.Length, which selects the last line.
@@ -98,8 +98,11 @@ namespace PELLATRA
             // gives 300 px before the 1 px inset.
             rect.Width = (int)(rect.Width * ((double)done / (double)tot));
             rect.Inflate(-1, -1);
-            System.Drawing.Drawing2D.LinearGradientBrush pgBr = new System.Drawing.Drawing2D.LinearGradientBrush(rect, System.Drawing.Color.Aquamarine, System.Drawing.Color.Aqua, System.Drawing.Drawing2D.LinearGradientMode.Vertical);
-            g.FillRectangle(pgBr, rect);
+            if (rect.Width > 0)
+            {
+                System.Drawing.Drawing2D.LinearGradientBrush pgBr = new System.Drawing.Drawing2D.LinearGradientBrush(rect, System.Drawing.Color.Aquamarine, System.Drawing.Color.Aqua, System.Drawing.Drawing2D.LinearGradientMode.Vertical);
+                g.FillRectangle(pgBr, rect);
+            }
 
             // Text
             rect2.Inflate(-1, -1);
