@@ -306,6 +306,7 @@ namespace PELLATRA
 				// the controller is always notified afterwards. quotaSpeculare keeps its last
 				// value when leaving mode 3.
 				_Global.refreshHTandDBValue("TheBigOneCfg", "modiLavoro", newModiLavoro);
+				modiLavoro = Convert.ToInt16(newModiLavoro);
 				_Global.refreshHTandDBValue("TheBigOneCfg", "quotaSpeculare", quotaSpeculare);
 				_Global.MessageRTX.Add(DLL_GLOBAL.MESSAGGI.MESSAGGI_GLOBAL.MESSAGE_TO_RTX.IMPOSTAZIONI_CAMBIATE);
 			}
@@ -439,12 +440,14 @@ namespace PELLATRA
 			{
 				TextBox currTextBox = (TextBox)sender;
 
-				// On an out-of-range value, focus returns to the field. Apply is still enabled
-				// afterwards.
+				// On an out-of-range value, focus returns to the field and Apply is disabled.
 				if (checkValue(currTextBox) != 0)
+				{
 					currTextBox.Focus();
-
-				btn_apply.Enabled = true;
+					btn_apply.Enabled = false;
+				}
+				else
+					btn_apply.Enabled = true;
 			}
 		}
 
