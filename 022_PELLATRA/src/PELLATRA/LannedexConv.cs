@@ -75,14 +75,26 @@ namespace PELLATRA
             return sb.ToString();
         }
 
+        /// <summary>
+        /// Puts a value holding a space in double quotes for cmd, doubling '%' and any trailing
+        /// backslashes. Any other value is escaped by EscapeBatch and left unquoted.
+        /// </summary>
+        private static string QuoteBatch(string value)
+        {
+            if (value == null || value.IndexOf(' ') < 0)
+                return EscapeBatch(value);
+            int trailing = value.Length - value.TrimEnd('\\').Length;
+            return "\"" + value.Replace("%", "%%") + new string('\\', trailing) + "\"";
+        }
+
         private void btn_Convert_Click(object sender, EventArgs e)
         {
             if (!String.IsNullOrEmpty(GlavSourcePath) && !String.IsNullOrEmpty(SourceFile))
             {
                 // Builds the converter arguments in this order: source folder and file joined by a
                 // backslash, then the opt path, the shapes path and the "0"/"1" machine type flag.
-                // Each argument is escaped separately.
-                string _Message = " " + EscapeBatch(GlavSourcePath) + "\\" + EscapeBatch(SourceFile) + " " + EscapeBatch(OptDestinationPath) + " " + EscapeBatch(ShapesDestinationPath) + " " + EscapeBatch(GlavConvForOldMach);
+                // Each argument holding a space is quoted, any other one escaped.
+                string _Message = " " + QuoteBatch(GlavSourcePath + "\\" + SourceFile) + " " + QuoteBatch(OptDestinationPath) + " " + QuoteBatch(ShapesDestinationPath) + " " + QuoteBatch(GlavConvForOldMach);
                 try
                 {
                     string fileName = GlavConvPath + "\\" + GlavConvBat;
@@ -91,10 +103,10 @@ namespace PELLATRA
                     if (File.Exists(fileName))
                         File.Delete(fileName);
                     StreamWriter sw = new StreamWriter(fileName, true);
-                    // Switches to drive C: first, because the cd on the next line does not change
-                    // the drive.
+                    // Switches to drive C: first; the cd /d on the next line then changes to the
+                    // program folder on its own drive.
                     sw.Write("c: \n");
-                    sw.Write(" cd " + EscapeBatch(GlavConvPath) + " \n");                    
+                    sw.Write(" cd /d " + EscapeBatch(GlavConvPath) + " \n");                    
                     sw.Write(" glavconv " + _Message + " \n");
                     // Keeps the console window open so the converter output can be read.
                     sw.Write(" pause " + " \n");
@@ -182,8 +194,10 @@ namespace PELLATRA
 
             if (_OpenFileDialog.ShowDialog() == DialogResult.OK)
             {
-                // Keeps only the part after the last backslash. The folder is taken from
-                // GlavSourcePath when converting.
+                // Keeps the part after the last backslash as the file name, and takes the
+                // folder part as GlavSourcePath.
+                txt_SourcePath.Text = Path.GetDirectoryName(_OpenFileDialog.FileName);
+                GlavSourcePath = txt_SourcePath.Text;
                 txt_SourceFile.Text = _OpenFileDialog.FileName.Substring(_OpenFileDialog.FileName.LastIndexOf('\\') + 1);
                 SourceFile = txt_SourceFile.Text;
             }
