@@ -732,6 +732,9 @@ namespace PELLATRA
             // dialog in the previous culture.
             System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo(_Global.CurrentLanguage);
             InitializeComponent();
+            // Any change of selection enables Apply again, so OK saves the new choice.
+            foreach (Control c in panel1.Controls)
+                if (c is RadioButton) ((RadioButton)c).CheckedChanged += delegate { this.btn_apply.Enabled = true; };
         }
         #endregion
 
