@@ -590,11 +590,11 @@ namespace PELLATRA
             {
                 string tmpString = tempPanel.Name.Substring("btn_".Length);
 
-                // The tare button is hidden for every command except ReadThickMode.
+                // The tare button is hidden for every command except LetturaSpessore.
                 btn_TareThick.Visible = false;
                 switch (tmpString)
                 {
-                    case "ReadThickMode":
+                    case "LetturaSpessore":
                         btn_TareThick.Visible = true;
                         break;
                     case "ShapeScannerSingle":
