@@ -45,6 +45,7 @@ namespace PELLATRA
                 for (int iCiclo = 0; iCiclo < _Global.DatiBusCanOpen.DatiMaster.UsedChannel; iCiclo++) 
                 {
                     dgw_MasterCardInfo[0, iCiclo].Value = _Global.DatiBusCanOpen.DatiMaster.Channel[iCiclo].ChannelBaudRate;
+                    sTemp = "";
                     // Only status codes 1 and 0 have a text.
                     switch (_Global.DatiBusCanOpen.DatiMaster.Channel[iCiclo].ChannelStatus)
                     {
