@@ -226,7 +226,7 @@ namespace PELLATRA
                     }
                     // The last cycle has no following value to trigger its completion, so its
                     // columns 7 to 10 are filled here once the file ends.
-                    if (k > 0)
+                    if (k > 0 && j < NumC)
                     {
                         if (j == (_Global.CoCPBCSLineId - 1))
                         {
@@ -366,7 +366,7 @@ namespace PELLATRA
         /// <summary>
         /// Rewrites the loader file from scratch, with only columns 0 to 6 per cycle and keys
         /// suffixed by the zero-based row index, for example qnt0 and seq0. Columns 7 to 10 are
-        /// never written. Any exception is swallowed and only reported as a false return value.
+        /// never written. Any exception is shown to the operator and reported as a false return value.
         /// </summary>
         public bool CreaFileCICLOLPerCoCP()
         {
@@ -404,6 +404,7 @@ namespace PELLATRA
             {
                 err = e.Message;
                 ret = false;
+                MessageBoxZALREVIA.Show(err, MessageBoxZALREVIA.MESSAGEBOX_STATE.ERROR, _Global.CurrentLanguage);
             }
             return ret;
         }
@@ -460,18 +461,18 @@ namespace PELLATRA
         {
             // With no cycles read there is nothing to write, so Apply only disables itself.
             if (NumC > 0)
-                CreaFileCICLOLPerCoCP();
+                if (!CreaFileCICLOLPerCoCP()) return;
             btn_apply.Enabled = false;
         }
 
         private void btn_ok_Click(object sender, EventArgs e)
         {
             // OK writes only when there are pending edits. The form then closes through the
-            // button's DialogResult.
+            // button's DialogResult, unless the write failed.
             if (btn_apply.Enabled == true)
             {
                 if (NumC > 0)
-                    CreaFileCICLOLPerCoCP();
+                    if (!CreaFileCICLOLPerCoCP()) this.DialogResult = DialogResult.None;
             }
         }
     }
