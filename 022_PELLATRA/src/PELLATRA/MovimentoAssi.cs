@@ -124,7 +124,8 @@ namespace PELLATRA
                 }
                 else
                 {
-                    int deltams = DateTime.Now.Subtract(Tiniz).Milliseconds;
+                    int deltams = (int)DateTime.Now.Subtract(Tiniz).TotalMilliseconds;
+                    Tiniz = DateTime.Now;
                     pBarRampExecTime.Increment(deltams/10);
                 }
             }
@@ -183,7 +184,16 @@ namespace PELLATRA
             else if (rb_Ref_8V.Checked)
                 _Global.WinRtxApplicaRif.rifMax = 1637;
             else if (rb_Ref_UserDef.Checked)
+            {
+                if (string.IsNullOrEmpty(txt_UserDefV.Text) ||
+                    Math.Abs((UTILITY.ConvertiInDouble(txt_UserDefV.Text) / 10) * 2047) > 2047)
+                {
+                    txt_UserDefV_Leave(sender, e);
+                    txt_UserDefV.Focus();
+                    return;
+                }
                 _Global.WinRtxApplicaRif.rifMax = (short) ((UTILITY.ConvertiInDouble(txt_UserDefV.Text)/10)*2047);
+            }
 
             if (ck_AbilAzion.Checked)
                 _Global.WinRtxApplicaRif.mode = 1;
@@ -226,7 +236,7 @@ namespace PELLATRA
                                          DLL_MessageDialog.MessageBoxZALREVIA.MESSAGEBOX_STATE.S_WARNING, _Global.CurrentLanguage);
                 txt_UserDefV.Focus();
             }
-            else if (Math.Abs((short)((UTILITY.ConvertiInDouble(txt_UserDefV.Text) / 10) * 2047)) > 2047)
+            else if (Math.Abs((UTILITY.ConvertiInDouble(txt_UserDefV.Text) / 10) * 2047) > 2047)
             {
                 idMsg = 1003;
                 DLL_MessageDialog.MessageBoxZALREVIA.Show(_Global.EstraiMsgDaDB(idMsg.ToString(), _Global.ConfigurazioneScelta, _Global.CurrentLanguage),
