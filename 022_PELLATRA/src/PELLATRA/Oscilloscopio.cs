@@ -97,10 +97,14 @@ namespace PELLATRA
 				        cfgFile = fileDlg.FileName;
 				        // The target is deleted first because File.Copy without the overwrite flag
 				        // throws if the file already exists.
-				        if (System.IO.File.Exists(cfgFile)) System.IO.File.Delete(cfgFile);
-                        // If there is no current sample file, nothing is copied and no error is
-                        // shown.
-                        if (System.IO.File.Exists(oscilloControl1.GetCurrentSampleFileName())) System.IO.File.Copy(oscilloControl1.GetCurrentSampleFileName(), cfgFile);
+                        // If there is no current sample file, or the target is the current sample
+                        // file itself, nothing is deleted or copied and no error is shown.
+                        string srcFile = oscilloControl1.GetCurrentSampleFileName();
+                        if (System.IO.File.Exists(srcFile) && !string.Equals(Path.GetFullPath(srcFile), Path.GetFullPath(cfgFile), StringComparison.OrdinalIgnoreCase))
+                        {
+				            if (System.IO.File.Exists(cfgFile)) System.IO.File.Delete(cfgFile);
+                            System.IO.File.Copy(srcFile, cfgFile);
+                        }
 			        }
                      break;
                 case "Exit":
