@@ -59,9 +59,6 @@ namespace PELLATRA
                     return;
                 }
 
-                //chiusura connessione
-                if (frmPLCDirectAccess != null) frmPLCDirectAccess.ChiudiConnessione();	//PLC 
-
                 // Asks to save only for a modified plan outside demo mode. Otherwise the current
                 // schema is written back silently to pathOpt\nameOpt, so the last plan can be
                 // reloaded at the next start.
@@ -94,6 +91,9 @@ namespace PELLATRA
                                                                   _Global.CurrentLanguage) == DialogResult.Yes)
                 {
                     _LOG.addLogExtra(@"BRATATRA stopped ! ");
+
+                    //chiusura connessione
+                    if (frmPLCDirectAccess != null) frmPLCDirectAccess.ChiudiConnessione();	//PLC
 
                     //Spegni Priteno Check
                     try
@@ -162,7 +162,7 @@ namespace PELLATRA
 
 
                 //PLC
-                if (!_Global.PLCDirectAccess)
+                if (!_Global.PLCDirectAccess && !e.Cancel)
                 {
                     //Ho finito....
                     if (frmOPCDataExchange != null) frmOPCDataExchange.Ripulisci(3);
@@ -307,7 +307,9 @@ namespace PELLATRA
                 {
                     // Directory.GetFiles gives no guaranteed order, so "first" is whatever the
                     // file system returns.
-                    string[] extensions = Directory.GetFiles(UTILITY.GetValueFromHashParameter("pathOpt", _Global.CFGParameters), "*.opt");
+                    string[] extensions = Directory.Exists(UTILITY.GetValueFromHashParameter("pathOpt", _Global.CFGParameters)) ?
+                                          Directory.GetFiles(UTILITY.GetValueFromHashParameter("pathOpt", _Global.CFGParameters), "*.opt") :
+                                          new string[0];
                     if (extensions.Length > 0)
                     {
                         // Keeps only the file name. For example, "/run/OPT/A1.opt" gives "A1.opt".
@@ -333,6 +335,7 @@ namespace PELLATRA
                                                             _Global.CurrentLanguage);
                         // An empty optimization folder closes the program.
                         Close();
+                        if (IsDisposed || !IsHandleCreated) return;
                     }
                 }
 
