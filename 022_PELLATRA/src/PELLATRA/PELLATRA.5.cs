@@ -376,7 +376,7 @@ namespace PELLATRA
 
                                 // For example, with pathDat C:\Dat and shape S1 the file argument
                                 // becomes C:\Dat\S1.dat.
-                                argsScanCad = argsScanCad + " " + UTILITY.GetValueFromHashParameter("pathDat", _Global.CFGParameters) + "\\" + _Global.SagScancad + ".dat";
+                                argsScanCad = argsScanCad + " \"" + UTILITY.GetValueFromHashParameter("pathDat", _Global.CFGParameters) + "\\" + _Global.SagScancad + ".dat\"";
                             }
                             Process.Start(exeScanCad, argsScanCad);
                         }
@@ -626,6 +626,11 @@ namespace PELLATRA
 
                     #region Preparo stampa EtichetteWin
                     EseguiEditWay();
+                    if (!File.Exists(_Global.OptyWayClientsDir + "\\EditWay.exe"))
+                    {
+                        Cursor = Cursors.Default;
+                        return;
+                    }
                     // Fixed wait after launching EditWay, so it can start before the print message
                     // file appears; the UI thread is blocked for the whole 6 seconds.
                     Thread.Sleep(6000);
@@ -674,6 +679,13 @@ namespace PELLATRA
             String pathCadWay = _Global.OptyWayClientsDir;
             proc.StartInfo.FileName = pathCadWay + "\\CadWay.exe";
             #endregion
+            if (!File.Exists(proc.StartInfo.FileName))
+            {
+                int msgId = 1040;
+                MessageBoxZALREVIA.Show(_Global.EstraiMsgDaDB(msgId.ToString(), _Global.ConfigurazioneScelta, _Global.CurrentLanguage) + " " + proc.StartInfo.FileName, MessageBoxZALREVIA.MESSAGEBOX_STATE.WARNING, _Global.CurrentLanguage);
+                this.Cursor = System.Windows.Forms.Cursors.Default;
+                return;
+            }
             proc.StartInfo.Arguments = "";
             proc.StartInfo.WorkingDirectory = pathCadWay;
             proc.StartInfo.UseShellExecute = false;
