@@ -350,7 +350,7 @@ namespace PELLATRA
         bEsito = cPlc.ReadDoubleWordStreamFromDb(iDBNum, 0, meta, ref iBlock1);
         if (bEsito)
         {
-          bEsito = cPlc.ReadDoubleWordStreamFromDb(iDBNum, (meta + (NumWordDaLegg % 2))* 4, meta + (NumWordDaLegg % 2), ref iBlock2);
+          bEsito = cPlc.ReadDoubleWordStreamFromDb(iDBNum, meta * 4, meta + (NumWordDaLegg % 2), ref iBlock2);
           if (bEsito)
           {
             int j;
@@ -1332,6 +1332,8 @@ namespace PELLATRA
                     if (_Global.datiT.p_Taglio[i - 1].c_Ident != _Global.datiT.p_Taglio[i].c_Ident &&
                          _Global.datiT.p_Taglio[i - 1].c_Ident == 0) // Allora non ho fatto la stessa strada biforcazione pari a zero
                     {
+                      if (iPos > iPLC_DBLengthW - 4)
+                        return;
                       PLCdataToWrite[iPos++] = 8;
                       PLCdataToWrite[iPos++] = (int)(_Global.datiT.d_SbordY * 10.0);
                     }
