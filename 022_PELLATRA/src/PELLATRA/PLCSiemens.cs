@@ -78,8 +78,8 @@ namespace PELLATRA
                 if (_libNoDaveSerial.rfd > 0)
                 {
                     _libNoDaveInterface = new libnodave.daveInterface(_libNoDaveSerial, "IF1", 0, libnodave.daveProtoISOTCP, libnodave.daveSpeed187k);
-                    // Timeout is in microseconds for libnodave, so 10000 is 10 ms per exchange.
-                    _libNoDaveInterface.setTimeout(10000);
+                    // Timeout is in microseconds for libnodave, so 1000000 is 1 s per exchange.
+                    _libNoDaveInterface.setTimeout(1000000);
                     _libNoDaveConnection = new libnodave.daveConnection(_libNoDaveInterface, 0, _iPLCRack, _iPLCSlot);
                     if (_libNoDaveConnection.connectPLC() == 0)
                     {
