@@ -585,7 +585,7 @@ namespace PELLATRA
 
                 // The lower-end field appears when option bit 0x20000 is set or the POST_LUGS_LOW
                 // input holds a value other than "0.0" or empty. SalvaSuDB applies a different
-                // test, comparing against "0.0" and "-1".
+                // test, comparing against "0.0", "-1" and empty.
                 string queryIOfondo = "SELECT IOVALUE FROM IO WHERE IOPARAM='POST_LUGS_LOW' AND IOLABEL='IN' AND IOCONFIG = " + _Global.ConfigurazioneScelta;
                 String IOFondoLow = _Global.myDBManager.GetValue(queryIOfondo, "IOVALUE");
                 Int32 Optional2009 = Int32.Parse(UTILITY.GetValueFromHashParameter("Optional2009", _Global.CFGParameters));
@@ -777,7 +777,7 @@ namespace PELLATRA
                 string query = "SELECT IOVALUE FROM IO WHERE IOPARAM='POST_LUGS_LOW' AND IOLABEL='IN' AND IOCONFIG = " + _Global.ConfigurazioneScelta;
                 String valore = _Global.myDBManager.GetValue(query, "IOVALUE");
                 Int32 Optional2009 = Int32.Parse(UTILITY.GetValueFromHashParameter("Optional2009", _Global.CFGParameters));
-                if ((Optional2009 & (0x20000)) != 0 || (valore != "0.0" && valore != "-1"))
+                if ((Optional2009 & (0x20000)) != 0 || (valore != "0.0" && valore != "-1" && !String.IsNullOrEmpty(valore)))
                 {
                     _Global.refreshHTandDBValue("TheBigOneCfg", "posTassSquadrFondo", UTILITY.ConvInMM((MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters)), txt_OffSheetXFondo.Text));
                 }
