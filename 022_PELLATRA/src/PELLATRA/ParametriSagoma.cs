@@ -82,8 +82,8 @@ namespace PELLATRA {
     private void setDxfData() {
       // Everything below runs only while Apply is enabled, so a save after Apply (or with no
       // change since Load) writes nothing. Apply is switched off after saving and at the end of
-      // Load, and switched back on by any radio change, a valid numeric edit or a trim box passing
-      // checkValue on leave.
+      // Load, and switched back on by any radio change, a valid numeric edit or a non-empty trim box
+      // passing checkValue on leave.
       if (btn_apply.Enabled) {
         if (rb_Primitivo.Checked)
           dxfUseBlank = 1;
@@ -362,7 +362,7 @@ namespace PELLATRA {
       if (checkValue(t) != 0)
         t.Focus();
       else
-        btn_apply.Enabled = true;
+        btn_apply.Enabled = t.Text != "";
     }
 
     private void ParametriSagoma_KeyDown(object sender, KeyEventArgs e) {
