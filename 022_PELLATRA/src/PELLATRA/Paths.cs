@@ -43,6 +43,7 @@ namespace PELLATRA
 
 		private DLL_GLOBAL.Global _Global;
 		private string oldPathOpt;
+		private bool saveFailed;
 		/// <summary>
 		/// Clean up any resources being used.
 		/// </summary>
@@ -473,8 +474,10 @@ namespace PELLATRA
 		{
 			if(ControllaPercorsi())			
 			{
+				saveFailed = false;
 				saveData();
-				Close();
+				if(!saveFailed)
+					Close();
 			}
 		}
 
@@ -499,7 +502,7 @@ namespace PELLATRA
 				DLL_MessageDialog.MessageBoxZALREVIA.MESSAGEBOX_STATE ws = DLL_MessageDialog.MessageBoxZALREVIA.MESSAGEBOX_STATE.WARNING;
 				// Only file names with the .opt extension count here. The stored nameOpt is the
 				// file name without its folder.
-				string[] files = Directory.GetFiles(txt_Optimization.Text, "*.opt");
+				string[] files = Directory.Exists(txt_Optimization.Text) ? Directory.GetFiles(txt_Optimization.Text, "*.opt") : new string[0];
 				if(files.Length > 0)
 					_Global.refreshHTandDBValue("Interfaccia", "nameOpt", 
 						Path.GetFileName(files[0]));
@@ -514,6 +517,7 @@ namespace PELLATRA
 					_Global.refreshHTandDBValue("Interfaccia", "pathOpt", oldPathOpt);
 					txt_Optimization.SelectAll();
 					txt_Optimization.Focus();
+					saveFailed = true;
 				}
 			}
 			// PATH_MODE is written even when the .opt check above failed. "1" enables the
@@ -624,7 +628,6 @@ namespace PELLATRA
 					{
 						case Keys.Return:
 							btn_ok_Click(sender, e);
-							Close();
 							break;
 					}
 					break;		
@@ -654,7 +657,6 @@ namespace PELLATRA
 					{
 						case Keys.Return:
 							btn_ok_Click(sender, e);
-							Close();
 							break;
 					}
 					break;
