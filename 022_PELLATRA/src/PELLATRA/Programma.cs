@@ -488,7 +488,7 @@ namespace PELLATRA
         /// </summary>
         private void dataGridView1_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyCode == Keys.Delete)
+            if (e.KeyCode == Keys.Delete && dataGridView1.CurrentRow != null)
             {
                 int MessageID = 1001;
                 if (MessageBoxZALREVIA.Show(_Global.EstraiMsgDaDB(MessageID.ToString(), _Global.ConfigurazioneScelta, _Global.CurrentLanguage), MessageBoxZALREVIA.MESSAGEBOX_STATE.MB_YESNO, _Global.CurrentLanguage) == DialogResult.Yes)
@@ -922,6 +922,7 @@ namespace PELLATRA
 
             // Clicking a row other than the first file selects that row's file in cb_Nexts.
             // Clicking the first file clears cb_Nexts instead.
+            if (dataGridView1.CurrentRow == null) return;
             if (dataGridView1.CurrentRow.Cells["OPT"].Value.ToString() != (string)cb_Opt.SelectedItem)
             {
 
