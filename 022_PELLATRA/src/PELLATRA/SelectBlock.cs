@@ -350,9 +350,11 @@ namespace PELLATRA
             this.btn_Ok.AccessibleName = null;
             resources.ApplyResources(this.btn_Ok, "btn_Ok");
             this.btn_Ok.BackgroundImage = null;
+            this.btn_Ok.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.btn_Ok.Font = null;
             this.btn_Ok.Name = "btn_Ok";
             this.btn_Ok.UseVisualStyleBackColor = true;
+            this.btn_Ok.Click += new System.EventHandler(this.btn_Ok_Click);
             // 
             // btn_Cancel
             // 
@@ -683,6 +685,15 @@ namespace PELLATRA
         private void p_Click(object sender, EventArgs e)
         {
             selectionBlock((Panel)sender);
+        }
+        /// <summary>
+        /// Pressione del tasto Ok, seleziona il blocco evidenziato
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void btn_Ok_Click(object sender, EventArgs e)
+        {
+            selectionBlock(currentPanel);
         }
         /// <summary>
         /// Invia il numero del blocco del pannello al global e dopo esegue la chiusura del form corrente
