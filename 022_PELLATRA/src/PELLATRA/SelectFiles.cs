@@ -93,6 +93,10 @@ namespace PELLATRA
 
         private void dgvSelectFiles_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
+            if ((this.dgvSelectFiles.CurrentCell != null) && this.dgvSelectFiles.CurrentCell.Value.ToString().ToUpper().Contains(".DAT"))
+            {
+                return;
+            }
             this.Salva();
         }
 
