@@ -288,12 +288,12 @@ namespace PELLATRA
                 dataGridV = dgv_IN;
                 // Only one grid keeps a highlighted row, so setIO and undoIO act on the grid held
                 // in dataGridV.
-                dgv_OUT.CurrentRow.Selected = false;
+                if (dgv_OUT.CurrentRow != null) dgv_OUT.CurrentRow.Selected = false;
                 break;
 
                 case "dgv_OUT":
                 dataGridV = dgv_OUT;
-                dgv_IN.CurrentRow.Selected = false;
+                if (dgv_IN.CurrentRow != null) dgv_IN.CurrentRow.Selected = false;
                 break;
             }
 
@@ -351,14 +351,14 @@ namespace PELLATRA
                 dataGridV = dgv_OUT;
                 dgv_IN.ClearSelection();
                 dgv_OUT.Select();
-                dgv_OUT.CurrentRow.Selected = true;
+                if (dgv_OUT.CurrentRow != null) dgv_OUT.CurrentRow.Selected = true;
             }
             else
             {
                 dataGridV = dgv_IN;
                 dgv_OUT.ClearSelection();
                 dgv_IN.Select();
-                dgv_IN.CurrentRow.Selected = true;
+                if (dgv_IN.CurrentRow != null) dgv_IN.CurrentRow.Selected = true;
             }
         }
 
@@ -424,7 +424,7 @@ namespace PELLATRA
                 catch (Exception)
                 {
                     // If the row cannot be marked, it is shown as unmarked.
-                    dataGridV.CurrentRow.Cells[0].Value = NONE;
+                    if (dataGridV.CurrentRow != null) dataGridV.CurrentRow.Cells[0].Value = NONE;
                 }
         }
 
