@@ -332,12 +332,12 @@ namespace PELLATRA
             if (pos.bOnGlass == 1)
             {
                 rect.Size = new Size(2, 2);
-                p_Scanner.CreateGraphics().FillRectangle(Brushes.Red, rect);                
+                using (Graphics g = p_Scanner.CreateGraphics()) g.FillRectangle(Brushes.Red, rect);
                 pnl_OnGlass.Visible = true;
             }
             else
             {
-                p_Scanner.CreateGraphics().FillRectangle(Brushes.White, rect);
+                using (Graphics g = p_Scanner.CreateGraphics()) g.FillRectangle(Brushes.White, rect);
                 pnl_OnGlass.Visible = false;
             }
             // The X shown here is always the table width minus posX, whether ClassicSecQuad is set
