@@ -100,6 +100,7 @@ namespace PELLATRA
 						this.PageInPrint = 1;
                         PrintPreviewDialog dialog4 = new PrintPreviewDialog();
                         docToPrint = new PrintDocument();
+                        docToPrint.DefaultPageSettings = this.ps;
                         docToPrint.DocumentName = "Cutting scheme";
                         docToPrint.BeginPrint += new PrintEventHandler(this.pd_BeginPrint);
                         docToPrint.PrintPage += new PrintPageEventHandler(this.pd_PrintPage);
@@ -113,6 +114,7 @@ namespace PELLATRA
                         this.PageInPrint = 1;
                         PrintDialog dialog1 = new PrintDialog();
                         docToPrint = new PrintDocument();
+                        docToPrint.DefaultPageSettings = this.ps;
                         docToPrint.DocumentName = "Cutting scheme";
                         docToPrint.BeginPrint += new PrintEventHandler(this.pd_BeginPrint);
                         docToPrint.PrintPage += new PrintPageEventHandler(this.pd_PrintPage);
