@@ -60,6 +60,10 @@ namespace PELLATRA
 
         private void btn_Click(object sender, EventArgs e)
         {
+            // Nothing to page through until the first file has been loaded.
+            if (tmr_CheckDataReady.Enabled)
+                return;
+
             Button btn = (Button)sender;
             string name = btn.Name;
             switch (name)
