@@ -181,8 +181,14 @@ namespace PELLATRA
 								_Lavorazione.Location = new Point(3,_TOP_BAR.Height);
                                                
 								// Modal: execution stays here until the tool-test view is closed,
-								// but _Lavorazione keeps its reference afterwards.
+								// then its reference is cleared.
 								_Lavorazione.ShowDialog();
+
+								if (_Lavorazione != null) 
+								{
+									_Lavorazione.Close();
+									_Lavorazione = null;
+								}
 								break;
 							case (ENUMERAZIONI.ENUM_GLOBAL.ZOOM_FORM.SHAPE_SCANNER):
 								_ShapeScanner = new ShapeScanner(_Global, width, heigth);
@@ -197,13 +203,23 @@ namespace PELLATRA
 								}
 								break;
 							case (ENUMERAZIONI.ENUM_GLOBAL.ZOOM_FORM.OSCILLOSCOPIO):
+								if (_Oscilloscopio != null) 
+								{
+									_Oscilloscopio.Close();
+									_Oscilloscopio.Dispose();
+								}
 								_Oscilloscopio = new Oscilloscopio(_Global, width, heigth);
 								_Oscilloscopio.Location = new Point(3,_TOP_BAR.Height);
 							
 								// The scope is shown modeless and only after the password prompt
-								// succeeds; otherwise the form is created but never shown.
+								// succeeds; otherwise the form is released without being shown.
 								if (_Global.RichiediPassword())
 								    _Oscilloscopio.Show();
+								else
+								{
+								    _Oscilloscopio.Dispose();
+								    _Oscilloscopio = null;
+								}
 
 								break;
 						}
