@@ -333,6 +333,10 @@ namespace DLL_DrawSheet
 
         private Int16 scrive_file_dxf(ref Sagoma.shape_t sag, string NomeDxf,Boolean overwrite)
         {
+            // An existing file is kept when overwrite is false.
+            if (!overwrite && File.Exists(NomeDxf))
+                return 1;
+
             // The StreamWriter creates or truncates the file. datDxfConvSag closes it after
             // writing.
             fDxf = new System.IO.StreamWriter(NomeDxf);
