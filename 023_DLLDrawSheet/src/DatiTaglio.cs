@@ -141,11 +141,11 @@ namespace DLL_DrawSheet
                 List<TaglioSingoloT> subTagli = new List<TaglioSingoloT>(to);
                 // Reads the block from TaglioSingoloTemp starting at jp and writes it one slot
                 // later in p_Taglio. This frees jp for the new leftover cut.
-                for (int j = o; j < to  + o; j++)
+                for (int j = o; j < to - from + o; j++)
                     subTagli.Add(TaglioSingoloTemp[j]);
 
 
-                for (int j = 0; j <  to; j++)
+                for (int j = 0; j < to - from; j++)
                     Copia(subTagli[j], ref Dati.p_Taglio[from + j]);
 
                 Dati.p_Taglio[jp].c_Ident = ts.c_Ident;
