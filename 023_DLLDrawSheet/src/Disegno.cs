@@ -1480,8 +1480,11 @@ namespace DLL_DrawSheet
                     y1 = datiDisegno.d_LimY1;
                 if (y2 > datiDisegno.d_LimY2)
                     y2 = datiDisegno.d_LimY2;
-                // This rectangle is scaled straight from the clamped coordinates without first
-                // moving them to the view origin.
+                // The rectangle is moved to the view origin before scaling to pixels.
+                y1 -= datiDisegno.d_LimY1;
+                y2 -= datiDisegno.d_LimY1;
+                x1 -= datiDisegno.d_LimX1;
+                x2 -= datiDisegno.d_LimX1;
                 X1 = (int)(x1 * datiDisegno.d_SagRatio);
                 X2 = (int)(x2 * datiDisegno.d_SagRatio);
                 Y2 = datiDisegno.r_Rect.Height - (int)(y2 * datiDisegno.d_SagRatio);
