@@ -349,7 +349,7 @@ namespace DLL_DrawSheet
         private void finalizzaSagoma(ref Sagoma.shape_t sag)
         {
             conv.convSbordature(ref sag, dxfTrimL, dxfTrimR, dxfTrimT, dxfTrimB);
-            convTipoTaglio(ref sag, Convert.ToInt32(((ArrayList)CFGParameters["dxfTipoTaglio"])[0].ToString()));
+            convTipoTaglio(ref sag, Convert.ToInt32(dxfTipoTaglio));
             sag.n_Modif = 1;
             return ;
         
@@ -416,7 +416,12 @@ namespace DLL_DrawSheet
                 contatore_ente_max=contatore_ente;
                 // The inch-to-mm factor is applied once, after all entities are read and before
                 // chaining. The chaining tolerances are therefore in millimetres.
-                if (DXF_UNIT_INCH) dxfScaleEnti(25.4);
+                if (DXF_UNIT_INCH)
+                {
+                    dxfScaleEnti(25.4);
+                    if (flag_vertice_inf_sin == DXF_TRUE) { x_min *= 25.4f; y_min *= 25.4f; }
+                    if (flag_vertice_sup_dx == DXF_TRUE) { x_max *= 25.4f; y_max *= 25.4f; }
+                }
 
                 if (contatore_ente_max==0)
                 {
@@ -519,7 +524,7 @@ namespace DLL_DrawSheet
 			while ((flag_fine_lettura_sagoma==DXF_FALSE)   &&   dxfReadErr==0) {
 				switch ((disegnoEnum)cerca_enti())	/* legge la prossima direttiva */
                 {
-					case (disegnoEnum)((int)ritornoEnum.ERREOF):	/* errore */
+					case (disegnoEnum)((int)ritornoEnum.ERR28):	/* errore */
 						return (short)ritornoEnum.ERR28;
 					case disegnoEnum.LINE:
 						if (incrementa_contatore_enti()== 0)
@@ -787,10 +792,12 @@ namespace DLL_DrawSheet
 					case 100:	/* codice subclasse */
 					case 210:
 					case 220:		
-					case 230:
 					case 330:
                         float tmp;
                         tmp = (float)l_float();
+						break;
+					case 230:	/* riflessione sull'asse y */
+						if (l_double() < 0) ente_tmp.invertX = 1;
 						break;
 					default:
 						dxfReadLine(ref strApp); 
@@ -802,6 +809,7 @@ namespace DLL_DrawSheet
             ente_tmp.f_5 = ANGOLO_FINE_CERCHIO;
 			
             ente[contatore_ente] = ente_tmp;
+			converte_angoli(contatore_ente);
 			estremi_arco(contatore_ente);
 			return (short)ritornoEnum.NOERR;
 		}
@@ -1537,22 +1545,22 @@ namespace DLL_DrawSheet
 		/* distanza fra l'inizio dell'ente i e l'estremo piů vicino dll'area di lavoro (il primitivo) */
 		private double distInizEntePrim(int i)
 		{
-			// Distance to the nearest side of the 0..dimx_primitivo × 0..dimy_primitivo rectangle:
-			// min of x, y, dimx-x, dimy-y. Example: point (3,40) in 100×50 gives 3.
-			double min_dist = Min(ente[i].x_inizio, ente[i].y_inizio);
-			if (dimx_primitivo - ente[i].x_inizio < min_dist)
-				min_dist = dimx_primitivo - ente[i].x_inizio;
-			if (dimy_primitivo - ente[i].y_inizio < min_dist)
-				min_dist = dimy_primitivo - ente[i].y_inizio;
+			// Distance to the nearest side of the x_min..x_max × y_min..y_max rectangle:
+			// min of x-x_min, y-y_min, x_max-x, y_max-y. Example: point (3,40) in 0..100×0..50 gives 3.
+			double min_dist = Min(ente[i].x_inizio - x_min, ente[i].y_inizio - y_min);
+			if (x_max - ente[i].x_inizio < min_dist)
+				min_dist = x_max - ente[i].x_inizio;
+			if (y_max - ente[i].y_inizio < min_dist)
+				min_dist = y_max - ente[i].y_inizio;
 			return min_dist;
 		}
 		private double distFineEntePrim(int i)
 		{
-			double min_dist = Min(ente[i].x_fine, ente[i].y_fine);
-			if (dimx_primitivo - ente[i].x_fine < min_dist)
-				min_dist = dimx_primitivo - ente[i].x_fine;
-			if (dimy_primitivo - ente[i].y_fine < min_dist)
-				min_dist = dimy_primitivo - ente[i].y_fine;
+			double min_dist = Min(ente[i].x_fine - x_min, ente[i].y_fine - y_min);
+			if (x_max - ente[i].x_fine < min_dist)
+				min_dist = x_max - ente[i].x_fine;
+			if (y_max - ente[i].y_fine < min_dist)
+				min_dist = y_max - ente[i].y_fine;
 			return min_dist;
 		}
 		/// <summary>
@@ -1602,7 +1610,7 @@ namespace DLL_DrawSheet
                         // nearest-entity search below.
                         deltaXY_2_save = delta_xy_2;
                         delta_xy_2 = 0.01;
-                        if (entiContigui(i, ii + 1))
+                        if (ii + 1 <= contatore_ente_max && entiContigui(i, ii + 1))
                         {
                             nextEnt = ii + 1;
                         }
@@ -2058,7 +2066,7 @@ namespace DLL_DrawSheet
 			    // dist_centro is then ~0 and the direction does not matter.
 			    if(delta != PIGRECO)
                 {
-                    if((curvatura_vertex_precedente > 0) && (delta  < PIGRECO)  ||
+                    if((curvatura_vertex_precedente > 0)  ||
                        (curvatura_vertex_precedente < 0) && (delta > PIGRECO))
                         alfa_next = delta_andata + PIGRECO1_2;
                     else if((curvatura_vertex_precedente < 0) && (delta < PIGRECO)  ||
