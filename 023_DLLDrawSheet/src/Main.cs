@@ -2636,7 +2636,7 @@ namespace DLL_DrawSheet
 						}
 						this.datiTaglio.p_Taglio[index].p_Dato.p_Mola.c_Lati1 = 0;
 						this.datiTaglio.p_Taglio[index].p_Dato.p_Mola.c_Lati2 = 0;
-						if (this.utils.isDiag(this.datiTaglio.p_Taglio[index - 2].c_Ident) && this.utils.isDiag(this.datiTaglio.p_Taglio[index - 1].c_Ident))
+						if (index >= 2 && this.utils.isDiag(this.datiTaglio.p_Taglio[index - 2].c_Ident) && this.utils.isDiag(this.datiTaglio.p_Taglio[index - 1].c_Ident))
 						{
 							int lettereConsecutive = 0;
 							for (int p = 1; p < stringa.Length; p++)
@@ -2796,7 +2796,7 @@ namespace DLL_DrawSheet
 				}
 				else if (str == "/")
 				{
-					text = stringa.Remove(0, 2);
+					text = stringa.Remove(0, 1);
 					if (this.CFGParameters != null)
 					{
 						text = Utilita.ConvInMM((MEASURE_UNIT)Convert.ToInt32(((ArrayList)this.CFGParameters["TIPO_VIS"])[0]), text);
