@@ -393,7 +393,7 @@ namespace DLL_DrawSheet
                         {
                             s = fp.ReadLine();
                         } while (s == "" && !fp.EndOfStream);
-                        if (fp.EndOfStream) {
+                        if (string.IsNullOrEmpty(s)) {
                             break;
                         }
                         s = s.Replace(".", currSeparator);
@@ -465,10 +465,9 @@ namespace DLL_DrawSheet
             {
                  ret = -1;
             }
-            // Success returns the number of zero-length entities dropped, which is not always 0,
-            // so callers that test for != 0 treat a shape with dropped entities as a failure.
+            // On success, zero-length entities are dropped from the loaded shape and 0 is returned.
             if (ret == 0)
-                ret = sagFileCheck(sh);
+                sagFileCheck(ref sh);
             else
                 UnloadSag(ref sh);
 
@@ -476,11 +475,9 @@ namespace DLL_DrawSheet
         }
 
         /// <summary>
-        /// sh is passed by value, but its arrays are shared, so profile and entity changes reach
-        /// the caller's arrays. The updated counts and the arrays resized by Array.Resize stay in
-        /// this local copy.
+        /// Drops the zero-length entities of sh and returns how many were dropped.
         /// </summary>
-        private int sagFileCheck(shape_t sh)
+        private int sagFileCheck(ref shape_t sh)
         {
             int i;
             int n_deleted_ente = 0;
