@@ -258,16 +258,26 @@ namespace DLL_DrawSheet
             val += invFract / 2;
 
             string sVal = string.Format("{0}", val);
-            // Splits on '.' in the string form; a whole number with no '.' or a culture using ','
-            // makes LastIndexOf return -1 and Substring throws.
-            string cont_str = sVal.Substring(0, sVal.LastIndexOf("."));
-            string inteset_str = string.Format("0.{0}", sVal.Substring(sVal.LastIndexOf(".") + 1));
+            // Splits on '.' in the string form after turning ',' into '.'; a whole number with no
+            // '.' has no fraction part.
+            sVal = sVal.Replace(",", ".");
+            string cont_str, inteset_str;
+            if (sVal.IndexOf(".") < 0)
+            {
+                cont_str = sVal;
+                inteset_str = "0.0";
+            }
+            else
+            {
+                cont_str = sVal.Substring(0, sVal.LastIndexOf("."));
+                inteset_str = string.Format("0.{0}", sVal.Substring(sVal.LastIndexOf(".") + 1));
+            }
             inteset = ConvertiInDouble(inteset_str);
             cont = ConvertiInDouble(cont_str);
             // The whole-inch part is written when nonzero or when there is no fraction, so 0.0
             // gives 0" while 0.5 gives just 1/2.
             if ((cont > 0) || (inteset < invFract))
-                s = string.Format("{0}\"", (Int16)cont);
+                s += string.Format("{0}\"", (Int16)cont);
 
             if (inteset >= invFract)
             {
@@ -298,8 +308,7 @@ namespace DLL_DrawSheet
         }
 
         /// <summary>
-        /// Same as dtofract but turns ',' into '.' first and handles strings with no separator, so
-        /// it works under any culture and for whole values.
+        /// Same as dtofract, for the static dtoa.
         /// </summary>
         private static void dtoFract(ref string s, double val)
         {
@@ -334,7 +343,7 @@ namespace DLL_DrawSheet
             inteset = ConvertiInDouble(inteset_str);
             cont = ConvertiInDouble(cont_str);
             if ((cont > 0) || (inteset < invFract))
-                s = string.Format("{0}\"", (Int16)cont);
+                s += string.Format("{0}\"", (Int16)cont);
 
             if (inteset >= invFract)
             {
@@ -568,12 +577,12 @@ namespace DLL_DrawSheet
             if (s1.Contains(".")) 
                 ch = '.';
 
-            // With a '.' the digits after it land in s_fract but are never added to ret, so "1.5"
-            // yields 0.
+            // With a '.' the value is read as a plain decimal number, so "1.5" yields 1.5.
             if (ch == '.')
             {
                 s_int = s1.Substring(0, s1.IndexOf("."));
                 s_fract = s1.Substring(s1.IndexOf(".") + 1);
+                ret = ConvertiInDouble(s1);
             }
             else
             {
@@ -585,7 +594,7 @@ namespace DLL_DrawSheet
 
                 if (!s1.Contains("/"))
                 {
-                    ret = ConvertiInDouble(s_int);
+                    ret = ConvertiInDouble(s1.Contains("\"") ? s_int : s1);
                 }
                 else
                 {
