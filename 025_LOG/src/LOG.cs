@@ -52,6 +52,7 @@ namespace LOG
         public void addLog(string message, bool decode)
         {
             Boolean Creato = false;
+            StreamWriter swOut = null;
             try
             {
                 // Rotation must run before the existence check below. After a rotation the file
@@ -60,7 +61,6 @@ namespace LOG
                 CheckDimLog();
 
                 string strOut = null;
-                StreamWriter swOut;
                 String messageFix;
 
                 // This is checked before the StreamWriter is opened, because opening in append
@@ -101,6 +101,8 @@ namespace LOG
             {
                 // Any failure, in rotation, writing or decoding, ends here. The entry is then
                 // neither queued for the interface nor announced.
+                if (swOut != null)
+                    swOut.Dispose();
                 MessageBoxZALREVIA.Show("" + ex.ToString(), MessageBoxZALREVIA.MESSAGEBOX_STATE.CRITICAL_DIALOG, _Global.CurrentLanguage);
             }
         }
@@ -185,7 +187,7 @@ namespace LOG
         {
             Boolean Creato = false;
             string strOut = null;
-            StreamWriter swOut;
+            StreamWriter swOut = null;
             String messageFix;
             try
             {
@@ -230,6 +232,8 @@ namespace LOG
             }
             catch (Exception ex)
             {
+                if (swOut != null)
+                    swOut.Dispose();
                 MessageBoxZALREVIA.Show("" + ex.ToString(), MessageBoxZALREVIA.MESSAGEBOX_STATE.CRITICAL_DIALOG, _Global.CurrentLanguage);
             }
         }
