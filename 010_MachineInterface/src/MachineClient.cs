@@ -182,7 +182,7 @@ namespace MachineInterface
                     bw.Write(data.Data.GetType().AssemblyQualifiedName);
                     bw.Write(dataStream.Length);
 
-                    bw.Write(dataStream.GetBuffer());        // Production Data
+                    bw.Write(dataStream.GetBuffer(), 0, (int)dataStream.Length);        // Production Data
                 }
             }
             bw.Flush();
