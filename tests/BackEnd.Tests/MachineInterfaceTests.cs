@@ -177,10 +177,11 @@ namespace BackEnd.Tests
 
         public class OpClient : MonolithicCutClient
         {
+            public Type ServerType = typeof(MonolithicCutServer);
             public OpClient(MachineClient mc) : base(mc) { }
             public IOpCall Misura(Misure args)
             {
-                return ExecuteOperation(MethodBase.GetCurrentMethod(), typeof(MonolithicCutServer), args);
+                return ExecuteOperation(MethodBase.GetCurrentMethod(), ServerType, args);
             }
         }
 
@@ -215,6 +216,23 @@ namespace BackEnd.Tests
                 Assert.NotNull(result);
                 Assert.Equal("done", result.Message);
                 Assert.Equal(42, Assert.IsType<Misure>(result.Data).Valore);
+            }
+            finally { client.Disconnect(); server.Uninitialize(); }
+        }
+
+        [Fact]
+        public void RemoteOperation_NamingTheServersOwnType_RunsOnTheServer()
+        {
+            int port;
+            MachineImpl impl = new MachineImpl(Info(MachineType.MonolithicCut, out port));
+            OpServer server = new OpServer();
+            server.Initialize(impl);
+            OpClient client = new OpClient(MachineFactory.Connect("127.0.0.1", port, 3000)) { ServerType = typeof(OpServer) };
+            try
+            {
+                IOpCall op = client.Misura(new Misure { Valore = 8 });
+                Assert.Equal(8, server.Last.Args.Valore);
+                Assert.Equal(server.Last.OperationCode, op.OperationCode);
             }
             finally { client.Disconnect(); server.Uninitialize(); }
         }
