@@ -76,6 +76,21 @@ namespace BackEnd.Tests
             }
         }
 
+        [Fact]
+        public void NetServer_KeepsAccepting_AfterTheAcceptHandlerThrowsForOneClient()
+        {
+            int port = FreePort();
+            NetServer server = new NetServer("127.0.0.1", port, null);
+            int accepted = 0;
+            var second = new ManualResetEvent(false);
+            server.OnAcceptNetDriver += (s, d) => { if (++accepted == 1) throw new System.InvalidOperationException(); second.Set(); };
+            server.Listen();
+            NetDriver first = new NetDriver(new TcpClient("127.0.0.1", port));
+            NetDriver next = new NetDriver(new TcpClient("127.0.0.1", port));
+            try { Assert.True(second.WaitOne(5000)); }
+            finally { first.Close(); next.Close(); server.Close(); }
+        }
+
         // The peer answers each request with an ack (or nack) and, when asked, the data packet.
         static void Answer(NetDriver peer, bool ack, bool data)
         {
