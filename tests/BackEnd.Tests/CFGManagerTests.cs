@@ -350,6 +350,26 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void ImportCfg_PassesOverALineWithoutEquals_AndImportsTheRest()
+        {
+            string dir = NuovoDB();
+            DBManager db = Apri(dir);
+            string cfg = Path.Combine(dir, "AXES.cfg");
+            File.WriteAllLines(cfg, new[] { "// axes", "[ASSEX]", "risEnc=4", "END", "[ASSEZ]", "axeLabel=Z" });
+            CFG f = Apri(db, "1");
+            ConDialoghi(f, d =>
+            {
+                if (!(d is CFGManager.ImportCFG)) { Si(d); return; }
+                ((ComboBox)d.Controls.Find("cb_ImportArchivi", true)[0]).SelectedItem = "CNC";
+                d.Controls.Find("txt_Import", true)[0].Text = cfg;
+                try { ((Button)d.Controls.Find("btn_apply", true)[0]).PerformClick(); }
+                finally { d.Close(); }
+            }, () => ((ToolStripButton)Campo(f, "tsb_ImportaCFG")).PerformClick());
+            Assert.Equal("Z", db.GetValue("SELECT CNCVALUE FROM CNC WHERE CNCLABEL='2' AND CNCPARAM='axeLabel'", "CNCVALUE"));
+            f.Close();
+        }
+
+        [Fact]
         public void EseguiCopiaDB_CopiesTheDatabase_AndDropsBackupsOlderThanAWeek()
         {
             string dir = NuovoDB();
