@@ -72,7 +72,7 @@ namespace MachineInterface
 				writer.Write(memInfoMachine.Length);
 				string typeStr = result.Data.GetType().AssemblyQualifiedName;
 				writer.Write(typeStr);
-				writer.Write(memInfoMachine.GetBuffer());
+				writer.Write(memInfoMachine.GetBuffer(), 0, (int)memInfoMachine.Length);
 			}
 			else
 				writer.Write(0L);
