@@ -334,7 +334,7 @@ namespace PELLATRA
             string[] files;
 
             path = DLL_UTILITY.UTILITY.GetValueFromHashParameter("pathOpt", _Global.CFGParameters);
-            files = Directory.GetFiles(path);
+            files = Directory.Exists(path) ? Directory.GetFiles(path) : new string[0];
 
             foreach (string file in files)
             {
