@@ -81,9 +81,9 @@ namespace PELLATRA {
 
     private void setDxfData() {
       // Everything below runs only while Apply is enabled, so a save after Apply (or with no
-      // change since Load) writes nothing. Apply is switched off after saving and at the end of
-      // Load, and switched back on by any radio change, a valid numeric edit or a non-empty trim box
-      // passing checkValue on leave.
+      // change since Load) writes nothing. Apply is switched off after saving, at the end of Load
+      // and by a trim box failing checkValue on leave, and switched back on by any radio change, a
+      // valid numeric edit or a non-empty trim box passing checkValue on leave.
       if (btn_apply.Enabled) {
         if (rb_Primitivo.Checked)
           dxfUseBlank = 1;
@@ -352,15 +352,18 @@ namespace PELLATRA {
     private void txt_Leave(object sender, System.EventArgs e) {
       TextBox t = (TextBox)sender;
       // In display units other than 2, '.' is replaced by the culture separator. In unit 2 the
-      // text goes through ModStrPollFraz instead. Focus is held in the box while checkValue fails.
+      // text goes through ModStrPollFraz instead. Focus is held in the box, and Apply switched off,
+      // while checkValue fails.
       if (Convert.ToInt32(((ArrayList)_Global.CFGParameters["TIPO_VIS"])[0]) != 2) {
         t.Text = t.Text.Replace(".", currSeparator);
       }
       else
         t.Text = _Global.ModStrPollFraz(t.Text);
 
-      if (checkValue(t) != 0)
+      if (checkValue(t) != 0) {
         t.Focus();
+        btn_apply.Enabled = false;
+      }
       else
         btn_apply.Enabled = t.Text != "";
     }
