@@ -1017,8 +1017,10 @@ namespace PELLATRA
             {
                 txt1.Focus();
                 txt1.SelectAll();
+                btn_apply.Enabled = false;
             }
-            btn_apply.Enabled = true;
+            else
+                btn_apply.Enabled = true;
         }
 
         private int checkValue(TextBox textBox)
