@@ -720,9 +720,16 @@ namespace BackEnd.Tests
             string src = Path.Combine(G.programPath, "Glav");
             Directory.CreateDirectory(src);
             File.WriteAllText(Path.Combine(src, "ORD1.TXT"), "x");
+            string spaced = Path.Combine(G.programPath, "Glav 2"); // a folder name with a space
+            Directory.CreateDirectory(spaced);
+            File.WriteAllText(Path.Combine(spaced, "ORD1.TXT"), "x");
             var f = Open(new PELLATRA.LannedexConv(G)); // CopiaFiles.btn_ImpGlaver
             try
             {
+                Find<TextBox>(f, "txt_SourcePath").Text = spaced; Raise(Find<TextBox>(f, "txt_SourcePath"), "OnLeave", EventArgs.Empty);
+                Find<TextBox>(f, "txt_SourceFile").Text = "ORD1.TXT"; Raise(Find<TextBox>(f, "txt_SourceFile"), "OnLeave", EventArgs.Empty);
+                Dialogs(Yes, () => Click(f, "btn_Convert"));
+                Assert.Contains(" glavconv  \"" + spaced + "\\ORD1.TXT\" ", File.ReadAllText(Path.Combine(G.programPath, G.GlavConvBat))); // one argument
                 Find<TextBox>(f, "txt_SourcePath").Text = src; Raise(Find<TextBox>(f, "txt_SourcePath"), "OnLeave", EventArgs.Empty);
                 Find<TextBox>(f, "txt_SourceFile").Text = "ORD1.TXT"; Raise(Find<TextBox>(f, "txt_SourceFile"), "OnLeave", EventArgs.Empty);
                 Find<RadioButton>(f, "rb_NewType").Checked = true;
