@@ -94,6 +94,13 @@ namespace BackEnd.Tests
                 Click(f, "btn_ResetDB");
                 Assert.All(new[] { 691, 692, 693 }, db => Assert.All(Block(db), w => Assert.Equal(0, w)));
 
+                int[] odd = Enumerable.Range(1, 57).ToArray(); // over 55 words: read in two halves, 28 + 29
+                S7PlcStandIn.WriteDoubleWords(691, 0, odd);
+                ((RadioButton)Find(f, "rb_DB500")).Checked = true;
+                Find(f, "txt_LungR").Text = "57";
+                Click(f, "btn_Read");
+                Assert.Equal(odd, Items(f, "lb_DBRead"));
+
                 Find(f, "txt_IPAddress").Text = "plc.invalid";
                 Click(f, "btn_Read");
                 Assert.Equal("NOT Connected", Find(f, "txt_ConnStatus").Text);
