@@ -346,6 +346,10 @@ namespace BackEnd.Tests
             string vecchio = Param("pathOpt");
             Premi("File_05", f => { C<TextBox>(f, "txt_NetworkOpt").Text = @"\\server\opt"; Click(f, "btn_ok"); Dopo(300, () => f.Close()); });
             Assert.Equal(vecchio, Db("pathOpt"));
+            string manca = Path.Combine(s.Dir, "NOOPT"); // no such folder: message 1040, the folder is not kept
+            var visti = Premi("File_05", f => { C<TextBox>(f, "txt_Optimization").Text = manca; Click(f, "btn_ok"); Dopo(300, () => f.Close()); });
+            Assert.Equal(new[] { "Paths", G.EstraiMsgDaDB("1040", "1", "en") + " *.opt" }, visti.Select(Testo));
+            Assert.Equal(vecchio, Db("pathOpt"));
             Premi("File_05", f => { C<TextBox>(f, "txt_Optimization").Text = opt2; C<TextBox>(f, "txt_NetworkOpt").Text = ""; Click(f, "btn_ok"); });
             Assert.Equal(opt2, Db("pathOpt"));
             Assert.Equal("plan.opt", Db("nameOpt"));
