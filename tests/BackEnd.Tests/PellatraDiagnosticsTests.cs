@@ -274,7 +274,7 @@ namespace BackEnd.Tests
             var rx = Find<DataGridView>(nodes, "dgw_RxNodeInfo");
             Assert.Equal(new object[] { 5, 10, "OP" }, new[] { tx[2, 0].Value, tx[3, 0].Value, tx[10, 0].Value });
             Assert.Equal(new object[] { 7, "OP" }, new[] { rx[3, 0].Value, rx[10, 0].Value });
-            Assert.Equal("OP", tx[10, 1].Value); // an unknown state code keeps the text before it
+            Assert.Equal("", tx[10, 1].Value); // an unknown state code shows no text
         }
 
         [Fact]

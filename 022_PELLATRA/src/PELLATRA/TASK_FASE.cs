@@ -391,8 +391,9 @@ namespace PELLATRA {
                     dgw_TxNodeInfo[7, i].Value = _Global.DatiBusCanOpen.CntMesssaggi.Nodo[i].cntSdoTx;
                     dgw_TxNodeInfo[8, i].Value = _Global.DatiBusCanOpen.CntMesssaggi.Nodo[i].cntNmtTx;
                     dgw_TxNodeInfo[9, i].Value = _Global.DatiBusCanOpen.CntMesssaggi.Nodo[i].cntNodeGuardTx;
+                    stato = "";
                     // State codes 0 to 5 map to text; any other code leaves the state text
-                    // unchanged.
+                    // empty.
                     switch (_Global.DatiBusCanOpen.CntMesssaggi.Nodo[i].Stato) {
                     case 4:
                         stato = "INIT";
