@@ -317,7 +317,7 @@ namespace parametri_azionamento
 
         private void ClassicCheckDifferences_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
         {
-            if( e.KeyCode == Keys.Escape)
+            if( e.KeyCode == Keys.Escape && btn_Cancel.Enabled)
             {
                 this.DialogResult = DialogResult.Cancel;
                 this.Close();
