@@ -1572,7 +1572,7 @@ namespace parametri_azionamento
         }
 
         /// <summary>
-        /// Same queuing, blocking and return codes 0 to 5 as RichiediLetturaParametro. It sends the
+        /// Same queuing, blocking and return codes as RichiediLetturaParametro. It sends the
         /// command that stores the drive's current parameters in its EEPROM.
         /// </summary>
         public int RichiediSalvataggioSuEEprom(ref SaveEEpromParT saveEEpromP)
@@ -1599,6 +1599,9 @@ namespace parametri_azionamento
                 case AnswEnum.ANSW_OK:
                     saveEEpromP.PanasRisp = PanasRisp;
                     ret = 0;
+                    break;
+                case AnswEnum.ANSW_MISSING_DRIVER:
+                    ret = 6;
                     break;
                 case AnswEnum.ANSW_TIMEOUT:
                     ret = 1;
