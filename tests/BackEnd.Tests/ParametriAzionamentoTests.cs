@@ -44,6 +44,12 @@ namespace BackEnd.Tests
                 p.StandardOutput.ReadLine(); // "<link> -> <pty>" once linked
             }
 
+            // The drive stops answering (SIGSTOP); its line stays open.
+            public void Ferma()
+            {
+                Process.Start("kill", "-STOP " + p.Id).WaitForExit();
+            }
+
             public void Dispose()
             {
                 p.Kill();
@@ -216,6 +222,10 @@ namespace BackEnd.Tests
             TerminaleDanaher t = null;
             var visti = Mostra(null, () => false, () => t = new TerminaleDanaher(PORTA));
             Assert.Equal(new[] { "MessageBoxForm" }, visti);
+            // Enter on the port that did not open sends nothing
+            Ctl<TextBox>(t, "txt_TerminalBox").Text = "-->VLIM";
+            typeof(Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(Ctl<TextBox>(t, "txt_TerminalBox"), new object[] { new KeyEventArgs(Keys.Return) });
             string prompt = null;
             Mostra(t, () => (prompt = Ctl<TextBox>(t, "txt_TerminalBox").Text) == "-->");
             Assert.Equal("-->", prompt);
@@ -280,6 +290,24 @@ namespace BackEnd.Tests
             Assert.Equal(0, Ctl<DataGridView>(form, "Dgv_Parameters").RowCount);
             Assert.True(Pulsante(form, "btn_Exit").Enabled);
             Assert.False(Pulsante(form, "btn_SaveToEEProm").Enabled);
+        }
+
+        [Fact]
+        public void ComunicazioneDanaher_FailedDump_ChangeDoesNothing_AFailedReverseUnlocksTheButtons()
+        {
+            var form = new ComunicazioneDanaher("Axe Y", 2, PORTA);
+            bool cliccato = false;
+            var visti = Mostra(form, () =>
+            {
+                if (!Pulsante(form, "btn_Exit").Enabled) return false;
+                if (cliccato) return true;
+                cliccato = true;
+                Pulsante(form, "btn_ChangeSelected").PerformClick();   // the grid is empty
+                Pulsante(form, "btn_ReverseDirection").PerformClick(); // its read of DIR fails
+                return false;
+            });
+            Assert.Equal(new[] { "MessageBoxForm", "MessageBoxForm" }, visti);
+            Assert.True(Pulsante(form, "btn_Exit").Enabled);
         }
 
         [Fact]
@@ -403,9 +431,30 @@ namespace BackEnd.Tests
                 Assert.True(pc.ApriPortaSeriale(PORTA_DRIVE));
                 pc.StartTask();
                 Assert.Equal(0, pc.RichiediLetturaParametro(ref letto));
+                var assente = new PanaClass.ReadParT { asse = 3, parToRead = 0x52 };   // no unit there: 0x90
+                Assert.Equal(6, pc.RichiediLetturaParametro(ref assente));
                 pc.EndTask();
                 pc.ChiudiPortaSeriale();
                 Assert.Equal(7, letto.parVal);
+            }
+        }
+
+        [Fact]
+        public void PanaClass_ADriveThatDoesNotAnswer_ReadEndsInAnError()
+        {
+            using (var drive = new Drive(PORTA_DRIVE))
+            {
+                drive.Ferma();
+                var pc = new PanaClass { PanasTimeOut = 200 };
+                var letto = new PanaClass.ReadParT { asse = 0, parToRead = 0x52 };
+                Assert.True(pc.ApriPortaSeriale(PORTA_DRIVE));
+                pc.StartTask();
+                var lettura = System.Threading.Tasks.Task.Run(() => pc.RichiediLetturaParametro(ref letto));
+                bool finita = lettura.Wait(5000);
+                pc.KillTask();
+                pc.ChiudiPortaSeriale();
+                Assert.True(finita);
+                Assert.Equal(5, lettura.Result);
             }
         }
 
