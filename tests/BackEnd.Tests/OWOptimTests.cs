@@ -168,6 +168,23 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void AmpersandInAMaterialName_AndInAPieceDescription_IsSavedAsText()
+        {
+            using (var f = Open())
+            {
+                AddMaterial(f, "R&D");
+                Assert.Equal("R&D", Saved("STOCK.XML").SelectSingleNode("//Material[1]/MaterialName").InnerText);
+                AddOrder(f, "ORD1");
+                ClickNode(f, Tree(f).Nodes[0]);
+                Click(f, "tsb_NewSubNode");
+                Set(f, "txt_XDim_Piece", "1000"); Set(f, "txt_YDim_Piece", "500"); Set(f, "txt_Quantity_Piece", "1");
+                Set(f, "txt_Descr_Piece", "door & frame");
+                Click(f, "btn_Ok2");
+                Assert.Equal("door & frame", Saved("ORDERS.XML").SelectSingleNode("//Piece[1]/Descr").InnerText);
+            }
+        }
+
+        [Fact]
         public void EditMaterial_RewritesTheTrims_KeepsTheName()
         {
             using (var f = Open())
@@ -467,6 +484,30 @@ namespace BackEnd.Tests
                 Assert.Equal(new[] { "1000 x 500: 2" }, Plan(opt + "\\temp\\ORD1.opt", out d));
                 Assert.False(Ctl<ToolStripButton>(f, "tsb_SaveOpt").Enabled);   // not every piece placed: no solution
                 Assert.False(Ctl<ToolStripButton>(f, "tsb_Preview").Enabled);
+            }
+        }
+
+        [Fact]
+        public void Run_Genetic_Again_KeepsTheMaterialOfTheSelectedOrder()
+        {
+            using (var f = OpenWithOrder())
+            {
+                AddMaterial(f, "LAMI33");
+                ClickNode(f, Tree(f).Nodes[1]);
+                Set(f, "txt_RifilX1", "40");
+                Click(f, "btn_Ok1");
+                Click(f, "tsb_CuttingOrders");
+                Click(f, "tsb_NewNode");
+                Set(f, "txt_Descr_Order", "ORD2");
+                Ctl<ComboBox>(f, "cb_MaterialType_Order").SelectedIndex = 1;
+                Click(f, "tsb_Confirm");
+                RunGenetic(f, false);   // ORD1 on FLOAT4, trim X1 15
+                Click(f, "tsb_NewOpt");
+                Click(f, "btn_Optimize");
+                for (int i = 0; i < 200 && Ctl<Button>(f, "btn_Abort").Enabled; i++) { System.Threading.Thread.Sleep(25); Application.DoEvents(); }
+                DLL_DrawSheet.Strutture.DatiTaglioT d;
+                Assert.Equal(new[] { "1000 x 500: 2" }, Plan(opt + "\\temp\\ORD1.opt", out d));
+                Assert.Equal(15, d.d_SbordX);
             }
         }
 
