@@ -516,7 +516,7 @@ namespace VALLEREL
             {
                 try
                 {
-                    this.cb_MaterialType_Order.Items.Add(node["MaterialName"].InnerXml);
+                    this.cb_MaterialType_Order.Items.Add(node["MaterialName"].InnerText);
                     // A material without MaterialName or VetroVenato throws here. The error is
                     // shown and then rethrown, so the combo box is left partly filled.
                     MatVetroVenato[cnt] = node["VetroVenato"].InnerXml;

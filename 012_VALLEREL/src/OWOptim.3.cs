@@ -29,7 +29,7 @@ namespace VALLEREL
           // a missing node leaves xnel null and the field reads that follow throw.
           xnel = XMLStock.SelectSingleNode("//Material[" + (currNode + 1) + "]");
 
-          txt_MaterialName.Text = xnel["MaterialName"].InnerXml;
+          txt_MaterialName.Text = xnel["MaterialName"].InnerText;
           // The stored type is used directly as a combo index; a value outside the item range
           // makes the SelectedIndex setter throw.
           cb_MaterialType.SelectedIndex = Convert.ToInt32(xnel["MaterialType"].InnerXml);
@@ -207,7 +207,7 @@ namespace VALLEREL
         case 2:
           xnel = XMLOrders.SelectSingleNode("//Order[" + (currNode + 1) + "]");
 
-          txt_Descr_Order.Text = xnel["Description"].InnerXml;
+          txt_Descr_Order.Text = xnel["Description"].InnerText;
           int indm = Convert.ToInt32(xnel["Material"].InnerXml);
           // A material index past the end of the combo list clears the selection instead of
           // throwing; the veined-glass lookup is then skipped and the previous flags stay as they
@@ -227,7 +227,7 @@ namespace VALLEREL
             {
               // The material is matched by display name, so the first material with that name wins
               // when names repeat.
-              if (xn["MaterialName"].InnerXml == cb_MaterialType_Order.Text)
+              if (xn["MaterialName"].InnerText == cb_MaterialType_Order.Text)
               {
                 if (xn.SelectSingleNode("VetroVenato") != null)
                   DisabRotazxVetroVen = xn["VetroVenato"].InnerXml;
@@ -268,10 +268,10 @@ namespace VALLEREL
           txt_Quantity_Piece.Text = xnel["Qty"].InnerXml;
           // The Customer text goes to the description box and Rack to the customer box; these
           // assignments must stay in step with how the pieces are saved.
-          txt_Descr_Piece.Text = xnel["Customer"].InnerXml;
-          txt_Customer_Piece.Text = xnel["Rack"].InnerXml;
-          txt_ShapeName_Piece.Text = xnel["ShapeName"].InnerXml;
-          txt_Order_Piece.Text = xnel["Order"].InnerXml;
+          txt_Descr_Piece.Text = xnel["Customer"].InnerText;
+          txt_Customer_Piece.Text = xnel["Rack"].InnerText;
+          txt_ShapeName_Piece.Text = xnel["ShapeName"].InnerText;
+          txt_Order_Piece.Text = xnel["Order"].InnerText;
 
           // Pos and Id of the shown piece are kept so a later confirm can find the same piece.
           IdPosOrd = xnel["Pos"].InnerXml;
@@ -319,7 +319,7 @@ namespace VALLEREL
             // with the 1-based XPath positions used by loadDetail.
             foreach (XmlNode xn in XMLStock.SelectSingleNode("//Materials").ChildNodes)
             {
-              tW_Prev.Nodes.Add(xn["MaterialName"].InnerXml);
+              tW_Prev.Nodes.Add(xn["MaterialName"].InnerText);
               foreach (XmlNode xn2 in xn.SelectNodes(".//Sheet"))
               {
                 if (Convert.ToInt32(((ArrayList)_Global.CFGParameters["TIPO_VIS"])[0]) != 0)
@@ -349,7 +349,7 @@ namespace VALLEREL
           case 1: //COMMESSA
             foreach (XmlNode xn in XMLOrders.SelectSingleNode("//Orders").ChildNodes)
             {
-              tW_Prev.Nodes.Add(xn["Description"].InnerXml);
+              tW_Prev.Nodes.Add(xn["Description"].InnerText);
               foreach (XmlNode xn2 in xn.SelectNodes(".//Piece"))
               {
                 parBx = UTILITY.ConvertiInDouble(xn2["DimX"].InnerXml) / 10;

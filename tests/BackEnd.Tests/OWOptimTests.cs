@@ -174,6 +174,8 @@ namespace BackEnd.Tests
             {
                 AddMaterial(f, "R&D");
                 Assert.Equal("R&D", Saved("STOCK.XML").SelectSingleNode("//Material[1]/MaterialName").InnerText);
+                ClickNode(f, Tree(f).Nodes[0]);
+                Assert.Equal("R&D", Ctl<TextBox>(f, "txt_MaterialName").Text);
                 AddOrder(f, "ORD1");
                 ClickNode(f, Tree(f).Nodes[0]);
                 Click(f, "tsb_NewSubNode");
