@@ -603,6 +603,22 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void WheelDiameter_BeforeAnyCalibration_SavesTheTypedDiameters()
+        {
+            G.LastReadThick = new DLL_RTXManager.Structures.RtxWinLastReadT[2]; // both diameters still 0
+            G.LastReadThick[0].Impulsi = 1000; G.LastReadThick[1].Impulsi = 3000;
+            var f = Open(new PELLATRA.DiamMola(G));
+            try
+            {
+                Find<TextBox>(f, "txt_DiamReal1").Text = "150";
+                Find<TextBox>(f, "txt_DiamReal2").Text = "200";
+                Click(f, "btn_apply");
+            }
+            finally { f.Dispose(); }
+            Assert.Equal("5000", Db("OffsetDiametro")); // (200*1000 - 150*3000) / (150 - 200)
+        }
+
+        [Fact]
         public void Laminated_MirrorAtDimension_SavesTheModeAndTellsTheController()
         {
             var f = Open(new PELLATRA.Laminated(G, new LOG.LOG(G, false))); // BOTTOM_BAR SOLOTASTI_05 / F5
