@@ -649,10 +649,35 @@ namespace BackEnd.Tests
                 Find<TextBox>(f, "txt_fileName").Text = "3MM_NEW";
                 Find<TextBox>(f, "txt_MaxRett").Text = "5.5";
                 Dialogs(Yes, () => Click(f, "btn_apply"));
+                Find<TextBox>(f, "txt_MinRett").Text = "1.5"; // a second Apply overwrites the set it just inserted
+                Dialogs(Yes, () => Click(f, "btn_apply"));
             }
             finally { f.Dispose(); }
             Assert.Equal("5.5", Thick("3MM_NEW", "THICKMAXRETT").Replace(",", "."));
             Assert.Equal("40", Thick("3MM_NEW", "THICKVELRETT"));
+            Assert.Equal("1", s.Db.GetValue("SELECT COUNT(*) AS N FROM THICK WHERE THICKNOME='3MM_NEW'", "N"));
+            Assert.Equal("1.5", Thick("3MM_NEW", "THICKMINRETT").Replace(",", "."));
+        }
+
+        [Fact]
+        public void PressurePreset_OkWhileAValueIsEmpty_KeepsTheDialogOpen()
+        {
+            var hash = new Hashtable { { "FileName", "3MM" }, { "MaxRett", "5" }, { "MinRett", "1" }, { "MaxSag", "6" }, { "MinSag", "2" }, { "VelocitaDiSoglia", "10" },
+                { "VelRett", "40" }, { "VelSag", "30" }, { "TDiscTest", "100" }, { "incrPresTaglio", "0" }, { "Note", "" }, { "presAppr", "1" }, { "presInizDisc", "1" } };
+            var f = new PELLATRA.Configura_pressioni(hash, G); // as Parameters1.btn_save shows it
+            bool open = false;
+            Dialogs(d =>
+            {
+                if (d is MessageBoxZALREVIA) { Yes(d); return; }
+                Find<TextBox>(d, "txt_MaxRett").Text = "";
+                Find<TextBox>(d, "txt_Notes").Text = "x";
+                Find<Button>(d, "btn_ok").PerformClick(); // the save fails on the empty value
+                var later = new Timer { Interval = 300 };
+                later.Tick += (o, e) => { later.Stop(); open = d.Visible; d.DialogResult = DialogResult.Cancel; };
+                later.Start();
+            }, () => f.ShowDialog());
+            f.Dispose();
+            Assert.True(open);
         }
 
         [Fact]
