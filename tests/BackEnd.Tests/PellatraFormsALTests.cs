@@ -735,6 +735,7 @@ namespace BackEnd.Tests
             {
                 Find<TextBox>(f, "txt_traceFileName").Text = "";
                 Assert.Single(Dialogs(Yes, () => Click(f, "btn_start")));
+                Assert.NotEqual(DialogResult.OK, f.esito); // closing now would start with no name
                 Find<TextBox>(f, "txt_traceFileName").Text = "trace1";
                 Click(f, "btn_start");
                 Assert.Equal("trace1", G.NomeFile_TT);
