@@ -777,6 +777,39 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void CopyFiles_ADxfWhoseConversionIsCancelled_KeepsItsSource()
+        {
+            string arch = Path.Combine(G.programPath, "ArchSag2"), dat = Path.Combine(G.programPath, "DatHD2");
+            Directory.CreateDirectory(arch); Directory.CreateDirectory(dat);
+            File.WriteAllText(Path.Combine(G.programPath, "S2.DAT"), DrawSheetTests.Rect200x100);
+            Assert.Equal(0, new DLL_DrawSheet.DatToDxf().datDxfConv(G.programPath + "\\S2.DAT", arch + "\\S2.dxf", true));
+            string oldArch = UTILITY.GetValueFromHashParameter("pathArchSag", G.CFGParameters), oldDat = UTILITY.GetValueFromHashParameter("pathDat", G.CFGParameters);
+            UTILITY.SetValueToHashParameters("pathArchSag", arch, ref G.CFGParameters);
+            UTILITY.SetValueToHashParameters("pathDat", dat, ref G.CFGParameters);
+            var f = Open(new PELLATRA.CopiaFiles(G));
+            try
+            {
+                Find<RadioButton>(f, "rb_DAT").PerformClick();
+                Find<RadioButton>(f, "rb_ARCHIVEsource").PerformClick();
+                Find<RadioButton>(f, "rb_HDdestination").PerformClick();
+                Raise(Find<CheckBox>(f, "ck_DeleteSource"), "OnClick", EventArgs.Empty);
+                Dialogs(d =>
+                {
+                    if (d is PELLATRA.SelectFiles) { Find<DataGridView>(d, "dgvSelectFiles").SelectAll(); Find<Button>(d, "btn_ok").PerformClick(); }
+                    else if (d is PELLATRA.ParametriDxF) d.DialogResult = DialogResult.Cancel; // the operator cancels the conversion
+                    else Yes(d);
+                }, () => Click(f, "btn_apply"));
+            }
+            finally
+            {
+                f.Dispose();
+                UTILITY.SetValueToHashParameters("pathArchSag", oldArch, ref G.CFGParameters);
+                UTILITY.SetValueToHashParameters("pathDat", oldDat, ref G.CFGParameters);
+            }
+            Assert.True(File.Exists(Path.Combine(arch, "S2.dxf")));
+        }
+
+        [Fact]
         public void LannedexConv_WritesTheGlavconvBatch_RunsItToItsErrorPath_AndSavesTheSource()
         {
             string src = Path.Combine(G.programPath, "Glav");
