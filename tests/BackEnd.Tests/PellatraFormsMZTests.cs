@@ -406,6 +406,7 @@ namespace BackEnd.Tests
             string path = Cfg("pathOpt");
             Plan();
             var f = Open(new PELLATRA.SelectBlock(G));
+            Form ok = null;
             try
             {
                 var p = Find<Panel>(f, "p_01"); // a preview large enough to see and pick, inside the window
@@ -414,8 +415,14 @@ namespace BackEnd.Tests
                 Assert.Equal(2, G.currBlock);
                 Assert.True(Queued(GUI.GUI_CHANGE_BLOCK, G.Message));
                 Assert.True(f.IsDisposed);
+                G.currBlock = 1;
+                ok = Open(new PELLATRA.SelectBlock(G)); // OK picks the highlighted preview
+                Raise(Find<Panel>(ok, "p_01"), "OnMouseEnter", EventArgs.Empty);
+                Click(ok, "btn_Ok");
+                Assert.Equal(2, G.currBlock);
+                Assert.True(ok.IsDisposed);
             }
-            finally { f.Dispose(); G.currBlock = 1; G.refreshHTandDBValue("Interfaccia", "pathOpt", path); }
+            finally { f.Dispose(); if (ok != null) ok.Dispose(); G.currBlock = 1; G.refreshHTandDBValue("Interfaccia", "pathOpt", path); }
         }
 
         // ---- print menu (File_10): parameter dumps, and the plan's print preview ----
