@@ -158,6 +158,8 @@ namespace BackEnd.Tests
             Assert.Equal("M3 X30 Y100 X100 M5 Y100", Cuts(main));
             Assert.True(main.GestioneMolature(m, false, 1, 0, "3", 0, "0"));
             Assert.Equal("M3 X30 Y100 /3 X100 M5 Y100 /3", Cuts(main));
+            Assert.Equal(0, main.ModifyTaglio("/12", 3, true)); // the grinding made 12 mm thick
+            Assert.Equal("/12", main.GetTaglioStr(3));
             main.UnisciSfridi(u, false, 1);
             Assert.Equal("X200 Y600 Z100 W600 Z100 W600", Cuts(main));
             Assert.True(main.isModified());
