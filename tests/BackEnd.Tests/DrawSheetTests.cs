@@ -218,6 +218,10 @@ namespace BackEnd.Tests
             Directory.CreateDirectory(Path.Combine(dir, "out"));
             Assert.Equal(0, dxf.saveSagAsc(shape, dir + "\\out"));
             Assert.StartsWith("200.0 100.0", File.ReadAllText(Path.Combine(dir, "out", "R.DAT")));
+            // a zero-length entity in a shape is dropped, and the shape still loads
+            File.WriteAllText(dir + "\\Z.dat", Rect200x100.Replace("1 4 0", "1 5 0").Replace("0 100 0 200 200\r\n", "0 100 0 200 200\r\n100 100 0 200 200\r\n"));
+            Assert.Equal(0, new DatToDxf().datDxfConv(dir + "\\Z.dat", dir + "\\Z.dxf", true));
+            Assert.Equal(4, dxf.dxfDatConv(dir + "\\Z.dxf").n_NumEnti);
         }
 
         [Fact]
