@@ -225,6 +225,13 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void FractionalInches_AWholeOrDecimalNumber_IsReadAsInches()
+        {
+            Assert.Equal(76.2, Utilita.ConvertiInDouble(Utilita.ConvInMM(MEASURE_UNIT.POLL_FRAZ, "3")), 3);
+            Assert.Equal(38.1, Utilita.ConvertiInDouble(Utilita.ConvInMM(MEASURE_UNIT.POLL_FRAZ, "1.5")), 3);
+        }
+
+        [Fact]
         public void FindCoords_FindsThePieceUnderThePoint()
         {
             string dir = NewFolder(), opt = dir + "\\S.opt";
