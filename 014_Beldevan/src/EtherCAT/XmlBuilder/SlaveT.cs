@@ -963,9 +963,8 @@ namespace Beldevan.EtherCAT.XmlBuilder
                 for (int d = 0; d < modInfo.TxPdo.Length; d++)
                 {
                     Info.PdoType p = modInfo.TxPdo[z];
-                    // Sized from TxPdo[0] but filled from p. A later PDO with more entries than
-                    // the first makes the loop throw.
-                    q.Entry = new EntryType[modInfo.TxPdo[0].Entry.Length];
+                    // Sized from p, which fills it.
+                    q.Entry = new EntryType[p.Entry.Length];
                     for (int n = 0; n < p.Entry.Length; n++)
                     {
                         if (q.Entry[n] == null)
@@ -1139,8 +1138,8 @@ namespace Beldevan.EtherCAT.XmlBuilder
                 for (int d = 0; d < modInfo.RxPdo.Length; d++)
                 {
                     Info.PdoType p = modInfo.RxPdo[z];
-                    // Sized from RxPdo[0] but filled from p, as in AddTxPerModulo.
-                    q.Entry = new EntryType[modInfo.RxPdo[0].Entry.Length];
+                    // Sized from p, which fills it, as in AddTxPerModulo.
+                    q.Entry = new EntryType[p.Entry.Length];
                     for (int n = 0; n < p.Entry.Length; n++)
                     {
                         if (q.Entry[n] == null)
