@@ -684,7 +684,7 @@ namespace Beldevan.Utili
             {
                 // "." is replaced by the current culture's separator, so "1.5" parses the same
                 // under comma cultures. Null input and parse failures return 0.
-                string separatoreDecimale = Thread.CurrentThread.CurrentCulture.NumberFormat.CurrencyDecimalSeparator;
+                string separatoreDecimale = Thread.CurrentThread.CurrentCulture.NumberFormat.NumberDecimalSeparator;
                 return Double.Parse(Value.Replace(@".", separatoreDecimale));
 
             }
