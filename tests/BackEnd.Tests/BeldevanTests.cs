@@ -100,6 +100,11 @@ public class BeldevanTests
         File.Delete(Path.Combine(d, "7.Xml"));
         Assert.False(b.GeneraXml(Path.Combine(d, "a.xml"), r, true));
         Assert.StartsWith("Impossibile trovare il file di definizione", b.ErrMessage);
+        Assert.False(b.GeneraXml(Path.Combine(d, "a.xml"), r, false));
+        XmlBuilderTwincat t = new XmlBuilderTwincat(d);
+        Assert.True(t.GeneraXml(Path.Combine(d, "t.xml"), Rete(), false), t.ErrMessage);
+        Assert.False(t.GeneraXml(Path.Combine(d, "t.xml"), r, false));
+        Assert.False(t.GeneraXml(Path.Combine(d, "t.xml"), r, false));
         Assert.Null(b.GetConfigClass(r));
     }
 
@@ -126,6 +131,25 @@ public class BeldevanTests
         Assert.Equal("776", vars["Wago1.Module 3 (ENC).Input(s).Counter"]);
         Assert.Equal("816", vars["Wago1.Module 2 (DI8).Input(s).DI"]);
         Assert.Equal("968", vars["Drive1.Inputs.ENC"]);
+        File.Delete(xml);
+        Assert.True(new XmlBuilderTwincat(d).GeneraXml(xml, Rete(), false));
+        Assert.True(File.Exists(xml));
+    }
+
+    [Fact]
+    public void GeneraXml_MapsTheDigitalModules_WhenTheLastModuleIsUnknown()
+    {
+        string d = Dir();
+        NodiRete r = Rete();
+        r.Nodi[0].StrDescr = "2-DI8|1-ENC|1-XX";
+        foreach (XmlBuilder b in new XmlBuilder[] { new XmlBuilderBeldevan(d), new XmlBuilderTwincat(d) })
+        {
+            string xml = Path.Combine(d, b.GetType().Name + ".xml");
+            Assert.True(b.GeneraXml(xml, r, true), b.ErrMessage);
+            XElement c = Cfg(xml);
+            Assert.Contains("Wago1.Module 2 (DI8).Input(s).DI", c.Element("ProcessImage").Element("Inputs").Elements("Variable").Select(v => V(v, "Name")));
+            Assert.Contains("#x1A01", c.Element("Slave").Element("ProcessData").Elements("TxPdo").Select(x => V(x, "Index")));
+        }
     }
 
     [Fact]
@@ -166,6 +190,11 @@ public class BeldevanTests
         Converti.ImpostaUnitaDiMisura(MeasureUnit.PolliciFrazionali);
         Assert.Equal("1\"1/2", Converti.dtoa(38.1));
         Assert.Equal("25.4", Converti.ConvertiDallUnitaImpostata("1\""));
+        Assert.Equal("-1\"1/2", Converti.dtoa(-38.1));
+        Assert.Equal("38.1", Converti.ConvInMM(MeasureUnit.PolliciFrazionali, "1.5"));
+        System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("it-IT");
+        Assert.Equal("1\"1/2", Converti.dtoa(38.1));
+        System.Globalization.CultureInfo.CurrentCulture = System.Globalization.CultureInfo.InvariantCulture;
         Converti.ImpostaUnitaDiMisura(MeasureUnit.Millimetri);
         Assert.Equal(new byte[] { 0x34, 0x12 }, Converti.ConvIntToBytes(0x1234, 2, true));
         Assert.Equal(new byte[] { 0x12, 0x34 }, Converti.ConvStrToBytes("#x1234", 2, false));
