@@ -34,6 +34,14 @@ namespace BackEnd.Tests
                 Assert.Equal("200.0 X 100.0", preview.Controls.Find("lbl_DimPrimitivo", true)[0].Text);
                 Assert.Equal(200, seen.dimX);
                 Assert.False(seen.insertable);
+                // A zero-length side is dropped and the last side, on the file's last line, is read.
+                File.WriteAllText(dat, DrawSheetTests.Rect200x100.Replace("1 4 0", "1 5 0").Replace("0 100 0 200 200\r\n", "0 100 0 200 200\r\n0 0 0 0 0\r\n")
+                    .Replace("999999 999999 999999 999999 999999\r\n", ""));
+                preview.FileName = dat;
+                form.Refresh();
+                Application.DoEvents();
+                Assert.Equal("NOT INSERTABLE", preview.Controls.Find("lbl_Insertable", true)[0].Text);
+                Assert.Equal(100, preview.sag1.p_Ente[3].retta.r_y1);
             }
         }
     }
