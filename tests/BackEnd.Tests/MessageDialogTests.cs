@@ -113,6 +113,11 @@ namespace BackEnd.Tests
             Assert.Equal(2, dlg.bloccoNum);
             Assert.True(dlg.OptimOK);
             Assert.EndsWith("\\" + rows[0], dlg.fileName);
+            // Enter opens the block shown, as the Open button does.
+            OpenOPTDialog byKey = NewOpenOpt(dir, "");
+            Answer(f => { Key(f, Keys.Right); Key(f, Keys.Enter); });
+            Assert.Equal(DialogResult.Yes, byKey.ShowDialog());
+            Assert.Equal(2, byKey.bloccoNum);
         }
 
         [Fact]
