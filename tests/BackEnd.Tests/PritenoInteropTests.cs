@@ -74,6 +74,8 @@ namespace BackEnd.Tests
                 Assert.Equal(-1, ow.SolutionIndex);
                 Assert.False(ow.Abort());
                 Assert.False(ow.SaveSolution());
+                ow.Active = false;
+                Assert.False(ow.Active);
             }
             finally { Directory.SetCurrentDirectory(old); }
             Assert.Contains("ERROR/PRITENO KEY SUPERVISOR!!!", asked);
