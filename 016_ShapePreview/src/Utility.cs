@@ -9,9 +9,9 @@ namespace ShapePreview
     {
         public static double ConvertiInDouble(string Value)
         {
-            string CurrentCult = Thread.CurrentThread.CurrentCulture.NumberFormat.CurrencyDecimalSeparator;
+            string CurrentCult = Thread.CurrentThread.CurrentCulture.NumberFormat.NumberDecimalSeparator;
             double DoubleRis = 0.0;
-            // Turns '.' into the current culture's currency decimal separator, so that "3.5"
+            // Turns '.' into the current culture's number decimal separator, so that "3.5"
             // parses under either a dot or a comma culture. A null Value throws here.
             DoubleRis = double.Parse(Value.Replace(".", CurrentCult));
             return DoubleRis;
