@@ -1842,7 +1842,7 @@ namespace EDITOR
                                     else
                                     {
                                         dgv_edit.CurrentCell = dgv_edit[0, currentCell.Y + 1];
-                                        manageMovimCells(0, currentCell.Y + 1);
+                                        manageMovimCells(dgv_edit.CurrentCellAddress.X, dgv_edit.CurrentCellAddress.Y);
                                     }
                                     e.SuppressKeyPress = true;
                                 }
