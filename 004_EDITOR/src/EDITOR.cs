@@ -1921,7 +1921,7 @@ namespace EDITOR
                                 int res = 0;
                                 int colStart, row;
                                 Math.DivRem(_Global.datiT.n_NumTagli, dgv_edit.ColumnCount, out colStart);
-                                foreach (string value in bufferQuote)
+                                foreach (string value in new ArrayList(bufferQuote))
                                 {
                                     if (!string.IsNullOrEmpty(value))
                                     {
