@@ -43,6 +43,7 @@ namespace EDITOR
         public Point currentCell;
         private bool NoConversione;
         private InsMolatura _InsMolatura;
+        private string currSeparator = System.Threading.Thread.CurrentThread.CurrentCulture.NumberFormat.CurrencyDecimalSeparator;
 
         protected override void Dispose(bool disposing)
         {
@@ -1157,7 +1158,7 @@ namespace EDITOR
                                     {
                                         if (quotaM[i] != "0")
                                         {
-                                            appoggio = quotaM[i].Replace(".", ",");
+                                            appoggio = quotaM[i].Replace(".", currSeparator);
                                             check++;
                                         }
                                     }
@@ -1332,7 +1333,7 @@ namespace EDITOR
                                     dgv_edit[e.ColumnIndex, e.RowIndex].Value = a;
                                 }
                                 else
-                                    a = a.Replace(".", ",");
+                                    a = a.Replace(".", currSeparator);
                             }
                             break;
                     }
@@ -1357,8 +1358,8 @@ namespace EDITOR
                             {
                                 string b;
                                 if (a.ToUpper().Contains("/A") || a.ToUpper().Contains("/B") || a.ToUpper().Contains("/C") || a.ToUpper().Contains("/D"))
-                                    b = a.Remove(0, 2).Replace(".", ",");
-                                else b = a.Remove(0, 1).Replace(".", ",");
+                                    b = a.Remove(0, 2).Replace(".", currSeparator);
+                                else b = a.Remove(0, 1).Replace(".", currSeparator);
                                 if (Convert.ToDouble(b) > 199 || Convert.ToDouble(b) < 0)
                                 {
                                     int IdMess = (int)MESSAGGI_OTTIMIZZ.NEGATIVE_VALUE;
@@ -1439,7 +1440,7 @@ namespace EDITOR
             {
                 if (quotaM[i] != "0")
                 {
-                    quotaMM[i] = quotaM[i].Replace(".", ",");
+                    quotaMM[i] = quotaM[i].Replace(".", currSeparator);
                     if (Convert.ToInt16(GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters)) == 2)
                     {
                         quotaMM[i] = _Global.ModStrPollFraz(quotaMM[i]);
