@@ -161,6 +161,21 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void TypingAGrindingEntry_OrADecimalCut_SendsTheValueTyped()
+        {
+            var e = Open(Plan);
+            var boxes = new List<string>();
+            var guard = new Timer { Interval = 300 };   // a box no step expects is noted and closed, so the test fails instead of hanging
+            guard.Tick += (o, a) => { foreach (Form b in Application.OpenForms.Cast<Form>().Where(x => x.Visible && x.Modal).ToList()) { boxes.Add(b.Text); b.Close(); } };
+            guard.Start();
+            Type(e, 2, 0, "/20");
+            Type(e, 3, 0, "x12.5");   // also where the decimal separator is a point, as here
+            guard.Stop();
+            Assert.Empty(boxes);
+            Assert.Equal(new[] { "X500", "Y200", "/20", "X12.5" }, Enumerable.Range(0, G.paintDll.GetNumTagli()).Select(i => G.paintDll.GetTaglioStr(i)).ToArray());
+        }
+
+        [Fact]
         public void S_PicksAStoredShape()
         {
             File.WriteAllText(Path.Combine(dat, "R.DAT"), DrawSheetTests.Rect200x100.Replace("200", "20").Replace("100", "10"));
@@ -214,11 +229,12 @@ namespace BackEnd.Tests
                 press("30", "", "btn_SelDel");
                 press("20", "", "btn_Insert");
                 press("", "", "btn_DelAll");
+                press("20.4", "", "btn_Insert");   // where the decimal separator is a point, as here, too
                 MD.Click(d, "btn_cancel");
             });
             Type(e, 2, 0, "/");
             // 20 mm after each cut, then 30 in its place; deleting 20 leaves the 30, deleting 30 removes it
-            Assert.Equal(new[] { "/00140014]", "/001E0014]", "/001E0014]", "]", "/00140014]", "]" }, files.Select(f => f.Trim()).ToArray());
+            Assert.Equal(new[] { "/00140014]", "/001E0014]", "/001E0014]", "]", "/00140014]", "]", "/00140014]" }, files.Select(f => f.Trim()).ToArray());
         }
 
         [Fact]
@@ -256,6 +272,16 @@ namespace BackEnd.Tests
             Grid(e).CurrentCell = Grid(e)[1, 0];
             Key(e, Keys.Delete);
             Assert.Equal(new[] { "X500" }, Cells(e));
+        }
+
+        [Fact]
+        public void Delete_OfAShiftLeftSelection_RemovesTheSelectedCuts()
+        {
+            var e = Open("[P1H1R2710R2710t3X1388Y7D0Y64Y32Y14]\r\n");
+            Grid(e).CurrentCell = Grid(e)[3, 0];
+            Key(e, Keys.Shift | Keys.Left);   // selects Y5, then Y10 before it
+            Key(e, Keys.Delete);
+            Assert.Equal(new[] { "X500", "Y200", "Y2" }, Cells(e));
         }
 
         [Fact]
