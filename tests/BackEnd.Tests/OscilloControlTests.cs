@@ -122,6 +122,9 @@ namespace BackEnd.Tests
             start.Text = "1"; end.Text = "0";
             ok.PerformClick();
             Assert.NotEqual(DialogResult.OK, dlg.DialogResult);
+            start.Text = "0.5"; end.Text = "1";   // not a whole byte index: refused like any bad range
+            ok.PerformClick();
+            Assert.NotEqual(DialogResult.OK, dlg.DialogResult);
             start.Text = "0"; end.Text = "1";
             ok.PerformClick();
             Assert.Equal(DialogResult.OK, dlg.DialogResult);
