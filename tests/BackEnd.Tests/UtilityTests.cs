@@ -48,6 +48,7 @@ namespace BackEnd.Tests
             Assert.Equal("50.8", UTILITY.ConvInMM(MU.POLLICE, "2"));
             Assert.Equal("25.4", UTILITY.ConvInMM(MU.POLL, "1\"x"));
             Assert.Equal(34.925, double.Parse(UTILITY.ConvInMM(MU.POLLICE_FRAZIONE, "1\"3/8")), 3);
+            Assert.Equal(50.8, double.Parse(UTILITY.ConvInMM(MU.POLLICE_FRAZIONE, "2")), 3);
             Assert.Equal("303.03", UTILITY.ConvInMM(MU.TAIW_INCH, "10"));
             Assert.Equal("inch", UTILITY.VisUM(MU.INCH));
         }
