@@ -202,7 +202,7 @@ INSERT INTO MESSAGES (MESSAGESCODE, MESSAGESTEXT, MESSAGESLANG, MESSAGESCONFIG) 
 INSERT INTO MESSAGES (MESSAGESCODE, MESSAGESTEXT, MESSAGESLANG, MESSAGESCONFIG) VALUES ('1121', 'Too many blocks in the optimization file.', 'ENG', 1);
 INSERT INTO MESSAGES (MESSAGESCODE, MESSAGESTEXT, MESSAGESLANG, MESSAGESCONFIG) VALUES ('1125', 'Mechanical squaring needs the post lugs low input in this working mode.', 'ENG', 1);
 INSERT INTO MESSAGES (MESSAGESCODE, MESSAGESTEXT, MESSAGESLANG, MESSAGESCONFIG) VALUES ('1164', 'Thickness reading coefficients reset.', 'ENG', 1);
-/* 022 start and exit (PELLATRA.3): the boxes of the start, the key check and the exit. */
+/* 022 start and exit (PELLATRA.StartupAndCommands.cs): the boxes of the start, the key check and the exit. */
 INSERT INTO MESSAGES (MESSAGESCODE, MESSAGESTEXT, MESSAGESLANG, MESSAGESCONFIG) VALUES ('1004', 'Exit the program?', 'ENG', 1);
 INSERT INTO MESSAGES (MESSAGESCODE, MESSAGESTEXT, MESSAGESLANG, MESSAGESCONFIG) VALUES ('1005', 'The plan has been modified. Save it?', 'ENG', 1);
 INSERT INTO MESSAGES (MESSAGESCODE, MESSAGESTEXT, MESSAGESLANG, MESSAGESCONFIG) VALUES ('1062', 'Configuration database not available or corrupted! Restart the program.', 'ENG', 1);

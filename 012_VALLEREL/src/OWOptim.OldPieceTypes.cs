@@ -1,5 +1,5 @@
-// Older copy of OWOptim.TipiPezzi / OWOptim.Piece (root <TipiPezzi>), moved out of OWOptim.8.cs;
-// OWOptim.9.cs holds the copy that is built. Kept out of the build (<Compile Remove> in VALLEREL.csproj).
+// Older copy of OWOptim.TipiPezzi / OWOptim.Piece (root <TipiPezzi>), moved out of OWOptim.FieldChecksAndPreview.cs;
+// OWOptim.XmlTypes.cs holds the copy that is built. Kept out of the build (<Compile Remove> in VALLEREL.csproj).
 using System.Xml.Serialization;
 
 namespace VALLEREL

@@ -337,7 +337,7 @@ namespace DLL_RTXManager
 			MANOP_FINE_THICK_REGUL  = 31,
 			MANOP_BORDI             = 32,
 
-			// Names the manual commands form uses (ManualComands.cs, PELLATRA.5.cs).
+			// Names the manual commands form uses (ManualComands.cs, PELLATRA.MenuKeysAndUtility.cs).
 			Deactivity = MANOP_NONE,
 			ATTIVA = MANOP_READY,
 			TEMPORIZZAZIONI_LUBRIFICAZIONE = MANOP_LUBRIF,

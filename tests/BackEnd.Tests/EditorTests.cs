@@ -15,7 +15,7 @@ using MD = BackEnd.Tests.MessageDialogTests;
 
 namespace BackEnd.Tests
 {
-    // The cut-list editor (004), opened as the main form opens it (PELLATRA.3 Init_dgvEditor): an MDI child on a Global session.
+    // The cut-list editor (004), opened as the main form opens it (PELLATRA.StartupAndCommands.cs Init_dgvEditor): an MDI child on a Global session.
     [Collection("Forms")]
     public class EditorTests : IClassFixture<GlobalSession>, IDisposable
     {

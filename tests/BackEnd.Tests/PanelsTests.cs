@@ -117,7 +117,7 @@ namespace BackEnd.Tests
                 bar.Items[name].PerformClick();
                 Assert.Equal(name, G.MessaggiMENU);
             }
-            // the main form presses the button of the top bar's item of the same command (PELLATRA.3 switchCommand)
+            // the main form presses the button of the top bar's item of the same command (PELLATRA.StartupAndCommands.cs switchCommand)
             var cfg = (ToolStripButton)bar.Items["CONFIGURATION_01"];
             bool was = cfg.Checked;
             bb.performClick("Configuration_01");

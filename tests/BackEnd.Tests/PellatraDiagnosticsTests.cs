@@ -127,7 +127,7 @@ namespace BackEnd.Tests
             Assert.Equal(new[] { "POS0", "ERR2", "IO1" }, pane.CurveList.Select(c => c.Label.Text).ToArray());
             Assert.True(Find<Button>(osc, "btn_Save").Enabled);
             On(osc, "OnKeyDown", new KeyEventArgs(Keys.Escape));
-            Assert.Equal(GUI.GUI_ESCAPE, (GUI)G.Message.Cast<object>().Single()); // the main form drops its scope (PELLATRA.2 Escape)
+            Assert.Equal(GUI.GUI_ESCAPE, (GUI)G.Message.Cast<object>().Single()); // the main form drops its scope (PELLATRA.KeysAndPlcStatus.cs Escape)
         }
 
         [Fact]
@@ -242,7 +242,7 @@ namespace BackEnd.Tests
             Assert.True(Directory.Exists(dump));
             Assert.Empty(Directory.GetFileSystemEntries(dump));
             Assert.True(G.FullBackupInCorso);
-            Assert.Equal(GUI.GUI_START_BACKUP_ZIP, (GUI)G.Message.Cast<object>().Single()); // PELLATRA.9: GeneraZipFileBackup
+            Assert.Equal(GUI.GUI_START_BACKUP_ZIP, (GUI)G.Message.Cast<object>().Single()); // PELLATRA.GuiMessages.cs: GeneraZipFileBackup
             G.FullBackupInCorso = false;
         }
 

@@ -104,7 +104,7 @@ namespace DLL_GLOBAL.MESSAGGI
 			/// message takes the number after the last one.
 			/// </summary>
 			GUI_CANCEL_LAST_OPT_DA_IO = 66,
-			// Names the PELLATRA dispatcher (PELLATRA.9) switches on, on the value of the same message above.
+			// Names the PELLATRA dispatcher (PELLATRA.GuiMessages.cs) switches on, on the value of the same message above.
 			GUI_REFRESH_GUI = GUI_REFRESH_SHEET,
 			GUI_REFRESH_OFFCUT_LIST = GUI_REFRESH_TAGLI_UR,
 			GUI_UNDO_ZOOM_SHEET = GUI_CLOSE_LAVORAZIONE,
