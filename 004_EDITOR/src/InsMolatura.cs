@@ -192,12 +192,12 @@ namespace EDITOR
 				str_sval = UTILITY.ConvInMM((Enumerazioni.MEASURE_UNIT)Convert.ToInt32(((ArrayList)_Global.CFGParameters["TIPO_VIS"])[0]), str_sval);
 				str_sval = Math.Round(Convert.ToDouble(str_sval), 0).ToString();
 				
-				string fileOPT = _Global.pathOPT + @"\" + UTILITY.GetValueFromHashParameter((object)"nameOpt", _Global.CFGParameters);
+				string fileOPT = _Global.pathOPT + @"\" + UTILITY.GetValueFromHashParameter("nameOpt", _Global.CFGParameters);
 						
 				//richiama dll disegno
 				if(_Global.paintDll.GestioneMolature(fileOPT,rb_Allblocks.Checked,_Global.currBlock, 0, str_sval, 0, "0"))
 				{
-					_Global.VisualizzaFileOpt(UTILITY.GetValueFromHashParameter((object)"nameOpt", _Global.CFGParameters), (short)_Global.currBlock, false);
+					_Global.VisualizzaFileOpt(UTILITY.GetValueFromHashParameter("nameOpt", _Global.CFGParameters), (short)_Global.currBlock, false);
 				}
 				Modificato = true;
 			}
@@ -205,12 +205,12 @@ namespace EDITOR
 
 		private void btn_DelAll_Click(object sender, System.EventArgs e)
 		{
-			string fileOPT = _Global.pathOPT + @"\" + UTILITY.GetValueFromHashParameter((object)"nameOpt", _Global.CFGParameters);
+			string fileOPT = _Global.pathOPT + @"\" + UTILITY.GetValueFromHashParameter("nameOpt", _Global.CFGParameters);
 						
 			//richiama dll disegno
 			if(_Global.paintDll.GestioneMolature(fileOPT,rb_Allblocks.Checked,_Global.currBlock, 0, "0", 2, "0"))
 			{
-				_Global.VisualizzaFileOpt(UTILITY.GetValueFromHashParameter((object)"nameOpt", _Global.CFGParameters), (short)_Global.currBlock, false);
+				_Global.VisualizzaFileOpt(UTILITY.GetValueFromHashParameter("nameOpt", _Global.CFGParameters), (short)_Global.currBlock, false);
 			}
 			Modificato = true;
 		}
@@ -257,7 +257,7 @@ namespace EDITOR
 				limiti = limiti.Replace("÷","%");
 				valore = valore.Replace(".", currSeparator);
 				
-				valore = UTILITY.ConvInMM((Enumerazioni.MEASURE_UNIT)(Int16)Convert.ToInt16(UTILITY.GetValueFromHashParameter((object)"TIPO_VIS", _Global.CFGParameters)), valore);
+				valore = UTILITY.ConvInMM((Enumerazioni.MEASURE_UNIT)(Int16)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters)), valore);
 
 				VALIDITA = _Global.ControllaValiditaDato( limiti , valore);
 	
@@ -307,12 +307,12 @@ namespace EDITOR
 				str_sval = UTILITY.ConvInMM((Enumerazioni.MEASURE_UNIT)Convert.ToInt32(((ArrayList)_Global.CFGParameters["TIPO_VIS"])[0]), str_sval);
 				str_sval = Math.Round(Convert.ToDouble(str_sval), 0).ToString();
 				
-				string fileOPT = _Global.pathOPT + @"\" + UTILITY.GetValueFromHashParameter((object)"nameOpt", _Global.CFGParameters);
+				string fileOPT = _Global.pathOPT + @"\" + UTILITY.GetValueFromHashParameter("nameOpt", _Global.CFGParameters);
 						
 				//richiama dll disegno
 				if(_Global.paintDll.GestioneMolature(fileOPT,rb_Allblocks.Checked,_Global.currBlock, 0, str_sval, 1, "0"))
 				{
-					_Global.VisualizzaFileOpt(UTILITY.GetValueFromHashParameter((object)"nameOpt", _Global.CFGParameters), (short)_Global.currBlock, false);
+					_Global.VisualizzaFileOpt(UTILITY.GetValueFromHashParameter("nameOpt", _Global.CFGParameters), (short)_Global.currBlock, false);
 				}
 				Modificato = true;
 			}
@@ -340,15 +340,15 @@ namespace EDITOR
 				str_sval = UTILITY.ConvInMM((Enumerazioni.MEASURE_UNIT)Convert.ToInt32(((ArrayList)_Global.CFGParameters["TIPO_VIS"])[0]), str_sval);
 				str_sval = Math.Round(Convert.ToDouble(str_sval), 0).ToString();
 				
-				string fileOPT = _Global.pathOPT + @"\" + UTILITY.GetValueFromHashParameter((object)"nameOpt", _Global.CFGParameters);
+				string fileOPT = _Global.pathOPT + @"\" + UTILITY.GetValueFromHashParameter("nameOpt", _Global.CFGParameters);
 						
 				//richiama dll disegno
 				if(_Global.paintDll.GestioneMolature(fileOPT, rb_Allblocks.Checked, _Global.currBlock, 0, str_sol, 3, str_sval))
 				{
-					if(_Global.VisualizzaFileOpt(UTILITY.GetValueFromHashParameter((object)"nameOpt", _Global.CFGParameters), (short)_Global.currBlock, false) != 0)
+					if(_Global.VisualizzaFileOpt(UTILITY.GetValueFromHashParameter("nameOpt", _Global.CFGParameters), (short)_Global.currBlock, false) != 0)
 					{
 						_Global.saveSchema(fileOPT, false, true);
-						_Global.Message.Add((object)DLL_GLOBAL.MESSAGGI.MESSAGGI_GLOBAL.MESSAGE_TO_GUI.CHECK_OPTIMIZE);
+						_Global.Message.Add(DLL_GLOBAL.MESSAGGI.MESSAGGI_GLOBAL.MESSAGE_TO_GUI.CHECK_OPTIMIZE);
 					}
 				}
 				Modificato = true;

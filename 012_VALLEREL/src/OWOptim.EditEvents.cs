@@ -509,9 +509,9 @@ namespace VALLEREL
                         btn_Ok2.Enabled = true;
                     }
                     else
-                        if ((txt_DimX_Sheet.Text != "") && (UTILITY.IsNumeric((object)txt_DimX_Sheet.Text)) &&
-                        (txt_DimY_Sheet.Text != "") && (UTILITY.IsNumeric((object)txt_DimY_Sheet.Text)) &&
-                        (txt_Qty_Sheet.Text != "") && (UTILITY.IsNumeric((object)txt_Qty_Sheet.Text)))
+                        if ((txt_DimX_Sheet.Text != "") && (UTILITY.IsNumeric(txt_DimX_Sheet.Text)) &&
+                        (txt_DimY_Sheet.Text != "") && (UTILITY.IsNumeric(txt_DimY_Sheet.Text)) &&
+                        (txt_Qty_Sheet.Text != "") && (UTILITY.IsNumeric(txt_Qty_Sheet.Text)))
                         {
                             tsb_Confirm.Enabled = true;
                             btn_Ok1.Enabled = true;
@@ -548,9 +548,9 @@ namespace VALLEREL
                         btn_Ok2.Enabled = true;
                     }
                     else
-                        if ((txt_Quantity_Piece.Text != "") && (UTILITY.IsNumeric((object)txt_Quantity_Piece.Text)) &&
-                            (txt_XDim_Piece.Text != "") && (UTILITY.IsNumeric((object)txt_XDim_Piece.Text)) &&
-                            (txt_YDim_Piece.Text != "") && (UTILITY.IsNumeric((object)txt_YDim_Piece.Text)))
+                        if ((txt_Quantity_Piece.Text != "") && (UTILITY.IsNumeric(txt_Quantity_Piece.Text)) &&
+                            (txt_XDim_Piece.Text != "") && (UTILITY.IsNumeric(txt_XDim_Piece.Text)) &&
+                            (txt_YDim_Piece.Text != "") && (UTILITY.IsNumeric(txt_YDim_Piece.Text)))
                         {
                             tsb_Confirm.Enabled = true;
                             btn_Ok1.Enabled = true;

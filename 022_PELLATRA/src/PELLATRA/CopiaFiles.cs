@@ -310,7 +310,7 @@ namespace PELLATRA
 
             // Impostazione DIR origine sagome dat
             if (directoryDestinazione.ToUpper().Contains("C:\\") || directoryDestinazione.ToUpper().Contains("X:\\"))
-                dDirDat = UTILITY_DLL.GetValueFromHashParameter((object)"pathDat", _Global.CFGParameters);
+                dDirDat = UTILITY_DLL.GetValueFromHashParameter("pathDat", _Global.CFGParameters);
             else
                 dDirDat = directoryDestinazione.ToUpper().Replace("OPT", "DAT");
 
@@ -328,10 +328,10 @@ namespace PELLATRA
 
                     // The DXF check looks in the configured pathDat, not the source folder, and
                     // then converts that shape's DXF into the DAT destination folder.
-                    if (System.IO.File.Exists(UTILITY_DLL.GetValueFromHashParameter((object)"pathDat", _Global.CFGParameters) + origLyName3))
+                    if (System.IO.File.Exists(UTILITY_DLL.GetValueFromHashParameter("pathDat", _Global.CFGParameters) + origLyName3))
                     {
                         // importazione dxf
-                        result = DXFtoDAT(UTILITY_DLL.GetValueFromHashParameter((object)"pathDat", _Global.CFGParameters) + origLyName3, dDirDat);
+                        result = DXFtoDAT(UTILITY_DLL.GetValueFromHashParameter("pathDat", _Global.CFGParameters) + origLyName3, dDirDat);
                         // Each converted shape overwrites result, so a refusal recorded for an
                         // earlier shape can be lost.
                         continue;
@@ -457,7 +457,7 @@ namespace PELLATRA
             DLL_DrawSheet.Sagoma.shape_t tmpDat = _Global.DxfToDat.dxfDatConv(source);
             bool closeDXFwindow = false;
 
-            _Global.DxfToDat.impostaSagoma(ref tmpDat, 0, 0, 0, 0, Convert.ToDouble(UTILITY_DLL.GetValueFromHashParameter((object)"dxfTipoTaglio", _Global.CFGParameters)));
+            _Global.DxfToDat.impostaSagoma(ref tmpDat, 0, 0, 0, 0, Convert.ToDouble(UTILITY_DLL.GetValueFromHashParameter("dxfTipoTaglio", _Global.CFGParameters)));
 
             // Once the user unticks the dialog's view option, later conversions in the same
             // session skip it and use the configured trims and cut type.
@@ -471,7 +471,7 @@ namespace PELLATRA
                 }
                 else closeDXFwindow = true;
             }
-            else _Global.DxfToDat.impostaSagoma(ref tmpDat, Convert.ToDouble(UTILITY_DLL.GetValueFromHashParameter((object)"dxfTrimL", _Global.CFGParameters)), Convert.ToDouble(UTILITY_DLL.GetValueFromHashParameter((object)"dxfTrimR", _Global.CFGParameters)), Convert.ToDouble(UTILITY_DLL.GetValueFromHashParameter((object)"dxfTrimT", _Global.CFGParameters)), Convert.ToDouble(UTILITY_DLL.GetValueFromHashParameter((object)"dxfTrimB", _Global.CFGParameters)), Convert.ToDouble(UTILITY_DLL.GetValueFromHashParameter((object)"dxfTipoTaglio", _Global.CFGParameters)));
+            else _Global.DxfToDat.impostaSagoma(ref tmpDat, Convert.ToDouble(UTILITY_DLL.GetValueFromHashParameter("dxfTrimL", _Global.CFGParameters)), Convert.ToDouble(UTILITY_DLL.GetValueFromHashParameter("dxfTrimR", _Global.CFGParameters)), Convert.ToDouble(UTILITY_DLL.GetValueFromHashParameter("dxfTrimT", _Global.CFGParameters)), Convert.ToDouble(UTILITY_DLL.GetValueFromHashParameter("dxfTrimB", _Global.CFGParameters)), Convert.ToDouble(UTILITY_DLL.GetValueFromHashParameter("dxfTipoTaglio", _Global.CFGParameters)));
             
             // Only a shape with n_Modif equal to 1 is saved; any other value is treated as a
             // failed conversion.
@@ -577,7 +577,7 @@ namespace PELLATRA
 				// gives "E:\DAT"; a destination on C: or X: uses the configured pathDat instead.
 				if (rb_USBsource.Checked || rb_USBdestination.Checked || rb_FLOPPYsource.Checked || rb_FLOPPYdestination.Checked) {
 					
-					if (directoryDestinazione.ToUpper().Contains("C:\\") || directoryDestinazione.ToUpper().Contains("X:\\")) directoryDestinazioneDat = UTILITY_DLL.GetValueFromHashParameter((object)"pathDat", _Global.CFGParameters);
+					if (directoryDestinazione.ToUpper().Contains("C:\\") || directoryDestinazione.ToUpper().Contains("X:\\")) directoryDestinazioneDat = UTILITY_DLL.GetValueFromHashParameter("pathDat", _Global.CFGParameters);
 					else directoryDestinazioneDat = directoryDestinazione.ToUpper().Replace("OPT", "DAT");
 					directoryOrigineDat = directoryOptimization.ToUpper().Replace("OPT", "DAT");
 
@@ -585,10 +585,10 @@ namespace PELLATRA
 					
 					directoryDestinazioneDat = _Global.pathDAT;
 					if (rb_ARCHIVEsource.Checked)
-						directoryOrigineDat = UTILITY_DLL.GetValueFromHashParameter((object)"pathArchSag", _Global.CFGParameters);
+						directoryOrigineDat = UTILITY_DLL.GetValueFromHashParameter("pathArchSag", _Global.CFGParameters);
 					else
                         if (rb_NETsource.Checked)
-                            directoryOrigineDat = UTILITY_DLL.GetValueFromHashParameter((object)"pathDatNet", _Global.CFGParameters).ToString();
+                            directoryOrigineDat = UTILITY_DLL.GetValueFromHashParameter("pathDatNet", _Global.CFGParameters).ToString();
                         else
                             directoryOrigineDat = directorySorgente;
 				
@@ -596,10 +596,10 @@ namespace PELLATRA
 
 					directoryOrigineDat = _Global.pathDAT;
                     if (rb_ARCHIVEdestination.Checked)
-                        directoryDestinazioneDat = UTILITY_DLL.GetValueFromHashParameter((object)"pathArchSag", _Global.CFGParameters);
+                        directoryDestinazioneDat = UTILITY_DLL.GetValueFromHashParameter("pathArchSag", _Global.CFGParameters);
                     else
                         if (rb_NETdestination.Checked)
-                            directoryDestinazioneDat = UTILITY_DLL.GetValueFromHashParameter((object)"pathDatNet", _Global.CFGParameters).ToString();
+                            directoryDestinazioneDat = UTILITY_DLL.GetValueFromHashParameter("pathDatNet", _Global.CFGParameters).ToString();
                         else
                             directoryDestinazioneDat = directoryDestinazione;
 				}
@@ -784,7 +784,7 @@ namespace PELLATRA
 			       
 			    }
                 
-                directoryDestinazione = UTILITY_DLL.GetValueFromHashParameter((object)"pathOpt", _Global.CFGParameters).ToString();
+                directoryDestinazione = UTILITY_DLL.GetValueFromHashParameter("pathOpt", _Global.CFGParameters).ToString();
 			    fileType = SelectFiles.FileType.PRG;
 			}
 
@@ -805,8 +805,8 @@ namespace PELLATRA
 
 				// Both branches read pathInpExp, so the file type does not affect the folder
 				// browser's starting path.
-				if (fileType==0 || this.fileType == SelectFiles.FileType.PRG) directorySorgente=UTILITY_DLL.GetValueFromHashParameter((object)"pathInpExp", _Global.CFGParameters).ToString();
-				else directorySorgente=UTILITY_DLL.GetValueFromHashParameter((object)"pathInpExp", _Global.CFGParameters).ToString();
+				if (fileType==0 || this.fileType == SelectFiles.FileType.PRG) directorySorgente=UTILITY_DLL.GetValueFromHashParameter("pathInpExp", _Global.CFGParameters).ToString();
+				else directorySorgente=UTILITY_DLL.GetValueFromHashParameter("pathInpExp", _Global.CFGParameters).ToString();
 
 				System.Windows.Forms.FolderBrowserDialog fb = new System.Windows.Forms.FolderBrowserDialog();
 				fb.SelectedPath = directorySorgente;
@@ -818,8 +818,8 @@ namespace PELLATRA
 					// disables the other destinations until a different source is clicked.
 					rbDestination=rb_HDdestination;
 					rb_HDdestination.Checked = true;
-					if (fileType==0 || this.fileType == SelectFiles.FileType.PRG) directoryDestinazione=UTILITY_DLL.GetValueFromHashParameter((object)"pathOpt", _Global.CFGParameters).ToString();
-					else directoryDestinazione=UTILITY_DLL.GetValueFromHashParameter((object)"pathDat", _Global.CFGParameters).ToString();
+					if (fileType==0 || this.fileType == SelectFiles.FileType.PRG) directoryDestinazione=UTILITY_DLL.GetValueFromHashParameter("pathOpt", _Global.CFGParameters).ToString();
+					else directoryDestinazione=UTILITY_DLL.GetValueFromHashParameter("pathDat", _Global.CFGParameters).ToString();
 
 					rb_ARCHIVEdestination.Enabled = false;
 					rb_FLOPPYdestination.Enabled = false;
@@ -851,8 +851,8 @@ namespace PELLATRA
             if (this.rbDestination.Name.Replace("rb_", "") == "SelectDestinationFolder")
             {
 
-				if (fileType==0 || this.fileType == SelectFiles.FileType.PRG) directoryDestinazione=UTILITY_DLL.GetValueFromHashParameter((object)"pathInpExp", _Global.CFGParameters).ToString();
-				else directoryDestinazione=UTILITY_DLL.GetValueFromHashParameter((object)"pathInpExp", _Global.CFGParameters).ToString();
+				if (fileType==0 || this.fileType == SelectFiles.FileType.PRG) directoryDestinazione=UTILITY_DLL.GetValueFromHashParameter("pathInpExp", _Global.CFGParameters).ToString();
+				else directoryDestinazione=UTILITY_DLL.GetValueFromHashParameter("pathInpExp", _Global.CFGParameters).ToString();
 
 				System.Windows.Forms.FolderBrowserDialog fb = new System.Windows.Forms.FolderBrowserDialog();
 				fb.SelectedPath = directoryDestinazione;
@@ -862,8 +862,8 @@ namespace PELLATRA
 
 					rb_HDsource.Checked = true;
 					rbSource = rb_HDsource;
-					if (fileType==0 || this.fileType == SelectFiles.FileType.PRG) directorySorgente=UTILITY_DLL.GetValueFromHashParameter((object)"pathOpt", _Global.CFGParameters).ToString();
-					else directorySorgente=UTILITY_DLL.GetValueFromHashParameter((object)"pathDat", _Global.CFGParameters).ToString();
+					if (fileType==0 || this.fileType == SelectFiles.FileType.PRG) directorySorgente=UTILITY_DLL.GetValueFromHashParameter("pathOpt", _Global.CFGParameters).ToString();
+					else directorySorgente=UTILITY_DLL.GetValueFromHashParameter("pathDat", _Global.CFGParameters).ToString();
 
 					rb_ARCHIVEsource.Enabled = false;
 					rb_FLOPPYsource.Enabled = false;
@@ -902,8 +902,8 @@ namespace PELLATRA
                        rb_USBdestination.Checked = true;
                    }
 
-                   if (fileType==0 || this.fileType == SelectFiles.FileType.PRG) directorySorgente=UTILITY_DLL.GetValueFromHashParameter((object)"pathOpt", _Global.CFGParameters).ToString();
-                   else directorySorgente=UTILITY_DLL.GetValueFromHashParameter((object)"pathDat", _Global.CFGParameters).ToString();
+                   if (fileType==0 || this.fileType == SelectFiles.FileType.PRG) directorySorgente=UTILITY_DLL.GetValueFromHashParameter("pathOpt", _Global.CFGParameters).ToString();
+                   else directorySorgente=UTILITY_DLL.GetValueFromHashParameter("pathDat", _Global.CFGParameters).ToString();
                 break;
 
                 case "FLOPPYsource":
@@ -938,8 +938,8 @@ namespace PELLATRA
                         rbDestination = rb_HDdestination;
                         rb_HDdestination.Checked = true;
                     }
-                    if (fileType==0 || this.fileType == SelectFiles.FileType.PRG) directorySorgente=UTILITY_DLL.GetValueFromHashParameter((object)"pathOptNet", _Global.CFGParameters).ToString();
-				    else directorySorgente=UTILITY_DLL.GetValueFromHashParameter((object)"pathDatNet", _Global.CFGParameters).ToString();
+                    if (fileType==0 || this.fileType == SelectFiles.FileType.PRG) directorySorgente=UTILITY_DLL.GetValueFromHashParameter("pathOptNet", _Global.CFGParameters).ToString();
+				    else directorySorgente=UTILITY_DLL.GetValueFromHashParameter("pathDatNet", _Global.CFGParameters).ToString();
 
                 break;
                 
@@ -949,8 +949,8 @@ namespace PELLATRA
                         rbDestination = rb_HDdestination;
                         rb_HDdestination.Checked = true;
                     }
-                   if (fileType==0 || this.fileType == SelectFiles.FileType.PRG) directorySorgente=UTILITY_DLL.GetValueFromHashParameter((object)"pathArchOpt", _Global.CFGParameters).ToString();
-                   else directorySorgente=UTILITY_DLL.GetValueFromHashParameter((object)"pathArchSag", _Global.CFGParameters).ToString();
+                   if (fileType==0 || this.fileType == SelectFiles.FileType.PRG) directorySorgente=UTILITY_DLL.GetValueFromHashParameter("pathArchOpt", _Global.CFGParameters).ToString();
+                   else directorySorgente=UTILITY_DLL.GetValueFromHashParameter("pathArchSag", _Global.CFGParameters).ToString();
 
                 break;
 
@@ -977,8 +977,8 @@ namespace PELLATRA
 						rbSource = rb_USBsource;
 					}
 					
-					if (fileType==0 || this.fileType == SelectFiles.FileType.PRG) directoryDestinazione=UTILITY_DLL.GetValueFromHashParameter((object)"pathOpt", _Global.CFGParameters).ToString();
-					else directoryDestinazione=UTILITY_DLL.GetValueFromHashParameter((object)"pathDat", _Global.CFGParameters).ToString();
+					if (fileType==0 || this.fileType == SelectFiles.FileType.PRG) directoryDestinazione=UTILITY_DLL.GetValueFromHashParameter("pathOpt", _Global.CFGParameters).ToString();
+					else directoryDestinazione=UTILITY_DLL.GetValueFromHashParameter("pathDat", _Global.CFGParameters).ToString();
 
 				break;
 
@@ -1022,9 +1022,9 @@ namespace PELLATRA
 					// Here PRG falls into the DAT network path, unlike the other cases, which
 					// group PRG with optimizations.
 					if (fileType==SelectFiles.FileType.OPTIMIZATIONS)
-						directoryDestinazione=UTILITY_DLL.GetValueFromHashParameter((object)"pathOptNet", _Global.CFGParameters).ToString();
+						directoryDestinazione=UTILITY_DLL.GetValueFromHashParameter("pathOptNet", _Global.CFGParameters).ToString();
 					else
-						directoryDestinazione=UTILITY_DLL.GetValueFromHashParameter((object)"pathDatNet", _Global.CFGParameters).ToString();
+						directoryDestinazione=UTILITY_DLL.GetValueFromHashParameter("pathDatNet", _Global.CFGParameters).ToString();
 
 				break;
 				
@@ -1036,12 +1036,12 @@ namespace PELLATRA
 					}
 					
 					if (fileType==SelectFiles.FileType.OPTIMIZATIONS)
-						directoryDestinazione=UTILITY_DLL.GetValueFromHashParameter((object)"pathArchOpt", _Global.CFGParameters).ToString();
+						directoryDestinazione=UTILITY_DLL.GetValueFromHashParameter("pathArchOpt", _Global.CFGParameters).ToString();
                   else
                     if (fileType == SelectFiles.FileType.PRG)
-                      directoryDestinazione = UTILITY_DLL.GetValueFromHashParameter((object)"pathArchOpt", _Global.CFGParameters).ToString();
+                      directoryDestinazione = UTILITY_DLL.GetValueFromHashParameter("pathArchOpt", _Global.CFGParameters).ToString();
 				else
-						directoryDestinazione=UTILITY_DLL.GetValueFromHashParameter((object)"pathArchSag", _Global.CFGParameters).ToString();
+						directoryDestinazione=UTILITY_DLL.GetValueFromHashParameter("pathArchSag", _Global.CFGParameters).ToString();
 
 				break;
 				

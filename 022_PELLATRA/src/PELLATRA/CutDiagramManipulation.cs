@@ -77,7 +77,7 @@ namespace PELLATRA
         {
             Apply();
             this.Close();
-            _Global.Message.Add((object)DLL_GLOBAL.MESSAGGI.MESSAGGI_GLOBAL.MESSAGE_TO_GUI.WAIT_AUTO_UPDATE_ON);
+            _Global.Message.Add(DLL_GLOBAL.MESSAGGI.MESSAGGI_GLOBAL.MESSAGE_TO_GUI.WAIT_AUTO_UPDATE_ON);
         }
 
         /// <summary>

@@ -24,7 +24,7 @@ namespace PELLATRA
             // Asks the real-time controller for encoder parameters. FormClosing sends the matching
             // release. When standAlone is set, neither message is sent.
             if (!_Global.standAlone)
-                _Global.MessageRTX.Add((object)DLL_GLOBAL.MESSAGGI.MESSAGGI_GLOBAL.MESSAGE_TO_RTX.INIT_ENCODER_PARAMS);
+                _Global.MessageRTX.Add(DLL_GLOBAL.MESSAGGI.MESSAGGI_GLOBAL.MESSAGE_TO_RTX.INIT_ENCODER_PARAMS);
 
         }
         #endregion
@@ -109,7 +109,7 @@ namespace PELLATRA
         {
             // Pairs with the INIT_ENCODER_PARAMS request sent in Load.
             if (!_Global.standAlone)
-                _Global.MessageRTX.Add((object)DLL_GLOBAL.MESSAGGI.MESSAGGI_GLOBAL.MESSAGE_TO_RTX.RELEASE_ENCODER_PARAMS);
+                _Global.MessageRTX.Add(DLL_GLOBAL.MESSAGGI.MESSAGGI_GLOBAL.MESSAGE_TO_RTX.RELEASE_ENCODER_PARAMS);
         }
 
         private void tRefreshEncoder_Tick(object sender, EventArgs e)

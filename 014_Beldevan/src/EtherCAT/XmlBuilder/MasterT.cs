@@ -248,7 +248,7 @@ namespace Beldevan.EtherCAT.XmlBuilder
                 _master.InitCmds[5].Items = new int[] { 0x0, 0x600 };
                 // Unlike the neighbouring commands, the data here is a boxed int and not a byte
                 // array, so whatever serializes Item has to accept both shapes.
-                _master.InitCmds[5].Item = (object)0x100;
+                _master.InitCmds[5].Item = 0x100;
                 _master.InitCmds[5].Retries = 3;
 
                 // [6] - clear_sm
@@ -261,7 +261,7 @@ namespace Beldevan.EtherCAT.XmlBuilder
                 _master.InitCmds[6].Cmd = 8;
                 _master.InitCmds[6].ItemsElementName = new ItemsChoiceType[] { ItemsChoiceType.Adp, ItemsChoiceType.Ado };
                 _master.InitCmds[6].Items = new int[] { 0x0, 0x800 };
-                _master.InitCmds[6].Item = (object)0x100;
+                _master.InitCmds[6].Item = 0x100;
                 _master.InitCmds[6].Retries = 3;
 
 
@@ -275,7 +275,7 @@ namespace Beldevan.EtherCAT.XmlBuilder
                 _master.InitCmds[7].Cmd = 8;
                 _master.InitCmds[7].ItemsElementName = new ItemsChoiceType[] { ItemsChoiceType.Adp, ItemsChoiceType.Ado };
                 _master.InitCmds[7].Items = new int[] { 0x0, 0x910 };
-                _master.InitCmds[7].Item = (object)0x20;
+                _master.InitCmds[7].Item = 0x20;
                 _master.InitCmds[7].Retries = 3;
 
                 // [8] - clear_dc_cycl_cfg
