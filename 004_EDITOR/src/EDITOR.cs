@@ -994,7 +994,7 @@ namespace EDITOR
                                 {
                                     // A chosen shape is stored as "*" plus its name; cancelling
                                     // leaves the cell empty, which later counts as an error (100).
-                                    if (datiPreview.ShowDialog() == DialogResult.Yes) a = "*" + (string)datiPreview.shapeName;
+                                    if (datiPreview.ShowDialog() == DialogResult.Yes) a = "*" + datiPreview.shapeName;
                                     else a = "";
                                     datiPreview.GestIns = false;
                                 }

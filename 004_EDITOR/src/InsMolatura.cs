@@ -257,7 +257,7 @@ namespace EDITOR
 				limiti = limiti.Replace("÷","%");
 				valore = valore.Replace(".", currSeparator);
 				
-				valore = UTILITY.ConvInMM((Enumerazioni.MEASURE_UNIT)(Int16)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters)), valore);
+				valore = UTILITY.ConvInMM((Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters)), valore);
 
 				VALIDITA = _Global.ControllaValiditaDato( limiti , valore);
 	

@@ -226,7 +226,7 @@ namespace VALLEREL
                             maxId = id;
                         }
                     }
-                    node2.InnerXml = Convert.ToString((int) (maxId + 1));
+                    node2.InnerXml = Convert.ToString(maxId + 1);
                 }
                 else
                 {

@@ -2386,7 +2386,7 @@ namespace parametri_azionamento
             WriteParT write = new WriteParT();
             write.asse = drive;
             write.parToWrite = (int)par;
-            write.parVal = (short)value;
+            write.parVal = value;
 
             if (RichiediScritturaParametro(ref write) == 0)
                 return true;

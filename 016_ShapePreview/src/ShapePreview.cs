@@ -1034,7 +1034,7 @@ namespace ShapePreview
             // is no fraction at all, so that 0 still shows as 0".
             if ((v1 > 0) || (v2 < epsilon))
             {
-                s += (string)String.Format("{0}\"", (short)v1);
+                s += String.Format("{0}\"", (short)v1);
             }
 
             if (v2 >= epsilon)

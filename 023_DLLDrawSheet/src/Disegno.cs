@@ -141,7 +141,7 @@ namespace DLL_DrawSheet
             char ident;
             double primo;
 
-            ident = (char)datiTaglio.p_Taglio[index].c_Ident;
+            ident = datiTaglio.p_Taglio[index].c_Ident;
             primo = datiTaglio.p_Taglio[index].p_Dato.d_Quota;
 
             if ((ident & 0x01) != 0)
@@ -307,7 +307,7 @@ namespace DLL_DrawSheet
             double X1, X2, Y1, Y2;
             int x1, x2, y1, y2;
             char ident;
-            ident = (char)posizione.c_Ident;
+            ident = posizione.c_Ident;
 
             // Colours are chosen by cut type. Orthogonal cuts use entries 1 to 3 by level pair
             // (ident 0/1 → 1, 2/3 → 2, 4/5 → 3), diagonal uses 4, shaped 6, grinding 7, and
@@ -569,7 +569,7 @@ namespace DLL_DrawSheet
             for (i = 1; i >= 0; i--)
             {
                 a = datiTaglio.p_Taglio[index - i].p_Dato.d_Quota;
-                switch ((char)datiTaglio.p_Taglio[index - i].c_Ident)
+                switch (datiTaglio.p_Taglio[index - i].c_Ident)
                 {
                     case 'A':
                         X = a;
@@ -628,8 +628,8 @@ namespace DLL_DrawSheet
             char ident_mac;
             char ident_incl_mac;
 
-            ident_mac = (char)datiTaglio.p_Taglio[index].c_Ident;
-            ident_incl_mac = (char)datiTaglio.p_Taglio[incl_ind].c_Ident;
+            ident_mac = datiTaglio.p_Taglio[index].c_Ident;
+            ident_incl_mac = datiTaglio.p_Taglio[incl_ind].c_Ident;
             if (index == datiDisegno.n_TaglioCorrente)
                 datiDisegno.b_TaglioCorrente = true;
             else
@@ -1021,7 +1021,7 @@ namespace DLL_DrawSheet
             for (i = 1; i >= 0; i--)
             {
                 _X = datiTaglio.p_Taglio[index - i].p_Dato.d_Quota;
-                switch ((char)datiTaglio.p_Taglio[index - i].c_Ident)
+                switch (datiTaglio.p_Taglio[index - i].c_Ident)
                 {
                     case 'A':
                         X = _X;
@@ -1094,7 +1094,7 @@ namespace DLL_DrawSheet
 
             for (i = 0; i < datiTaglio.n_NumTagli; i++)
             {
-                if (utils.isOrtog(ident = (char)datiTaglio.p_Taglio[i].c_Ident))
+                if (utils.isOrtog(ident = datiTaglio.p_Taglio[i].c_Ident))
                 {
                     // A piece is an orthogonal cut with no child of the next level beneath it.
                     // Cuts that are split further are containers, not pieces.
@@ -1113,7 +1113,7 @@ namespace DLL_DrawSheet
             {
                 // Level 0 is skipped. Its leftover along X is handled elsewhere or by the trim
                 // lines, and quotaUtile needs a parent only from level 2 on.
-                if (utils.isOrtog(curr_ident = (char)datiTaglio.p_Taglio[i].c_Ident) && curr_ident > 0)
+                if (utils.isOrtog(curr_ident = datiTaglio.p_Taglio[i].c_Ident) && curr_ident > 0)
                 {
                     // Only the last sibling of each group has scrap after it.
                     if (taglioUgualeVD(curr_ident, i) < 0)
@@ -1229,7 +1229,7 @@ namespace DLL_DrawSheet
             char tagl_ident;
 
 
-            tagl_ident = (char)datiTaglio.p_Taglio[index].c_Ident;
+            tagl_ident = datiTaglio.p_Taglio[index].c_Ident;
             if (utils.isOrtog(tagl_ident))
                 incl_ind = index;
             else if (utils.isDiag(tagl_ident))
@@ -1354,7 +1354,7 @@ namespace DLL_DrawSheet
             double y1 = 0, y2 = 0;
             int X1, X2, Y1, Y2;
             int tmp;
-            ident = (char)datiTaglio.p_Taglio[index].c_Ident;
+            ident = datiTaglio.p_Taglio[index].c_Ident;
             if ((ident & 0x01) != 0)
             {
                 // Scrap starts at the far edge of the last piece (quota) and extends dim_sfrido
@@ -1438,7 +1438,7 @@ namespace DLL_DrawSheet
             {
                 // Only cuts flagged as generating scrap are filled. The scrap covers the cut's own
                 // width, ending at its far edge.
-                if (utils.isOrtog(ident = (char)datiTaglio.p_Taglio[i].c_Ident) && (datiTaglio.p_Taglio[i].c_Mode == TAGLIO_MODE_GENERA_SFRIDO))
+                if (utils.isOrtog(ident = datiTaglio.p_Taglio[i].c_Ident) && (datiTaglio.p_Taglio[i].c_Mode == TAGLIO_MODE_GENERA_SFRIDO))
                 {
                     // dim_sfrido is the cut's own quota. The callback paints from quota -
                     // dim_sfrido up to quota.
@@ -1455,7 +1455,7 @@ namespace DLL_DrawSheet
             double y1 = 0, y2 = 0;
             int X1, X2, Y1, Y2;
             int tmp;
-            ident = (char)datiTaglio.p_Taglio[index].c_Ident;
+            ident = datiTaglio.p_Taglio[index].c_Ident;
             if ((ident & 0x01) != 0)
             {
                 x1 = arrivo - lunghezza;
@@ -1520,7 +1520,7 @@ namespace DLL_DrawSheet
             double x1 = 0, x2 = 0;
             double y1 = 0, y2 = 0;
 
-            ident = (char)datiTaglio.p_Taglio[index].c_Ident;
+            ident = datiTaglio.p_Taglio[index].c_Ident;
             if ((ident & 0x01) != 0)
             {
                 x1 = arrivo - lunghezza;
@@ -2256,7 +2256,7 @@ namespace DLL_DrawSheet
             double xD, yD;
             double prim;
 
-            ident = (char)datiTaglio.p_Taglio[index].c_Ident;
+            ident = datiTaglio.p_Taglio[index].c_Ident;
             prim = datiTaglio.p_Taglio[index].p_Dato.d_Quota;
             // Odd identifiers are Y cuts. The piece's own quota is its height and the parent
             // length is its width. Even identifiers swap the two.
@@ -2316,7 +2316,7 @@ namespace DLL_DrawSheet
             double y1 = 0, y2 = 0;
             double prim;
 
-            ident = (char)datiTaglio.p_Taglio[index].c_Ident;
+            ident = datiTaglio.p_Taglio[index].c_Ident;
             prim = datiTaglio.p_Taglio[index].p_Dato.d_Quota;
             if ((ident & 0x01) != 0)
             {

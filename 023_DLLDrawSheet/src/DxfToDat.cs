@@ -84,8 +84,8 @@ namespace DLL_DrawSheet
 
         private const float SEGMENTO = (float) 0.0;
 
-        private const double ZERO_F = (double) 0.0;
-        private const double DISTANZA_NON_SETTATA = (double) -999.0;
+        private const double ZERO_F = 0.0;
+        private const double DISTANZA_NON_SETTATA = -999.0;
 
         private const double DISTANZA_2_MAX = 50000000;
         private const double DELTA_CALCOLO_RAD = 0.5;
@@ -830,7 +830,7 @@ namespace DLL_DrawSheet
 			while (flag_fine_lettura_polyline == DXF_FALSE)
             {
                 if (l_cod() == (short)ritornoEnum.ERREOF) return (short)ritornoEnum.ERR28;
-				cod_polyline=(short)codice;
+				cod_polyline=codice;
 
 				switch (cod_polyline)
                 {

@@ -222,29 +222,29 @@ namespace ConfigurazioneMACCHINA {
 			// example 123.456 is shown as 123.46. Other display types convert the full value.
 			if (Convert.ToInt32(((System.Collections.ArrayList)this._Global.CFGParameters["TIPO_VIS"])[0])==0)
 			{
-				txt_WheelCleaningXPos.Text=UTILITY.ConvDaMM((Enumerazioni.MEASURE_UNIT)(Int16)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS",this.HashConfig)),Math.Round(UTILITY.ConvertiInDouble(UTILITY.GetValueFromHashParameter("XPulizia",this.HashConfig)),2));
-				txt_WheelCleaningYoffset.Text=UTILITY.ConvDaMM((Enumerazioni.MEASURE_UNIT)(Int16)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS",this.HashConfig)),Math.Round(UTILITY.ConvertiInDouble(UTILITY.GetValueFromHashParameter("YOffPulizia",this.HashConfig)),2));
-				txt_DiamondXpos.Text=UTILITY.ConvDaMM((Enumerazioni.MEASURE_UNIT)(Int16)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS",this.HashConfig)),Math.Round(UTILITY.ConvertiInDouble(UTILITY.GetValueFromHashParameter("xRettifMola",this.HashConfig)),2));
-				txt_DiamondYpos.Text=UTILITY.ConvDaMM((Enumerazioni.MEASURE_UNIT)(Int16)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS",this.HashConfig)),Math.Round(UTILITY.ConvertiInDouble(UTILITY.GetValueFromHashParameter("yRettifMola",this.HashConfig)),2));
-				txt_MeasureXpos.Text=UTILITY.ConvDaMM((Enumerazioni.MEASURE_UNIT)(Int16)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS",this.HashConfig)),Math.Round(UTILITY.ConvertiInDouble(UTILITY.GetValueFromHashParameter("xRettifMisMola",this.HashConfig)),2));
-				txt_MeasureYpos.Text=UTILITY.ConvDaMM((Enumerazioni.MEASURE_UNIT)(Int16)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS",this.HashConfig)),Math.Round(UTILITY.ConvertiInDouble(UTILITY.GetValueFromHashParameter("yRettifMisMola",this.HashConfig)),2));
-				txt_GrindWheelXoffset.Text=UTILITY.ConvDaMM((Enumerazioni.MEASURE_UNIT)(Int16)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS",this.HashConfig)),Math.Round(UTILITY.ConvertiInDouble(UTILITY.GetValueFromHashParameter("distXTestMola",this.HashConfig)),2));
-				txt_GrindWheelYoffset.Text=UTILITY.ConvDaMM((Enumerazioni.MEASURE_UNIT)(Int16)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS",this.HashConfig)),Math.Round(UTILITY.ConvertiInDouble(UTILITY.GetValueFromHashParameter("distYTestMola",this.HashConfig)),2));
-				txt_xCheckGlassRettif.Text=UTILITY.ConvDaMM((Enumerazioni.MEASURE_UNIT)(Int16)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", this.HashConfig)), Math.Round(UTILITY.ConvertiInDouble(UTILITY.GetValueFromHashParameter("xCheckGlassRettif", this.HashConfig)), 2));
-				txt_yCheckGlassRettif.Text=UTILITY.ConvDaMM((Enumerazioni.MEASURE_UNIT)(Int16)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", this.HashConfig)), Math.Round(UTILITY.ConvertiInDouble(UTILITY.GetValueFromHashParameter("yCheckGlassRettif", this.HashConfig)), 2));
+				txt_WheelCleaningXPos.Text=UTILITY.ConvDaMM((Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS",this.HashConfig)),Math.Round(UTILITY.ConvertiInDouble(UTILITY.GetValueFromHashParameter("XPulizia",this.HashConfig)),2));
+				txt_WheelCleaningYoffset.Text=UTILITY.ConvDaMM((Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS",this.HashConfig)),Math.Round(UTILITY.ConvertiInDouble(UTILITY.GetValueFromHashParameter("YOffPulizia",this.HashConfig)),2));
+				txt_DiamondXpos.Text=UTILITY.ConvDaMM((Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS",this.HashConfig)),Math.Round(UTILITY.ConvertiInDouble(UTILITY.GetValueFromHashParameter("xRettifMola",this.HashConfig)),2));
+				txt_DiamondYpos.Text=UTILITY.ConvDaMM((Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS",this.HashConfig)),Math.Round(UTILITY.ConvertiInDouble(UTILITY.GetValueFromHashParameter("yRettifMola",this.HashConfig)),2));
+				txt_MeasureXpos.Text=UTILITY.ConvDaMM((Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS",this.HashConfig)),Math.Round(UTILITY.ConvertiInDouble(UTILITY.GetValueFromHashParameter("xRettifMisMola",this.HashConfig)),2));
+				txt_MeasureYpos.Text=UTILITY.ConvDaMM((Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS",this.HashConfig)),Math.Round(UTILITY.ConvertiInDouble(UTILITY.GetValueFromHashParameter("yRettifMisMola",this.HashConfig)),2));
+				txt_GrindWheelXoffset.Text=UTILITY.ConvDaMM((Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS",this.HashConfig)),Math.Round(UTILITY.ConvertiInDouble(UTILITY.GetValueFromHashParameter("distXTestMola",this.HashConfig)),2));
+				txt_GrindWheelYoffset.Text=UTILITY.ConvDaMM((Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS",this.HashConfig)),Math.Round(UTILITY.ConvertiInDouble(UTILITY.GetValueFromHashParameter("distYTestMola",this.HashConfig)),2));
+				txt_xCheckGlassRettif.Text=UTILITY.ConvDaMM((Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", this.HashConfig)), Math.Round(UTILITY.ConvertiInDouble(UTILITY.GetValueFromHashParameter("xCheckGlassRettif", this.HashConfig)), 2));
+				txt_yCheckGlassRettif.Text=UTILITY.ConvDaMM((Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", this.HashConfig)), Math.Round(UTILITY.ConvertiInDouble(UTILITY.GetValueFromHashParameter("yCheckGlassRettif", this.HashConfig)), 2));
 			}
 			else
 			{
-				txt_WheelCleaningXPos.Text=UTILITY.ConvDaMM((Enumerazioni.MEASURE_UNIT)(Int16)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS",this.HashConfig)),UTILITY.ConvertiInDouble(UTILITY.GetValueFromHashParameter("XPulizia",this.HashConfig)));
-				txt_WheelCleaningYoffset.Text=UTILITY.ConvDaMM((Enumerazioni.MEASURE_UNIT)(Int16)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS",this.HashConfig)),UTILITY.ConvertiInDouble(UTILITY.GetValueFromHashParameter("YOffPulizia",this.HashConfig)));
-				txt_DiamondXpos.Text=UTILITY.ConvDaMM((Enumerazioni.MEASURE_UNIT)(Int16)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS",this.HashConfig)),UTILITY.ConvertiInDouble(UTILITY.GetValueFromHashParameter("xRettifMola",this.HashConfig)));
-				txt_DiamondYpos.Text=UTILITY.ConvDaMM((Enumerazioni.MEASURE_UNIT)(Int16)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS",this.HashConfig)),UTILITY.ConvertiInDouble(UTILITY.GetValueFromHashParameter("yRettifMola",this.HashConfig)));
-				txt_MeasureXpos.Text=UTILITY.ConvDaMM((Enumerazioni.MEASURE_UNIT)(Int16)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS",this.HashConfig)),UTILITY.ConvertiInDouble(UTILITY.GetValueFromHashParameter("xRettifMisMola",this.HashConfig)));
-				txt_MeasureYpos.Text=UTILITY.ConvDaMM((Enumerazioni.MEASURE_UNIT)(Int16)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS",this.HashConfig)),UTILITY.ConvertiInDouble(UTILITY.GetValueFromHashParameter("yRettifMisMola",this.HashConfig)));
-				txt_GrindWheelXoffset.Text=UTILITY.ConvDaMM((Enumerazioni.MEASURE_UNIT)(Int16)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS",this.HashConfig)),UTILITY.ConvertiInDouble(UTILITY.GetValueFromHashParameter("distXTestMola",this.HashConfig)));
-				txt_GrindWheelYoffset.Text=UTILITY.ConvDaMM((Enumerazioni.MEASURE_UNIT)(Int16)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS",this.HashConfig)),UTILITY.ConvertiInDouble(UTILITY.GetValueFromHashParameter("distYTestMola",this.HashConfig)));
-				txt_xCheckGlassRettif.Text=UTILITY.ConvDaMM((Enumerazioni.MEASURE_UNIT)(Int16)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS",this.HashConfig)),UTILITY.ConvertiInDouble(UTILITY.GetValueFromHashParameter("xCheckGlassRettif",this.HashConfig)));
-				txt_yCheckGlassRettif.Text=UTILITY.ConvDaMM((Enumerazioni.MEASURE_UNIT)(Int16)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS",this.HashConfig)),UTILITY.ConvertiInDouble(UTILITY.GetValueFromHashParameter("yCheckGlassRettif",this.HashConfig)));
+				txt_WheelCleaningXPos.Text=UTILITY.ConvDaMM((Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS",this.HashConfig)),UTILITY.ConvertiInDouble(UTILITY.GetValueFromHashParameter("XPulizia",this.HashConfig)));
+				txt_WheelCleaningYoffset.Text=UTILITY.ConvDaMM((Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS",this.HashConfig)),UTILITY.ConvertiInDouble(UTILITY.GetValueFromHashParameter("YOffPulizia",this.HashConfig)));
+				txt_DiamondXpos.Text=UTILITY.ConvDaMM((Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS",this.HashConfig)),UTILITY.ConvertiInDouble(UTILITY.GetValueFromHashParameter("xRettifMola",this.HashConfig)));
+				txt_DiamondYpos.Text=UTILITY.ConvDaMM((Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS",this.HashConfig)),UTILITY.ConvertiInDouble(UTILITY.GetValueFromHashParameter("yRettifMola",this.HashConfig)));
+				txt_MeasureXpos.Text=UTILITY.ConvDaMM((Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS",this.HashConfig)),UTILITY.ConvertiInDouble(UTILITY.GetValueFromHashParameter("xRettifMisMola",this.HashConfig)));
+				txt_MeasureYpos.Text=UTILITY.ConvDaMM((Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS",this.HashConfig)),UTILITY.ConvertiInDouble(UTILITY.GetValueFromHashParameter("yRettifMisMola",this.HashConfig)));
+				txt_GrindWheelXoffset.Text=UTILITY.ConvDaMM((Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS",this.HashConfig)),UTILITY.ConvertiInDouble(UTILITY.GetValueFromHashParameter("distXTestMola",this.HashConfig)));
+				txt_GrindWheelYoffset.Text=UTILITY.ConvDaMM((Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS",this.HashConfig)),UTILITY.ConvertiInDouble(UTILITY.GetValueFromHashParameter("distYTestMola",this.HashConfig)));
+				txt_xCheckGlassRettif.Text=UTILITY.ConvDaMM((Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS",this.HashConfig)),UTILITY.ConvertiInDouble(UTILITY.GetValueFromHashParameter("xCheckGlassRettif",this.HashConfig)));
+				txt_yCheckGlassRettif.Text=UTILITY.ConvDaMM((Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS",this.HashConfig)),UTILITY.ConvertiInDouble(UTILITY.GetValueFromHashParameter("yCheckGlassRettif",this.HashConfig)));
 			}
 			// Any value other than "2" shows Monostable, and likewise Carriage below, so a missing
 			// key still checks one button.
@@ -271,10 +271,10 @@ namespace ConfigurazioneMACCHINA {
                 UTILITY.SetValueToHashParameters("TimeRif0", txt_DiscargeTime.Text, ref this.HashConfig);
                 UTILITY.SetValueToHashParameters("tPulizia", txt_CleaningTime.Text, ref this.HashConfig);
                 // Positions are converted from the display unit back to mm before they are stored.
-                UTILITY.SetValueToHashParameters("distXTestMola", UTILITY.ConvInMM((Enumerazioni.MEASURE_UNIT)(Int16)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", this.HashConfig)), txt_GrindWheelXoffset.Text), ref this.HashConfig);
-                UTILITY.SetValueToHashParameters("distYTestMola", UTILITY.ConvInMM((Enumerazioni.MEASURE_UNIT)(Int16)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", this.HashConfig)), txt_GrindWheelYoffset.Text), ref this.HashConfig);
-                UTILITY.SetValueToHashParameters("xCheckGlassRettif", UTILITY.ConvInMM((Enumerazioni.MEASURE_UNIT)(Int16)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", this.HashConfig)), txt_xCheckGlassRettif.Text), ref this.HashConfig);
-                UTILITY.SetValueToHashParameters("yCheckGlassRettif", UTILITY.ConvInMM((Enumerazioni.MEASURE_UNIT)(Int16)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", this.HashConfig)), txt_yCheckGlassRettif.Text), ref this.HashConfig);
+                UTILITY.SetValueToHashParameters("distXTestMola", UTILITY.ConvInMM((Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", this.HashConfig)), txt_GrindWheelXoffset.Text), ref this.HashConfig);
+                UTILITY.SetValueToHashParameters("distYTestMola", UTILITY.ConvInMM((Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", this.HashConfig)), txt_GrindWheelYoffset.Text), ref this.HashConfig);
+                UTILITY.SetValueToHashParameters("xCheckGlassRettif", UTILITY.ConvInMM((Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", this.HashConfig)), txt_xCheckGlassRettif.Text), ref this.HashConfig);
+                UTILITY.SetValueToHashParameters("yCheckGlassRettif", UTILITY.ConvInMM((Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", this.HashConfig)), txt_yCheckGlassRettif.Text), ref this.HashConfig);
                 //viene preso in considerazione anche lo spostamento del testa mola per l'aggiornamento di quotaX e quotaY	
                 DeltaOffsetXMola = UTILITY.ConvertiInDouble(txt_GrindWheelXoffset.Text) - OffsetXMolaIniz;
                 DeltaOffsetYMola = UTILITY.ConvertiInDouble(txt_GrindWheelYoffset.Text) - OffsetYMolaIniz;
@@ -299,12 +299,12 @@ namespace ConfigurazioneMACCHINA {
 					txt_MeasureYpos.Text=Appo.ToString();
 				}
                 // These stores must stay after the delta shift for the reason given above.
-                UTILITY.SetValueToHashParameters("XPulizia", UTILITY.ConvInMM((Enumerazioni.MEASURE_UNIT)(Int16)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", this.HashConfig)), txt_WheelCleaningXPos.Text), ref this.HashConfig);
-                UTILITY.SetValueToHashParameters("YOffPulizia", UTILITY.ConvInMM((Enumerazioni.MEASURE_UNIT)(Int16)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", this.HashConfig)), txt_WheelCleaningYoffset.Text), ref this.HashConfig);
-                UTILITY.SetValueToHashParameters("xRettifMola", UTILITY.ConvInMM((Enumerazioni.MEASURE_UNIT)(Int16)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", this.HashConfig)), txt_DiamondXpos.Text), ref this.HashConfig);
-                UTILITY.SetValueToHashParameters("yRettifMola", UTILITY.ConvInMM((Enumerazioni.MEASURE_UNIT)(Int16)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", this.HashConfig)), txt_DiamondYpos.Text), ref this.HashConfig);
-                UTILITY.SetValueToHashParameters("xRettifMisMola", UTILITY.ConvInMM((Enumerazioni.MEASURE_UNIT)(Int16)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", this.HashConfig)), txt_MeasureXpos.Text), ref this.HashConfig);
-                UTILITY.SetValueToHashParameters("yRettifMisMola", UTILITY.ConvInMM((Enumerazioni.MEASURE_UNIT)(Int16)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", this.HashConfig)), txt_MeasureYpos.Text), ref this.HashConfig);
+                UTILITY.SetValueToHashParameters("XPulizia", UTILITY.ConvInMM((Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", this.HashConfig)), txt_WheelCleaningXPos.Text), ref this.HashConfig);
+                UTILITY.SetValueToHashParameters("YOffPulizia", UTILITY.ConvInMM((Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", this.HashConfig)), txt_WheelCleaningYoffset.Text), ref this.HashConfig);
+                UTILITY.SetValueToHashParameters("xRettifMola", UTILITY.ConvInMM((Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", this.HashConfig)), txt_DiamondXpos.Text), ref this.HashConfig);
+                UTILITY.SetValueToHashParameters("yRettifMola", UTILITY.ConvInMM((Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", this.HashConfig)), txt_DiamondYpos.Text), ref this.HashConfig);
+                UTILITY.SetValueToHashParameters("xRettifMisMola", UTILITY.ConvInMM((Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", this.HashConfig)), txt_MeasureXpos.Text), ref this.HashConfig);
+                UTILITY.SetValueToHashParameters("yRettifMisMola", UTILITY.ConvInMM((Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", this.HashConfig)), txt_MeasureYpos.Text), ref this.HashConfig);
 				if (rb_Bistable.Checked)
                     UTILITY.SetValueToHashParameters("guardType", 2, ref this.HashConfig);
 				else
@@ -578,43 +578,43 @@ namespace ConfigurazioneMACCHINA {
 				break;
 				case "txt_WheelCleaningXPos":
 					statusBar1.Value = UTILITY.ConvLimiti(UTILITY.GetUnitFromHashParameter("XPulizia",this.HashConfig),UTILITY.GetRangeFromHashParameter("XPulizia",HashConfig)) 
-						+ " " + UTILITY.VisUM((Enumerazioni.MEASURE_UNIT)(Int16)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS",HashConfig)));
+						+ " " + UTILITY.VisUM((Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS",HashConfig)));
 				break;
 				case "txt_WheelCleaningYoffset":
 					statusBar1.Value = UTILITY.ConvLimiti(UTILITY.GetUnitFromHashParameter("YOffPulizia",this.HashConfig),UTILITY.GetRangeFromHashParameter("YOffPulizia",HashConfig)) 
-						+ " " + UTILITY.VisUM((Enumerazioni.MEASURE_UNIT)(Int16)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS",HashConfig)));
+						+ " " + UTILITY.VisUM((Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS",HashConfig)));
 				break;
 				case "txt_DiamondXpos":
 					statusBar1.Value = UTILITY.ConvLimiti(UTILITY.GetUnitFromHashParameter("xRettifMola",this.HashConfig),UTILITY.GetRangeFromHashParameter("xRettifMola",HashConfig)) 
-						+ " " + UTILITY.VisUM((Enumerazioni.MEASURE_UNIT)(Int16)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS",HashConfig)));
+						+ " " + UTILITY.VisUM((Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS",HashConfig)));
 				break;
 				case "txt_DiamondYpos":
 					statusBar1.Value = UTILITY.ConvLimiti(UTILITY.GetUnitFromHashParameter("yRettifMola",this.HashConfig),UTILITY.GetRangeFromHashParameter("yRettifMola",HashConfig)) 
-						+ " " + UTILITY.VisUM((Enumerazioni.MEASURE_UNIT)(Int16)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS",HashConfig)));
+						+ " " + UTILITY.VisUM((Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS",HashConfig)));
 				break;
 				case "txt_MeasureXpos":
 					statusBar1.Value = UTILITY.ConvLimiti(UTILITY.GetUnitFromHashParameter("xRettifMisMola",this.HashConfig),UTILITY.GetRangeFromHashParameter("xRettifMisMola",HashConfig)) 
-						+ " " + UTILITY.VisUM((Enumerazioni.MEASURE_UNIT)(Int16)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS",HashConfig)));
+						+ " " + UTILITY.VisUM((Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS",HashConfig)));
 				break;
 				case "txt_MeasureYpos":
 					statusBar1.Value = UTILITY.ConvLimiti(UTILITY.GetUnitFromHashParameter("yRettifMisMola",this.HashConfig),UTILITY.GetRangeFromHashParameter("yRettifMisMola",HashConfig)) 
-						+ " " + UTILITY.VisUM((Enumerazioni.MEASURE_UNIT)(Int16)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS",HashConfig)));
+						+ " " + UTILITY.VisUM((Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS",HashConfig)));
 				break;
 				case "txt_GrindWheelXoffset":
 					statusBar1.Value = UTILITY.ConvLimiti(UTILITY.GetUnitFromHashParameter("distXTestMola",this.HashConfig),UTILITY.GetRangeFromHashParameter("distXTestMola",HashConfig)) 
-						+ " " + UTILITY.VisUM((Enumerazioni.MEASURE_UNIT)(Int16)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS",HashConfig)));
+						+ " " + UTILITY.VisUM((Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS",HashConfig)));
 				break;
 				case "txt_GrindWheelYoffset":
 					statusBar1.Value = UTILITY.ConvLimiti(UTILITY.GetUnitFromHashParameter("distYTestMola",this.HashConfig),UTILITY.GetRangeFromHashParameter("distYTestMola",HashConfig)) 
-						+ " " + UTILITY.VisUM((Enumerazioni.MEASURE_UNIT)(Int16)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS",HashConfig)));
+						+ " " + UTILITY.VisUM((Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS",HashConfig)));
 				break;
 				case "txt_xCheckGlassRettif":
 					statusBar1.Value = UTILITY.ConvLimiti(UTILITY.GetUnitFromHashParameter("xCheckGlassRettif", this.HashConfig), UTILITY.GetRangeFromHashParameter("xCheckGlassRettif", HashConfig))
-						+ " " + UTILITY.VisUM((Enumerazioni.MEASURE_UNIT)(Int16)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", HashConfig)));
+						+ " " + UTILITY.VisUM((Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", HashConfig)));
 				break;
 				case "txt_yCheckGlassRettif":
 					statusBar1.Value = UTILITY.ConvLimiti(UTILITY.GetUnitFromHashParameter("yCheckGlassRettif", this.HashConfig), UTILITY.GetRangeFromHashParameter("yCheckGlassRettif", HashConfig))
-						+ " " + UTILITY.VisUM((Enumerazioni.MEASURE_UNIT)(Int16)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", HashConfig)));
+						+ " " + UTILITY.VisUM((Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", HashConfig)));
 				break;
 			}
 		}
@@ -747,7 +747,7 @@ namespace ConfigurazioneMACCHINA {
 				// The four times are checked as entered, in cs. Here the unit comes from
 				// _Global.CFGParameters, not from HashConfig.
 				if (textBox.Name != "txt_DownStopDelay" && textBox.Name != "txt_StartActuatorDelay" && textBox.Name != "txt_DiscargeTime" && textBox.Name != "txt_CleaningTime")
-					Valore=UTILITY.ConvInMM((Enumerazioni.MEASURE_UNIT)(Int16)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS",this._Global.CFGParameters)),Valore);
+					Valore=UTILITY.ConvInMM((Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS",this._Global.CFGParameters)),Valore);
 				RetVal=_Global.ControllaValiditaDato(Range,Valore);
 				if (RetVal==-1)
 				{

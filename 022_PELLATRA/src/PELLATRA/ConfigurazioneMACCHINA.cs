@@ -172,15 +172,15 @@ namespace PELLATRA
             // is converted, say to 2999.99 mm, and stored as "3000".
             if (Convert.ToInt32(((ArrayList)_Global.CFGParameters["TIPO_VIS"])[0]) != 0)
             {
-                setValueToHashTable("DimXTavolo", Math.Round(UTILITY.ConvertiInDouble(UTILITY.ConvInMM((Enumerazioni.MEASURE_UNIT)(Int16)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters)), txt_XDimension.Text)), 0).ToString());
-                setValueToHashTable("DimYTavolo", Math.Round(UTILITY.ConvertiInDouble(UTILITY.ConvInMM((Enumerazioni.MEASURE_UNIT)(Int16)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters)), txt_YDimension.Text)), 0).ToString());
+                setValueToHashTable("DimXTavolo", Math.Round(UTILITY.ConvertiInDouble(UTILITY.ConvInMM((Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters)), txt_XDimension.Text)), 0).ToString());
+                setValueToHashTable("DimYTavolo", Math.Round(UTILITY.ConvertiInDouble(UTILITY.ConvInMM((Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters)), txt_YDimension.Text)), 0).ToString());
             }
             else
             {
                 // With TIPO_VIS 0 the text is only converted, not rounded, and stored as returned
                 // by ConvInMM.
-                setValueToHashTable("DimXTavolo", UTILITY.ConvInMM((Enumerazioni.MEASURE_UNIT)(Int16)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters)), txt_XDimension.Text));
-                setValueToHashTable("DimYTavolo", UTILITY.ConvInMM((Enumerazioni.MEASURE_UNIT)(Int16)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters)), txt_YDimension.Text));
+                setValueToHashTable("DimXTavolo", UTILITY.ConvInMM((Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters)), txt_XDimension.Text));
+                setValueToHashTable("DimYTavolo", UTILITY.ConvInMM((Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters)), txt_YDimension.Text));
             }
 
             // The combo index maps to a bit value: 0→1, 1→2, 2→4. Loading maps 1→0, 2→1 and
@@ -363,11 +363,11 @@ namespace PELLATRA
             }
 
             // Offsets and check points are stored in millimetres whatever the display unit is.
-            setValueToHashTable("xSqFront", UTILITY.ConvInMM((Enumerazioni.MEASURE_UNIT)(Int16)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters)), txt_XFrontal_OffsetElectronicSquaring.Text));
-            setValueToHashTable("ySqFront", UTILITY.ConvInMM((Enumerazioni.MEASURE_UNIT)(Int16)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters)), txt_YFrontal_OffsetElectronicSquaring.Text));
-            setValueToHashTable("ySqLat", UTILITY.ConvInMM((Enumerazioni.MEASURE_UNIT)(Int16)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters)), txt_YLateral_OffsetElectronicSquaring.Text));
-            setValueToHashTable("xPointCheckGlass", UTILITY.ConvInMM((Enumerazioni.MEASURE_UNIT)(Int16)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters)), txt_X_GlassSecurityTest.Text));
-            setValueToHashTable("yPointCheckGlass", UTILITY.ConvInMM((Enumerazioni.MEASURE_UNIT)(Int16)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters)), txt_Y_GlassSecurityTest.Text));
+            setValueToHashTable("xSqFront", UTILITY.ConvInMM((Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters)), txt_XFrontal_OffsetElectronicSquaring.Text));
+            setValueToHashTable("ySqFront", UTILITY.ConvInMM((Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters)), txt_YFrontal_OffsetElectronicSquaring.Text));
+            setValueToHashTable("ySqLat", UTILITY.ConvInMM((Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters)), txt_YLateral_OffsetElectronicSquaring.Text));
+            setValueToHashTable("xPointCheckGlass", UTILITY.ConvInMM((Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters)), txt_X_GlassSecurityTest.Text));
+            setValueToHashTable("yPointCheckGlass", UTILITY.ConvInMM((Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters)), txt_Y_GlassSecurityTest.Text));
             // AsseZ is 1 for normal and 4 for pivot. Loading treats any value other than 1 as
             // pivot.
             if (rb_Normal.Checked) setValueToHashTable("AsseZ", 1);
@@ -706,13 +706,13 @@ namespace PELLATRA
             // display unit decides which path is taken.
             if (Convert.ToInt32(((ArrayList)_Global.CFGParameters["TIPO_VIS"])[0]) == 0)
             {
-                txt_XDimension.Text = UTILITY.ConvDaMM((Enumerazioni.MEASURE_UNIT)(Int16)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters)), Math.Round(UTILITY.ConvertiInDouble(UTILITY.GetValueFromHashParameter("DimXTavolo", ConfigurationLoaded)), 0));
-                txt_YDimension.Text = UTILITY.ConvDaMM((Enumerazioni.MEASURE_UNIT)(Int16)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters)), Math.Round(UTILITY.ConvertiInDouble(UTILITY.GetValueFromHashParameter("DimYTavolo", ConfigurationLoaded)), 0));
+                txt_XDimension.Text = UTILITY.ConvDaMM((Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters)), Math.Round(UTILITY.ConvertiInDouble(UTILITY.GetValueFromHashParameter("DimXTavolo", ConfigurationLoaded)), 0));
+                txt_YDimension.Text = UTILITY.ConvDaMM((Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters)), Math.Round(UTILITY.ConvertiInDouble(UTILITY.GetValueFromHashParameter("DimYTavolo", ConfigurationLoaded)), 0));
             }
             else
             {
-                txt_XDimension.Text = UTILITY.ConvDaMM((Enumerazioni.MEASURE_UNIT)(Int16)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters)), UTILITY.ConvertiInDouble(UTILITY.GetValueFromHashParameter("DimXTavolo", ConfigurationLoaded)));
-                txt_YDimension.Text = UTILITY.ConvDaMM((Enumerazioni.MEASURE_UNIT)(Int16)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters)), UTILITY.ConvertiInDouble(UTILITY.GetValueFromHashParameter("DimYTavolo", ConfigurationLoaded)));
+                txt_XDimension.Text = UTILITY.ConvDaMM((Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters)), UTILITY.ConvertiInDouble(UTILITY.GetValueFromHashParameter("DimXTavolo", ConfigurationLoaded)));
+                txt_YDimension.Text = UTILITY.ConvDaMM((Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters)), UTILITY.ConvertiInDouble(UTILITY.GetValueFromHashParameter("DimYTavolo", ConfigurationLoaded)));
             }
 
             switch (getValueFromHashTable("TipoProp", ConfigurationLoaded))
@@ -916,26 +916,26 @@ namespace PELLATRA
 
             if (Convert.ToInt32(((ArrayList)_Global.CFGParameters["TIPO_VIS"])[0]) == 0)
             {
-                txt_XFrontal_OffsetElectronicSquaring.Text = UTILITY.ConvDaMM((Enumerazioni.MEASURE_UNIT)(Int16)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters)), Math.Round(UTILITY.ConvertiInDouble(UTILITY.GetValueFromHashParameter("xSqFront", ConfigurationLoaded)), 2));
-                txt_YFrontal_OffsetElectronicSquaring.Text = UTILITY.ConvDaMM((Enumerazioni.MEASURE_UNIT)(Int16)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters)), Math.Round(UTILITY.ConvertiInDouble(UTILITY.GetValueFromHashParameter("ySqFront", ConfigurationLoaded)), 2));
-                txt_YLateral_OffsetElectronicSquaring.Text = UTILITY.ConvDaMM((Enumerazioni.MEASURE_UNIT)(Int16)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters)), Math.Round(UTILITY.ConvertiInDouble(UTILITY.GetValueFromHashParameter("ySqLat", ConfigurationLoaded)), 2));
+                txt_XFrontal_OffsetElectronicSquaring.Text = UTILITY.ConvDaMM((Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters)), Math.Round(UTILITY.ConvertiInDouble(UTILITY.GetValueFromHashParameter("xSqFront", ConfigurationLoaded)), 2));
+                txt_YFrontal_OffsetElectronicSquaring.Text = UTILITY.ConvDaMM((Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters)), Math.Round(UTILITY.ConvertiInDouble(UTILITY.GetValueFromHashParameter("ySqFront", ConfigurationLoaded)), 2));
+                txt_YLateral_OffsetElectronicSquaring.Text = UTILITY.ConvDaMM((Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters)), Math.Round(UTILITY.ConvertiInDouble(UTILITY.GetValueFromHashParameter("ySqLat", ConfigurationLoaded)), 2));
 
             }
             else
             {
-                txt_XFrontal_OffsetElectronicSquaring.Text = UTILITY.ConvDaMM((Enumerazioni.MEASURE_UNIT)(Int16)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters)), UTILITY.ConvertiInDouble(UTILITY.GetValueFromHashParameter("xSqFront", ConfigurationLoaded)));
-                txt_YFrontal_OffsetElectronicSquaring.Text = UTILITY.ConvDaMM((Enumerazioni.MEASURE_UNIT)(Int16)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters)), UTILITY.ConvertiInDouble(UTILITY.GetValueFromHashParameter("ySqFront", ConfigurationLoaded)));
-                txt_YLateral_OffsetElectronicSquaring.Text = UTILITY.ConvDaMM((Enumerazioni.MEASURE_UNIT)(Int16)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters)), UTILITY.ConvertiInDouble(UTILITY.GetValueFromHashParameter("ySqLat", ConfigurationLoaded)));
+                txt_XFrontal_OffsetElectronicSquaring.Text = UTILITY.ConvDaMM((Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters)), UTILITY.ConvertiInDouble(UTILITY.GetValueFromHashParameter("xSqFront", ConfigurationLoaded)));
+                txt_YFrontal_OffsetElectronicSquaring.Text = UTILITY.ConvDaMM((Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters)), UTILITY.ConvertiInDouble(UTILITY.GetValueFromHashParameter("ySqFront", ConfigurationLoaded)));
+                txt_YLateral_OffsetElectronicSquaring.Text = UTILITY.ConvDaMM((Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters)), UTILITY.ConvertiInDouble(UTILITY.GetValueFromHashParameter("ySqLat", ConfigurationLoaded)));
             }
             if (Convert.ToInt32(((ArrayList)_Global.CFGParameters["TIPO_VIS"])[0]) == 0)
             {
-                txt_X_GlassSecurityTest.Text = UTILITY.ConvDaMM((Enumerazioni.MEASURE_UNIT)(Int16)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters)), Math.Round(UTILITY.ConvertiInDouble(UTILITY.GetValueFromHashParameter("xPointCheckGlass", ConfigurationLoaded)), 2));
-                txt_Y_GlassSecurityTest.Text = UTILITY.ConvDaMM((Enumerazioni.MEASURE_UNIT)(Int16)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters)), Math.Round(UTILITY.ConvertiInDouble(UTILITY.GetValueFromHashParameter("yPointCheckGlass", ConfigurationLoaded)), 2));
+                txt_X_GlassSecurityTest.Text = UTILITY.ConvDaMM((Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters)), Math.Round(UTILITY.ConvertiInDouble(UTILITY.GetValueFromHashParameter("xPointCheckGlass", ConfigurationLoaded)), 2));
+                txt_Y_GlassSecurityTest.Text = UTILITY.ConvDaMM((Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters)), Math.Round(UTILITY.ConvertiInDouble(UTILITY.GetValueFromHashParameter("yPointCheckGlass", ConfigurationLoaded)), 2));
             }
             else
             {
-                txt_X_GlassSecurityTest.Text = UTILITY.ConvDaMM((Enumerazioni.MEASURE_UNIT)(Int16)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters)), UTILITY.ConvertiInDouble(UTILITY.GetValueFromHashParameter("xPointCheckGlass", ConfigurationLoaded)));
-                txt_Y_GlassSecurityTest.Text = UTILITY.ConvDaMM((Enumerazioni.MEASURE_UNIT)(Int16)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters)), UTILITY.ConvertiInDouble(UTILITY.GetValueFromHashParameter("yPointCheckGlass", ConfigurationLoaded)));
+                txt_X_GlassSecurityTest.Text = UTILITY.ConvDaMM((Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters)), UTILITY.ConvertiInDouble(UTILITY.GetValueFromHashParameter("xPointCheckGlass", ConfigurationLoaded)));
+                txt_Y_GlassSecurityTest.Text = UTILITY.ConvDaMM((Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters)), UTILITY.ConvertiInDouble(UTILITY.GetValueFromHashParameter("yPointCheckGlass", ConfigurationLoaded)));
             }
             if (Convert.ToInt16(getValueFromHashTable("AsseZ", ConfigurationLoaded)) == 1)
             {
@@ -1096,15 +1096,15 @@ namespace PELLATRA
             switch (cb_TableDimension.Text)
             {
                 case "Regular":
-                    txt_XDimension.Text = UTILITY.ConvDaMM((Enumerazioni.MEASURE_UNIT)(Int16)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters)), UTILITY.ConvertiInDouble("3000"));
+                    txt_XDimension.Text = UTILITY.ConvDaMM((Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters)), UTILITY.ConvertiInDouble("3000"));
 
-                    txt_YDimension.Text = UTILITY.ConvDaMM((Enumerazioni.MEASURE_UNIT)(Int16)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters)), UTILITY.ConvertiInDouble("2000"));
+                    txt_YDimension.Text = UTILITY.ConvDaMM((Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters)), UTILITY.ConvertiInDouble("2000"));
                     break;
 
                 case "Jumbo":
-                    txt_XDimension.Text = UTILITY.ConvDaMM((Enumerazioni.MEASURE_UNIT)(Int16)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters)), UTILITY.ConvertiInDouble("6210"));
+                    txt_XDimension.Text = UTILITY.ConvDaMM((Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters)), UTILITY.ConvertiInDouble("6210"));
 
-                    txt_YDimension.Text = UTILITY.ConvDaMM((Enumerazioni.MEASURE_UNIT)(Int16)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters)), UTILITY.ConvertiInDouble("3210"));
+                    txt_YDimension.Text = UTILITY.ConvDaMM((Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters)), UTILITY.ConvertiInDouble("3210"));
                     break;
             }
         }
@@ -1705,7 +1705,7 @@ namespace PELLATRA
                 value = value.Replace(".", currSeparator);
                 // Timeouts are validated as entered. Every other field is converted to millimetres
                 // first, matching what is stored.
-                if (textBox.Name != "txt_LoadTimeOut" && textBox.Name != "txt_UnloadTimeOut") value = UTILITY.ConvInMM((Enumerazioni.MEASURE_UNIT)(Int16)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters)), value);
+                if (textBox.Name != "txt_LoadTimeOut" && textBox.Name != "txt_UnloadTimeOut") value = UTILITY.ConvInMM((Enumerazioni.MEASURE_UNIT)Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters)), value);
                 err = _Global.ControllaValiditaDato(setting, value);
 
                 // -1 is reported as an error and -2 as a warning. Both select the text for

@@ -839,7 +839,7 @@ namespace PELLATRA
                                     // info icon only while no _Lavorazione is open.
                                     if (_Lavorazione == null)
                                     {
-                                        _BOTTOM_BAR.refreshStatoMacchina((int)_Global.RtxWinStatoCnc.Stato);
+                                        _BOTTOM_BAR.refreshStatoMacchina(_Global.RtxWinStatoCnc.Stato);
                                         _INFO.updateMachStatusIco();
                                         if (_Global.OPCScambioDati && _Global.OPCSrvConnecStatus)
                                         {

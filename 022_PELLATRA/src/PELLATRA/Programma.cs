@@ -829,7 +829,7 @@ namespace PELLATRA
                 }
                 // Puts cb_Nexts back on the selected row's file, so a refused duplicate still
                 // leaves the combo matching the grid.
-                cb_Nexts.SelectedItem = (string)dataGridView1.CurrentRow.Cells["OPT"].Value.ToString();
+                cb_Nexts.SelectedItem = dataGridView1.CurrentRow.Cells["OPT"].Value.ToString();
             }
         }
 

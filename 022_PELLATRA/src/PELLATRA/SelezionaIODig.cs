@@ -160,7 +160,7 @@ namespace PELLATRA
             {                
                 // Entries with value "0.00" get no row, so row positions need not match the table
                 // positions.
-                if ((String)valuesAry[x] != "0.00")
+                if (valuesAry[x] != "0.00")
                 {
                     //verifica se il canale e' gia' in lista ManualOptions e metto l'immagine di conseguenza
                     if ((_Global.WinRtxOscilloItems.TagIO[dgv_IN.RowCount].Tagged & 1) != 0) dgv_IN[0, dgv_IN.RowCount++].Value = UP;
@@ -170,15 +170,15 @@ namespace PELLATRA
                     {                        
                         // Strips the padding zero added above for display, e.g. "3.02" is shown as
                         // "3.2".
-                        dgv_IN[1, dgv_IN.RowCount - 1].Value = ((String)valuesAry[x]).ToString().Replace(".0", ".");
+                        dgv_IN[1, dgv_IN.RowCount - 1].Value = valuesAry[x].ToString().Replace(".0", ".");
                     }
                     catch (Exception ex)
                     {
                         string _exc = ex.ToString();
-                        dgv_IN[1, dgv_IN.RowCount - 1].Value = ((String)valuesAry[x]).ToString().Replace(",0", ",");
+                        dgv_IN[1, dgv_IN.RowCount - 1].Value = valuesAry[x].ToString().Replace(",0", ",");
                     }
                     // The channel name goes in column 2, next to the number in column 1.
-                    dgv_IN[2, dgv_IN.RowCount - 1].Value = ((String)keysAry[x]).ToString();                    
+                    dgv_IN[2, dgv_IN.RowCount - 1].Value = keysAry[x].ToString();                    
                 
                 }
             }
@@ -207,7 +207,7 @@ namespace PELLATRA
 
             for (; x < valuesAry.Length; x++)
             {
-                if ((String)valuesAry[x] != "0.00") //la parola spare puo essere usata come variabile!!
+                if (valuesAry[x] != "0.00") //la parola spare puo essere usata come variabile!!
                 {
                     //verifica se il canale e' gia' in lista ManualOptions e metto l'immagine di conseguenza
                     if ((_Global.WinRtxOscilloItems.TagIO[dgv_OUT.RowCount].Tagged & 2) != 0) dgv_OUT[0, dgv_OUT.RowCount++].Value = UP;
@@ -216,14 +216,14 @@ namespace PELLATRA
                     try
                     {
                  
-                        dgv_OUT[1, dgv_OUT.RowCount - 1].Value = ((String)valuesAry[x]).ToString().Replace(".0", ".");
+                        dgv_OUT[1, dgv_OUT.RowCount - 1].Value = valuesAry[x].ToString().Replace(".0", ".");
                     }
                     catch (Exception ex)
                     {
                         string _exc = ex.ToString();
-                        dgv_OUT[1, dgv_OUT.RowCount - 1].Value = ((String)valuesAry[x]).ToString().Replace(",0", ",");
+                        dgv_OUT[1, dgv_OUT.RowCount - 1].Value = valuesAry[x].ToString().Replace(",0", ",");
                     }                    
-                    dgv_OUT[2, dgv_OUT.RowCount - 1].Value = ((String)keysAry[x]).ToString();
+                    dgv_OUT[2, dgv_OUT.RowCount - 1].Value = keysAry[x].ToString();
                                 
           
                 }

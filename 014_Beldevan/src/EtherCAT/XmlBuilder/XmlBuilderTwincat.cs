@@ -454,8 +454,8 @@ namespace Beldevan.EtherCAT.XmlBuilder
 
                     // Calcolo la successiva posizione di start
                     Bits = (UInt32)System.Math.Max( _schede.Nodi[i].Variabili.LenghtBytesInput, _schede.Nodi[i].Variabili.LenghtBytesOutput );
-                    LogicalAddrInput += (UInt32)Bits;
-                    LogicalAddrOutput += (UInt32)Bits;
+                    LogicalAddrInput += Bits;
+                    LogicalAddrOutput += Bits;
                     StartBits += (UInt32)System.Math.Max( _schede.Nodi[i].Variabili.LenghtBytesInput * 8, _schede.Nodi[i].Variabili.LenghtBytesOutput * 8 );
                 }
                 else if( _schede.Nodi[i].Type == 100 && Passo == 1 )
@@ -473,8 +473,8 @@ namespace Beldevan.EtherCAT.XmlBuilder
 
                     // Calcolo la successiva posizione di start
                     Bits = (UInt32)System.Math.Max( _schede.Nodi[i].Variabili.LenghtBytesInput, _schede.Nodi[i].Variabili.LenghtBytesOutput );
-                    LogicalAddrInput1 += (UInt32)Bits;
-                    LogicalAddrOutput1 += (UInt32)Bits;
+                    LogicalAddrInput1 += Bits;
+                    LogicalAddrOutput1 += Bits;
                     StartBits += (UInt32)System.Math.Max( _schede.Nodi[i].Variabili.LenghtBytesInput * 8, _schede.Nodi[i].Variabili.LenghtBytesOutput * 8 );
                 }
 
