@@ -120,7 +120,7 @@ namespace DLL_RTXManager
         [Serializable()]
         public struct AdcStateT
         {
-            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 20)]
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = LUNG_LAB_DAC_ADC_ENC)]
             public string label;
             public double dVal;
         }
@@ -138,7 +138,7 @@ namespace DLL_RTXManager
             /// <summary>
             /// With 2 channels of 32 bytes each, this struct is 4 + 4 + 2*32 = 72 bytes.
             /// </summary>
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 2)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = NUM_CHANNELS)]
             public ChannelDataT[] Channel;
         }
         [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode, Pack = 1)]
@@ -149,7 +149,7 @@ namespace DLL_RTXManager
             /// nAxis gives how many of the 16 entries are valid, so it should not exceed 16.
             /// </summary>
             public int nAxis;
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 16)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = MAX_NUM_ASSI)]
             public singleNodeT[] axe;
         }
         [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode, Pack = 1)]
@@ -160,7 +160,7 @@ namespace DLL_RTXManager
             /// nIo gives how many of the 512 slots are in use.
             /// </summary>
             public int nIo;
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 512)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = MAX_NUM_IO_CFG)]
             public singleIoT[] io;
         }
         [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode, Pack = 1)]
@@ -172,7 +172,7 @@ namespace DLL_RTXManager
             /// same singleNodeT element.
             /// </summary>
             public int nNodes;
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 24)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = NUM_CARDS)]
             public singleNodeT[] node;
         }
         [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode, Pack = 1)]
@@ -208,7 +208,7 @@ namespace DLL_RTXManager
         [Serializable()]
         public struct DacStateT
         {
-            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 20)]
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = LUNG_LAB_DAC_ADC_ENC)]
             public string label;
             public double dVal;
         }
@@ -216,7 +216,7 @@ namespace DLL_RTXManager
         [Serializable()]
         public struct EncoderInitValT
         {
-            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 20)]
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = LUNG_LAB_DAC_ADC_ENC)]
             public string label;
         }
         [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode, Pack = 1)]
@@ -364,7 +364,7 @@ namespace DLL_RTXManager
             /// </summary>
             public int stato;
             public int forcedStatus;
-            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 10)]
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = MAX_CHAR_ADDRESS)]
             public string addr;
             public int index;
         }
@@ -418,7 +418,7 @@ namespace DLL_RTXManager
         public struct RtxWinAxisDataT
         {
             public int nNumAssi;
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 16)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = MAX_NUM_ASSI)]
             public SingleAxeDataT[] SingleAxeData;
         }
         [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode, Pack = 1)]
@@ -583,9 +583,9 @@ namespace DLL_RTXManager
             /// </summary>
             public int nDac;
             public int nAdc;
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 16)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = MAX_DAC_ADC)]
             public AdcDacInitValT[] dac;
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 16)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = MAX_DAC_ADC)]
             public AdcDacInitValT[] adc;
         }
         [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode, Pack = 1)]
@@ -598,9 +598,9 @@ namespace DLL_RTXManager
             /// </summary>
             public int nDac;
             public int nAdc;
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 16)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = MAX_DAC_ADC)]
             public DacStateT[] dac;
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 16)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = MAX_DAC_ADC)]
             public AdcStateT[] adc;
         }
         [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode, Pack = 1)]
@@ -610,7 +610,7 @@ namespace DLL_RTXManager
             /// <summary>
             /// 1000 characters, including the terminator, means a path is cut to 999 characters.
             /// </summary>
-            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 1000)]
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = MAX_LEN_FILENAME)]
             public string fileName;
         }
         [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode, Pack = 1)]
@@ -621,7 +621,7 @@ namespace DLL_RTXManager
             /// Only 4 encoders fit, so nEnc should stay within 0 to 4.
             /// </summary>
             public int nEnc;
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 4)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = MAX_ENCODER)]
             public EncoderInitValT[] enc;
         }
         [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode, Pack = 1)]
@@ -629,7 +629,7 @@ namespace DLL_RTXManager
         public struct RtxWinEncoderStateT
         {
             public int nEnc;
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 4)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = MAX_ENCODER)]
             public EncoderStateT[] enc;
         }
         [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode, Pack = 1)]
@@ -657,7 +657,7 @@ namespace DLL_RTXManager
         public struct RtxWinEtnCardsStatusT
         {
             public int nCards;
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 24)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = NUM_CARDS)]
             public SingleEtnCardStatusT[] SingleEtnCardStatus;
         }
         [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode, Pack = 1)]
@@ -679,9 +679,9 @@ namespace DLL_RTXManager
             public int nt10ms;
 
             //lista task
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 5)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = MAX_TASKS_2MS)]
             public TaskT[] task2ms;
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 20)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = MAX_TASKS_10MS)]
             public TaskT[] task10ms;
         }
         [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode, Pack = 1)]
@@ -694,9 +694,9 @@ namespace DLL_RTXManager
             /// </summary>
             public int nIn;
             public int nOut;
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 512)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = MAX_NUM_IO_CFG)]
             public IoStateT[] input;
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 512)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = MAX_NUM_IO_CFG)]
             public IoStateT[] output;
         }
         [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode, Pack = 1)]
@@ -723,7 +723,7 @@ namespace DLL_RTXManager
             /// <summary>
             /// Labels longer than 29 characters are cut when marshaled.
             /// </summary>
-            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 30)]
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = MAX_CHAR_LABEL)]
             public string label;
             public int Pos;
             public int Err;
@@ -739,7 +739,7 @@ namespace DLL_RTXManager
             /// nLines gives how many of the 16 memo lines are filled.
             /// </summary>
             public int nLines;
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 16)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = MAX_NUM_MEMORANDUM_LINES)]
             public RtxWinMemoLineT[] MemoLine;
         }
         [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode, Pack = 1)]
@@ -783,7 +783,7 @@ namespace DLL_RTXManager
             /// <summary>
             /// At most 99 characters of text are carried after the code.
             /// </summary>
-            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 100)]
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = MAX_LEN_STRINGA_MSG)]
             public string Stringa;
         }
         [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode, Pack = 1)]

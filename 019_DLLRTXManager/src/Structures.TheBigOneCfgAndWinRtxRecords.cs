@@ -423,7 +423,7 @@ namespace DLL_RTXManager
             /// <summary>
             /// Inline 2000-byte buffer; a path of 1000 characters or more loses its tail.
             /// </summary>
-            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 1000)]
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = MAX_LEN_FILENAME)]
             public String OscilloDumpFile;
 
             public Int32    TimeBetween2ActuatorMovement;
@@ -472,14 +472,14 @@ namespace DLL_RTXManager
             /// <summary>
             /// Inline 2000-byte buffer, at most 999 characters kept.
             /// </summary>
-            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 1000)]
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = MAX_LEN_FILENAME)]
             public String RealtimeLogFile;
             public Int32    EnableNewThickResetQuota;
             public Int32    EnableFirstThickConfirm;
             /// <summary>
             /// Inline 2000-byte buffer, at most 999 characters kept.
             /// </summary>
-            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 1000)]
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = MAX_LEN_FILENAME)]
             public String EcatXmlFileName;
             public Int32    AbilitaInvioCorrenteAssorbita;
             public Int32    DisableReloadSicVetro;
@@ -548,7 +548,7 @@ namespace DLL_RTXManager
             /// <summary>
             /// 30 UTF-16 characters = 60 bytes inline; at most 29 characters of the label are kept.
             /// </summary>
-            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 30)]
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = MAX_CHAR_LABEL)]
             public String   AxeLabel;
         }
         /// <summary>
@@ -558,7 +558,7 @@ namespace DLL_RTXManager
         [Serializable]
         [StructLayout(LayoutKind.Sequential, Pack = 1, CharSet = CharSet.Unicode)]
         public struct WinRtxCanAnalizerDumpFileT {
-            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 1000)]
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = MAX_LEN_FILENAME)]
             public String fileName;
         }
 
@@ -576,7 +576,7 @@ namespace DLL_RTXManager
             /// A ByValArray must hold exactly SizeConst elements when marshalled. An array of a
             /// different length makes the marshaller throw instead of padding or trimming it.
             /// </summary>
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 16)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = MAX_NUM_CAN_ANALIZER_FILTERS)]
             public WinRtxSingleFilterT[] WinRtxSingleFilter;
         }
 
@@ -664,7 +664,7 @@ namespace DLL_RTXManager
         [StructLayout(LayoutKind.Sequential, Pack = 1, CharSet = CharSet.Unicode)]
         public struct WinRtxDatiTaglioT
         {
-            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 1000)]
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = MAX_LEN_FILENAME)]
             public String FileNameOpt;
 
             [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 1000)]
@@ -743,7 +743,7 @@ namespace DLL_RTXManager
         [Serializable]
         [StructLayout(LayoutKind.Sequential, Pack = 1, CharSet = CharSet.Unicode)]
         public struct WinRtxGestOutT {
-            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 30)]
+            [MarshalAs(UnmanagedType.ByValTStr, SizeConst = MAX_CHAR_LABEL)]
             public String   label;
             public Int32    mode;
             public Int32    time;
@@ -761,7 +761,7 @@ namespace DLL_RTXManager
             /// The array must have exactly 16 elements before marshalling, even if fewer axes move;
             /// unused entries are still sent.
             /// </summary>
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 16)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = MAX_NUM_ASSI)]
             public WinRtxAxeManMoveT[] AxeManMove;
         }
         /// <summary>

@@ -43,13 +43,13 @@ namespace DLL_RTXManager
 			/// SizeConst counts characters, so with CharSet.Unicode this field takes 60 bytes;
 			/// longer strings are cut to 29 characters plus the terminator.
 			/// </summary>
-			[MarshalAs(UnmanagedType.ByValTStr, SizeConst=30)]
+			[MarshalAs(UnmanagedType.ByValTStr, SizeConst=MAX_CHAR_LABEL)]
 			public string label;
 
-			[MarshalAs(UnmanagedType.ByValTStr, SizeConst=10)]
+			[MarshalAs(UnmanagedType.ByValTStr, SizeConst=MAX_CHAR_ADDRESS)]
 			public string address;
 
-			[MarshalAs(UnmanagedType.ByValTStr, SizeConst=10)]
+			[MarshalAs(UnmanagedType.ByValTStr, SizeConst=MAX_CHAR_TYPE)]
 			public string type;
 		}
 
@@ -66,7 +66,7 @@ namespace DLL_RTXManager
 			/// must hold exactly 100 entries before marshalling; only the first nParams are
 			/// meaningful.
 			/// </summary>
-			[MarshalAs(UnmanagedType.ByValArray, SizeConst=100)]
+			[MarshalAs(UnmanagedType.ByValArray, SizeConst=MAX_PAR_NUM)]
 			public SingleParamT[] Parametro;
 		}
 
@@ -213,7 +213,7 @@ namespace DLL_RTXManager
 			/// Always 500 slots on the wire; numMessages says how many are filled, so it must not
 			/// exceed 500.
 			/// </summary>
-			[MarshalAs(UnmanagedType.ByValArray, SizeConst=500)]
+			[MarshalAs(UnmanagedType.ByValArray, SizeConst=MAX_NUM_MESSAGES)]
 			public SingleMessageT[] SingleMessage;
 		}
 
@@ -250,7 +250,7 @@ namespace DLL_RTXManager
 			/// 1000 Unicode characters occupy 2000 bytes, so this struct is large; keep the size in
 			/// step with the controller side.
 			/// </summary>
-			[MarshalAs(UnmanagedType.ByValTStr, SizeConst=1000)]
+			[MarshalAs(UnmanagedType.ByValTStr, SizeConst=MAX_LEN_FILENAME)]
 			public string		fileName;
 		}
 
@@ -266,7 +266,7 @@ namespace DLL_RTXManager
 			/// The new value travels as text of at most 99 characters plus terminator, whatever the
 			/// variable's type.
 			/// </summary>
-			[MarshalAs(UnmanagedType.ByValTStr, SizeConst=100)]
+			[MarshalAs(UnmanagedType.ByValTStr, SizeConst=MAX_LEN_VAR_VALUE)]
 			public string value;
 		}
 
@@ -371,7 +371,7 @@ namespace DLL_RTXManager
 			/// <summary>
 			/// 1000 characters, 2000 bytes; paths longer than 999 characters are truncated.
 			/// </summary>
-			[MarshalAs(UnmanagedType.ByValTStr, SizeConst=1000)]
+			[MarshalAs(UnmanagedType.ByValTStr, SizeConst=MAX_LEN_FILENAME)]
 			public string FileNamePlc;
 
 			public Int32 Start;
@@ -411,7 +411,7 @@ namespace DLL_RTXManager
 			public double offLastraX;
 			public double offLastraY;
 			public double rotLastra;
-			[MarshalAs(UnmanagedType.ByValTStr, SizeConst=1000)]
+			[MarshalAs(UnmanagedType.ByValTStr, SizeConst=MAX_LEN_FILENAME)]
 			public string FileNameOpt;
 			[MarshalAs(UnmanagedType.ByValTStr, SizeConst=1000)]
 			public string PercorsoOpt;
@@ -442,7 +442,7 @@ namespace DLL_RTXManager
 			/// <summary>
 			/// Same 1000-character fixed buffer as the other file name fields, 2000 bytes.
 			/// </summary>
-			[MarshalAs(UnmanagedType.ByValTStr, SizeConst=1000)]
+			[MarshalAs(UnmanagedType.ByValTStr, SizeConst=MAX_LEN_FILENAME)]
 			public string FileName;
 		}
 
@@ -453,7 +453,7 @@ namespace DLL_RTXManager
 			/// <summary>
 			/// Same layout as WinRtxTaskMoveT; the two are kept as separate types.
 			/// </summary>
-			[MarshalAs(UnmanagedType.ByValTStr, SizeConst=1000)]
+			[MarshalAs(UnmanagedType.ByValTStr, SizeConst=MAX_LEN_FILENAME)]
 			public string FileName;
 		}
 
