@@ -141,100 +141,100 @@ namespace ConfigurazioneMACCHINA
         /// </summary>
         private int checkValue(TextBox textBox)
         {
-            int num3;
-            int num = 0;
-            string str = "";
-            string str2 = "";
+            int idMsg;
+            int intRetVal = 0;
+            string strRange = "";
+            string strValue = "";
             switch (textBox.Name)
             {
                 case "txt_SpeedX":
-                    str = DLL_UTILITY.UTILITY.GetRangeFromHashParameter("velX", this.HashConfig);
-                    str2 = this.txt_SpeedX.Text;
+                    strRange = DLL_UTILITY.UTILITY.GetRangeFromHashParameter("velX", this.HashConfig);
+                    strValue = this.txt_SpeedX.Text;
                     break;
 
                 case "txt_SpeedY":
-                    str = DLL_UTILITY.UTILITY.GetRangeFromHashParameter("velY", this.HashConfig);
-                    str2 = this.txt_SpeedY.Text;
+                    strRange = DLL_UTILITY.UTILITY.GetRangeFromHashParameter("velY", this.HashConfig);
+                    strValue = this.txt_SpeedY.Text;
                     break;
 
                 case "txt_RapidSpeedX":
-                    str = DLL_UTILITY.UTILITY.GetRangeFromHashParameter("velVuotoX", this.HashConfig);
-                    str2 = this.txt_RapidSpeedX.Text;
+                    strRange = DLL_UTILITY.UTILITY.GetRangeFromHashParameter("velVuotoX", this.HashConfig);
+                    strValue = this.txt_RapidSpeedX.Text;
                     break;
 
                 case "txt_RapidSpeedY":
-                    str = DLL_UTILITY.UTILITY.GetRangeFromHashParameter("velVuotoY", this.HashConfig);
-                    str2 = this.txt_RapidSpeedY.Text;
+                    strRange = DLL_UTILITY.UTILITY.GetRangeFromHashParameter("velVuotoY", this.HashConfig);
+                    strValue = this.txt_RapidSpeedY.Text;
                     break;
 
                 case "txt_AccelerationX":
-                    str = DLL_UTILITY.UTILITY.GetRangeFromHashParameter("accX", this.HashConfig);
-                    str2 = this.txt_AccelerationX.Text;
+                    strRange = DLL_UTILITY.UTILITY.GetRangeFromHashParameter("accX", this.HashConfig);
+                    strValue = this.txt_AccelerationX.Text;
                     AggiornaAccelerazioniMedie();
                     break;
 
                 case "txt_AccelerationY":
-                    str = DLL_UTILITY.UTILITY.GetRangeFromHashParameter("accY", this.HashConfig);
-                    str2 = this.txt_AccelerationY.Text;
+                    strRange = DLL_UTILITY.UTILITY.GetRangeFromHashParameter("accY", this.HashConfig);
+                    strValue = this.txt_AccelerationY.Text;
                     AggiornaAccelerazioniMedie();
                     break;
 
                 case "txt_RapidAccelerationX":
-                    str = DLL_UTILITY.UTILITY.GetRangeFromHashParameter("accVuotoX", this.HashConfig);
-                    str2 = this.txt_RapidAccelerationX.Text;
+                    strRange = DLL_UTILITY.UTILITY.GetRangeFromHashParameter("accVuotoX", this.HashConfig);
+                    strValue = this.txt_RapidAccelerationX.Text;
                     AggiornaAccelerazioniMedie();
                     break;
 
                 case "txt_RapidAccelerationY":
-                    str = DLL_UTILITY.UTILITY.GetRangeFromHashParameter("accVuotoY", this.HashConfig);
-                    str2 = this.txt_RapidAccelerationY.Text;
+                    strRange = DLL_UTILITY.UTILITY.GetRangeFromHashParameter("accVuotoY", this.HashConfig);
+                    strValue = this.txt_RapidAccelerationY.Text;
                     AggiornaAccelerazioniMedie();
                     break;
 
                 case "txt_GrindXAcceleration":
-                    str = DLL_UTILITY.UTILITY.GetRangeFromHashParameter("accelMolaX", this.HashConfig);
-                    str2 = this.txt_GrindXAcceleration.Text;
+                    strRange = DLL_UTILITY.UTILITY.GetRangeFromHashParameter("accelMolaX", this.HashConfig);
+                    strValue = this.txt_GrindXAcceleration.Text;
                     AggiornaAccelerazioniMedie();
                     break;
 
                 case "txt_GrindYAcceleration":
-                    str = DLL_UTILITY.UTILITY.GetRangeFromHashParameter("accelMolaY", this.HashConfig);
-                    str2 = this.txt_GrindYAcceleration.Text;
+                    strRange = DLL_UTILITY.UTILITY.GetRangeFromHashParameter("accelMolaY", this.HashConfig);
+                    strValue = this.txt_GrindYAcceleration.Text;
                     AggiornaAccelerazioniMedie();
                     break;
 
                 case "txt_YGrindMaxV":
-                    str = DLL_UTILITY.UTILITY.GetRangeFromHashParameter("velYMaxMola", this.HashConfig);
-                    str2 = this.txt_YGrindMaxV.Text;
+                    strRange = DLL_UTILITY.UTILITY.GetRangeFromHashParameter("velYMaxMola", this.HashConfig);
+                    strValue = this.txt_YGrindMaxV.Text;
                     break;
             }
             // Validation is skipped, and 0 is returned, when TIPO_VIS is 2 or when either the
             // range or the typed text is empty. The caller then treats the field as valid.
-            if ((Convert.ToInt16(DLL_UTILITY.UTILITY.GetValueFromHashParameter("TIPO_VIS", this.HashConfig)) != 2) && ((str2 != "") && (str != "")))
+            if ((Convert.ToInt16(DLL_UTILITY.UTILITY.GetValueFromHashParameter("TIPO_VIS", this.HashConfig)) != 2) && ((strValue != "") && (strRange != "")))
             {
                 // The table stores ranges with "%" as the separator, and txt_Enter shows them with
                 // "÷", so the display form is turned back into "%" before checking.
-                str = str.Replace("÷", "%");
+                strRange = strRange.Replace("÷", "%");
                 // A typed dot is replaced with the current culture's decimal separator, so "12.5"
                 // is checked as "12,5" under a comma culture.
-                str2 = str2.Replace(".", this.currSeparator);
+                strValue = strValue.Replace(".", this.currSeparator);
                 // Any nonzero result makes txt_Leave pull focus back into the box. Only -1 and -2
                 // show a message, and each uses its own message id and button set.
-                num = _Global.ControllaValiditaDato(str, str2);
-                if (num == -1)
+                intRetVal = _Global.ControllaValiditaDato(strRange, strValue);
+                if (intRetVal == -1)
                 {
-                    num3 = 0x3eb;
-                    DLL_MessageDialog.MessageBoxZALREVIA.Show(_Global.EstraiMsgDaDB(num3.ToString(), _Global.ConfigurazioneScelta, this.CurrentLanguage), DLL_MessageDialog.MessageBoxZALREVIA.MESSAGEBOX_STATE.BUTTON_OK, this.CurrentLanguage);
+                    idMsg = 0x3eb;
+                    DLL_MessageDialog.MessageBoxZALREVIA.Show(_Global.EstraiMsgDaDB(idMsg.ToString(), _Global.ConfigurazioneScelta, this.CurrentLanguage), DLL_MessageDialog.MessageBoxZALREVIA.MESSAGEBOX_STATE.BUTTON_OK, this.CurrentLanguage);
                     textBox.SelectAll();
                 }
-                else if (num == -2)
+                else if (intRetVal == -2)
                 {
-                    num3 = 0x3ea;
-                    DLL_MessageDialog.MessageBoxZALREVIA.Show(_Global.EstraiMsgDaDB(num3.ToString(), _Global.ConfigurazioneScelta, this.CurrentLanguage), DLL_MessageDialog.MessageBoxZALREVIA.MESSAGEBOX_STATE.BUTTON_NO, this.CurrentLanguage);
+                    idMsg = 0x3ea;
+                    DLL_MessageDialog.MessageBoxZALREVIA.Show(_Global.EstraiMsgDaDB(idMsg.ToString(), _Global.ConfigurazioneScelta, this.CurrentLanguage), DLL_MessageDialog.MessageBoxZALREVIA.MESSAGEBOX_STATE.BUTTON_NO, this.CurrentLanguage);
                     textBox.SelectAll();
                 }
             }
-            return num;
+            return intRetVal;
 
         }
 

@@ -1151,8 +1151,8 @@ namespace PELLATRA
                                     if (_Global.currBlock >= _Global.NumTotBlocchi)
                                     {
 
-                                        int flag = Int32.Parse(_Global.OpzioniJM);
-                                        if ((flag & 4) != 0) // opzione cancella sagome
+                                        int jmOptions = Int32.Parse(_Global.OpzioniJM);
+                                        if ((jmOptions & 4) != 0) // opzione cancella sagome
                                             CancellaSag(_Global.pathOPT + "\\" + optname);
 
                                         if (File.Exists(_Global.pathOptJM + "\\" + optname))

@@ -735,15 +735,15 @@ namespace PELLATRA
                             // is pre-filled with them.
                             this.FillScrapsDim1 = this._FillScraps.Dim1;
                             this.FillScrapsDim2 = this._FillScraps.Dim2;
-                            // num is the number of scraps filled. The GUI is told about a change
+                            // filled is the number of scraps filled. The GUI is told about a change
                             // only when at least one was placed.
-                            int num = _Global.paintDll.FillScraps(_Global.infoDGV.indexCut, this._FillScraps.Dim1, this._FillScraps.Dim2,
+                            int filled = _Global.paintDll.FillScraps(_Global.infoDGV.indexCut, this._FillScraps.Dim1, this._FillScraps.Dim2,
                                                                this._FillScraps.Qty, this._FillScraps.Shape);
 
                             key = 1058;
-                            MessageBoxZALREVIA.Show((num.ToString() + _Global.EstraiMsgDaDB(key.ToString(), _Global.ConfigurazioneScelta, _Global.CurrentLanguage)), MessageBoxZALREVIA.MESSAGEBOX_STATE.NO_BUTTON, _Global.CurrentLanguage);
+                            MessageBoxZALREVIA.Show((filled.ToString() + _Global.EstraiMsgDaDB(key.ToString(), _Global.ConfigurazioneScelta, _Global.CurrentLanguage)), MessageBoxZALREVIA.MESSAGEBOX_STATE.NO_BUTTON, _Global.CurrentLanguage);
 
-                            if (num > 0)
+                            if (filled > 0)
                                 _Global.Message.Add(MESSAGGI_GLOBAL.MESSAGE_TO_GUI.MODIFICA);
                         }
                     }

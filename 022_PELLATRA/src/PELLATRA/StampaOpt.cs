@@ -192,9 +192,9 @@ namespace PELLATRA
             {
                 // Line 1 is drawn at two fifths of the header height and lines 2 and 3 at one
                 // fifth, all right-aligned and stacked below each other.
-                int num = rect.Height / 5;
-                Font font = new Font("Tahoma", (float) (num * 2), GraphicsUnit.Pixel);
-                Font font2 = new Font("Tahoma", (float) num, GraphicsUnit.Pixel);
+                int fifth = rect.Height / 5;
+                Font font = new Font("Tahoma", (float) (fifth * 2), GraphicsUnit.Pixel);
+                Font font2 = new Font("Tahoma", (float) fifth, GraphicsUnit.Pixel);
                 gr.DrawString(this.headerInfo.line1, font, Brushes.Black, new PointF(((float) rect.Right) - gr.MeasureString(this.headerInfo.line1, font).Width, (float) rect.Top));
                 gr.DrawString(this.headerInfo.line2, font2, Brushes.Black, new PointF(((float) rect.Right) - gr.MeasureString(this.headerInfo.line2, font2).Width, (float) (rect.Top + font.Height)));
                 gr.DrawString(this.headerInfo.line3, font2, Brushes.Black, new PointF(((float) rect.Right) - gr.MeasureString(this.headerInfo.line3, font2).Width, (float) ((rect.Top + font.Height) + font2.Height)));
@@ -274,27 +274,27 @@ namespace PELLATRA
             // Load header information from header file
             if (File.Exists(this.PageHeaderFile))
             {
-                string str3;
+                string line;
                 StreamReader reader = new StreamReader(this.PageHeaderFile);
                 while (!reader.EndOfStream)
                 {
-                    str3 = reader.ReadLine();
+                    line = reader.ReadLine();
                     // Header lines are matched by the exact prefix "Line N="; the value is the
                     // text after the 7-character prefix. Unmatched lines are ignored, and a
                     // missing line leaves the earlier value in place.
-                    if (str3.StartsWith("Line 1="))
+                    if (line.StartsWith("Line 1="))
                     {
-                        this.headerInfo.line1 = str3.Substring(7);
+                        this.headerInfo.line1 = line.Substring(7);
                         continue;
                     }
-                    if (str3.StartsWith("Line 2="))
+                    if (line.StartsWith("Line 2="))
                     {
-                        this.headerInfo.line2 = str3.Substring(7);
+                        this.headerInfo.line2 = line.Substring(7);
                         continue;
                     }
-                    if (str3.StartsWith("Line 3="))
+                    if (line.StartsWith("Line 3="))
                     {
-                        this.headerInfo.line3 = str3.Substring(7);
+                        this.headerInfo.line3 = line.Substring(7);
                     }
                 }
                 // Valid is set whenever the header file exists, even if none of the three lines
