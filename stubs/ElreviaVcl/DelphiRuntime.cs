@@ -1,4 +1,4 @@
-// Stand-in for the Delphi.NET runtime names that the 021_ElreviaVcl declarations use (the unit and
+// Stand-in for the Delphi.NET runtime names that the Elrevia.Vcl declarations use (the unit and
 // set/subrange attributes, and the runtime and DB classes named in its signatures). Only what the
 // declarations name; no runtime behaviour.
 using System;

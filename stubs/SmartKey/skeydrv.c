@@ -1,5 +1,5 @@
 /* Stand-in for skeydrv.dll, the SmartKey USB dongle driver that 022 PELLATRA's BrataTraCheck calls
- * (msclink). Built by gcc from 022_PELLATRA/PELLATRA.csproj as libskeydrv.so. No dongle is
+ * (msclink). Built by gcc from PELLATRA/PELLATRA.csproj as libskeydrv.so. No dongle is
  * plugged in here: every command answers ST_NONE_KEY and leaves the key data untouched. */
 #include <stdint.h>
 

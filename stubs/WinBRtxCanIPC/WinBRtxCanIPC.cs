@@ -12,7 +12,7 @@
 // configuration (DACs as last forced, ADCs at 0, both over +-10 V), the axes' encoders and data
 // (still), its task's timer (ms since its start or reset), the nodes of its card configuration on
 // both bus views, all answering, and the tool and scanner positions (0).
-// Compiled into DLL_RTXManager (019_DLLRTXManager/DLL_RTXManager.csproj).
+// Compiled into DLL_RTXManager (DLL_RTXManager/DLL_RTXManager.csproj).
 using System;
 using System.Collections.Generic;
 using System.Linq;
