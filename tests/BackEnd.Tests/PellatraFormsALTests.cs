@@ -295,38 +295,24 @@ namespace BackEnd.Tests
             [Fact]
         public void BKMParameters_FromParameters3_EditTheRunningConfiguration()
         {
-            string head = UTILITY.GetValueFromHashParameter("TipoTestina", G.CFGParameters);
-            UTILITY.SetValueToHashParameters("TipoTestina", "2", ref G.CFGParameters);
-            var p3 = Open(new PELLATRA.Parameters3(G));
-            try
-            {
-                Dialogs(d =>
-                {
-                    if (d is MessageBoxZALREVIA) { Yes(d); return; }
-                    Find<TextBox>(d, "txt_PressionOriented").Text = "4";
-                    Find<Button>(d, "btn_ok").PerformClick();
-                }, () => Click(p3, "btn_bkm"));
-                Assert.Equal("4", UTILITY.GetValueFromHashParameter("presOrient", G.CFGParameters));
-                Assert.True(Find<Button>(p3, "btn_apply").Enabled);
-            }
-            finally { p3.Dispose(); UTILITY.SetValueToHashParameters("TipoTestina", head, ref G.CFGParameters); }
-        }
-        [Fact]
-        public void BKMParameters_InInches_StoresTheLengthsInMillimetres()
-        {
             var old = new[] { "TipoTestina", "TIPO_VIS", "pivotOrientLen" }.ToDictionary(k => k, k => UTILITY.GetValueFromHashParameter(k, G.CFGParameters));
             UTILITY.SetValueToHashParameters("TipoTestina", "2", ref G.CFGParameters);
-            UTILITY.SetValueToHashParameters("TIPO_VIS", "1", ref G.CFGParameters); // inches
-            UTILITY.SetValueToHashParameters("pivotOrientLen", "254", ref G.CFGParameters); // shown as 10
             var p3 = Open(new PELLATRA.Parameters3(G));
             try
             {
-                Dialogs(d =>
+                Action<Form> bkm = d =>
                 {
                     if (d is MessageBoxZALREVIA) { Yes(d); return; }
                     Find<TextBox>(d, "txt_PressionOriented").Text = "4";
                     Find<Button>(d, "btn_ok").PerformClick();
-                }, () => Click(p3, "btn_bkm"));
+                };
+                Dialogs(bkm, () => Click(p3, "btn_bkm"));
+                Assert.Equal("4", UTILITY.GetValueFromHashParameter("presOrient", G.CFGParameters));
+                Assert.True(Find<Button>(p3, "btn_apply").Enabled);
+
+                UTILITY.SetValueToHashParameters("TIPO_VIS", "1", ref G.CFGParameters); // inches
+                UTILITY.SetValueToHashParameters("pivotOrientLen", "254", ref G.CFGParameters); // shown as 10
+                Dialogs(bkm, () => Click(p3, "btn_bkm"));
                 Assert.Equal("254", UTILITY.GetValueFromHashParameter("pivotOrientLen", G.CFGParameters));
             }
             finally { p3.Dispose(); foreach (var o in old) UTILITY.SetValueToHashParameters(o.Key, o.Value, ref G.CFGParameters); }
