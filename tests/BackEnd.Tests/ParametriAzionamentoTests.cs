@@ -281,32 +281,25 @@ namespace BackEnd.Tests
         }
 
         [Fact]
-        public void ComunicazioneDanaher_FailedDump_LeavesAnEmptyGridAndUnlocksTheButtons()
+        public void ComunicazioneDanaher_FailedDump_LeavesAnEmptyGridAndUnlocksTheButtons_ChangeDoesNothing_AFailedReverseUnlocksThemAgain()
         {
             var form = new ComunicazioneDanaher("Axe Y", 2, PORTA);
-            var visti = Mostra(form, () => Pulsante(form, "btn_Refresh").Enabled);
-            Assert.Equal(new[] { "MessageBoxForm" }, visti);
-            Assert.Equal("Axe Y", form.Text);
-            Assert.Equal(0, Ctl<DataGridView>(form, "Dgv_Parameters").RowCount);
-            Assert.True(Pulsante(form, "btn_Exit").Enabled);
-            Assert.False(Pulsante(form, "btn_SaveToEEProm").Enabled);
-        }
-
-        [Fact]
-        public void ComunicazioneDanaher_FailedDump_ChangeDoesNothing_AFailedReverseUnlocksTheButtons()
-        {
-            var form = new ComunicazioneDanaher("Axe Y", 2, PORTA);
-            bool cliccato = false;
+            int righe = -1;
+            bool salva = true;
             var visti = Mostra(form, () =>
             {
-                if (!Pulsante(form, "btn_Exit").Enabled) return false;
-                if (cliccato) return true;
-                cliccato = true;
+                if (!Pulsante(form, "btn_Refresh").Enabled || !Pulsante(form, "btn_Exit").Enabled) return false;
+                if (righe >= 0) return true;
+                righe = Ctl<DataGridView>(form, "Dgv_Parameters").RowCount;
+                salva = Pulsante(form, "btn_SaveToEEProm").Enabled;
                 Pulsante(form, "btn_ChangeSelected").PerformClick();   // the grid is empty
                 Pulsante(form, "btn_ReverseDirection").PerformClick(); // its read of DIR fails
                 return false;
             });
             Assert.Equal(new[] { "MessageBoxForm", "MessageBoxForm" }, visti);
+            Assert.Equal("Axe Y", form.Text);
+            Assert.Equal(0, righe);
+            Assert.False(salva);
             Assert.True(Pulsante(form, "btn_Exit").Enabled);
         }
 

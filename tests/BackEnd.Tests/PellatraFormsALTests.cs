@@ -572,36 +572,26 @@ namespace BackEnd.Tests
         [Fact]
         public void WheelDiameter_TwoPointCalibration_SavesOffsetAndK()
         {
-            G.LastReadThick = new DLL_RTXManager.Structures.RtxWinLastReadT[2];
-            G.LastReadThick[0].Impulsi = 1000; G.LastReadThick[0].Lettura = 150;
-            G.LastReadThick[1].Impulsi = 2000; G.LastReadThick[1].Lettura = 180;
-            var f = Open(new PELLATRA.DiamMola(G)); // TOP_BAR Configuration_08
-            try
+            Action<int> calibrate = impulsi2 =>
             {
-                Find<TextBox>(f, "txt_DiamReal1").Text = "150";
-                Find<TextBox>(f, "txt_DiamReal2").Text = "200";
-                Click(f, "btn_apply");
-            }
-            finally { f.Dispose(); }
+                G.LastReadThick[0].Impulsi = 1000; G.LastReadThick[1].Impulsi = impulsi2;
+                var f = Open(new PELLATRA.DiamMola(G)); // TOP_BAR Configuration_08
+                try
+                {
+                    Find<TextBox>(f, "txt_DiamReal1").Text = "150";
+                    Find<TextBox>(f, "txt_DiamReal2").Text = "200";
+                    Click(f, "btn_apply");
+                }
+                finally { f.Dispose(); }
+            };
+            G.LastReadThick = new DLL_RTXManager.Structures.RtxWinLastReadT[2]; // both diameters still 0
+            calibrate(3000);
+            Assert.Equal("5000", Db("OffsetDiametro")); // (200*1000 - 150*3000) / (150 - 200)
+            G.LastReadThick[0].Lettura = 150; G.LastReadThick[1].Lettura = 180;
+            calibrate(2000);
             Assert.Equal("2000", Db("OffsetDiametro")); // (200*1000 - 150*2000) / (150 - 200)
             Assert.Equal("0.05", UTILITY.GetValueFromHashParameter("kDiametro", G.CFGParameters).Replace(",", "."));
-            Assert.Equal(new[] { RTX.MOLA }, Rtx());
-        }
-
-        [Fact]
-        public void WheelDiameter_BeforeAnyCalibration_SavesTheTypedDiameters()
-        {
-            G.LastReadThick = new DLL_RTXManager.Structures.RtxWinLastReadT[2]; // both diameters still 0
-            G.LastReadThick[0].Impulsi = 1000; G.LastReadThick[1].Impulsi = 3000;
-            var f = Open(new PELLATRA.DiamMola(G));
-            try
-            {
-                Find<TextBox>(f, "txt_DiamReal1").Text = "150";
-                Find<TextBox>(f, "txt_DiamReal2").Text = "200";
-                Click(f, "btn_apply");
-            }
-            finally { f.Dispose(); }
-            Assert.Equal("5000", Db("OffsetDiametro")); // (200*1000 - 150*3000) / (150 - 200)
+            Assert.Equal(new[] { RTX.MOLA, RTX.MOLA }, Rtx());
         }
 
         [Fact]
