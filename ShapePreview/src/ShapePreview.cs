@@ -531,7 +531,7 @@ namespace ShapePreview
                     } while (currentString == "" && !sr.EndOfStream);
 
                     if (string.IsNullOrEmpty(currentString))
-                        return exitFunc(sagoma, (int)(ERRORI_ENUM.ERR_MODPRIM_INVALIDO), sr);
+                        return exitFunc(ref sagoma, (int)(ERRORI_ENUM.ERR_MODPRIM_INVALIDO), sr);
 
                     words = currentString.Split(delimiters, StringSplitOptions.RemoveEmptyEntries);
 
@@ -582,7 +582,7 @@ namespace ShapePreview
                                 sagoma.p_Prof[i].primo_ente != ultimo_enteIniziale + 1)
                             {
                                 sagoma.n_NumEnti = sagoma.n_NumProf = 0;
-                                return exitFunc(sagoma, (int)(ERRORI_ENUM.ERR_MODPRIM_INVALIDO), sr); // Modello primitivo invalido
+                                return exitFunc(ref sagoma, (int)(ERRORI_ENUM.ERR_MODPRIM_INVALIDO), sr); // Modello primitivo invalido
                             }
                             sagoma.p_Prof[i].num_enti = sagoma.p_Prof[i].ultimo_ente - sagoma.p_Prof[i].primo_ente + 1;
                             sagoma.n_NumEnti += sagoma.p_Prof[i].num_enti;
@@ -607,7 +607,7 @@ namespace ShapePreview
                             words = currentString.Split(delimiters, StringSplitOptions.RemoveEmptyEntries);
 
                             if (Convert.ToInt32(words[0]) != 0)
-                                return exitFunc(sagoma, (int)(ERRORI_ENUM.ERR_MODPRIM_INVALIDO), sr);      // Modello primitivo invalido
+                                return exitFunc(ref sagoma, (int)(ERRORI_ENUM.ERR_MODPRIM_INVALIDO), sr);      // Modello primitivo invalido
                         }
                     }
 
@@ -720,13 +720,13 @@ namespace ShapePreview
 
                 // All paths end here so the reader is closed and the checks are run. The return is
                 // the error code, or 0 for a successful load.
-                return exitFunc(sagoma, ret, sr);
+                return exitFunc(ref sagoma, ret, sr);
     }
 
         /*
          * exitFunc
          */
-        private int exitFunc(shape_t s, int err, StreamReader sr)
+        private int exitFunc(ref shape_t s, int err, StreamReader sr)
         {
 
             if (sr != null) sr.Close();
@@ -736,12 +736,12 @@ namespace ShapePreview
             if (err == 0)
             {
                 // On success, degenerate entities are removed and the load still succeeds.
-                sagFileCheck(s);
+                sagFileCheck(ref s);
             }
             else
             {
-                // shape_t is a struct passed by value here, so clearing its fields does not touch
-                // the caller's sag1.
+                // unloadSagoma takes shape_t by value, so clearing its fields does not touch the
+                // caller's sag1.
                 unloadSagoma(s);
             }
             return err;
@@ -824,7 +824,7 @@ namespace ShapePreview
         /*
          * sagFileCheck
          */
-        private int sagFileCheck(shape_t s)
+        private int sagFileCheck(ref shape_t s)
         {
 
             int k;
@@ -837,9 +837,7 @@ namespace ShapePreview
                 if (Utility.sagInfoLenEnte(s.p_Ente[k]) < 0.00001)
                 {
                     nDel++;
-                    Utility.sagConvDelEnte(s, k);
-                    // sagConvDelEnte lowers the count of its own copy of s only.
-                    s.n_NumEnti--;
+                    Utility.sagConvDelEnte(ref s, k);
                     k--;
                 }
             }

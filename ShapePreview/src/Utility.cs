@@ -79,7 +79,7 @@ namespace ShapePreview
         {
             return Math.Sqrt(x * x + y * y);
         }
-        public static void sagConvDelEnte(Structs.shape_t s, int i)
+        public static void sagConvDelEnte(ref Structs.shape_t s, int i)
         {
             for (int f = 0; f < s.n_NumProf; f++)
             {
