@@ -42,6 +42,7 @@ namespace BackEnd.Tests
                 Application.DoEvents();
                 Assert.Equal("NOT INSERTABLE", preview.Controls.Find("lbl_Insertable", true)[0].Text);
                 Assert.Equal(100, preview.sag1.p_Ente[3].retta.r_y1);
+                Assert.Equal(4, preview.sag1.n_NumEnti);
             }
         }
     }
