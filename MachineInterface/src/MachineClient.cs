@@ -475,6 +475,10 @@ namespace MachineInterface
 				}
 
 				MethodInfo mi = obj.GetType().GetMethod(packet.MethodName);
+				if (!typeof(IOpCall).IsAssignableFrom(mi.ReturnType))
+				{
+					throw new NotImplementedException("Spedire indietro un pacchetto che informa del non accodamento");
+				}
 				object result = null;
 
 				if (packet.Data == null ||  null == packet.DataType)
@@ -483,7 +487,7 @@ namespace MachineInterface
 				}
 				else
 				{
-					XmlSerializer ser = new XmlSerializer(packet.DataType);
+					XmlSerializer ser = new XmlSerializer(mi.GetParameters()[0].ParameterType);
 					object objArg = ser.Deserialize(packet.Data);
 					result = mi.Invoke(obj, new object[] { objArg });
 				}

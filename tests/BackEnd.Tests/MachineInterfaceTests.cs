@@ -183,6 +183,10 @@ namespace BackEnd.Tests
             {
                 return ExecuteOperation(MethodBase.GetCurrentMethod(), ServerType, args);
             }
+            public IOpCall Uninitialize()
+            {
+                return ExecuteOperation(MethodBase.GetCurrentMethod(), ServerType, null);
+            }
         }
 
         [Fact]
@@ -233,6 +237,10 @@ namespace BackEnd.Tests
                 IOpCall op = client.Misura(new Misure { Valore = 8 });
                 Assert.Equal(8, server.Last.Args.Valore);
                 Assert.Equal(server.Last.OperationCode, op.OperationCode);
+                // a public method that is no operation is not run, and the server goes on serving
+                Assert.Throws<NetDriverObjects.NetDriverException>(() => client.Uninitialize());
+                client.Misura(new Misure { Valore = 9 });
+                Assert.Equal(9, server.Last.Args.Valore);
             }
             finally { client.Disconnect(); server.Uninitialize(); }
         }
