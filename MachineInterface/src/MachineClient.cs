@@ -209,7 +209,7 @@ namespace MachineInterface
                     try
                     {
                         string userDataType = br.ReadString();
-                        Type type = Type.GetType(userDataType);
+                        Type type = GetUserDataType(userDataType);
 
                         MemoryStream dataStream = new MemoryStream(br.ReadBytes((int)br.ReadInt64()));
 

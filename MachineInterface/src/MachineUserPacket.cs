@@ -1,6 +1,7 @@
 using System;
 using NetDriverObjects;
 using System.IO;
+using System.Reflection;
 
 namespace MachineInterface
 {
@@ -46,6 +47,20 @@ namespace MachineInterface
 			// they were written.
 			base.InitFromStream (ref stream);
 			BinaryReader readerStream = new BinaryReader(stream);
+		}
+
+		/// <summary>
+		/// Resolves the type of user data named in a received packet. Only the types of this library
+		/// and of the assemblies built on it are taken; any other name gives null, so that no other
+		/// type is deserialized.
+		/// </summary>
+		protected static Type GetUserDataType(string typeName)
+		{
+			Type type = Type.GetType(typeName);
+			if (null == type || type.Assembly == typeof(MachineUserPacket).Assembly) return type;
+			foreach (AssemblyName reference in type.Assembly.GetReferencedAssemblies())
+				if (reference.Name == typeof(MachineUserPacket).Assembly.GetName().Name) return type;
+			return null;
 		}
 	}
 }

@@ -98,6 +98,11 @@ namespace BackEnd.Tests
                 Assert.Equal(9, idPart);
                 Assert.True(Assert.IsType<MonolithicCutProductionData>(data).CutEnabled);
                 Assert.Equal(4, cancelled);
+                // user data of a type from outside the machine interface's programs is not read
+                started.Reset();
+                client.StartProduction(5, 9, new System.Drawing.Point(1, 2));
+                Wait(started);
+                Assert.Null(data);
             }
             finally { client.Disconnect(); server.Uninitialize(); }
         }
