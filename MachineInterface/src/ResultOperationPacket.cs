@@ -97,7 +97,7 @@ namespace MachineInterface
 				try
 				{
 					string typeStr = reader.ReadString();
-					Type dataType = Type.GetType(typeStr);
+					Type dataType = GetUserDataType(typeStr);
 					MemoryStream buffer = new MemoryStream(reader.ReadBytes((int)length));
 					XmlSerializer serializerIM = new XmlSerializer(dataType);
 					XmlReaderSettings settings = new XmlReaderSettings();

@@ -225,6 +225,11 @@ namespace BackEnd.Tests
                 Assert.NotNull(result);
                 Assert.Equal("done", result.Message);
                 Assert.Equal(42, Assert.IsType<Misure>(result.Data).Valore);
+                // result data of a type from outside the machine interface's programs is not read
+                IOpCall other = client.Misura(new Misure { Valore = 1 });
+                server.Last.Result = new OpResult(new System.Drawing.Point(1, 2), OpResultCode.Ok, "done");
+                server.End(server.Last);
+                Assert.Null(other.WaitEnd(5000).Data);
             }
             finally { client.Disconnect(); server.Uninitialize(); }
         }
