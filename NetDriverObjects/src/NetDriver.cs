@@ -7,6 +7,11 @@ namespace NetDriverObjects
 {
     public class NetDriver
     {
+        /// <summary>
+        /// Largest packet data a received header may declare; a header declaring more closes the connection.
+        /// </summary>
+        public const int MaxDataLength = 16 * 1024 * 1024;
+
         static ushort progressiveChannel = 0;
         public static ushort ProgressiveChannel
         {
@@ -193,7 +198,11 @@ namespace NetDriverObjects
                                 Packet.GetPacketHeaderFromBuffer(sp.packetHeader, sp.bufferizedHeaderSize, out sp.header);
                                 System.Diagnostics.Debug.Assert(sp.header.dataLength >= 0);
 
-                                if (sp.header.dataLength != 0)
+                                if (sp.header.dataLength > MaxDataLength)
+                                {
+                                    errorOccured = true;
+                                }
+                                else if (sp.header.dataLength != 0)
                                 {
                                     sp.packetData = new byte[sp.header.dataLength];
                                     method = () =>

@@ -119,7 +119,7 @@ namespace BackEnd.Tests
         }
 
         [Fact]
-        public void MessageProvider_SendPacket_WaitsForAckAndData()
+        public void MessageProvider_SendPacket_WaitsForAckAndData_AndAnOversizePacketClosesTheConnection()
         {
             NetDriver client, peer;
             Pair(out client, out peer);
@@ -129,6 +129,12 @@ namespace BackEnd.Tests
                 MachineStatus status = AskStatus(client, 5000);
                 Assert.Equal(MachineMode.Manual, status.Mode);
                 Assert.Equal(CycleMode.Stop, status.Cycle);
+                var reset = new ManualResetEvent(false);
+                client.ConnectionReset += d => reset.Set();
+                Packet big = new Packet((ushort)PacketType.User);
+                big.SetData(new byte[NetDriver.MaxDataLength + 1]);
+                peer.Send(big, true);
+                Assert.True(reset.WaitOne(5000));
             }
             finally { client.Close(); peer.Close(); }
         }
