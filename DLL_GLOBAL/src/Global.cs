@@ -1581,9 +1581,9 @@ namespace DLL_GLOBAL
             string QRead = "";
             string TestMacAbilitata = "";
 
-            if ((nAccessori |= (int)ENUM_GLOBAL.OPTIONAL_MASK.TEST_A_DUE_ANCHES) == 1)
+            if ((nAccessori & (int)ENUM_GLOBAL.OPTIONAL_MASK.TEST_A_DUE_ANCHES) != 0)
                 TestMacAbilitata = "H31";
-            else if ((nAccessori |= (int)ENUM_GLOBAL.OPTIONAL_MASK.TEST_A_DUE_TESTINE) == 1)
+            else if ((nAccessori & (int)ENUM_GLOBAL.OPTIONAL_MASK.TEST_A_DUE_TESTINE) != 0)
                 TestMacAbilitata = "H32";
             else
                 TestMacAbilitata = "default";
