@@ -1588,7 +1588,7 @@ namespace DLL_GLOBAL
             else
                 TestMacAbilitata = "default";
 
-            QRead = "SELECT TOP 1 * FROM THICK WHERE THICKTestina='" + TestMacAbilitata + "'";
+            QRead = "SELECT * FROM THICK WHERE THICKTestina='" + TestMacAbilitata + "'";
             QRead = QRead + " AND THICKNome LIKE '" + TestoPerQuery(spessoreLastra) + "%'";
             DataTableReader TableTmp = myDBManager.GetQueryResult(QRead).CreateDataReader();
             try
