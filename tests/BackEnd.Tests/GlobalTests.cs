@@ -170,6 +170,23 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void LoadThick_ReadsTheRowOfTheHeadThatTheOptionBitsName()
+        {
+            foreach (string testina in new[] { "default", "H31", "H32" })
+                s.Db.executeQuery("INSERT INTO THICK (THICKNOME, THICKMINRETT, THICKMAXRETT, THICKMINSAG, THICKMAXSAG, THICKVELSOGLIA, THICKTDISCTEST, THICKCUTTOOL, THICKNOTE, THICKTESTINA)"
+                    + " VALUES ('C8', 1, 2, 1, 2, 90, 30, 0.7, '" + testina + "', '" + testina + "')");
+            G.refreshHTandDBValue("Interfaccia", "Accessori", "4");     // two lathes
+            Assert.Equal(0, G.loadThick("C8"));
+            Assert.Equal("H31", G.Thick.thickNote);
+            G.refreshHTandDBValue("Interfaccia", "Accessori", "8");     // two heads
+            G.loadThick("C8");
+            Assert.Equal("H32", G.Thick.thickNote);
+            G.refreshHTandDBValue("Interfaccia", "Accessori", "0");
+            G.loadThick("C8");
+            Assert.Equal("default", G.Thick.thickNote);
+        }
+
+        [Fact]
         public void ExchangeFiles_ForCutViewerLoaderAndExit()
         {
             G.CreaFileExitOK();
