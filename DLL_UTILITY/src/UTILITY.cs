@@ -141,7 +141,8 @@ namespace DLL_UTILITY
         /// Maps a screen point into the area's coordinate space in whole units of 1/ratio, with Y
         /// flipped so that up is positive. Results are truncated to integers. Y values within 3
         /// pixels of the bottom are snapped to 0. Quadrants 2 and 3 mirror X. Quadrants 3 and 4
-        /// recompute the same Y flip, which also undoes the snap to 0. The ratio must not be 0.
+        /// mirror Y back, so that Y grows downward from the top, as they are drawn; a point snapped
+        /// at the bottom then reads the full height. The ratio must not be 0.
         /// </summary>
         public static PointF mm_From_pixel(double ratio, PointF p, Rectangle rectArea, int quad)
         {
@@ -156,7 +157,7 @@ namespace DLL_UTILITY
             if (quad == 2 || quad == 3) ptCoordRaw.X = rectArea.Width - p.X;
 
             if (quad == 3 || quad == 4)
-                ptCoordRaw.Y = rectArea.Height - p.Y;
+                ptCoordRaw.Y = rectArea.Height - ptCoordRaw.Y;
 
             ptCoordRaw.X = (int)((ptCoordRaw.X - rectArea.Left) / ratio);
             ptCoordRaw.Y = (int)((ptCoordRaw.Y - rectArea.Top) / ratio);
