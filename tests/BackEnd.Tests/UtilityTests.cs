@@ -84,6 +84,8 @@ namespace BackEnd.Tests
             Assert.Equal(new PointF(100, 400), mm);
             Assert.Equal(new PointF(50, 100), UTILITY.pixel_From_mm(0.5, mm, area));
             Assert.Equal(new PointF(700, 400), UTILITY.mm_From_pixel(0.5, new PointF(50, 100), area, 2));
+            Assert.Equal(new PointF(700, 200), UTILITY.mm_From_pixel(0.5, new PointF(50, 100), area, 3));   // Y from the top
+            Assert.Equal(new PointF(100, 200), UTILITY.mm_From_pixel(0.5, new PointF(50, 100), area, 4));
         }
 
         [Fact]
