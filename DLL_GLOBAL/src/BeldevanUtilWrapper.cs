@@ -243,8 +243,8 @@ namespace DLL_GLOBAL
             // carries the native return code.
             GeneticProgress(new GeneticProgressEventArgs(ProgressEventType.GENETIC_FINISH, lastre, _genCl.NumTentativi, tentativo, nTotPezzi, nTotPezzi, GeneticReturnValue));
 
-            // The timer is stopped only after FINISH has been queued. A tick already in progress
-            // can still queue a RUNNING event that arrives after FINISH.
+            // The timer is stopped only after FINISH has been raised. A tick already in progress
+            // can still raise a RUNNING event after FINISH.
             tmrRefreshLabel.Stop();
         }
 
@@ -270,11 +270,10 @@ namespace DLL_GLOBAL
 
         public void GeneticProgress(GeneticProgressEventArgs args)
         {
-            // BeginInvoke runs the handler on a thread-pool thread, so events may arrive out of
-            // order and never on the UI thread. EndInvoke is never called, so exceptions thrown by
-            // subscribers are not observed.
+            // The handler runs on the raising thread, never on the UI thread: START and FINISH on
+            // the run's thread, in that order, RUNNING on the timer's.
             GeneticProgressEventHandler handler = new GeneticProgressEventHandler(GeneticProgress2);
-            handler.BeginInvoke(args, null, this);
+            handler(args);
         }
         private void GeneticProgress2(GeneticProgressEventArgs args)
         {
