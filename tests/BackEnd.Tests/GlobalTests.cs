@@ -228,6 +228,19 @@ namespace BackEnd.Tests
             G.PanasSerialCmdReq(true);
             Assert.True(ricevuto.WaitOne(5000));
             Assert.True(letto);
+
+            // the optimizer's progress, to a subscriber that takes a moment over START
+            var visti = new System.Collections.Generic.List<ProgressEventType>();
+            GeneticProgressEventHandler annota = e => { if (e.EventType == ProgressEventType.GENETIC_START) System.Threading.Thread.Sleep(100); lock (visti) visti.Add(e.EventType); };
+            object wrap = typeof(Global).GetField("wrap", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(G);
+            wrap.GetType().GetEvent("OnGeneticProgressEvent").AddEventHandler(wrap, annota);
+            G.DatiLastraOptyGen(3000, 2000, 0, 0, 0, 0, 0, 0, 4, 1, true, Path.Combine(s.Dir, "genetico"), 3);
+            G.AggiungiDatiOrdineOptyGen(1000, 500, 2, "P1", "", "");
+            G.EseguiOptyGen();
+            Func<ProgressEventType[]> estremi = () => { lock (visti) return visti.Where(t => t != ProgressEventType.GENETIC_RUNNING).ToArray(); };
+            for (int i = 0; i < 100 && estremi().Length < 2; i++) System.Threading.Thread.Sleep(50);
+            wrap.GetType().GetEvent("OnGeneticProgressEvent").RemoveEventHandler(wrap, annota);
+            Assert.Equal(new[] { ProgressEventType.GENETIC_START, ProgressEventType.GENETIC_FINISH }, estremi());
         }
 
         [Fact]
