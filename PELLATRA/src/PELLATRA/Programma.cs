@@ -164,10 +164,19 @@ namespace PELLATRA
 
                             break;
                         case "RemotProgrammato":
+                            // An empty queue has no sheet to check or load: as in scheduled mode
+                            // without a plan, message 1057 and immediate mode.
+                            if (dataGridView1.RowCount == 0)
+                            {
+                                MessageID = 1057;
+                                MessageBoxZALREVIA.Show(_Global.EstraiMsgDaDB(MessageID.ToString(), _Global.ConfigurazioneScelta, _Global.CurrentLanguage), MessageBoxZALREVIA.MESSAGEBOX_STATE.MB_OK, _Global.CurrentLanguage);
+                                LavoroModoMachine = "1";
+                                _Global.refreshHTandDBValue("Interfaccia", "LavoroModoMachine", "1");
+                                break;
+                            }
                             // The grid shows sizes in the display unit set by TIPO_VIS, so they
                             // are converted back to mm before being compared with the table limits
-                            // DimXTavolo and DimYTavolo. Only the first queued sheet is checked,
-                            // and an empty grid makes this indexer throw.
+                            // DimXTavolo and DimYTavolo. Only the first queued sheet is checked.
                             string dimx = DLL_UTILITY.UTILITY.ConvInMM((Enumerazioni.MEASURE_UNIT)Convert.ToInt16(DLL_UTILITY.UTILITY.GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters)), dataGridView1["DIMX", 0].Value.ToString());
                             string dimy = DLL_UTILITY.UTILITY.ConvInMM((Enumerazioni.MEASURE_UNIT)Convert.ToInt16(DLL_UTILITY.UTILITY.GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters)), dataGridView1["DIMY", 0].Value.ToString());
                             if (Convert.ToDouble(dimx) > Convert.ToDouble(DLL_UTILITY.UTILITY.GetValueFromHashParameter("DimXTavolo", _Global.CFGParameters)))
