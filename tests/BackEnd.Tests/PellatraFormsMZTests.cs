@@ -192,8 +192,19 @@ namespace BackEnd.Tests
                 Assert.Equal("2", Db("LavoroModoMachine"));
                 Assert.Equal(2, G.lastBlockToCut);
                 Assert.True(Queued(GUI.SYNCRONIZE_PARAMETERS, G.Message));
+
+                // remote mode on an empty queue, Apply turned on again by the repeat box: OK says no plan, immediate mode
+                s.Db.executeQuery("DELETE FROM QUEUE");
+                Call(f, "refreshDGV", true);
+                var rem = Find<RadioButton>(f, "rb_RemotProgrammato");
+                rem.Checked = true;
+                Raise(rem, "OnClick", EventArgs.Empty);
+                Assert.False(Find<Button>(f, "btn_apply").Enabled);
+                Find<CheckBox>(f, "cb_RipSingBlk").Checked = true;
+                Assert.Equal(new[] { "No plan selected." }, Dialogs(Yes, () => Click(f, "btn_ok")));
+                Assert.Equal("1", Db("LavoroModoMachine"));
             }
-            finally { f.Dispose(); s.Db.executeQuery("DELETE FROM QUEUE"); G.refreshHTandDBValue("Interfaccia", "LavoroModoMachine", "1"); G.refreshHTandDBValue("Interfaccia", "pathOpt", path); }
+            finally { f.Dispose(); s.Db.executeQuery("DELETE FROM QUEUE"); G.refreshHTandDBValue("Interfaccia", "LavoroModoMachine", "1"); G.refreshHTandDBValue("Interfaccia", "RipSingBlocco", "0"); G.SingleBlockIter = false; G.refreshHTandDBValue("Interfaccia", "pathOpt", path); }
         }
 
         // ---- parameters 1: pressures per thickness (Work_02) ----
