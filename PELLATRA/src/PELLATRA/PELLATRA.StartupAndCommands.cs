@@ -444,6 +444,9 @@ namespace PELLATRA
                         if (confermaSalvataggio == 0)
                             _Global.saveSchema(savedFileOpt, false, daF2);
                     }
+                    // A name that fails the check (CheckCarNoOK has shown message 1122) saves
+                    // nothing: -1, as for Cancel.
+                    else confermaSalvataggio = -1;
                     break;
             }
 
