@@ -130,6 +130,16 @@ namespace BackEnd.Tests
             Assert.Equal(new[] { "File saved: EDIT-TMP.opt" }, Premi("File_01").Select(Testo));
             Assert.Equal(old, File.ReadAllText(Path.Combine(s.Dir, "OPT", "EDIT-TMP.opt")));
             Assert.Equal(1, G.currBlock);
+            // a modified plan saved under a name that fails the check: the name is refused and the new plan waits
+            G.datiT.n_Modified = 1;
+            var nuovo = Premi("File_01", f =>
+            {
+                if (f is InputDialogZALREVIA) { C<TextBox>(f, "txt_Name").Text = "bad name"; Click(f, "btn_OK"); }
+                else PellatraSession.Yes(f);
+            }).Select(Testo).ToArray();
+            Assert.Equal(new[] { "InputDialogZALREVIA", "Invalid name: spaces, dots, '&' and file-name symbols are not allowed." }, nuovo.Skip(1));
+            Assert.Equal(1, G.datiT.n_Modified);
+            G.datiT.n_Modified = 0;
             Attesi(new Dictionary<string, string>
             {
                 { "File_02", "OpenOPTDialog" }, { "File_03", "InputDialogZALREVIA" }, { "File_04", "SelectBlock" },
