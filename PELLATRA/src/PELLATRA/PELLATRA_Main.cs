@@ -684,9 +684,9 @@ namespace PELLATRA
                                     {
                                         TimeSpan diffMin;
                                         diffMin = DateTime.Now.Subtract(_Global.RodaggioTempInizio);
-                                        // Hours is only the hour part of the span (0–23). For
-                                        // example, a span of 1 day and 2 hours gives 2.
-                                        if (diffMin.Hours >= _Global.RodaggioTempOre)
+                                        // TotalHours counts the whole span, days included: a
+                                        // span of 1 day and 2 hours gives 26.
+                                        if (diffMin.TotalHours >= _Global.RodaggioTempOre)
                                             _Global.Message.Add(MESSAGGI_GLOBAL.MESSAGE_TO_GUI.sendStopper);
                                     }
                                     /* *** Fine Controllo Rodaggio *** */
