@@ -381,7 +381,7 @@ namespace PELLATRA
             TimeSpan trascorso = DateTime.Now.Subtract(_Global.RodaggioTempInizio);
             // Countdown from RodaggioTempOre hours, e.g. 8 hours with 1:20:30 elapsed shows
             // 06:39:29.
-            int OreMancanti = _Global.RodaggioTempOre - 1 - trascorso.Hours;
+            int OreMancanti = _Global.RodaggioTempOre - 1 - (int)trascorso.TotalHours;
             int MinMancanti = 59 - trascorso.Minutes;
             int SecMancanti = 59 - trascorso.Seconds;
             txt_TempoTrascorso.Text = String.Format("{0:00}:{1:00}:{2:00}", OreMancanti, MinMancanti, SecMancanti);
@@ -432,7 +432,7 @@ namespace PELLATRA
                     // The start time is kept in _Global, so a stand-alone run-in test keeps
                     // counting across reopenings of this form.
                     TimeSpan trascorso = DateTime.Now.Subtract(_Global.RodaggioTempInizio);
-                    txt_TempoTrascorso.Text = String.Format("{0:00}:{1:00}:{2:00}", trascorso.Hours, trascorso.Minutes, trascorso.Seconds);
+                    txt_TempoTrascorso.Text = String.Format("{0:00}:{1:00}:{2:00}", (int)trascorso.TotalHours, trascorso.Minutes, trascorso.Seconds);
                     label3.Visible = true;
                     txt_TempoTrascorso.Visible = true;
                     timerRodagTemp.Start();

@@ -685,9 +685,8 @@ namespace PELLATRA
             // 00:10:05 elapsed this gives 01:49:54.
             TimeSpan elapsed = System.DateTime.Now.Subtract(_Global.RodaggioTempInizio);
 
-            // Only the hour, minute and second parts of the elapsed time are used; whole days are
-            // not counted.
-            int ore = _Global.RodaggioTempOre - 1 - elapsed.Hours;
+            // The elapsed hours count whole days too.
+            int ore = _Global.RodaggioTempOre - 1 - (int)elapsed.TotalHours;
             int minu = 59 - elapsed.Minutes;
             int sec = 59 - elapsed.Seconds;
 

@@ -39,9 +39,9 @@ namespace PELLATRA
         btn_start.Enabled = false;
         btn_stop.Enabled = true;
         TimeSpan TempoTrascorso = DateTime.Now.Subtract(_Global.RodaggioTempInizio);
-        // Only the Hours component is shown, so 25 h 3 min displays as "01:03:00".
+        // The hours count whole days too, so 25 h 3 min displays as "25:03:00".
         txt_TempoTrascorso.Text = String.Format("{0:00}:{1:00}:{2:00}",
-                                  TempoTrascorso.Hours, TempoTrascorso.Minutes, TempoTrascorso.Seconds);
+                                  (int)TempoTrascorso.TotalHours, TempoTrascorso.Minutes, TempoTrascorso.Seconds);
         txt_Durata.Text = _Global.RodaggioTempOre.ToString();
         timerRodagTemp.Start();
 
@@ -133,7 +133,7 @@ namespace PELLATRA
     {
       TimeSpan TempoTrascorso = DateTime.Now.Subtract(_Global.RodaggioTempInizio);
       txt_TempoTrascorso.Text = String.Format("{0:00}:{1:00}:{2:00}",
-                                TempoTrascorso.Hours, TempoTrascorso.Minutes, TempoTrascorso.Seconds);
+                                (int)TempoTrascorso.TotalHours, TempoTrascorso.Minutes, TempoTrascorso.Seconds);
     }
 
     private void RodaggioTemp_FormClosing(object sender, FormClosingEventArgs e)
