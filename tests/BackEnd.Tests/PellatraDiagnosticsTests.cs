@@ -386,6 +386,9 @@ namespace BackEnd.Tests
             G.RodaggioTempInizio = DateTime.Now.AddMinutes(-61);
             var again = Open(new PELLATRA.RodaggioTemp(G));
             Assert.StartsWith("01:01:", Find<TextBox>(again, "txt_TempoTrascorso").Text);
+            G.RodaggioTempInizio = DateTime.Now.AddHours(-25).AddMinutes(-1); // a run past one day counts its days
+            Pump();
+            Assert.StartsWith("25:01:", Find<TextBox>(again, "txt_TempoTrascorso").Text);
             Assert.False(Find<Button>(again, "btn_start").Enabled);
             Click(again, "btn_stop");
             Assert.False(G.TestCiclo || G.RodaggioTempSelez);
