@@ -46,6 +46,10 @@ namespace PELLATRA
         static private int[] PLCdataRead;
         static private int[] PLCdataToWrite;
         public bool DBReadFinished = true;
+        /// <summary>
+        /// Set by the Read button: OPCGrp_DataChange converts the data of the PLC when they arrive.
+        /// </summary>
+        private bool ConvertiAllArrivo = false;
 
         public FrmOPCDataExchange(DLL_GLOBAL.Global _Glob)
         {
@@ -269,6 +273,11 @@ namespace PELLATRA
                             // DBReadFinished becomes true only for an array, ending the wait
                             // started in PickItem.
                             DBReadFinished = true;
+                            if (ConvertiAllArrivo)
+                            {
+                                ConvertiAllArrivo = false;
+                                ConvertiDatiPLCinOPT();
+                            }
                         }
                             
                         #endregion
@@ -385,6 +394,8 @@ namespace PELLATRA
 
         private void FrmOPCDataExchange_FormClosing(object sender, FormClosingEventArgs e)
         {
+            // A Read whose values have not come yet is not converted after the form closes.
+            ConvertiAllArrivo = false;
             // Nothing to release when the form never connected.
             if (opc_connected == false) return;
             Ripulisci(0);
@@ -460,9 +471,13 @@ namespace PELLATRA
             if (rb_DB500.Checked) datiSel = OPCDBcodeR;
             else if (rb_DB501.Checked) datiSel = OPCDBcodeW;
             else datiSel = OPCDBcodeS;
-            if (cb_NoPLC.Checked) SimulaLetturaDatiDaPLC();
-            else LeggiDatiDaPLC(datiSel);
-            ConvertiDatiPLCinOPT();
+            if (cb_NoPLC.Checked)
+            {
+                SimulaLetturaDatiDaPLC();
+                ConvertiDatiPLCinOPT();
+            }
+            // The PLC's values arrive later, in OPCGrp_DataChange, which converts them.
+            else ConvertiAllArrivo = LeggiDatiDaPLC(datiSel);
   
         }
 
