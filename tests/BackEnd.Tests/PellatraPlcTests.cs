@@ -244,6 +244,13 @@ namespace BackEnd.Tests
                 f.OPCDBLength = G.OPCDBLengthS;
                 f.ScriviDatiAPLC(f.OPCDBcodeS);
                 Assert.Equal(new[] { 51, 1, 51 }, new[] { Block(693)[1], Block(693)[5], Block(693)[54] });
+
+                // Read, as the operator presses it: the order is converted when the PLC's values come
+                S7PlcStandIn.WriteDoubleWords(691, 0, Order(13, 1, 10000));
+                ((RadioButton)Find(f, "rb_DB500")).Checked = true;
+                Click(f, "btn_Read");
+                Until(() => G.OPCPLCdataConsRead == 13);
+                Assert.Equal(13, G.OPCPLCdataConsRead);
                 f.Close();
             }
         }
