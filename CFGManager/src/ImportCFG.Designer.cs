@@ -311,7 +311,6 @@ namespace CFGManager
                 }
 
                 sr = File.OpenText(txt_Import.Text);
-                riga = sr.ReadLine();
                 int i = 0;
                 while (riga != null)
                 {
