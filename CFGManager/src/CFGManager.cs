@@ -483,12 +483,13 @@ namespace CFGManager
                 SQLcomm = SQLcomm + " SET ";
                 SQLcomm = SQLcomm + dgv.Columns[e.ColumnIndex].Name + "=";
                 // In THICK, columns 1, 11 and 12 are always written as quoted text. Every other
-                // column goes through NumericLiteral, which leaves a number unquoted. Commas are
-                // turned into dots first, so a value typed as "1,5" is written as 1.5.
+                // column goes through NumericLiteral, which leaves a number unquoted. A number typed
+                // with a comma has it turned into a dot, so "1,5" is written as 1.5; a text such as
+                // a message keeps its commas.
                 if (CFGManStruct.currTABLE == "THICK" && e.ColumnIndex != 1 && e.ColumnIndex != 11 && e.ColumnIndex != 12)
                     SQLcomm = SQLcomm + NumericLiteral(newCellValue.Replace(",", "."));
                 else
-                    SQLcomm = SQLcomm + "'" + newCellValue.Replace(",", ".").Replace("'", "''") + "'";
+                    SQLcomm = SQLcomm + "'" + (double.TryParse(newCellValue.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out double numero) ? newCellValue.Replace(",", ".") : newCellValue).Replace("'", "''") + "'";
                 SQLcomm = SQLcomm + " WHERE ";
 
                 // THICK rows are addressed by Nome (column 1) plus TESTINA (column 12). The other
