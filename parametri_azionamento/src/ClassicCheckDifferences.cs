@@ -31,6 +31,8 @@ namespace parametri_azionamento
         string NomeFile;
         int axeAddr;
         int numPort = -1;
+        // Writes the drive refused in the write pass; set on the worker, read when it finishes.
+        int nonScritti = 0;
 
         public ClassicCheckDifferences(DirectionModeEnum mode,int axeAddr,string FileName,int portNumber)
         {
@@ -148,9 +150,10 @@ namespace parametri_azionamento
 
                 if (pc.RichiediScritturaParametro(ref scritturaParametro) != 0)
                 {
-                    // Setting -1 here does not stop the loop or get reported; the progress update
-                    // follows either way.
+                    // A refused write does not stop the loop; it is counted and reported when the
+                    // pass ends. The progress update follows either way.
                     scritturaParametro.parVal = -1;
+                    nonScritti++;
                 }
                 DatiScritti(new DriveWriteParEventArgs(i));
                 Thread.Sleep(10);
@@ -234,9 +237,11 @@ namespace parametri_azionamento
 
             if (args.WriteFinished)
             {
-                // The OK result is set only after the last write has been queued, so the caller
-                // gets OK only after the whole pass.
-                this.DialogResult = DialogResult.OK;
+                // The OK result is set only after the last write has been queued, and only when
+                // the drive took every write; otherwise the failure is said and the caller gets Abort.
+                if (nonScritti > 0)
+                    MessageBox.Show("Parameters not written: " + nonScritti);
+                this.DialogResult = nonScritti > 0 ? DialogResult.Abort : DialogResult.OK;
                 this.Close();
             }
             else

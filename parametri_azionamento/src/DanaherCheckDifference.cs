@@ -45,6 +45,8 @@ namespace parametri_azionamento
         private Dictionary<string, Values> difference = new Dictionary<string, Values>();
 
         private int numPort = -1;
+        // Writes the drive refused in the write pass; set on the worker, read when it finishes.
+        private int nonScritti = 0;
 
         public ArrayList ParFromDrive
         {
@@ -405,8 +407,9 @@ namespace parametri_azionamento
                 }
                 par.parToWrite = s;
                 par.parVal = difference[s].valFile;
-                // Write Parameter
-                dc.ScriviPar(ref par);
+                // Write Parameter; a refused write is counted and reported when the pass ends
+                if (dc.ScriviPar(ref par) != 0)
+                    nonScritti++;
                 // Send event to maintain track of the parameters number
                 DatiScritti(new DriveWriteParEventArgs(i));
                 i++;
@@ -431,10 +434,13 @@ namespace parametri_azionamento
                 this.BeginInvoke(dlg, new object[] { args });
                 return;
             }
-            // Evaluate the Event's argument, if last parameter is writed close form
+            // Evaluate the Event's argument, if last parameter is writed close form: OK only when
+            // the drive took every write, otherwise the failure is said and the caller gets Abort
             else if (args.WriteFinished)
             {
-                DialogResult = DialogResult.OK;
+                if (nonScritti > 0)
+                    MessageBox.Show("Parameters not written: " + nonScritti);
+                DialogResult = nonScritti > 0 ? DialogResult.Abort : DialogResult.OK;
                 this.Close();
             }
             else // Write number of current parameter on UI
