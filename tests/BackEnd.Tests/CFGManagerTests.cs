@@ -331,7 +331,7 @@ namespace BackEnd.Tests
             string dir = NuovoDB();
             DBManager db = Apri(dir);
             string cfg = Path.Combine(dir, "AXES.cfg");
-            File.WriteAllLines(cfg, new[] { "// axes", "[ASSEX]", "risEnc=4", "[ASSEZ]", "axeLabel=Z // label", "cnt=2" });
+            File.WriteAllLines(cfg, new[] { "[ASSEX]", "risEnc=4", "// axes", "[ASSEZ]", "axeLabel=Z // label", "cnt=2" });
             CFG f = Apri(db, "1");
             ConDialoghi(f, d =>
             {
