@@ -182,6 +182,13 @@ namespace BackEnd.Tests
             g[12, 0].Value = "2";
             Chiama(f, "dgv_CellEndEdit", g, new DataGridViewCellEventArgs(12, 0));
             Assert.Equal("2", db.GetValue("SELECT THICKTESTINA FROM THICK WHERE THICKNOME='A4'", "THICKTESTINA"));
+
+            // a text keeps its commas
+            ((ToolStripButton)Campo(f, "toolStripButton2")).PerformClick();
+            Chiama(f, "dgv_CellBeginEdit", g, new DataGridViewCellCancelEventArgs(2, 0));
+            g[2, 0].Value = "Save, then close.";
+            Chiama(f, "dgv_CellEndEdit", g, new DataGridViewCellEventArgs(2, 0));
+            Assert.Equal("Save, then close.", db.GetValue("SELECT MESSAGESTEXT FROM MESSAGES WHERE MESSAGESID=" + g[0, 0].Value, "MESSAGESTEXT"));
             f.Close();
         }
 
