@@ -344,6 +344,18 @@ namespace BackEnd.Tests
                 dc.EndTask();
                 dc.ChiudiPortaSeriale();
                 Assert.Equal("3000", rilettura.parVal);
+
+                // a parameter of the file that this drive does not have: its write is refused
+                File.AppendAllText(file, "\r\nKP 5\r\n");
+                form = new DanaherCheckDifference(DanaherCheckDifference.DirectionModeEnum.FILE_TO_DRIVE, 1, file, PORTA_DRIVE);
+                form.ParFromDrive = dc.GetValReadedFromDrive();
+                visti = Mostra(form, () =>
+                {
+                    if (Pulsante(form, "btn_Proceed").Enabled) Pulsante(form, "btn_Proceed").PerformClick();
+                    return false;
+                });
+                Assert.Equal(new[] { "MessageBoxForm" }, visti);
+                Assert.NotEqual(DialogResult.OK, form.DialogResult);
             }
         }
 
@@ -483,8 +495,9 @@ namespace BackEnd.Tests
             });
             // Address 5 holds -1 in the file too, so it is no difference.
             Assert.Equal(PanaClass.PARAM_QTY - 1, righe);
-            Assert.Equal(new[] { "MessageBoxForm", "MessageBoxForm" }, visti);
-            Assert.Equal(DialogResult.OK, form.DialogResult);
+            // the writes fail at the port too: said so, and the dialog does not answer OK
+            Assert.Equal(new[] { "MessageBoxForm", "MessageBoxForm", "MessageBoxForm" }, visti);
+            Assert.NotEqual(DialogResult.OK, form.DialogResult);
         }
 
         [Fact]
