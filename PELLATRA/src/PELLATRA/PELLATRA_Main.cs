@@ -246,6 +246,7 @@ namespace PELLATRA
                         RtxWinCod cod = WinBRtxCanIPC.CodMsgRtxWin();
                         if (_Global.RTX_ON)
                         {
+                            bool msgLetto = false;
                             try
                             {
                             switch (cod)
@@ -257,12 +258,14 @@ namespace PELLATRA
                                     // buffer.
                                     IntPtr v1Ptr = Marshal.AllocCoTaskMem(Marshal.SizeOf(_Global.IOState));
                                     WinBRtxCanIPC.LeggeMsgRtxWin(v1Ptr, Marshal.SizeOf(_Global.IOState));
+                                    msgLetto = true;
                                     _Global.IOState = (RtxWinIoStateT)Marshal.PtrToStructure(v1Ptr, typeof(RtxWinIoStateT));
                                     Marshal.FreeCoTaskMem(v1Ptr);
                                     break;
                                 case RtxWinCod.RtxWin_DAC_ADC_VALUES:	// valori letti DAC e ADC
                                     IntPtr v3Ptr = Marshal.AllocCoTaskMem(Marshal.SizeOf(_Global.DacAdcState));
                                     WinBRtxCanIPC.LeggeMsgRtxWin(v3Ptr, Marshal.SizeOf(_Global.DacAdcState));
+                                    msgLetto = true;
                                     _Global.DacAdcState = (RtxWinDacAdcStateT)Marshal.PtrToStructure(v3Ptr, typeof(RtxWinDacAdcStateT));
                                     Marshal.FreeCoTaskMem(v3Ptr);
                                     break;
@@ -270,6 +273,7 @@ namespace PELLATRA
                                     // RtxStop carries no payload, but it still has to be read so
                                     // the message leaves the IPC queue.
                                     WinBRtxCanIPC.LeggeMsgRtxWin(IntPtr.Zero, 0);
+                                    msgLetto = true;
                                     // With load type "2" in remote mode, the temporary lastcut.tmp
                                     // under rtx is deleted when the task ends. Only SMProdPart
                                     // takes the early exit below.
@@ -488,6 +492,7 @@ namespace PELLATRA
                                     // Like the other notification-only codes, it is read with no
                                     // buffer just to consume it.
                                     WinBRtxCanIPC.LeggeMsgRtxWin(IntPtr.Zero, 0);
+                                    msgLetto = true;
                                     if (!_Global.DualLine)
                                     {
                                         switch (UTILITY.GetValueFromHashParameter("LavoroModoMachine", _Global.CFGParameters))
@@ -708,10 +713,12 @@ namespace PELLATRA
                                     break;
                                 case RtxWinCod.RtxWin_Finetaglio_ArchiviaNuovoOpt:
                                     WinBRtxCanIPC.LeggeMsgRtxWin(IntPtr.Zero, 0);
+                                    msgLetto = true;
                                     if ((_Global.CutViewerMode&4)!=0){_Global.Message.Add(MESSAGGI_GLOBAL.MESSAGE_TO_GUI.DrawSheet_CutsDone);}
                                     break;
                                 case RtxWinCod.RtxWin_Finetaglio_NuovaOpt:
                                     WinBRtxCanIPC.LeggeMsgRtxWin(IntPtr.Zero, 0);
+                                    msgLetto = true;
                                     if (UTILITY.GetValueFromHashParameter("LavoroModoMachine", _Global.CFGParameters) == "4")
                                     {
                                         int virbit = int.Parse(_Global.OpzioniJM);
@@ -735,18 +742,21 @@ namespace PELLATRA
                                     // value as a whole.
                                     IntPtr v7Ptr = Marshal.AllocCoTaskMem(Marshal.SizeOf(_Global.PosUtens));
                                     WinBRtxCanIPC.LeggeMsgRtxWin(v7Ptr, Marshal.SizeOf(_Global.PosUtens));
+                                    msgLetto = true;
                                     _Global.PosUtens = (RtxWinUtensPosT)Marshal.PtrToStructure(v7Ptr, typeof(RtxWinUtensPosT));
                                     Marshal.FreeCoTaskMem(v7Ptr);
                                     break;
                                 case RtxWinCod.RtxWin_Timers: // All		   Tempi di trascorrenza
                                     IntPtr v8Ptr = Marshal.AllocCoTaskMem(Marshal.SizeOf(_Global.TimersState));
                                     WinBRtxCanIPC.LeggeMsgRtxWin(v8Ptr, Marshal.SizeOf(_Global.TimersState));
+                                    msgLetto = true;
                                     _Global.TimersState = (RtxWinTimersT)Marshal.PtrToStructure(v8Ptr, typeof(RtxWinTimersT));
                                     Marshal.FreeCoTaskMem(v8Ptr);
                                     break;
                                 case RtxWinCod.RtxWin_CodMsg: // All		   Messaggi
                                     IntPtr v9Ptr = Marshal.AllocCoTaskMem(Marshal.SizeOf(_Global.MsgCod));
                                     WinBRtxCanIPC.LeggeMsgRtxWin(v9Ptr, Marshal.SizeOf(_Global.MsgCod));
+                                    msgLetto = true;
                                     _Global.MsgCod = (RtxWinMsgCodT)Marshal.PtrToStructure(v9Ptr, typeof(RtxWinMsgCodT));
                                     Marshal.FreeCoTaskMem(v9Ptr);
                                     // Only the message code is logged, and the true flag passes it
@@ -763,6 +773,7 @@ namespace PELLATRA
                                 case RtxWinCod.RtxWin_CodMsgDouble: // All		   Messaggi con valore double
                                     IntPtr v13Ptr = Marshal.AllocCoTaskMem(Marshal.SizeOf(_Global.MsgCodDoubleT));
                                     WinBRtxCanIPC.LeggeMsgRtxWin(v13Ptr, Marshal.SizeOf(_Global.MsgCodDoubleT));
+                                    msgLetto = true;
                                     _Global.MsgCodDoubleT = (RtxWinMsgCodDoubleT)Marshal.PtrToStructure(v13Ptr, typeof(RtxWinMsgCodDoubleT));
                                     Marshal.FreeCoTaskMem(v13Ptr);
                                     // Codes 47, 48, 89 and 90 carry a length in millimetres. It is
@@ -787,6 +798,7 @@ namespace PELLATRA
                                 case RtxWinCod.RtxWin_CodMsgInt: // All		   Messaggi con valore intero
                                     IntPtr v11Ptr = Marshal.AllocCoTaskMem(Marshal.SizeOf(_Global.MsgCodInt));
                                     WinBRtxCanIPC.LeggeMsgRtxWin(v11Ptr, Marshal.SizeOf(_Global.MsgCodInt));
+                                    msgLetto = true;
                                     _Global.MsgCodInt = (RtxWinMsgCodIntT)Marshal.PtrToStructure(v11Ptr, typeof(RtxWinMsgCodIntT));
                                     Marshal.FreeCoTaskMem(v11Ptr);
                                     _LOG.addLogStr(new string[] {
@@ -802,6 +814,7 @@ namespace PELLATRA
                                 case RtxWinCod.RtxWin_CodMsgStr: // All		   Messaggi con valore string
                                     IntPtr v10Ptr = Marshal.AllocCoTaskMem(Marshal.SizeOf(_Global.MsgCodStr));
                                     WinBRtxCanIPC.LeggeMsgRtxWin(v10Ptr, Marshal.SizeOf(_Global.MsgCodStr));
+                                    msgLetto = true;
                                     _Global.MsgCodStr = (RtxWinMsgCodStrT)Marshal.PtrToStructure(v10Ptr, typeof(RtxWinMsgCodStrT));
                                     Marshal.FreeCoTaskMem(v10Ptr);
                                     _LOG.addLogStr(new string[] {
@@ -817,6 +830,7 @@ namespace PELLATRA
                                 case RtxWinCod.RtxWin_Messaggio: // All		   Messaggi senza codice
                                     IntPtr v14Ptr = Marshal.AllocCoTaskMem(Marshal.SizeOf(_Global.MsgStr));
                                     WinBRtxCanIPC.LeggeMsgRtxWin(v14Ptr, Marshal.SizeOf(_Global.MsgStr));
+                                    msgLetto = true;
                                     _Global.MsgStr = (RtxWinMsgStrT)Marshal.PtrToStructure(v14Ptr, typeof(RtxWinMsgStrT));
                                     Marshal.FreeCoTaskMem(v14Ptr);
                                     // Always true here, because the loop body runs only when not
@@ -827,12 +841,14 @@ namespace PELLATRA
                                 case RtxWinCod.RtxWin_Conf_DacAdcInit: // All		   Valori iniziali di tensione DAC e ADC (CLAMP)
                                     IntPtr v2Ptr = Marshal.AllocCoTaskMem(Marshal.SizeOf(_Global.DacAdcInitVal));
                                     WinBRtxCanIPC.LeggeMsgRtxWin(v2Ptr, Marshal.SizeOf(_Global.DacAdcInitVal));
+                                    msgLetto = true;
                                     _Global.DacAdcInitVal = (RtxWinDacAdcInitValT)Marshal.PtrToStructure(v2Ptr, typeof(RtxWinDacAdcInitValT));
                                     Marshal.FreeCoTaskMem(v2Ptr);
                                     break;
                                 case RtxWinCod.RtxWin_Conf_StatoCnc: // Deprecato
                                     IntPtr v15Ptr = Marshal.AllocCoTaskMem(Marshal.SizeOf(_Global.RtxWinStatoCnc));
                                     WinBRtxCanIPC.LeggeMsgRtxWin(v15Ptr, Marshal.SizeOf(_Global.RtxWinStatoCnc));
+                                    msgLetto = true;
                                     _Global.RtxWinStatoCnc = (RtxWinStatoCncT)Marshal.PtrToStructure(v15Ptr, typeof(RtxWinStatoCncT));
                                     Marshal.FreeCoTaskMem(v15Ptr);
                                     // The machine state is refreshed in the bottom bar and the
@@ -864,6 +880,7 @@ namespace PELLATRA
                                 case RtxWinCod.RtxWin_Conf_TheBigOneCfg: // All		   Configurazione THE BIG ONE
                                     IntPtr v16Ptr = Marshal.AllocCoTaskMem(Marshal.SizeOf(RtxManager.struct_Funz.TheBigOneCfg));
                                     WinBRtxCanIPC.LeggeMsgRtxWin(v16Ptr, Marshal.SizeOf(RtxManager.struct_Funz.TheBigOneCfg));
+                                    msgLetto = true;
                                     RtxManager.struct_Funz.TheBigOneCfg = (TheBigOneCfgT)Marshal.PtrToStructure(v16Ptr, typeof(TheBigOneCfgT));
                                     Marshal.FreeCoTaskMem(v16Ptr);
                                     // During a hardware test the received configuration is kept in
@@ -883,12 +900,14 @@ namespace PELLATRA
                                 case RtxWinCod.RtxWin_Conf_FasiTask: // All		   Configurazione FASI TASK
                                     IntPtr v17Ptr = Marshal.AllocCoTaskMem(Marshal.SizeOf(_Global.RtxWinFasiTask));
                                     WinBRtxCanIPC.LeggeMsgRtxWin(v17Ptr, Marshal.SizeOf(_Global.RtxWinFasiTask));
+                                    msgLetto = true;
                                     _Global.RtxWinFasiTask = (RtxWinFasiTaskT)Marshal.PtrToStructure(v17Ptr, typeof(RtxWinFasiTaskT));
                                     Marshal.FreeCoTaskMem(v17Ptr);
                                     break;
                                 case RtxWinCod.RtxWin_Conf_RtxTaskTraceFiles: // All		   File e posizione per il task di trace
                                     IntPtr v18Ptr = Marshal.AllocCoTaskMem(Marshal.SizeOf(_Global.RtxWinTaskTraceFiles));
                                     WinBRtxCanIPC.LeggeMsgRtxWin(v18Ptr, Marshal.SizeOf(_Global.RtxWinTaskTraceFiles));
+                                    msgLetto = true;
                                     _Global.RtxWinTaskTraceFiles = (RtxWinTaskTraceFilesT)Marshal.PtrToStructure(v18Ptr, typeof(RtxWinTaskTraceFilesT));
                                     Marshal.FreeCoTaskMem(v18Ptr);
                                     // During a full backup the trace files lead straight to the
@@ -902,6 +921,7 @@ namespace PELLATRA
                                 case RtxWinCod.RtxWin_Conf_RtxMoveFileTrace: // 19							File e posizione per il task di move
                                     IntPtr v19Ptr = Marshal.AllocCoTaskMem(Marshal.SizeOf(_Global.RtxWinTaskMoveFile));
                                     WinBRtxCanIPC.LeggeMsgRtxWin(v19Ptr, Marshal.SizeOf(_Global.RtxWinTaskMoveFile));
+                                    msgLetto = true;
                                     _Global.RtxWinTaskMoveFile = (RtxWinTaskMoveFileT)Marshal.PtrToStructure(v19Ptr, typeof(RtxWinTaskMoveFileT));
                                     Marshal.FreeCoTaskMem(v19Ptr);
                                     // During a full backup the move request goes to the GUI queue,
@@ -915,16 +935,19 @@ namespace PELLATRA
                                 case RtxWinCod.RtxWin_Conf_DatiAsse: // All		   Dati relativi all'asse
                                     IntPtr v20Ptr = Marshal.AllocCoTaskMem(Marshal.SizeOf(_Global.RtxWinAxisData));
                                     WinBRtxCanIPC.LeggeMsgRtxWin(v20Ptr, Marshal.SizeOf(_Global.RtxWinAxisData));
+                                    msgLetto = true;
                                     _Global.RtxWinAxisData = (RtxWinAxisDataT)Marshal.PtrToStructure(v20Ptr, typeof(RtxWinAxisDataT));
                                     Marshal.FreeCoTaskMem(v20Ptr);
                                     break;
                                 case RtxWinCod.RtxWin_redrawshapescanner: /* Shape Scanner */
                                     WinBRtxCanIPC.LeggeMsgRtxWin(IntPtr.Zero, 0);
+                                    msgLetto = true;
                                     _Global.Message.Add(MESSAGGI_GLOBAL.MESSAGE_TO_GUI.Shapecheck);
                                     break;
                                 case RtxWinCod.RtxWin_Conf_ShapeScanPos:
                                     IntPtr v21Ptr = Marshal.AllocCoTaskMem(Marshal.SizeOf(_Global.ShapeScanPos));
                                     WinBRtxCanIPC.LeggeMsgRtxWin(v21Ptr, Marshal.SizeOf(_Global.ShapeScanPos));
+                                    msgLetto = true;
                                     _Global.ShapeScanPos = (RtxWinShapeScanPosT)Marshal.PtrToStructure(v21Ptr, typeof(RtxWinShapeScanPosT));
                                     Marshal.FreeCoTaskMem(v21Ptr);
                                     // PEr ora non facciamo nulla
@@ -932,12 +955,14 @@ namespace PELLATRA
                                 case RtxWinCod.RtxWin_Conf_Encoders: /* Encoder */
                                     IntPtr v4Ptr = Marshal.AllocCoTaskMem(Marshal.SizeOf(_Global.EncoderInitVal));
                                     WinBRtxCanIPC.LeggeMsgRtxWin(v4Ptr, Marshal.SizeOf(_Global.EncoderInitVal));
+                                    msgLetto = true;
                                     _Global.EncoderInitVal = (RtxWinEncoderInitValT)Marshal.PtrToStructure(v4Ptr, typeof(RtxWinEncoderInitValT));
                                     Marshal.FreeCoTaskMem(v4Ptr);
                                     break;
                                 case RtxWinCod.RtxWin_encodervalues:                  /* Invia stato encoder  */
                                     IntPtr v5Ptr = Marshal.AllocCoTaskMem(Marshal.SizeOf(_Global.EncoderState));
                                     WinBRtxCanIPC.LeggeMsgRtxWin(v5Ptr, Marshal.SizeOf(_Global.EncoderState));
+                                    msgLetto = true;
                                     _Global.EncoderState = (RtxWinEncoderStateT)Marshal.PtrToStructure(v5Ptr, typeof(RtxWinEncoderStateT));
                                     Marshal.FreeCoTaskMem(v5Ptr);
                                     break;
@@ -947,6 +972,7 @@ namespace PELLATRA
                                     // slot 0 is overwritten.
                                     IntPtr e3Ptr = Marshal.AllocCoTaskMem(Marshal.SizeOf(_Global.LastReadThick[0]));
                                     WinBRtxCanIPC.LeggeMsgRtxWin(e3Ptr, Marshal.SizeOf(_Global.LastReadThick[0]));
+                                    msgLetto = true;
                                     _Global.LastReadThick[1].Impulsi = _Global.LastReadThick[0].Impulsi;
                                     _Global.LastReadThick[1].Lettura = _Global.LastReadThick[0].Lettura;
                                     _Global.LastReadThick[1].PosizioneX = _Global.LastReadThick[0].PosizioneX;
@@ -957,6 +983,7 @@ namespace PELLATRA
                                 case RtxWinCod.RtxWin_LettureSpessoreAutomatiche: //35
                                     IntPtr e4Ptr = Marshal.AllocCoTaskMem(Marshal.SizeOf(_Global.AutomaticReadThick));
                                     WinBRtxCanIPC.LeggeMsgRtxWin(e4Ptr, Marshal.SizeOf(_Global.AutomaticReadThick));
+                                    msgLetto = true;
                                     _Global.AutomaticReadThick = (RtxWinLastReadT)Marshal.PtrToStructure(e4Ptr, typeof(RtxWinLastReadT));
                                     Marshal.FreeCoTaskMem(e4Ptr);
                                     // When MaterialAct is "2", an automatic reading is stored but
@@ -1041,6 +1068,7 @@ namespace PELLATRA
                                 case RtxWinCod.RtxWin_canDataTask: //24                // *  New Task per ricezione dati da Bus CAN  * //
                                     IntPtr e5Ptr = Marshal.AllocCoTaskMem(Marshal.SizeOf(_Global.RtxWinSheetMeasures));
                                     WinBRtxCanIPC.LeggeMsgRtxWin(e5Ptr, Marshal.SizeOf(_Global.RtxWinSheetMeasures));
+                                    msgLetto = true;
                                     _Global.RtxWinSheetMeasures = (RtxWinSheetMeasuresT)Marshal.PtrToStructure(e5Ptr, typeof(RtxWinSheetMeasuresT));
                                     Marshal.FreeCoTaskMem(e5Ptr);
                                     // The sheet size is rounded to 2 decimals before it is drawn.
@@ -1051,6 +1079,7 @@ namespace PELLATRA
 									break;
                                 case RtxWinCod.RtxWin_resendSheetDim: //25
                                     WinBRtxCanIPC.LeggeMsgRtxWin(IntPtr.Zero, 0);
+                                    msgLetto = true;
                                     // The controller asked for the sheet size again, so the
                                     // current primary X/Y is sent back.
                                     RtxManager.ToRtxSendSheetDim(_Global.datiT.d_XPrim, _Global.datiT.d_YPrim);
@@ -1058,29 +1087,34 @@ namespace PELLATRA
                                 case RtxWinCod.RtxWin_statData: //26                  //*  New task x calcolo statistiche di produzione   *//
                                     IntPtr e6Ptr = Marshal.AllocCoTaskMem(Marshal.SizeOf(_Global.RtxWinRtxStatData));
                                     WinBRtxCanIPC.LeggeMsgRtxWin(e6Ptr, Marshal.SizeOf(_Global.RtxWinRtxStatData));
+                                    msgLetto = true;
                                     _Global.RtxWinRtxStatData = (RtxWinRtxStatDataT)Marshal.PtrToStructure(e6Ptr, typeof(RtxWinRtxStatDataT));
                                     Marshal.FreeCoTaskMem(e6Ptr);
                                 break;
                                 case RtxWinCod.RtxWin_memoKeepAlive: // 28                                   *  Keep Alive Memorandum      *//
                                     IntPtr e7Ptr = Marshal.AllocCoTaskMem(Marshal.SizeOf(_Global.RtxWinMemorandum));
                                     WinBRtxCanIPC.LeggeMsgRtxWin(e7Ptr, Marshal.SizeOf(_Global.RtxWinMemorandum));
+                                    msgLetto = true;
                                     _Global.RtxWinMemorandum = (RtxWinMemorandumT)Marshal.PtrToStructure(e7Ptr, typeof(RtxWinMemorandumT));
                                     Marshal.FreeCoTaskMem(e7Ptr);
                                 break;
                                 case RtxWinCod.RtxWin_readyOscillo: // 29
                                     IntPtr e8Ptr = Marshal.AllocCoTaskMem(Marshal.SizeOf(_Global.RtxWinOscilloReady));
                                     WinBRtxCanIPC.LeggeMsgRtxWin(e8Ptr, Marshal.SizeOf(_Global.RtxWinOscilloReady));
+                                    msgLetto = true;
                                     _Global.RtxWinOscilloReady = (RtxWinOscilloReadyT)Marshal.PtrToStructure(e8Ptr, typeof(RtxWinOscilloReadyT));
                                     Marshal.FreeCoTaskMem(e8Ptr);
                                 break;
                                 case RtxWinCod.RtxWin_recvRtVersion: // 31                            *  Invio versione dello scheduler   *//
                                     IntPtr e9Ptr = Marshal.AllocCoTaskMem(Marshal.SizeOf(_Global.RealtimeVersion));
                                     WinBRtxCanIPC.LeggeMsgRtxWin(e9Ptr, Marshal.SizeOf(_Global.RealtimeVersion));
+                                    msgLetto = true;
                                     _Global.RealtimeVersion= (RtxWinRealTimeVersionT)Marshal.PtrToStructure(e9Ptr, typeof(RtxWinRealTimeVersionT));
                                     Marshal.FreeCoTaskMem(e9Ptr);
                                 break;
                                 case RtxWinCod.RtxWin_CycleEnd: // 33                               *  TaskComanda Ffine ciclo   *//
                                     WinBRtxCanIPC.LeggeMsgRtxWin(IntPtr.Zero, 0);
+                                    msgLetto = true;
                                     // CicloIniziato and CicloFinito are always set as opposite
                                     // values. Cycle end sets them one way and cycle start (921)
                                     // the other.
@@ -1090,59 +1124,71 @@ namespace PELLATRA
                                 case RtxWinCod.RtxWin_InfoMovAsse: // 34                                * *  * *  * *  * *//
                                      IntPtr e10Ptr = Marshal.AllocCoTaskMem(Marshal.SizeOf(_Global.RtxWinMovAsse));
                                      WinBRtxCanIPC.LeggeMsgRtxWin(e10Ptr, Marshal.SizeOf(_Global.RtxWinMovAsse));
+                                     msgLetto = true;
                                      _Global.RtxWinMovAsse = (RtxWinMovAsseT)Marshal.PtrToStructure(e10Ptr, typeof(RtxWinMovAsseT));
                                      Marshal.FreeCoTaskMem(e10Ptr);
                                 break;
                                 case RtxWinCod.RtxWin_CycleStart: // 32                               *  TaskComanda Inizio ciclo   *//
                                      WinBRtxCanIPC.LeggeMsgRtxWin(IntPtr.Zero, 0);
+                                     msgLetto = true;
                                      _Global.CicloIniziato = true;
                                      _Global.CicloFinito = false;
                                 break;
                                 case RtxWinCod.RtxWin_RequestConf: // 43                              *  crea file RtxConf.dat per task  *//
                                      WinBRtxCanIPC.LeggeMsgRtxWin(IntPtr.Zero, 0);
+                                     msgLetto = true;
                                      // The request for the configuration file is only recorded in
                                      // RtxEnded. The file itself is not built in this loop.
                                      RtxEnded = true;
                                 break;
                                 case RtxWinCod.RtxWin_Conf_TheBigOne: // 45
                                      WinBRtxCanIPC.LeggeMsgRtxWin(IntPtr.Zero, 0);
+                                     msgLetto = true;
                                      // The controller asked for TheBigOne, so it is sent straight
                                      // from this thread and not through the command queue.
                                      RtxSendTheBigOne();
                                 break;
                                 case RtxWinCod.RtxWin_Conf_RtxNodesCfg: // 46
                                      WinBRtxCanIPC.LeggeMsgRtxWin(IntPtr.Zero, 0);
+                                     msgLetto = true;
                                      RtxManager.ToRtxNodesCfg();
                                 break;
                                 case RtxWinCod.RtxWin_Conf_RtxAxesCfg: // 47
                                      WinBRtxCanIPC.LeggeMsgRtxWin(IntPtr.Zero, 0);
+                                     msgLetto = true;
                                      RtxManager.ToRtxAxesCfg();
                                 break;
 
                                 case RtxWinCod.RtxWin_Conf_RtxIoCfg: // 48
                                      WinBRtxCanIPC.LeggeMsgRtxWin(IntPtr.Zero, 0);
+                                     msgLetto = true;
                                      RtxManager.ToRtxIoCfg();
                                 break;
 
                                 case RtxWinCod.RtxWin_Conf_InterpCutPar: // 49
                                     WinBRtxCanIPC.LeggeMsgRtxWin(IntPtr.Zero, 0);
+                                    msgLetto = true;
                                     RtxManager.ToRtxSendInterpCut();
                                 break;
                                 case RtxWinCod.RtxWin_Conf_InterpGrindPar: // 50
                                     WinBRtxCanIPC.LeggeMsgRtxWin(IntPtr.Zero, 0);
+                                    msgLetto = true;
                                     RtxManager.ToRtxSendInterpGrind();
                                 break;
                                 case RtxWinCod.RtxWin_Conf_RequestStat: // 51
                                     WinBRtxCanIPC.LeggeMsgRtxWin(IntPtr.Zero, 0);
+                                    msgLetto = true;
                                     RtxManager.ToRtxSendStat();
                                 break;
                                 case RtxWinCod.RtxWin_Conf_RequestMessages: // 52
                                     WinBRtxCanIPC.LeggeMsgRtxWin(IntPtr.Zero, 0);
+                                    msgLetto = true;
                                     RtxManager.ToRtxSendMessages();
                                 break;
                                 case RtxWinCod.RtxWin_Conf_UPS_Status: // 53
                                     IntPtr eaPtrUPS = Marshal.AllocCoTaskMem(Marshal.SizeOf(_Global.MessaggiUPS));
                                     WinBRtxCanIPC.LeggeMsgRtxWin(eaPtrUPS, Marshal.SizeOf(_Global.MessaggiUPS));
+                                    msgLetto = true;
                                     _Global.MessaggiUPS = (RtxWinUPSStatusT)Marshal.PtrToStructure(eaPtrUPS, typeof(RtxWinUPSStatusT));
                                     Marshal.FreeCoTaskMem(eaPtrUPS);
                                     _Global.Message.Add(MESSAGE_TO_GUI.sendUPSmess);
@@ -1156,6 +1202,7 @@ namespace PELLATRA
                                 case RtxWinCod.RtxWin_Conf_SimulCycleResults:  //54
                                     IntPtr eaPtrSimul = Marshal.AllocCoTaskMem(Marshal.SizeOf(_Global.RisultatiSimulazione));
                                     WinBRtxCanIPC.LeggeMsgRtxWin(eaPtrSimul, Marshal.SizeOf(_Global.RisultatiSimulazione));
+                                    msgLetto = true;
                                     _Global.RisultatiSimulazione = (RtxWinSimulCycleResultsT)Marshal.PtrToStructure(eaPtrSimul, typeof(RtxWinSimulCycleResultsT));
                                     Marshal.FreeCoTaskMem(eaPtrSimul);
                                     _Global.Message.Add(MESSAGE_TO_GUI.graphSimulCycle);
@@ -1163,6 +1210,7 @@ namespace PELLATRA
                                 case RtxWinCod.RtxWin_Conf_InfoEtherCatBus: //55 
                                     IntPtr eaPtrBusEtn = Marshal.AllocCoTaskMem(Marshal.SizeOf(_Global.DatiBusEtn));
                                     WinBRtxCanIPC.LeggeMsgRtxWin(eaPtrBusEtn, Marshal.SizeOf(_Global.DatiBusEtn));
+                                    msgLetto = true;
                                     _Global.DatiBusEtn = (RtxWinEtnCardsStatusT)Marshal.PtrToStructure(eaPtrBusEtn, typeof(RtxWinEtnCardsStatusT));
                                     Marshal.FreeCoTaskMem(eaPtrBusEtn);
                                     _Global.Message.Add(MESSAGE_TO_GUI.EtnDataReady);
@@ -1170,6 +1218,7 @@ namespace PELLATRA
                                 case RtxWinCod.RtxWin_Conf_InfoCanOpenBus: //44 
                                     IntPtr eaPtrBusCanOpen = Marshal.AllocCoTaskMem(Marshal.SizeOf(_Global.DatiBusCanOpen));
                                     WinBRtxCanIPC.LeggeMsgRtxWin(eaPtrBusCanOpen, Marshal.SizeOf(_Global.DatiBusCanOpen));
+                                    msgLetto = true;
                                     _Global.DatiBusCanOpen = (RtxWinCanDiagnoDataT)Marshal.PtrToStructure(eaPtrBusCanOpen, typeof(RtxWinCanDiagnoDataT));
                                     Marshal.FreeCoTaskMem(eaPtrBusCanOpen);
                                     _Global.Message.Add(MESSAGE_TO_GUI.CanOpenDataReady);
@@ -1178,18 +1227,21 @@ namespace PELLATRA
                                 case RtxWinCod.RtxWin_RtxPointOffset:
                                     IntPtr eaPtrPointOffset = Marshal.AllocCoTaskMem(Marshal.SizeOf(_Global.ThickPointsOffset));
                                     WinBRtxCanIPC.LeggeMsgRtxWin(eaPtrPointOffset, Marshal.SizeOf(_Global.ThickPointsOffset));
+                                    msgLetto = true;
                                     _Global.ThickPointsOffset = (RtxWinRtxThickPointsT)Marshal.PtrToStructure(eaPtrPointOffset, typeof(RtxWinRtxThickPointsT));
                                     Marshal.FreeCoTaskMem(eaPtrPointOffset);
                                     _Global.Message.Add(MESSAGGI_GLOBAL.MESSAGE_TO_GUI.autoreadspmessage);
                                     break; // RtxWinCod.RtxWin_RtxPointOffset task autoscansione
                                 case RtxWinCod.RtxWin_Conf_TeaticReady: 
                                     WinBRtxCanIPC.LeggeMsgRtxWin(IntPtr.Zero, 0);
+                                    msgLetto = true;
                                     _Global.Message.Add(MESSAGGI_GLOBAL.MESSAGE_TO_GUI.TeaticReady);
                                     break;
 
                                 case RtxWinCod.RtxWin_DualPosUdcT: // 58 
                                     IntPtr eaPtrDualLinePosEndSheet = Marshal.AllocCoTaskMem(Marshal.SizeOf(_Global.DualLinePosEndSheet));
                                     WinBRtxCanIPC.LeggeMsgRtxWin(eaPtrDualLinePosEndSheet, Marshal.SizeOf(_Global.DualLinePosEndSheet));
+                                    msgLetto = true;
                                     _Global.DualLinePosEndSheet = (RtxWinPosEndSheetT)Marshal.PtrToStructure(eaPtrDualLinePosEndSheet, typeof(RtxWinPosEndSheetT));
                                     Marshal.FreeCoTaskMem(eaPtrDualLinePosEndSheet);
                                     _Global.Message.Add(MESSAGGI_GLOBAL.MESSAGE_TO_GUI.DualLineScambiodati);
@@ -1198,6 +1250,7 @@ namespace PELLATRA
                                 case RtxWinCod.RtxWin_Conf_AutoTarData: //59=0x3B   *WinCod* Salva Dati ricevuti a run-time dal db telegam
                                     IntPtr eaPtrRun_Time_Param = Marshal.AllocCoTaskMem(Marshal.SizeOf(_Global.DatiDaAzionamento));
                                     WinBRtxCanIPC.LeggeMsgRtxWin(eaPtrRun_Time_Param, Marshal.SizeOf(_Global.DatiDaAzionamento));
+                                    msgLetto = true;
                                     _Global.DatiDaAzionamento = (RtxWinPanasAutoTuningDataT)Marshal.PtrToStructure(eaPtrRun_Time_Param, typeof(RtxWinPanasAutoTuningDataT));
                                     Marshal.FreeCoTaskMem(eaPtrRun_Time_Param);
                                     _Global.PanasAutoTuningDataReady();
@@ -1205,6 +1258,7 @@ namespace PELLATRA
                                 case RtxWinCod.RtxWin_Conf_DBDrive_Send: //60=0x3C  *WinCmd* Aggiorna DB Telegam da Asse a File su Win
                                     IntPtr eaPtrCmdVal4AxAdcPerformanceControl = Marshal.AllocCoTaskMem(Marshal.SizeOf(_Global.ParamxAutotaratura));
                                     WinBRtxCanIPC.LeggeMsgRtxWin(eaPtrCmdVal4AxAdcPerformanceControl, Marshal.SizeOf(_Global.ParamxAutotaratura));
+                                    msgLetto = true;
                                     _Global.ParamxAutotaratura = (RtxWinRtxPanasDataT)Marshal.PtrToStructure(eaPtrCmdVal4AxAdcPerformanceControl, typeof(RtxWinRtxPanasDataT));
                                     Marshal.FreeCoTaskMem(eaPtrCmdVal4AxAdcPerformanceControl);
                                     _Global.PanasSerialCmdReq(true);
@@ -1212,6 +1266,7 @@ namespace PELLATRA
                                 case RtxWinCod.RtxWin_Conf_DBDrive_Recv: //61=0x3D   *WinCod* Aggiorna DB Telegam da File Win a Asse
                                     IntPtr eaPtrAutoTuningDataFromfile4Upload = Marshal.AllocCoTaskMem(Marshal.SizeOf(_Global.ParamxAutotaratura));
                                     WinBRtxCanIPC.LeggeMsgRtxWin(eaPtrAutoTuningDataFromfile4Upload, Marshal.SizeOf(_Global.ParamxAutotaratura));
+                                    msgLetto = true;
                                     _Global.ParamxAutotaratura = (RtxWinRtxPanasDataT)Marshal.PtrToStructure(eaPtrAutoTuningDataFromfile4Upload, typeof(RtxWinRtxPanasDataT));
                                     Marshal.FreeCoTaskMem(eaPtrAutoTuningDataFromfile4Upload);
                                     _Global.PanasSerialCmdReq(false);
@@ -1220,6 +1275,7 @@ namespace PELLATRA
                                 case RtxWinCod.RtxWin_Conf_PlcPrgInfo:// 62
                                     IntPtr eaPtrPlcPrg = Marshal.AllocCoTaskMem(Marshal.SizeOf(_Global.RtxWinPlcInfoData));
                                     WinBRtxCanIPC.LeggeMsgRtxWin(eaPtrPlcPrg, Marshal.SizeOf(_Global.RtxWinPlcInfoData));
+                                    msgLetto = true;
                                     _Global.RtxWinPlcInfoData = (RtxWinPlcInfoDataT)Marshal.PtrToStructure(eaPtrPlcPrg, typeof(RtxWinPlcInfoDataT));
                                     Marshal.FreeCoTaskMem(eaPtrPlcPrg);
                                     _Global.PlcPrgInfo(_Global.RtxWinPlcInfoData);
@@ -1231,6 +1287,7 @@ namespace PELLATRA
                                 case RtxWinCod.RtxWin_Conf_OPCDatiPronti:// 63    messaggio che i "dati letti da PLC GI sono pronti e letti"
                                     IntPtr eaPtrOpcDatiPronti = Marshal.AllocCoTaskMem(Marshal.SizeOf(_Global.OPCDatiPronti));
                                     WinBRtxCanIPC.LeggeMsgRtxWin(eaPtrOpcDatiPronti, Marshal.SizeOf(_Global.OPCDatiPronti));
+                                    msgLetto = true;
                                     _Global.OPCDatiPronti = (RtxWinOpcDataReadyStatusT)Marshal.PtrToStructure(eaPtrOpcDatiPronti, typeof(RtxWinOpcDataReadyStatusT));
                                     Marshal.FreeCoTaskMem(eaPtrOpcDatiPronti);
                                     if (!_Global.OPCUsaTimerLettura)
@@ -1253,6 +1310,7 @@ namespace PELLATRA
                                 case RtxWinCod.RtxWin_Conf_ThickForceRead:// 64    
                                     IntPtr eaPtrAutomaticReadThick = Marshal.AllocCoTaskMem(Marshal.SizeOf(_Global.LastReadThick[0]));
                                     WinBRtxCanIPC.LeggeMsgRtxWin(eaPtrAutomaticReadThick, Marshal.SizeOf(_Global.LastReadThick[0]));
+                                    msgLetto = true;
                                     // A forced reading overwrites slot 0 without moving the
                                     // previous reading to slot 1, unlike codes 23 and 66.
                                     _Global.LastReadThick[0] = (RtxWinLastReadT)Marshal.PtrToStructure(eaPtrAutomaticReadThick, typeof(RtxWinLastReadT));
@@ -1262,6 +1320,7 @@ namespace PELLATRA
                                 case RtxWinCod.RtxWin_Conf_RtxBinaryData:// 65    
                                     IntPtr eaPtrCodxFileOPTIn = Marshal.AllocCoTaskMem(Marshal.SizeOf(_Global.CodxFileOPTIn));
                                     WinBRtxCanIPC.LeggeMsgRtxWin(eaPtrCodxFileOPTIn, Marshal.SizeOf(_Global.CodxFileOPTIn));
+                                    msgLetto = true;
                                     _Global.CodxFileOPTIn = (RtxWinRtxBinaryDataT)Marshal.PtrToStructure(eaPtrCodxFileOPTIn, typeof(RtxWinRtxBinaryDataT));
                                     Marshal.FreeCoTaskMem(eaPtrCodxFileOPTIn);
                                     _Global.Message.Add(MESSAGGI_GLOBAL.MESSAGE_TO_GUI.FileOptinRecivedFromRTX);
@@ -1269,6 +1328,7 @@ namespace PELLATRA
                                 case RtxWinCod.RtxWin_Conf_CorrectedThick:// 66   
                                     IntPtr eaPtrGestUltimoSpessore = Marshal.AllocCoTaskMem(Marshal.SizeOf(_Global.LastReadThick[0]));
                                     WinBRtxCanIPC.LeggeMsgRtxWin(eaPtrGestUltimoSpessore, Marshal.SizeOf(_Global.LastReadThick[0]));
+                                    msgLetto = true;
                                     // Same two-slot order as code 23: the previous reading moves
                                     // to slot 1 first.
                                     _Global.LastReadThick[1].Impulsi = _Global.LastReadThick[0].Impulsi;
@@ -1280,6 +1340,7 @@ namespace PELLATRA
                                 case RtxWinCod.RtxWin_Conf_LineError:// 67   
                                     IntPtr eaPtrLineError = Marshal.AllocCoTaskMem(Marshal.SizeOf(_Global.RtxWinLineError));
                                     WinBRtxCanIPC.LeggeMsgRtxWin(eaPtrLineError, Marshal.SizeOf(_Global.RtxWinLineError));
+                                    msgLetto = true;
                                     _Global.RtxWinLineError = (RtxWinLineErrorT)Marshal.PtrToStructure(eaPtrLineError, typeof(RtxWinLineErrorT));
                                     Marshal.FreeCoTaskMem(eaPtrLineError);
                                     _Global.Message.Add(MESSAGE_TO_GUI.ErrorLineMessage);
@@ -1288,15 +1349,18 @@ namespace PELLATRA
                                     // Unknown codes are still read with no buffer, so they do not
                                     // stay at the head of the IPC queue.
                                     WinBRtxCanIPC.LeggeMsgRtxWin(IntPtr.Zero, 0);
+                                    msgLetto = true;
                                     break;
                                     #endregion
                             }
                             }
                         catch (Exception ex)
                         {
-                                // After a failure, a read with no buffer is attempted so that one
-                                // bad message does not block later ones.
-                                WinBRtxCanIPC.LeggeMsgRtxWin(IntPtr.Zero, 0);
+                                // A failure before the case read its message (msgLetto still
+                                // false) reads it with no buffer, so that one bad message does not
+                                // block later ones. Once read, the next message is left queued.
+                                if (!msgLetto)
+                                    WinBRtxCanIPC.LeggeMsgRtxWin(IntPtr.Zero, 0);
                                 string errore = ex.ToString();
                                 _LOG.addLog("GestioneMessaggiRTX(RTX->WIN) Error: " + errore.Substring(0, Math.Min(150, errore.Length)));
                         }
