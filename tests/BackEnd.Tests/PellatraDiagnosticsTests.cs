@@ -544,6 +544,25 @@ namespace BackEnd.Tests
                 }, () => { G.MessaggiMENU = "SOLOTASTI_01"; Until(() => seen != null); }); // the bottom bar's Diagnostics
                 Assert.Equal(new[] { "1 OP", "2 OP" }, seen);
             }
+
+            [Fact]
+            public void ConfigurationRequests_AnAnswerThatFails_LosesNotTheRequestAfterIt()
+            {
+                string asseZ = DLL_UTILITY.UTILITY.GetValueFromHashParameter("AsseZ", G.CFGParameters);
+                DLL_UTILITY.UTILITY.SetValueToHashParameters("AsseZ", "", ref G.CFGParameters); // left empty: the answer to the controller's CFG request throws
+                try
+                {
+                    G.RealtimeVersion = new RtxWinRealTimeVersionT();
+                    PellatraSession.Field<RtxManager>(s.Main, "RtxManager").ToRtxWinStart(); // the controller asks for its configuration again, its version last
+                    Until(() => G.RealtimeVersion.Versione != null);
+                }
+                finally { DLL_UTILITY.UTILITY.SetValueToHashParameters("AsseZ", asseZ, ref G.CFGParameters); }
+                G.NomeFile_TT = "loop"; G.TaskTraceFilesReady = false;
+                G.MessageRTX.Add(RTX.taskTraceRequest);
+                Until(() => G.TaskTraceFilesReady);
+                var handled = File.ReadAllLines(G.RtxWinTaskTraceFiles.Files[0].FileName).Reverse().TakeWhile(l => !l.EndsWith(" WR_WIN_START_GUI"));
+                Assert.Contains(handled, l => l.EndsWith(" WR_WIN_CFG_CARDS")); // the cards request that came next was answered
+            }
         }
     }
 }
