@@ -469,8 +469,8 @@ namespace PELLATRA
 					break;
 			}
 
-			// When TIPO_VIS is 2, or the value or range is empty, the value is not range-checked.
-			// It is reported as above the maximum (-2) instead.
+			// When TIPO_VIS is 2 (fractional inches) the value is not range-checked and is
+			// accepted. An empty value or range is reported as above the maximum (-2) instead.
 			if ((Convert.ToInt16(UTILITY.GetValueFromHashParameter("TIPO_VIS", _Global.CFGParameters)) != 2) && (checkMisura != "") && (checkRangeMisura != ""))
 			{
 				// Converts the range separator to "%" and the decimal point to the current
@@ -492,7 +492,7 @@ namespace PELLATRA
 					textBox.SelectAll();
 				}
 			}
-			else
+			else if ((checkMisura == "") || (checkRangeMisura == ""))
 			{
 				tmpIDMsg = Convert.ToInt32(PELLATRA.Enumerazioni.Language.ID.TEXTBOX_UPPER_MAX_VALUE);
 				MessageBoxZALREVIA.Show(_Global.EstraiMsgDaDB(tmpIDMsg.ToString(), _Global.ConfigurazioneScelta, _Global.CurrentLanguage), MessageBoxZALREVIA.MESSAGEBOX_STATE.INFORMATION, _Global.CurrentLanguage);
