@@ -608,6 +608,17 @@ namespace BackEnd.Tests
             Assert.Equal("3", Db("modiLavoro"));
             Assert.Equal("1200", Db("quotaSpeculare"));
             Assert.Equal(new[] { RTX.IMPOSTAZIONI_CAMBIATE }, Rtx());
+            // shown in fractional inches (TIPO_VIS 2) the dimension is taken as typed: Ctrl+Enter saves it
+            string unit = UTILITY.GetValueFromHashParameter("TIPO_VIS", G.CFGParameters);
+            UTILITY.SetValueToHashParameters("TIPO_VIS", "2", ref G.CFGParameters);
+            f = Open(new PELLATRA.Laminated(G, new LOG.LOG(G, false)));
+            try
+            {
+                Find<TextBox>(f, "txt_Dimension").Text = "40";
+                Assert.Empty(Dialogs(Yes, () => Key(f, Keys.Control | Keys.Return)));
+            }
+            finally { f.Dispose(); UTILITY.SetValueToHashParameters("TIPO_VIS", unit, ref G.CFGParameters); }
+            Assert.Equal("40", Db("quotaSpeculare"));
             SetDb("modiLavoro", "0"); UTILITY.SetValueToHashParameters("modiLavoro", "0", ref G.CFGParameters);
         }
             string Thick(string name, string col) { return s.Db.GetValue("SELECT " + col + " FROM THICK WHERE THICKNOME='" + name + "'", col); }
