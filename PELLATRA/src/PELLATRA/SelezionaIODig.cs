@@ -391,13 +391,14 @@ namespace PELLATRA
                 int count = 0;
                 count = 0;
 
-                // The last row of each grid is left unchanged.
-                for (; count < dgv_IN.RowCount - 1; count++) //non resetta l'ultima transizione alla fine della griglia
+                // Every row of both grids is cleared, the last one too: the grids have no new-row
+                // placeholder.
+                for (; count < dgv_IN.RowCount; count++)
                 {
                     dgv_IN[0, count].Value = NONE; 
                 }
                 count = 0;
-                for (; count < dgv_OUT.RowCount - 1; count++) //non resetta l'ultima transizione alla fine della griglia
+                for (; count < dgv_OUT.RowCount; count++)
                 {
                     dgv_OUT[0, count].Value = NONE;
                 }
