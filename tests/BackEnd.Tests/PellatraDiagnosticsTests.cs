@@ -152,6 +152,10 @@ namespace BackEnd.Tests
             Click(sel, "btn_IO");
             Assert.Equal(new[] { "POST_LUGS_LOW", "START_BUTTON", "EMERGENCY" }, inputs);
             Assert.Equal(new[] { 2, 1, 0, 0 }, G.WinRtxOscilloItems.TagIO.Take(4).Select(t => t.Tagged).ToArray());
+            G.WinRtxOscilloItems.TagIO[2].Tagged = 1; // the last input traced again
+            MessageDialogTests.Answer(f => { On(Find<DataGridView>(f, "dgv_IN"), "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.Space)); Click(f, "btn_Ok"); });
+            Click(sel, "btn_IO"); // Ctrl+Space untags every channel, the last row of each grid too
+            Assert.All(G.WinRtxOscilloItems.TagIO, t => Assert.Equal(0, t.Tagged));
         }
 
         [Fact]
