@@ -226,9 +226,9 @@ namespace PELLATRA
                     // all three values are sent as 0.0.
                     if (_Global.TroncAutomPLC && ((int.Parse(_Global.TroncModeTx) & 0x01) != 0))
                     {
-                        sw.WriteLine("thickness=" + _Global.datiT.d_Thick.ToString());
+                        sw.WriteLine("thickness=" + _Global.datiT.d_Thick.ToString(System.Globalization.CultureInfo.InvariantCulture));
                         sw.WriteLine("coordIni=0.0");
-                        sw.WriteLine("coordEnd=" + _Global.datiT.d_XPrim.ToString());
+                        sw.WriteLine("coordEnd=" + _Global.datiT.d_XPrim.ToString(System.Globalization.CultureInfo.InvariantCulture));
                     }
                     else
                     {
@@ -382,11 +382,11 @@ namespace PELLATRA
 
                 using (StreamWriter sw = new StreamWriter(file, true, System.Text.Encoding.ASCII))
                 {
-                    // Header line with the current local time, then xPos using the current
-                    // culture's number format.
+                    // Header line with the current local time, then xPos with a dot decimal, as
+                    // the plan trailer's values.
                     sw.WriteLine("CLF1.00 " + DateTime.Now.ToString());
                     sw.WriteLine("");
-                    sw.WriteLine("xPos=" + _Global.DualLinePosEndSheet.xPos.ToString());
+                    sw.WriteLine("xPos=" + _Global.DualLinePosEndSheet.xPos.ToString(System.Globalization.CultureInfo.InvariantCulture));
                     sw.Close();
                 }
             }
