@@ -862,11 +862,24 @@ namespace BackEnd.Tests
             UTILITY.SetValueToHashParameters("maskRielabCuttingScheme", "33", ref G.CFGParameters);
             var dl = new PELLATRA.DualLineUtility(G); // created at the main form's Load on a dual line
             Assert.True(dl.PathFound);
-            G.DualLinePosEndSheet.xPos = 1250.5;
-            Assert.True(dl.CreaFilePosSheetPerVsx());
-            string[] pos = File.ReadAllLines(Path.Combine(G.DualLineOutPath, "possheet.txt"));
-            Assert.StartsWith("CLF1.00 ", pos[0]);
-            Assert.Equal("xPos=" + 1250.5, pos[2]);
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            var dati = G.datiT; bool tronc = G.TroncAutomPLC; string modeTx = G.TroncModeTx;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("it-IT"); // an install with comma decimals
+            try
+            {
+                G.DualLinePosEndSheet.xPos = 1250.5;
+                Assert.True(dl.CreaFilePosSheetPerVsx());
+                string[] pos = File.ReadAllLines(Path.Combine(G.DualLineOutPath, "possheet.txt"));
+                Assert.StartsWith("CLF1.00 ", pos[0]);
+                Assert.Equal("xPos=1250.5", pos[2]);
+                // the trailer of the plan for VSX, with the thickness and end sent (TroncModeTx bit 0): dot decimals as its 0.0
+                G.TroncAutomPLC = true; G.TroncModeTx = "1"; G.datiT.d_Thick = 3.5; G.datiT.d_XPrim = 2710.5;
+                string plan = Path.Combine(G.DualLineOutPath, "TempFileName.opt");
+                File.WriteAllText(plan, "[P1H1R2710R2710t3X1388Y7D0]\r\n");
+                Assert.True((bool)typeof(PELLATRA.DualLineUtility).GetMethod("AggiungiDatixVSX", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dl, new object[] { plan, "1" }));
+                Assert.Equal(new[] { "thickness=3.5", "coordIni=0.0", "coordEnd=2710.5" }, File.ReadAllLines(plan).SkipWhile(l => l != "@").Skip(2).Take(3));
+            }
+            finally { System.Threading.Thread.CurrentThread.CurrentCulture = culture; G.datiT = dati; G.TroncAutomPLC = tronc; G.TroncModeTx = modeTx; }
             // the paired line's plan: opt lines, then the @ trailer
             File.WriteAllText(Path.Combine(G.DualLineOutPath, "grindcut.dat"), "[P1H1R2710R2710t3X1388Y7D0]\r\n@\r\noptName=A\r\nworkMode=8\r\n");
             Assert.True(dl.EsisteFileScambio());
