@@ -340,9 +340,9 @@ namespace PELLATRA
                 using (Graphics g = p_Scanner.CreateGraphics()) g.FillRectangle(Brushes.White, rect);
                 pnl_OnGlass.Visible = false;
             }
-            // The X shown here is always the table width minus posX, whether ClassicSecQuad is set
-            // or not.
-            lbl_PosizScan.Text = "X: " + String.Format("{0,3:F}", Convert.ToDouble(UTILITY.GetValueFromHashParameter("DimXTavolo", _Global.CFGParameters)) - (float)pos.posX) +
+            // The X shown here is posX itself, in either mode: the value the pointer readout gives
+            // over the drawn mark.
+            lbl_PosizScan.Text = "X: " + String.Format("{0,3:F}", pos.posX) +
                                  " , Y: " + String.Format("{0,3:F}", pos.posY);
         }
 
