@@ -417,7 +417,11 @@ namespace BackEnd.Tests
 
             G.ShapeScanPos = new RtxWinShapeScanPosT { posX = 1000, posY = 500, bOnGlass = 1 };
             Pump();
-            Assert.Equal("X: 2700.00 , Y: 500.00", Find<Label>(sc, "lbl_PosizScan").Text);
+            Assert.Equal("X: 1000.00 , Y: 500.00", Find<Label>(sc, "lbl_PosizScan").Text); // as the pointer reads it over the mark
+            G.ClassicSecQuad = true; // the mark drawn mirrored, the same X read
+            Pump();
+            Assert.Equal("X: 1000.00 , Y: 500.00", Find<Label>(sc, "lbl_PosizScan").Text);
+            G.ClassicSecQuad = false;
             Assert.True(Find<Panel>(sc, "pnl_OnGlass").Visible);
             sc.Close();
             Assert.Equal(RTX.stopShapeScanner, (RTX)G.MessageRTX[G.MessageRTX.Count - 1]);
