@@ -1365,10 +1365,9 @@ namespace DLL_GLOBAL
             }
             else
             {
-                // An empty path clears nameOpt in memory, but the DB nameOpt row receives the
-                // current pathOpt value.
+                // An empty path clears nameOpt, in memory and in the DB.
                 UTILITY.SetValueToHashParameters("nameOpt", "", ref CFGParameters);
-                refreshHTandDBValue("Interfaccia", "nameOpt", UTILITY.GetValueFromHashParameter("pathOpt", CFGParameters));
+                refreshHTandDBValue("Interfaccia", "nameOpt", "");
             }
             Message.Add(MESSAGGI_GLOBAL.MESSAGE_TO_GUI.GUI_UPDATE_INFO_LABEL);
             //ritorna il segnale di solo salvataggio correttamente
