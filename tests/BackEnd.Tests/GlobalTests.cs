@@ -121,6 +121,11 @@ namespace BackEnd.Tests
             Assert.Equal(1800, G.datiT.d_XPrim);
             Assert.Equal((int)ENUM_GLOBAL.SHAPESCANNER_ESEGUI_RIP.MACH_MIS_EXCEEDED, G.VisualizzaFileOpt("grande.opt", 1, false));
             Assert.Equal((int)ENUM_GLOBAL.SHAPESCANNER_ESEGUI_RIP.FILE_NOT_FOUND, G.VisualizzaFileOpt("nessuno", 1, false));
+
+            // an empty path clears the plan's name, in memory and in the DB
+            Assert.Equal(0, G.saveSchema(""));
+            Assert.Equal("", UTILITY.GetValueFromHashParameter("nameOpt", G.CFGParameters));
+            Assert.Equal("", s.Db.GetValue("SELECT PELLATRAVALUE FROM PELLATRA WHERE PELLATRAPARAM='nameOpt' AND PELLATRACONFIG=1", "PELLATRAVALUE"));
         }
 
         [Fact]
