@@ -271,6 +271,7 @@ namespace parametri_azionamento
                     {
                         errMsg = ex.Message;
                         cmdAnswer = AnswEnum.ANSW_TIMEOUT;
+                        cmdInExecution = CmdEnum.CMD_NONE;
                         LeggiParFase = LeggiParFaseEnum.IDLE;
                     }
                     break;
@@ -293,6 +294,7 @@ namespace parametri_azionamento
                     {
                         errMsg = ex.Message;
                         cmdAnswer = AnswEnum.ANSW_TIMEOUT;
+                        cmdInExecution = CmdEnum.CMD_NONE;
                         LeggiParFase = LeggiParFaseEnum.IDLE;
                         break;
                     }
@@ -324,6 +326,7 @@ namespace parametri_azionamento
                     {
                         errMsg = ex.Message;
                         cmdAnswer = AnswEnum.ANSW_TIMEOUT;
+                        cmdInExecution = CmdEnum.CMD_NONE;
                         LeggiParFase = LeggiParFaseEnum.IDLE;
                         break;
                     }
@@ -424,6 +427,7 @@ namespace parametri_azionamento
                     {
                         errMsg = ex.Message;
                         cmdAnswer = AnswEnum.ANSW_TIMEOUT;
+                        cmdInExecution = CmdEnum.CMD_NONE;
                         ScriviParFase = ScriviParFaseEnum.IDLE;
                     }
                     break;
@@ -443,6 +447,7 @@ namespace parametri_azionamento
                     {
                         errMsg = ex.Message;
                         cmdAnswer = AnswEnum.ANSW_TIMEOUT;
+                        cmdInExecution = CmdEnum.CMD_NONE;
                         ScriviParFase = ScriviParFaseEnum.IDLE;
                         break;
                     }
@@ -472,6 +477,7 @@ namespace parametri_azionamento
                     {
                         errMsg = ex.Message;
                         cmdAnswer = AnswEnum.ANSW_TIMEOUT;
+                        cmdInExecution = CmdEnum.CMD_NONE;
                         ScriviParFase = ScriviParFaseEnum.IDLE;
                         break;
                     }
@@ -634,8 +640,8 @@ namespace parametri_azionamento
             cmdAnswer = AnswEnum.ANSW_NONE;
             cmdToExecute = CmdEnum.CMD_READ_PAR;
             // The caller blocks, polling every SleepTask ms (20), until an answer is set and the
-            // worker has released the command. Both conditions are needed because cmdAnswer can be
-            // set in some states while the sequence is still running.
+            // worker has released the command. Both conditions are needed because the worker sets
+            // cmdAnswer a moment before it releases the command.
             while ((cmdAnswer == AnswEnum.ANSW_NONE) || (cmdInExecution != CmdEnum.CMD_NONE))
             {
                 Thread.Sleep(SleepTask);
