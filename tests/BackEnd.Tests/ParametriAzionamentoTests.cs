@@ -464,6 +464,30 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void DanaherClass_ADriveThatGoesAwayDuringTheRead_AnswersATimeOut_AndTheTaskGoesOn()
+        {
+            var dc = new DanaherClass { DanaherTimeOut = 60000 };
+            var drive = new Drive(PORTA_DRIVE);
+            System.Threading.Tasks.Task<int> lettura;
+            try
+            {
+                drive.Ferma();
+                Assert.True(dc.ApriPortaSeriale(PORTA_DRIVE));
+                dc.StartTask();
+                lettura = System.Threading.Tasks.Task.Run(() => dc.ControllaPresenzaAzionamento(2));
+                Thread.Sleep(500);
+            }
+            finally { drive.Dispose(); }   // the line hangs up: the presence read throws
+            bool finita = lettura.Wait(5000);
+            bool attivo = dc.IsTaskRunning();
+            dc.KillTask();
+            dc.ChiudiPortaSeriale();
+            Assert.True(finita);
+            Assert.Equal(-3, lettura.Result);
+            Assert.True(attivo);
+        }
+
+        [Fact]
         public void ComunicazionePanasonic_FailedReads_ShowMinusOneForEachParameter()
         {
             var form = new ComunicazionePanasonic(PORTA) { AxeName = "Axe Y", AxeAddr = 1 };
